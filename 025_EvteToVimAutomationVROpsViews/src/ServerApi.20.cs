@@ -1,0 +1,232 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+using Spring.Http;
+using Spring.Http.Converters;
+using Spring.Rest.Client;
+
+using EvteTo.VimAutomation.VROps.Schema;
+
+namespace EvteTo.VimAutomation.VROps.Views
+{
+    public partial class ServerApi : ViewBase
+    {
+        
+        /// < summary >
+        /// Get alerts.
+        /// < / summary >
+        /// < param name="page">Page number.
+        /// The value is zero-based.</param>
+        /// < param name="pageSize">Number of items to be retrieved per page.</param>
+        /// 	<param name="id">Alert identifier to filter the output. You can enter multiple IDs to filter by.</param>
+        /// 	<param name="resourceId">Alert resource identifier to filter the output. You can enter multiple IDs to filter by.</param>
+        public async Task<Alerts> QueryAlertsAsync(int? page, int? pageSize, string[] id, string[] resourceId)
+        {
+            // Filters go in the query string; nullable page and paging values pass through
+            // ConvertToString, and arrays are joined by ConvertArrayToString, so the format of
+            // absent or empty filters depends on those helpers.
+            var uriXVars = new Params();
+            AddQueryArgument(uriXVars, "page", ConvertToString(page));
+            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
+            AddQueryArgument(uriXVars, "id", ConvertArrayToString(id));
+            AddQueryArgument(uriXVars, "resourceId", ConvertArrayToString(resourceId));
+            // The client is read once and handed to FromSchemaObject, so the view objects are
+            // built against the same client that served this call.
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            // This overload takes no cancellation token, so the request cannot be cancelled by the
+            // caller once started.
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.GET, null, uriXVars);
+            var result = FromSchemaObject<Alerts>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Query alerts.
+        /// < / summary >
+        /// < param name="page">Page number.
+        /// The value is zero-based.</param>
+        /// < param name="pageSize">Number of items to be retrieved per page.</param>
+        /// < param name="input">Alert query.</param>
+        public async Task<Alerts> QueryAsync(int? page, int? pageSize, AlertQuery input, CancellationToken cancellationToken)
+        {
+            var uriXVars = new Params();
+            AddQueryArgument(uriXVars, "page", ConvertToString(page));
+            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            // The AlertQuery view is turned into its schema form and sent as the POST body; paging
+            // stays in the query string, not in the body.
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriXVars, cancellationToken);
+            var result = FromSchemaObject<Alerts>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Query alerts.
+        /// < / summary >
+        /// < param name="page">Page number.
+        /// The value is zero-based.</param>
+        /// < param name="pageSize">Number of items to be retrieved per page.</param>
+        /// < param name="input">Alert query.</param>
+        public async Task<Alerts> QueryAsync(int? page, int? pageSize, AlertQuery input)
+        {
+            var uriXVars = new Params();
+            AddQueryArgument(uriXVars, "page", ConvertToString(page));
+            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            // Same request as the overload above without a token; keep the route, method and body
+            // conversion of both in step when either changes.
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriXVars);
+            var result = FromSchemaObject<Alerts>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Get alert types.
+        /// < / summary >
+        /// < param name="ignoreLegacy">Filters the results to exclude legacy alert types when set to true.</param>
+        public async Task<AlertTypes> GetTypesAsync(bool? ignoreLegacy, CancellationToken cancellationToken)
+        {
+            var uriXVars = new Params();
+            // A null ignoreLegacy goes through ConvertToString like the other optional values;
+            // only an explicit true is documented to drop legacy alert types.
+            AddQueryArgument(uriXVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriXVars, cancellationToken);
+            var result = FromSchemaObject<AlertTypes>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Get alert types.
+        /// < / summary >
+        /// < param name="ignoreLegacy">Filters the results to exclude legacy alert types when set to true.</param>
+        public async Task<AlertTypes> GetTypesAsync(bool? ignoreLegacy)
+        {
+            var uriXVars = new Params();
+            AddQueryArgument(uriXVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriXVars);
+            var result = FromSchemaObject<AlertTypes>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Gets alert.
+        /// < / summary >
+        /// < param name="id">alert identifier.</param>
+        public async Task<Alert> GetAsync(string id, CancellationToken cancellationToken)
+        {
+            // The identifier fills the path template, so a null or empty value is rejected here
+            // before any request is made rather than yielding a malformed route.
+            if (string.IsNullOrEmpty(id))
+            {
+                throw new ArgumentException("Parameter cannot be null or empty.", "id");
+            }
+            var urlXArgs = new Params();
+            // This is a template argument, not a query argument; it replaces the {id} placeholder
+            // in the route below.
+            AddTemplateArgument(urlXArgs, "id", id);
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlXArgs, cancellationToken);
+            var result = FromSchemaObject<Alert>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Gets alert.
+        /// < / summary >
+        /// < param name="id">alert identifier.</param>
+        public async Task<Alert> GetAsync(string id)
+        {
+            // Same guard as the overload with a token; both must reject null and empty identifiers
+            // alike.
+            if (string.IsNullOrEmpty(id))
+            {
+                throw new ArgumentException("Parameter cannot be null or empty.", "id");
+            }
+            var urlXArgs = new Params();
+            AddTemplateArgument(urlXArgs, "id", id);
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlXArgs);
+            var result = FromSchemaObject<Alert>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Perfoms alerts actions.
+        /// < / summary >
+        /// < param name="page">Page number.
+        /// The value is zero-based.</param>
+        /// < param name="pageSize">Number of items to be retrieved per page.</param>
+        /// < param name="action">Alerts action to perform.</param>
+        /// 	<param name="minutes">Expiration time for snooze action, in minutes.</param>
+        public async Task<Alerts> ActionsAsync(int? page, int? pageSize, Uuidvalues input, string action, int? minutes, CancellationToken cancellationToken)
+        {
+            // The action name is passed as given, without conversion, while minutes is converted
+            // like the paging values; minutes only matters to the snooze action.
+            var uriXVars = new Params();
+            AddQueryArgument(uriXVars, "page", ConvertToString(page));
+            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
+            AddQueryArgument(uriXVars, "action", action);
+            AddQueryArgument(uriXVars, "minutes", ConvertToString(minutes));
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            // This shares the ./api/alerts route with the alert listing but uses POST, and the
+            // body carries the identifiers of the alerts the action applies to.
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriXVars, cancellationToken);
+            var result = FromSchemaObject<Alerts>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Perfoms alerts actions.
+        /// < / summary >
+        /// < param name="page">Page number.
+        /// The value is zero-based.</param>
+        /// < param name="pageSize">Number of items to be retrieved per page.</param>
+        /// < param name="action">Alerts action to perform.</param>
+        /// 	<param name="minutes">Expiration time for snooze action, in minutes.</param>
+        public async Task<Alerts> ActionsAsync(int? page, int? pageSize, Uuidvalues input, string action, int? minutes)
+        {
+            var uriXVars = new Params();
+            AddQueryArgument(uriXVars, "page", ConvertToString(page));
+            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
+            AddQueryArgument(uriXVars, "action", action);
+            AddQueryArgument(uriXVars, "minutes", ConvertToString(minutes));
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            // Same action request without a token; the route, method and body must match the
+            // overload above.
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriXVars);
+            var result = FromSchemaObject<Alerts>(tmp, response);
+            return result;
+        }
+        
+        /// < summary >
+        /// Get super metrics.
+        /// < / summary >
+        /// < param name="id">Super metric identifier to filter the output.
+        /// You can enter multiple IDs to filter by.</param>
+        /// < param name="name">Super metric name to filter the output.
+        /// You can enter multiple names to filter by.</param>
+        /// < param name="page">Page number.
+        /// The value is zero-based.</param>
+        /// < param name="pageSize">Number of items to be retrieved per page.</param>
+        public async Task<SuperMetrics> GetAsync(string[] id, string[] name, int? page, int? pageSize, CancellationToken cancellationToken)
+        {
+            // Unlike the alert calls, the filters come before the paging values here; the order of
+            // query arguments follows the parameter list.
+            var uriXVars = new Params();
+            AddQueryArgument(uriXVars, "id", ConvertArrayToString(id));
+            AddQueryArgument(uriXVars, "name", ConvertArrayToString(name));
+            AddQueryArgument(uriXVars, "page", ConvertToString(page));
+            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
+            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            // Super metrics come from their own route and are converted into SuperMetrics views,
+            // though this method shares the name GetAsync with the single-alert lookup and is told
+            // apart only by its parameter types.
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.superMetrics>("./api/supermetrics", HttpMethod.GET, null, uriXVars, cancellationToken);
+            var result = FromSchemaObject<SuperMetrics>(tmp, response);
+            return result;
+        }
+    }
+}
