@@ -26,7 +26,7 @@ namespace EvteTo.VimAutomation.License.Impl
       private static ResourceManager _resourceManager = new ResourceManager(typeof(Strings));
 
       private VimConnectivityService _client;
-      private InternalVimApi_50.ManagedObjectReference _vim50MoRef;
+      private InternalVimApi_60.ManagedObjectReference _vim50MoRef;
       private string _uid;
 
       /// <summary>
@@ -37,7 +37,7 @@ namespace EvteTo.VimAutomation.License.Impl
       {
          VimApiUtil.Trace.TraceEvent(TraceEventType.Verbose, 0, "[{0}] --> {1}.{2}", DateTime.Now, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name);
 
-         InternalVimApi_50.ManagedObjectReference licenseDataManagerRef;
+         InternalVimApi_60.ManagedObjectReference licenseDataManagerRef;
 
          try
          {
@@ -76,7 +76,7 @@ namespace EvteTo.VimAutomation.License.Impl
          return _resourceManager.GetString(name);
       }
       
-      private LicenseDataManagerImpl(VimConnectivityService client, InternalVimApi_50.ManagedObjectReference moRef)
+      private LicenseDataManagerImpl(VimConnectivityService client, InternalVimApi_60.ManagedObjectReference moRef)
       {
          VimApiUtil.Trace.TraceEvent(TraceEventType.Verbose, 0, "[{0}] --> {1}.{2}", DateTime.Now, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name);
 
@@ -259,21 +259,21 @@ namespace EvteTo.VimAutomation.License.Impl
       /// Each converter returns null for null input, so nested nulls pass through the conversion
       /// unchanged.
       /// </summary>
-      private InternalVimApi_50.ManagedObjectReference ToVim50(ManagedObjectReference moRef)
+      private InternalVimApi_60.ManagedObjectReference ToVim50(ManagedObjectReference moRef)
       {
          if (moRef == null) {return null; }
 
-         InternalVimApi_50.ManagedObjectReference managedObjectReference = new InternalVimApi_50.ManagedObjectReference();
+         InternalVimApi_60.ManagedObjectReference managedObjectReference = new InternalVimApi_60.ManagedObjectReference();
          managedObjectReference.type = moRef.Type;
          managedObjectReference.Value = moRef.Value;
          return managedObjectReference;
       }
 
-      private InternalVimApi_50.LicenseDataManagerLicenseKeyEntry ToVim50(LicenseKeyEntry licenseKeyEntry)
+      private InternalVimApi_60.LicenseDataManagerLicenseKeyEntry ToVim50(LicenseKeyEntry licenseKeyEntry)
       {
          if (licenseKeyEntry == null) { return null; }
 
-         InternalVimApi_50.LicenseDataManagerLicenseKeyEntry _50LicenseKeyEntry = new InternalVimApi_50.LicenseDataManagerLicenseKeyEntry();
+         InternalVimApi_60.LicenseDataManagerLicenseKeyEntry _50LicenseKeyEntry = new InternalVimApi_60.LicenseDataManagerLicenseKeyEntry();
          // TypeId maps to the wire field key and LicenseKey maps to value; ToLocal maps them back
          // the same way.
          _50LicenseKeyEntry.key = licenseKeyEntry.TypeId;
@@ -281,18 +281,18 @@ namespace EvteTo.VimAutomation.License.Impl
          return _50LicenseKeyEntry;
       }
 
-      private InternalVimApi_50.LicenseDataManagerLicenseData ToVim50(LicenseData licenseData)
+      private InternalVimApi_60.LicenseDataManagerLicenseData ToVim50(LicenseData licenseData)
       {
          if (licenseData == null) { return null; }
 
-         InternalVimApi_50.LicenseDataManagerLicenseData _50LicenseData = new InternalVimApi_50.LicenseDataManagerLicenseData();
+         InternalVimApi_60.LicenseDataManagerLicenseData _50LicenseData = new InternalVimApi_60.LicenseDataManagerLicenseData();
          // A null LicenseKeys list stays null on the wire. Null entries inside the list stay null
          // in the same position.
          if (licenseData.LicenseKeys != null)
          {
             // The array length matches the source, so an empty key list is sent as an empty array,
             // not as null.
-            InternalVimApi_50.LicenseDataManagerLicenseKeyEntry[] _50SubArray = new InternalVimApi_50.LicenseDataManagerLicenseKeyEntry[licenseData.LicenseKeys.Length];
+            InternalVimApi_60.LicenseDataManagerLicenseKeyEntry[] _50SubArray = new InternalVimApi_60.LicenseDataManagerLicenseKeyEntry[licenseData.LicenseKeys.Length];
             for (int i = 0; i < licenseData.LicenseKeys.Length; i++)
             {
                _50SubArray[i] = ToVim50(licenseData.LicenseKeys[i]);
@@ -302,17 +302,17 @@ namespace EvteTo.VimAutomation.License.Impl
          return _50LicenseData;
       }
 
-      private InternalVimApi_50.LicenseDataManagerEntityLicenseData ToVim50(EntityLicenseData entityLicenseData)
+      private InternalVimApi_60.LicenseDataManagerEntityLicenseData ToVim50(EntityLicenseData entityLicenseData)
       {
          if (entityLicenseData == null) { return null; }
 
-         InternalVimApi_50.LicenseDataManagerEntityLicenseData _50EntityLicenseData = new InternalVimApi_50.LicenseDataManagerEntityLicenseData();
+         InternalVimApi_60.LicenseDataManagerEntityLicenseData _50EntityLicenseData = new InternalVimApi_60.LicenseDataManagerEntityLicenseData();
          _50EntityLicenseData.key = ToVim50(entityLicenseData.Entity);
          _50EntityLicenseData.licenseData = ToVim50(entityLicenseData.LicenseData);
          return _50EntityLicenseData;
       }
 
-      private ManagedObjectReference ToVim(InternalVimApi_50.ManagedObjectReference moRef)
+      private ManagedObjectReference ToVim(InternalVimApi_60.ManagedObjectReference moRef)
       {
          if (moRef == null) { return null; }
 
@@ -322,7 +322,7 @@ namespace EvteTo.VimAutomation.License.Impl
          return managedObjectReference;
       }
 
-      private LicenseKeyEntry ToLocal(InternalVimApi_50.LicenseDataManagerLicenseKeyEntry licenseKeyEntry)
+      private LicenseKeyEntry ToLocal(InternalVimApi_60.LicenseDataManagerLicenseKeyEntry licenseKeyEntry)
       {
          if (licenseKeyEntry == null) { return null; }
 
@@ -332,7 +332,7 @@ namespace EvteTo.VimAutomation.License.Impl
          return localLicenseKeyEntry;
       }
 
-      private LicenseData ToLocal(InternalVimApi_50.LicenseDataManagerLicenseData licenseData)
+      private LicenseData ToLocal(InternalVimApi_60.LicenseDataManagerLicenseData licenseData)
       {
          if (licenseData == null) { return null; }
 
@@ -351,7 +351,7 @@ namespace EvteTo.VimAutomation.License.Impl
          return localLicenseData;
       }
 
-      private EntityLicenseData ToLocal(InternalVimApi_50.LicenseDataManagerEntityLicenseData entityLicenseData)
+      private EntityLicenseData ToLocal(InternalVimApi_60.LicenseDataManagerEntityLicenseData entityLicenseData)
       {
          if (entityLicenseData == null) { return null; }
 
@@ -366,7 +366,7 @@ namespace EvteTo.VimAutomation.License.Impl
       /// Null elements are copied through as null, so callers of QueryEntityLicenseData may find
       /// null entries in a non-empty array.
       /// </summary>
-      private EntityLicenseData[] ToLocal(InternalVimApi_50.LicenseDataManagerEntityLicenseData[] entityLicenseDataArray)
+      private EntityLicenseData[] ToLocal(InternalVimApi_60.LicenseDataManagerEntityLicenseData[] entityLicenseDataArray)
       {
          if (entityLicenseDataArray == null) { return null; }
 

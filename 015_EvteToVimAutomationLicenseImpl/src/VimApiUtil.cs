@@ -17,7 +17,7 @@ namespace EvteTo.VimAutomation.License.Impl
       #region Constants
 
       private const string VIM_TNS          = "urn:internalvim25";
-      private const string VIM_API_NAMESPACE  = "InternalVimApi_50";
+      private const string VIM_API_NAMESPACE  = "InternalVimApi_60";
 
       #endregion
 
@@ -135,7 +135,7 @@ namespace EvteTo.VimAutomation.License.Impl
       /// </summary>
       private static Type GetVimType(string typeName)
       {
-         Assembly vimApiAssembly = typeof(InternalVimApi_50.ManagedObjectReference).Assembly;
+         Assembly vimApiAssembly = typeof(InternalVimApi_60.ManagedObjectReference).Assembly;
          typeName = VIM_API_NAMESPACE + "." + typeName;
          return vimApiAssembly.GetType(typeName, false);
       }

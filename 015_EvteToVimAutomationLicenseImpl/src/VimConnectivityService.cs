@@ -26,8 +26,8 @@ namespace EvteTo.VimAutomation.License.Impl
       private string _serverUrl;
       private string _soapSessionId;
       private string _connectionId;
-      private InternalVimApi_50.ServiceContent _serviceContent;
-      private InternalVimApi_50.InternalvimService _vimWebService;
+      private InternalVimApi_60.ServiceContent _serviceContent;
+      private InternalVimApi_60.InternalVimService _vimWebService;
 
       #endregion
 
@@ -48,7 +48,7 @@ namespace EvteTo.VimAutomation.License.Impl
 
       #region Properties
 
-      public InternalVimApi_50.InternalvimService VimWebService
+      public InternalVimApi_60.InternalVimService VimWebService
       {
          [DebuggerStepThrough]
          get {
@@ -62,7 +62,7 @@ namespace EvteTo.VimAutomation.License.Impl
          }
       }
 
-      public InternalVimApi_50.ServiceContent VimWebServiceContent
+      public InternalVimApi_60.ServiceContent VimWebServiceContent
       {
          [DebuggerStepThrough]
          get {
@@ -91,7 +91,7 @@ namespace EvteTo.VimAutomation.License.Impl
       /// </summary>
       private void GetVimService50()
       {
-         _vimWebService = new InternalVimApi_50.InternalvimService();
+         _vimWebService = new InternalVimApi_60.InternalVimService();
          _vimWebService.Timeout = TIMEOUT;
          _vimWebService.Url = _serverUrl;
          _vimWebService.CookieContainer = new CookieContainer();
@@ -104,7 +104,7 @@ namespace EvteTo.VimAutomation.License.Impl
          Cookie soapSessionCookie = new Cookie(SESSION_COOKIE_NAME, cookieValue, "/", new Uri(_serverUrl).Host);
          _vimWebService.CookieContainer.Add(soapSessionCookie);
 
-         InternalVimApi_50.ManagedObjectReference serviceInstanceRef = new InternalVimApi_50.ManagedObjectReference();
+         InternalVimApi_60.ManagedObjectReference serviceInstanceRef = new InternalVimApi_60.ManagedObjectReference();
          serviceInstanceRef.type = SERVICE_INSTANCE_MOREF_TYPE;
          serviceInstanceRef.Value = SERVICE_INSTANCE_MOREF_VALUE;
 

@@ -150,6 +150,9 @@ namespace EvteTo.VimAutomation.Logging.SoapInterceptor
                "This is not a web service proxy class.");
          }
 
+         // No configuration file lists the extension on .NET 10, so it registers itself.
+         Register(typeof(SoapInterceptor));
+
          // Guard against duplicates, so one StopLoggingCallsFromType call fully unregisters a
          // type.
          if (!TypesToIntercept.Contains(webServiceProxyType))

@@ -41,12 +41,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
          return tempList.ToArray();
       }
 
-      public static InternalVimApi_50.ManagedObjectReference ConvertToMoRef50(string id)
+      public static InternalVimApi_60.ManagedObjectReference ConvertToMoRef50(string id)
       {
          string type;
          string value;
          MoHelper.GetTypeAndValueById(id, out type, out value);
-         return new InternalVimApi_50.ManagedObjectReference
+         return new InternalVimApi_60.ManagedObjectReference
          {
             type = type,
             Value = value
@@ -54,7 +54,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       }
 
       public static Vim.ManagedObjectReference ConvertToMoRef(
-         InternalVimApi_41.ManagedObjectReference internalMoref)
+         InternalVimApi_60.ManagedObjectReference internalMoref)
       {
          return new Vim.ManagedObjectReference
          {
@@ -63,9 +63,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
          };
       }
 
-      public static InternalVimApi_41.ManagedObjectReference ConvertToMoRef41(Vim.ManagedObjectReference moRef)
+      public static InternalVimApi_60.ManagedObjectReference ConvertToMoRef41(Vim.ManagedObjectReference moRef)
       {
-         return new InternalVimApi_41.ManagedObjectReference
+         return new InternalVimApi_60.ManagedObjectReference
          {
             type = moRef.Type,
             Value = moRef.Value
@@ -91,7 +91,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
          return GetIdByTypeAndValue(moRef.Type, moRef.Value);
       }
 
-      public static string ConvertToStringId(InternalVimApi_50.ManagedObjectReference moRef)
+      public static string ConvertToStringId(InternalVimApi_60.ManagedObjectReference moRef)
       {
          if (moRef == null)
          {

@@ -70,8 +70,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
       private Vim.ManagedObjectReference SetClusterEvcModePre60(string evcMode, Vim.ManagedObjectReference clusterMoRef)
       {
-         InternalVimApi_41.InternalVimService serviceProxy;
-         InternalVimApi_41.InternalServiceInstanceContent serviceInstanceContent;
+         InternalVimApi_60.InternalVimService serviceProxy;
+         InternalVimApi_60.InternalServiceInstanceContent serviceInstanceContent;
 
          // Get a service object including the cached properties of the service instance.
          _client.ConnectivityService.GetInternalVimService41(out serviceProxy,

@@ -47,9 +47,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       private readonly object _lockObject = new object();
 
       // internal VI SDK:
-      private InternalVimApi_50.InternalServiceInstanceContent _internalServiceContent50;
-      private InternalVimApi_49.InternalServiceInstanceContent _internalServiceContent49;
-      private InternalVimApi_41.InternalServiceInstanceContent _internalServiceContent41;
+      private InternalVimApi_60.InternalServiceInstanceContent _internalServiceContent50;
+      private InternalVimApi_60.InternalServiceInstanceContent _internalServiceContent49;
+      private InternalVimApi_60.InternalServiceInstanceContent _internalServiceContent41;
 
       private EvteTo.Vim.VimClient _vimClient;
       private readonly VimClient _client;
@@ -75,17 +75,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// reused for the life of this instance.
       /// </summary>
       internal void GetInternalVimService50(
-         out InternalVimApi_50.InternalvimService internalVimService50,
-         out InternalVimApi_50.InternalServiceInstanceContent internalServiceContent)
+         out InternalVimApi_60.InternalVimService internalVimService50,
+         out InternalVimApi_60.InternalServiceInstanceContent internalServiceContent)
       {
-         internalVimService50 = new InternalVimApi_50.InternalvimService();
+         internalVimService50 = new InternalVimApi_60.InternalVimService();
          internalVimService50.Timeout = _vimClient.VimService.Timeout;
          internalVimService50.Url = _vimClient.VimService.Url;
          internalVimService50.CookieContainer = _vimClient.VimService.CookieContainer;
 
          if (_internalServiceContent50 == null)
          {
-            InternalVimApi_50.ManagedObjectReference mor = new InternalVimApi_50.ManagedObjectReference();
+            InternalVimApi_60.ManagedObjectReference mor = new InternalVimApi_60.ManagedObjectReference();
             mor.type = "ServiceInstance";
             mor.Value = "ServiceInstance";
             _internalServiceContent50 = internalVimService50.RetrieveInternalContent(mor);
@@ -97,17 +97,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// This works the same way as the 5.0 variant, using the 4.9 internal API types.
       /// </summary>
-      internal void GetInternalVimService49(out InternalVimApi_49.InternalVimService internalVimService49,
-                                            out InternalVimApi_49.InternalServiceInstanceContent internalServiceContent)
+      internal void GetInternalVimService49(out InternalVimApi_60.InternalVimService internalVimService49,
+                                            out InternalVimApi_60.InternalServiceInstanceContent internalServiceContent)
       {
-         internalVimService49 = new InternalVimApi_49.InternalVimService();
+         internalVimService49 = new InternalVimApi_60.InternalVimService();
          internalVimService49.Timeout = _vimClient.VimService.Timeout;
          internalVimService49.Url = _vimClient.VimService.Url;
          internalVimService49.CookieContainer = _vimClient.VimService.CookieContainer;
 
          if (_internalServiceContent49 == null)
          {
-            InternalVimApi_49.ManagedObjectReference mor = new InternalVimApi_49.ManagedObjectReference();
+            InternalVimApi_60.ManagedObjectReference mor = new InternalVimApi_60.ManagedObjectReference();
             mor.type = "ServiceInstance";
             mor.Value = "ServiceInstance";
             _internalServiceContent49 = internalVimService49.RetrieveInternalContent(mor);
@@ -119,17 +119,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// This works the same way as the 5.0 variant, using the 4.1 internal API types.
       /// </summary>
-      internal void GetInternalVimService41(out InternalVimApi_41.InternalVimService internalVimService41,
-                                            out InternalVimApi_41.InternalServiceInstanceContent internalServiceContent)
+      internal void GetInternalVimService41(out InternalVimApi_60.InternalVimService internalVimService41,
+                                            out InternalVimApi_60.InternalServiceInstanceContent internalServiceContent)
       {
-         internalVimService41 = new InternalVimApi_41.InternalVimService();
+         internalVimService41 = new InternalVimApi_60.InternalVimService();
          internalVimService41.Timeout = _vimClient.VimService.Timeout;
          internalVimService41.Url = _vimClient.VimService.Url;
          internalVimService41.CookieContainer = _vimClient.VimService.CookieContainer;
 
          if(_internalServiceContent41 == null)
          {
-            InternalVimApi_41.ManagedObjectReference mor = new InternalVimApi_41.ManagedObjectReference();
+            InternalVimApi_60.ManagedObjectReference mor = new InternalVimApi_60.ManagedObjectReference();
             mor.type = "ServiceInstance";
             mor.Value = "ServiceInstance";
             _internalServiceContent41 = internalVimService41.RetrieveInternalContent(mor);
@@ -552,7 +552,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                string serverInstanceUuid = ViNetClient.ServiceContent.About.InstanceUuid.ToLower();
                // The endpoint list is only queried when the server reports an instance UUID. UUIDs
                // are lowercased on both sides, so the self-exclusion is case-insensitive.
-               InternalVimApi_50.ServiceEndpoint[] serviceEndpoints =
+               InternalVimApi_60.ServiceEndpoint[] serviceEndpoints =
                   service.QueryServiceEndpointList(serviceContent.serviceDirectory);
                if (serviceEndpoints != null)
                {

@@ -1,6 +1,5 @@
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
-using InternalVimService50;
 using System;
 using System.Collections.Generic;
 using System.Linq;

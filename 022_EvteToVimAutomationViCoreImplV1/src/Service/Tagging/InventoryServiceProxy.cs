@@ -5,7 +5,7 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Web.Services.Protocols;
-using InternalVimApi_50;
+using InternalVimApi_60;
 using InventoryService_55;
 using EvteTo.Binding.Ls2;
 using EvteTo.Binding.Ls2.Contract;
@@ -22,7 +22,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Util10;
 using Strings = EvteTo.VimAutomation.ViCore.Impl.Resources.Strings;
-using InternalVimService = InternalVimApi_50.InternalvimService;
+using InternalVimService = InternalVimApi_60.InternalVimService;
 using InventoryServiceProxy_55 = InventoryService_55.DataserviceService;
 using DataserviceService = InventoryService_55.DataserviceService;
 using ManagedObjectReference = InventoryService_55.ManagedObjectReference;
@@ -170,7 +170,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging
          _client.ConnectivityService.GetInternalVimService50(out internalVimService, out serviceInstanceContent);
 
          var vimSessionManager = new EvteTo.Vim.SessionManager(viNetClient, viNetClient.ServiceContent.SessionManager);
-         var sessionManagerMoRef = new InternalVimApi_50.ManagedObjectReference
+         var sessionManagerMoRef = new InternalVimApi_60.ManagedObjectReference
          {
             type = vimSessionManager.MoRef.Type,
             Value = vimSessionManager.MoRef.Value
