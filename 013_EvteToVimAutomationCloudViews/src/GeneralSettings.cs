@@ -1,5 +1,4 @@
 using System.Xml;
-using Spring.Rest;
 using Spring.Rest.Client;
 using Spring.Rest.Client.Support;
 using Spring.Http;

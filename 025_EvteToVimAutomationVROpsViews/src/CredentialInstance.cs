@@ -3,7 +3,6 @@ namespace EvteTo.VimAutomation.VROps.Views {
 	using System.Linq.Expressions;
 	using Spring.Rest.Client;
 	using Spring.Http;
-	using Spring.Rest;
 	using EvteTo.VimAutomation.VROps.Schema;
 	/// <summary>
 	/// Model object for 'CredentialInstance'

@@ -14,6 +14,14 @@ namespace EvteTo.VimAutomation.VROps.Views
 
         public String Value { get; set; }
 
+        public String Operation { get; set; }
+
+        public String Href { get; set; }
+
+        public EmitterInfoAttribute()
+        {
+        }
+
 
         public EmitterInfoAttribute(String key, String value)
         {

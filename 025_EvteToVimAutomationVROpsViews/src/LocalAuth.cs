@@ -60,16 +60,16 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The base part is written first, then each group field is converted back to its wire
             // form.
             base.PopulateSchemaObject(schemaObject);
-                schemaObject.id = ViewBase.ToSchemaObject(Id);
-                schemaObject.name = ViewBase.ToSchemaObject(Name);
-                schemaObject.description = ViewBase.ToSchemaObject(Description);
-                schemaObject.userIds = ViewBase.ToSchemaObject(UserIds);
-                schemaObject.roleNames = ViewBase.ToSchemaObject(RoleNames);
+                schemaObject.id = Id;
+                schemaObject.name = Name;
+                schemaObject.description = Description;
+                schemaObject.userIds = UserIds;
+                schemaObject.roleNames = RoleNames;
                 // Each link is converted back to the wire linkTag type before being placed on the
                 // schema object.
                 schemaObject.links = ViewBase.ConvertArray(Links, x => ViewBase.ToSchemaObject<linkTag>(x));
-                schemaObject.Any = ViewBase.ToSchemaObject(Any);
-                schemaObject.AnyAttr = ViewBase.ToSchemaObject(AnyAttr);
+                schemaObject.Any = Any;
+                schemaObject.AnyAttr = AnyAttr;
         }
         /// <summary>
         /// Builds a fresh wire object on each call, so changes made to it later do not flow back

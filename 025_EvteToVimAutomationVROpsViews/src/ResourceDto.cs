@@ -8,7 +8,6 @@ using Spring.Http.Converters.Xml;
 using Spring.Rest.Client;
 using System.Xml.Schema;
 using EvteTo.VimAutomation.VROps.Schema;
-using Spring.Rest;
 
 
 namespace EvteTo.VimAutomation.VROps.Views

@@ -3,9 +3,7 @@ namespace EvteTo.VimAutomation.VROps.Views
     using System;
     using Spring.Http;
     using Spring.Http.Converters;
-    using Spring.Http.Converters.Json;
     using Schema = EvteTo.VimAutomation.VROps.Schema;
-    using EvteTo.VimAutomation.VROps.Schema.Link;
     using Spring.Rest.Client;
     using System.Threading.Tasks;
     using System.Threading;

@@ -6,9 +6,7 @@ using EvteTo.VimAutomation.VROps;
 using EvteTo.VimAutomation.VROps.Views;
 using Spring.Http;
 using Spring.Rest.Client;
-using Spring.Json;
 using Spring.Http.Converters;
-using Spring.Http.Converters.Json;
 
 namespace EvteTo.VimAutomation.VROps.Views
 {

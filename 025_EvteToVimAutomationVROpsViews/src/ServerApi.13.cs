@@ -7,12 +7,9 @@ namespace EvteTo.VimAutomation.VROps.Views
     using System.Xml.Serialization;
     using System.Threading;
     using System.Threading.Tasks;
-    using Spring.Json;
     using Spring.Http;
     using Spring.Http.Client;
     using Spring.Http.Converters;
-    using Spring.Http.Converters.Json;
-    using Spring.Http.Converters.Feed;
     using Spring.Http.Converters.Xml;
     using Spring.Rest.Client;
     

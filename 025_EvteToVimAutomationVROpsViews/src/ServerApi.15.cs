@@ -22,7 +22,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var aaq = new ViewBase.Params();
             // The bulk events post has no overload that takes a cancellation token. Its response
             // body is not read.
-            await ExchangeAsync("./api/events/bulk", HttpMethod.POST, ToSchemaObject(input), aaq);
+            await ExchangeAsync("./api/events/bulk", HttpMethod.POST, ToSchemaObject<events>(input), aaq);
         }
 
         /// <returns>OK</returns>
@@ -36,7 +36,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             var aaq = new ViewBase.Params();
             AddTemplateArgument(aaq, "adapterKind", adapterKind);
-            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject(input), aaq, cancellationToken);
+            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject<events>(input), aaq, cancellationToken);
         }
 
         /// <returns>OK</returns>
@@ -49,7 +49,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             var aaq = new ViewBase.Params();
             AddTemplateArgument(aaq, "adapterKind", adapterKind);
-            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject(input), aaq);
+            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject<events>(input), aaq);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var aar = Client;
             // The created schedule comes back from the server, so callers should use the returned
             // object rather than their input.
-            var result = FromSchemaObject<MaintenanceSchedule>(aar, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject(input), aaq, cancellationToken));
+            var result = FromSchemaObject<MaintenanceSchedule>(aar, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), aaq, cancellationToken));
 
             return result;
         }
@@ -142,7 +142,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var aar = Client;
             // This overload mirrors the cancellable create, using the same route, body and
             // conversion through the wire type maintenanceSchedule.
-            var result = FromSchemaObject<MaintenanceSchedule>(aar, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject(input), aaq));
+            var result = FromSchemaObject<MaintenanceSchedule>(aar, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), aaq));
 
             return result;
         }
@@ -159,7 +159,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The PUT sends the whole schedule, as the summary above describes. Callers should
             // start from a schedule they have already fetched, so that fields they do not set are
             // not sent as missing.
-            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject(input), aaq, cancellationToken);
+            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject<maintenanceSchedule>(input), aaq, cancellationToken);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var aaq = new ViewBase.Params();
             // This overload mirrors the cancellable update, using the same route and body. It has
             // no way to abandon the request once it has started.
-            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject(input), aaq);
+            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject<maintenanceSchedule>(input), aaq);
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var aar = Client;
             // Only this cancellable form of the symptom definition update exists. The result is
             // converted from the wire type symptomDefinition.
-            var result = FromSchemaObject<SymptomDefinition>(aar, await ExchangeForMessageAsync<symptomDefinition>("./api/symptomdefinitions", HttpMethod.PUT, ToSchemaObject(input), aaq, cancellationToken));
+            var result = FromSchemaObject<SymptomDefinition>(aar, await ExchangeForMessageAsync<symptomDefinition>("./api/symptomdefinitions", HttpMethod.PUT, ToSchemaObject<symptomDefinition>(input), aaq, cancellationToken));
 
             return result;
         }

@@ -4,7 +4,6 @@ namespace EvteTo.VimAutomation.VROps.Views
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
-    using Spring.Rest;
     using Spring.Http;
     using Spring.Http.Converters;
     using Spring.Rest.Client;

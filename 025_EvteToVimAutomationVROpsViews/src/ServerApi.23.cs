@@ -6,7 +6,6 @@ using Spring.Rest.Client;
 using Spring.Http;
 
 using EvteTo.VimAutomation.VROps;
-using EvteTo.VimAutomation.VROps.Common;
 using EvteTo.VimAutomation.VROps.Schema; 
 
 namespace EvteTo.VimAutomation.VROps.Views

@@ -421,7 +421,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // The role name fills the {roleName} placeholder in the path rather than being added to
          // args, so args stays empty and the name travels as a path segment, not as a query
          // parameter.
-         var message = await ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, null, args, cancellationToken, roleName);
+         var message = await ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, null, args, cancellationToken);
 
          // The wire type userrole is turned into the public Userrole wrapper here; callers never
          // see the schema object.

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using System.Threading;
 
 using Spring.Http.Converters;
-using Spring;
-using Spring.Collections.Generic;
 using Spring.Http;
 using Spring.Rest.Client;
 

@@ -256,11 +256,6 @@ namespace EvteTo.VimAutomation.VROps.Views {
             return System.Threading.Tasks.Task.Run(() => GetTaskStatus(taskId), cancellationToken);
         }
         
-        [EmitterInfo(Operation="Get",Href="/api/tasks/{taskId}")]
-        public System.Threading.Tasks.Task<TaskStatus> GetTaskStatusAsync(string taskId) {
-            return GetTaskStatusAsync(System.Threading.CancellationToken.None, taskId);
-        }
-        
         [EmitterInfo(Operation="Get",Href="/api/versions")]
         public ApplicationVersionList GetSupportedApplicationVersions() {
             Params parameters = new Params();

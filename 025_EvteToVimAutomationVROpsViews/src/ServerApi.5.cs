@@ -80,19 +80,6 @@ namespace EvteTo.VimAutomation.VROps.Views {
          return await ExchangeForViewAsync<symptoms, Symptoms>(url, Spring.Http.HttpMethod.GET, null, argMap, cancellationToken);
       }
 
-      /// Asynchronous version of the <see cref="EvteTo.VimAutomation.VROps.Views.ServerApi.GetSymptoms"/> operation
-      [EmitterInfo("Operation", "Get")]
-      [EmitterInfo("Href", "/api/symptoms")]
-      public async Task<Symptoms> GetSymptomsAsync(System.Nullable<int> page = null, System.Nullable<int> pageSize = null, string[] resourceId = null, System.Nullable<bool> activeOnly = null) { 
-         const string url = "./api/symptoms";
-         var argMap = new Params();
-         AddQueryArgument(argMap, "page", ConvertToString(page));
-         AddQueryArgument(argMap, "pageSize", ConvertToString(pageSize));
-         AddQueryArgument(argMap, "resourceId", ConvertArrayToString(resourceId));
-         AddQueryArgument(argMap, "activeOnly", ConvertToString(activeOnly));
-         return await ExchangeForViewAsync<symptoms, Symptoms>(url, Spring.Http.HttpMethod.GET, null, argMap);
-      }
-
       /// Operation Queries the list of symptoms
       [EmitterInfo("Operation", "Post")]
       [EmitterInfo("Href", "/api/symptoms/query")]
@@ -182,15 +169,6 @@ namespace EvteTo.VimAutomation.VROps.Views {
          return await ExchangeForViewAsync<emailTemplate, EmailTemplate>(url, Spring.Http.HttpMethod.POST, ToSchemaObject<emailTemplate>(input), argMap, cancellationToken);
       }
 
-      /// Asynchronous version of the <see cref="EvteTo.VimAutomation.VROps.Views.ServerApi.CreateEmailTemplate"/> operation
-      [EmitterInfo("Operation", "Post")]
-      [EmitterInfo("Href", "/api/notifications/email/templates")]
-      public async Task<EmailTemplate> CreateEmailTemplateAsync(EmailTemplate input) { 
-         const string url = "./api/notifications/email/templates";
-         var argMap = new Params();
-         return await ExchangeForViewAsync<emailTemplate, EmailTemplate>(url, Spring.Http.HttpMethod.POST, ToSchemaObject<emailTemplate>(input), argMap);
-      }
-
       /// Operation Query the list of email templates.
       [EmitterInfo("Operation", "Get")]
       [EmitterInfo("Href", "/api/notifications/email/templates")]
@@ -255,19 +233,6 @@ namespace EvteTo.VimAutomation.VROps.Views {
          var argMap = new Params();
          AddTemplateArgument(argMap, "id", id);
          return await ExchangeForViewAsync<emailTemplate, EmailTemplate>(url, Spring.Http.HttpMethod.GET, null, argMap, cancellationToken);
-      }
-
-      /// Asynchronous version of the <see cref="EvteTo.VimAutomation.VROps.Views.ServerApi.GetEmailTemplate"/> operation
-      [EmitterInfo("Operation", "Get")]
-      [EmitterInfo("Href", "/api/notifications/email/templates/{id}")]
-      public async Task<EmailTemplate> GetEmailTemplateAsync(string id) { 
-         const string url = "./api/notifications/email/templates/{id}";
-         if (string.IsNullOrEmpty(id)) {
-            throw new System.ArgumentException("Parameter cannot be null or empty.", nameof(id));
-         }
-         var argMap = new Params();
-         AddTemplateArgument(argMap, "id", id);
-         return await ExchangeForViewAsync<emailTemplate, EmailTemplate>(url, Spring.Http.HttpMethod.GET, null, argMap);
       }
 
       /// Operation Delete a notification plugin rule.
@@ -344,19 +309,6 @@ namespace EvteTo.VimAutomation.VROps.Views {
          return await ExchangeForViewAsync<notificationRule, NotificationRule>(url, Spring.Http.HttpMethod.GET, null, argMap, cancellationToken);
       }
 
-      /// Asynchronous version of the <see cref="EvteTo.VimAutomation.VROps.Views.ServerApi.GetNotificationRule"/> operation
-      [EmitterInfo("Operation", "Get")]
-      [EmitterInfo("Href", "/api/notifications/rules/{id}")]
-      public async Task<NotificationRule> GetNotificationRuleAsync(string id) { 
-         const string url = "./api/notifications/rules/{id}";
-         if (string.IsNullOrEmpty(id)) {
-            throw new System.ArgumentException("Parameter cannot be null or empty.", nameof(id));
-         }
-         var argMap = new Params();
-         AddTemplateArgument(argMap, "id", id);
-         return await ExchangeForViewAsync<notificationRule, NotificationRule>(url, Spring.Http.HttpMethod.GET, null, argMap);
-      }
-
       /// Operation Gets the list of alerts optionally querying by id and resourceId
       [EmitterInfo("Operation", "Get")]
       [EmitterInfo("Href", "/api/alerts")]
@@ -381,19 +333,6 @@ namespace EvteTo.VimAutomation.VROps.Views {
          AddQueryArgument(argMap, "id", ConvertArrayToString(id));
          AddQueryArgument(argMap, "resourceId", ConvertArrayToString(resourceId));
          return await ExchangeForViewAsync<alerts, Alerts>(url, Spring.Http.HttpMethod.GET, null, argMap, cancellationToken);
-      }
-
-      /// Asynchronous version of the <see cref="EvteTo.VimAutomation.VROps.Views.ServerApi.GetAlerts"/> operation
-      [EmitterInfo("Operation", "Get")]
-      [EmitterInfo("Href", "/api/alerts")]
-      public async Task<Alerts> GetAlertsAsync(System.Nullable<int> page = null, System.Nullable<int> pageSize = null, string[] id = null, string[] resourceId = null) { 
-         const string url = "./api/alerts";
-         var argMap = new Params();
-         AddQueryArgument(argMap, "page", ConvertToString(page));
-         AddQueryArgument(argMap, "pageSize", ConvertToString(pageSize));
-         AddQueryArgument(argMap, "id", ConvertArrayToString(id));
-         AddQueryArgument(argMap, "resourceId", ConvertArrayToString(resourceId));
-         return await ExchangeForViewAsync<alerts, Alerts>(url, Spring.Http.HttpMethod.GET, null, argMap);
       }
 
       /// Operation Cancel or suspend alerts.

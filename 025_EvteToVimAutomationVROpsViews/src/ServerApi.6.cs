@@ -4,9 +4,7 @@ namespace EvteTo.VimAutomation.VROps.Views
   using System.Threading;
   using System.Threading.Tasks;
   using Spring.Http;
-  using Spring.Rest;
   using Schema = EvteTo.VimAutomation.VROps.Schema;
-  using Navigators = EvteTo.VimAutomation.VROps.Schema.Navigators;
 
   /// <summary>
   /// Provides an object-oriented view of the underlying resource located on the server.   Server actions are available as methods.
@@ -35,7 +33,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         // Every parameter is folded into the query string before the exchange, while the query
         // itself travels as the POST body. The AlertQuery view is cast to ViewBase so
         // ToSchemaObject can turn it into the schema alertQuery element.
-        return (FromSchemaObject<Alerts>(Client, await ExchangeAsync(cancellationToken, "./api/alerts/query", HttpMethod.POST, ToSchemaObject<Schema.alertQuery>((ViewBase)input), queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<Alerts>(Client, await ExchangeForMessageAsync<Schema.alerts>(cancellationToken, "./api/alerts/query", HttpMethod.POST, ToSchemaObject<Schema.alertQuery>((ViewBase)input), queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -77,7 +75,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         AddQueryArgument(queryArgs, "ignoreLegacy", ConvertToString(ignoreLegacy));
         // ConfigureAwait(false) keeps the continuation off the caller's synchronization context,
         // which avoids deadlocks when a caller blocks on this task.
-        return (FromSchemaObject<AlertTypes>(Client, await ExchangeAsync(cancellationToken, "./api/alerts/types", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<AlertTypes>(Client, await ExchangeForMessageAsync<Schema.alertTypes>(cancellationToken, "./api/alerts/types", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -123,7 +121,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         AddQueryArgument(queryArgs, "name", ConvertArrayToString(name));
         AddQueryArgument(queryArgs, "page", ConvertToString(page));
         AddQueryArgument(queryArgs, "pageSize", ConvertToString(pageSize));
-        return (FromSchemaObject<SuperMetrics>(Client, await ExchangeAsync(cancellationToken, "./api/supermetrics", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<SuperMetrics>(Client, await ExchangeForMessageAsync<Schema.superMetrics>(cancellationToken, "./api/supermetrics", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -167,7 +165,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         // Unlike the blocking form, this passes null rather than an empty Params, because creation
         // takes no query or template arguments. Both forms post the same schema body to the same
         // path.
-        return (FromSchemaObject<SuperMetric>(Client, await ExchangeAsync(cancellationToken, "./api/supermetrics", HttpMethod.POST, ToSchemaObject<Schema.superMetric>((ViewBase)input), null).ConfigureAwait(false)));
+        return (FromSchemaObject<SuperMetric>(Client, await ExchangeForMessageAsync<Schema.superMetric>(cancellationToken, "./api/supermetrics", HttpMethod.POST, ToSchemaObject<Schema.superMetric>((ViewBase)input), new Params()).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -221,7 +219,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         }
         var queryArgs = new Params();
         AddTemplateArgument(queryArgs, "id", id);
-        return (FromSchemaObject<SuperMetric>(Client, await ExchangeAsync(cancellationToken, "./api/supermetrics/{id}", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<SuperMetric>(Client, await ExchangeForMessageAsync<Schema.superMetric>(cancellationToken, "./api/supermetrics/{id}", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -261,7 +259,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         var queryArgs = new Params();
         AddQueryArgument(queryArgs, "id", ConvertArrayToString(id));
         AddQueryArgument(queryArgs, "adapterKind", ConvertArrayToString(adapterKind));
-        return (FromSchemaObject<CredentialInstances>(Client, await ExchangeAsync(cancellationToken, "./api/credentials", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<CredentialInstances>(Client, await ExchangeForMessageAsync<Schema.credentialInstances>(cancellationToken, "./api/credentials", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -295,7 +293,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       [EmitterInfo("Operation", "Post")]
       public async Task<CredentialInstance> CreateCredentialAsync(CancellationToken cancellationToken, CredentialInstance input)
       {
-        return (FromSchemaObject<CredentialInstance>(Client, await ExchangeAsync(cancellationToken, "./api/credentials", HttpMethod.POST, ToSchemaObject<Schema.credentialInstance>((ViewBase)input), null).ConfigureAwait(false)));
+        return (FromSchemaObject<CredentialInstance>(Client, await ExchangeForMessageAsync<Schema.credentialInstance>(cancellationToken, "./api/credentials", HttpMethod.POST, ToSchemaObject<Schema.credentialInstance>((ViewBase)input), new Params()).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -341,7 +339,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         }
         var queryArgs = new Params();
         AddTemplateArgument(queryArgs, "id", id);
-        return (FromSchemaObject<CredentialInstance>(Client, await ExchangeAsync(cancellationToken, "./api/credentials/{id}", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<CredentialInstance>(Client, await ExchangeForMessageAsync<Schema.credentialInstance>(cancellationToken, "./api/credentials/{id}", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -384,7 +382,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         AddQueryArgument(queryArgs, "id", ConvertArrayToString(id));
         AddQueryArgument(queryArgs, "targetAdapterKind", targetAdapterKind);
         AddQueryArgument(queryArgs, "targetResourceKind", targetResourceKind);
-        return (FromSchemaObject<Recommendations>(Client, await ExchangeAsync(cancellationToken, "./api/recommendations", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<Recommendations>(Client, await ExchangeForMessageAsync<Schema.recommendations>(cancellationToken, "./api/recommendations", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -418,7 +416,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       [EmitterInfo("Operation", "Post")]
       public async Task<Recommendation> CreateRecommendationAsync(CancellationToken cancellationToken, Recommendation input)
       {
-        return (FromSchemaObject<Recommendation>(Client, await ExchangeAsync(cancellationToken, "./api/recommendations", HttpMethod.POST, ToSchemaObject<Schema.recommendation>((ViewBase)input), null).ConfigureAwait(false)));
+        return (FromSchemaObject<Recommendation>(Client, await ExchangeForMessageAsync<Schema.recommendation>(cancellationToken, "./api/recommendations", HttpMethod.POST, ToSchemaObject<Schema.recommendation>((ViewBase)input), new Params()).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -466,7 +464,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         }
         var queryArgs = new Params();
         AddTemplateArgument(queryArgs, "id", id);
-        return (FromSchemaObject<Recommendation>(Client, await ExchangeAsync(cancellationToken, "./api/recommendations/{id}", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<Recommendation>(Client, await ExchangeForMessageAsync<Schema.recommendation>(cancellationToken, "./api/recommendations/{id}", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -504,7 +502,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       {
         var queryArgs = new Params();
         AddQueryArgument(queryArgs, "adapterKind", ConvertArrayToString(adapterKind));
-        return (FromSchemaObject<CredentialTypes>(Client, await ExchangeAsync(cancellationToken, "./api/credentialkinds", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
+        return (FromSchemaObject<CredentialTypes>(Client, await ExchangeForMessageAsync<Schema.credentialTypes>(cancellationToken, "./api/credentialkinds", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -545,18 +543,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         AddQueryArgument(queryArgs, "id", ConvertArrayToString(id));
         AddQueryArgument(queryArgs, "roleName", ConvertArrayToString(roleName));
         AddQueryArgument(queryArgs, "username", ConvertArrayToString(username));
-        return (FromSchemaObject<Userlist>(Client, await ExchangeAsync(cancellationToken, "./api/auth/users", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
-      }
-
-      /// <summary>
-      /// Get user accounts
-      /// </summary>
-      [EmitterInfo("Href", "/api/auth/users")]
-      [EmitterInfo("Operation", "Get")]
-      public async Task<Userlist> GetUsersAsync(string[] id = null, string[] roleName = null, string[] username = null)
-      {
-        // This wrapper supplies CancellationToken.None and forwards all three filters.
-        return (await GetUsersAsync(CancellationToken.None, id, roleName, username).ConfigureAwait(false));
+        return (FromSchemaObject<Userlist>(Client, await ExchangeForMessageAsync<Schema.userlist>(cancellationToken, "./api/auth/users", HttpMethod.GET, null, queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>

@@ -23,18 +23,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          AddQueryArgument(vvv, "id", ConvertArrayToString(id));
          // A DELETE has no body, hence the untyped null Message; only the query string selects the
          // users.
-         await ExchangeAsync("./api/auth/users", HttpMethod.DELETE, (Message)null, vvv, cancellationToken);
-      }
-      /// <param name="id" cref="string" collectionModifier="Array">The id of the user(s) to be deleted</param>
-      [EmitterInfo("Href", "/api/auth/users")]
-      [EmitterInfo("Operation", "Delete")]
-      public async Task DeleteUsersAsync(string[] id = null)
-      {
-         // Same request as the overload taking a token, but it cannot be cancelled because
-         // default(CancellationToken) is passed through.
-         ServerApi.Params vvv = new ServerApi.Params();
-         AddQueryArgument(vvv, "id", ConvertArrayToString(id));
-         await ExchangeAsync("./api/auth/users", HttpMethod.DELETE, (Message)null, vvv, default(CancellationToken));
+         await ExchangeAsync("./api/auth/users", HttpMethod.DELETE, null, vvv, cancellationToken);
       }
       /// <summary>
       /// The User view is turned into its schema form before sending, and the server's reply is
@@ -83,13 +72,6 @@ namespace EvteTo.VimAutomation.VROps.Views
          ServerApi.Params vvv = new ServerApi.Params();
          await ExchangeAsync("./api/auth/users/passwordchange", HttpMethod.PUT, ToSchemaObject<passwordChange>((ViewBase)input), vvv, cancellationToken);
       }
-      [EmitterInfo("Href", "/api/auth/users/passwordchange")]
-      [EmitterInfo("Operation", "Put")]
-      public async Task ChangePasswordAsync(PasswordChange input)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         await ExchangeAsync("./api/auth/users/passwordchange", HttpMethod.PUT, ToSchemaObject<passwordChange>((ViewBase)input), vvv, default(CancellationToken));
-      }
       /// <param name="id" cref="string" pathParameter="true">The username of the user</param>
       [EmitterInfo("Href", "/api/auth/users/{id}")]
       [EmitterInfo("Operation", "Get")]
@@ -104,7 +86,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // The value is bound to the "{id}" placeholder in the relative path, so the path string
          // and the argument name must match exactly.
          AddTemplateArgument(vvv, "id", id);
-         return FromSchemaObject<User>(Client, ExchangeForMessage<user>("./api/auth/users/{id}", HttpMethod.GET, (Message<user>)null, vvv));
+         return FromSchemaObject<User>(Client, ExchangeForMessage<user>("./api/auth/users/{id}", HttpMethod.GET, null, vvv));
       }
       /// <param name="id" cref="string" pathParameter="true">The username of the user</param>
       [EmitterInfo("Href", "/api/auth/users/{id}")]
@@ -114,7 +96,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // No null or empty check here, unlike GetUser.
          ServerApi.Params vvv = new ServerApi.Params();
          AddTemplateArgument(vvv, "id", id);
-         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users/{id}", HttpMethod.GET, (Message<user>)null, vvv, cancellationToken));
+         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users/{id}", HttpMethod.GET, null, vvv, cancellationToken));
       }
       /// <param name="id" cref="string" pathParameter="true">The username of the user</param>
       [EmitterInfo("Href", "/api/auth/users/{id}")]
@@ -123,7 +105,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       {
          ServerApi.Params vvv = new ServerApi.Params();
          AddTemplateArgument(vvv, "id", id);
-         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users/{id}", HttpMethod.GET, (Message<user>)null, vvv, default(CancellationToken)));
+         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users/{id}", HttpMethod.GET, null, vvv, default(CancellationToken)));
       }
       /// <param name="adapterKind" cref="string" collectionModifier="Array">Filter on the adapter kind of the traversal spec. If no filter is provided, all are returned. Note that multiple filtering across different fields is supported and will be treated as an AND (eg. if caller supplies adapterKind=a && resourceKind=b, only objects matching both values are returned). However, multiple filtering within the same field is supported as an OR - so caller can supply adapterKind=a||b to get all traversal specs that make use of either adapter type.</param>
       /// <param name="resourceKind" cref="string" collectionModifier="Array">Filter on the resource kind of the traversal spec. If no filter is provided, all are returned. Follows the same rules as adapterKind.</param>
@@ -141,7 +123,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          AddQueryArgument(vvv, "adapterKind", ConvertArrayToString(adapterKind));
          AddQueryArgument(vvv, "resourceKind", ConvertArrayToString(resourceKind));
          AddQueryArgument(vvv, "name", ConvertArrayToString(name));
-         return FromSchemaObject<TraversalSpecs>(Client, ExchangeForMessage<traversalSpecs>("./api/auth/traversalspecs", HttpMethod.GET, (Message<traversalSpecs>)null, vvv));
+         return FromSchemaObject<TraversalSpecs>(Client, ExchangeForMessage<traversalSpecs>("./api/auth/traversalspecs", HttpMethod.GET, null, vvv));
       }
       /// <param name="adapterKind" cref="string" collectionModifier="Array">Filter on the adapter kind of the traversal spec. If no filter is provided, all are returned. Note that multiple filtering across different fields is supported and will be treated as an AND (eg. if caller supplies adapterKind=a && resourceKind=b, only objects matching both values are returned). However, multiple filtering within the same field is supported as an OR - so caller can supply adapterKind=a||b to get all traversal specs that make use of either adapter type.</param>
       /// <param name="resourceKind" cref="string" collectionModifier="Array">Filter on the resource kind of the traversal spec. If no filter is provided, all are returned. Follows the same rules as adapterKind.</param>
@@ -154,7 +136,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          AddQueryArgument(vvv, "adapterKind", ConvertArrayToString(adapterKind));
          AddQueryArgument(vvv, "resourceKind", ConvertArrayToString(resourceKind));
          AddQueryArgument(vvv, "name", ConvertArrayToString(name));
-         return FromSchemaObject<TraversalSpecs>(Client, await ExchangeForMessageAsync<traversalSpecs>("./api/auth/traversalspecs", HttpMethod.GET, (Message<traversalSpecs>)null, vvv, cancellationToken));
+         return FromSchemaObject<TraversalSpecs>(Client, await ExchangeForMessageAsync<traversalSpecs>("./api/auth/traversalspecs", HttpMethod.GET, null, vvv, cancellationToken));
       }
       /// <param name="adapterKind" cref="string" collectionModifier="Array">Filter on the adapter kind of the traversal spec. If no filter is provided, all are returned. Note that multiple filtering across different fields is supported and will be treated as an AND (eg. if caller supplies adapterKind=a && resourceKind=b, only objects matching both values are returned). However, multiple filtering within the same field is supported as an OR - so caller can supply adapterKind=a||b to get all traversal specs that make use of either adapter type.</param>
       /// <param name="resourceKind" cref="string" collectionModifier="Array">Filter on the resource kind of the traversal spec. If no filter is provided, all are returned. Follows the same rules as adapterKind.</param>
@@ -167,7 +149,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          AddQueryArgument(vvv, "adapterKind", ConvertArrayToString(adapterKind));
          AddQueryArgument(vvv, "resourceKind", ConvertArrayToString(resourceKind));
          AddQueryArgument(vvv, "name", ConvertArrayToString(name));
-         return FromSchemaObject<TraversalSpecs>(Client, await ExchangeForMessageAsync<traversalSpecs>("./api/auth/traversalspecs", HttpMethod.GET, (Message<traversalSpecs>)null, vvv, default(CancellationToken)));
+         return FromSchemaObject<TraversalSpecs>(Client, await ExchangeForMessageAsync<traversalSpecs>("./api/auth/traversalspecs", HttpMethod.GET, null, vvv, default(CancellationToken)));
       }
       /// <description>
       /// Produce authentication tokens, with embedded privileges, that can be used for subsequent operations. A token can be acquired from this endpoint using a specific set of credentials combined with information about the set of privileges that should be present in the newly created token. The specific set of privileges in the set of credentials for accepted authentication sources and correctly formed headers are described in the User Interface guide
@@ -182,20 +164,6 @@ namespace EvteTo.VimAutomation.VROps.Views
          ServerApi.Params vvv = new ServerApi.Params();
          return FromSchemaObject<AuthToken>(Client, ExchangeForMessage<authToken>("./api/auth/token/acquire", HttpMethod.POST, ToSchemaObject<usernamePassword>((ViewBase)input), vvv));
       }
-      [EmitterInfo("Href", "/api/auth/token/acquire")]
-      [EmitterInfo("Operation", "Post")]
-      public async Task<AuthToken> AcquireTokenAsync(CancellationToken cancellationToken, UsernamePassword input)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         return FromSchemaObject<AuthToken>(Client, await ExchangeForMessageAsync<authToken>("./api/auth/token/acquire", HttpMethod.POST, ToSchemaObject<usernamePassword>((ViewBase)input), vvv, cancellationToken));
-      }
-      [EmitterInfo("Href", "/api/auth/token/acquire")]
-      [EmitterInfo("Operation", "Post")]
-      public async Task<AuthToken> AcquireTokenAsync(UsernamePassword input)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         return FromSchemaObject<AuthToken>(Client, await ExchangeForMessageAsync<authToken>("./api/auth/token/acquire", HttpMethod.POST, ToSchemaObject<usernamePassword>((ViewBase)input), vvv, default(CancellationToken)));
-      }
       /// <description>
       /// Allows the caller to release a previously acquired token. If the release succeeds, the token can no longer be used for subsequent operations and must be replaced with a new token.
       /// </description>
@@ -206,21 +174,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // Release sends no body and names no token; the server has to work out which token to
          // release from the request as the Client sends it.
          ServerApi.Params vvv = new ServerApi.Params();
-         Exchange("./api/auth/token/release", HttpMethod.POST, (Message)null, vvv);
-      }
-      [EmitterInfo("Href", "/api/auth/token/release")]
-      [EmitterInfo("Operation", "Post")]
-      public async Task ReleaseTokenAsync(CancellationToken cancellationToken)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         await ExchangeAsync("./api/auth/token/release", HttpMethod.POST, (Message)null, vvv, cancellationToken);
-      }
-      [EmitterInfo("Href", "/api/auth/token/release")]
-      [EmitterInfo("Operation", "Post")]
-      public async Task ReleaseTokenAsync()
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         await ExchangeAsync("./api/auth/token/release", HttpMethod.POST, (Message)null, vvv, default(CancellationToken));
+         Exchange("./api/auth/token/release", HttpMethod.POST, null, vvv);
       }
       /// <param name="roleName" cref="string" collectionModifier="Array">GET roles? to return all role names in the system</param>
       [EmitterInfo("Href", "/api/auth/roles")]
@@ -231,25 +185,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // roleName, like every array filter, goes through ConvertArrayToString into one
          // "roleName" query argument; null leaves the filter open so all roles come back.
          AddQueryArgument(vvv, "roleName", ConvertArrayToString(roleName));
-         return FromSchemaObject<UserRoles>(Client, ExchangeForMessage<userRoles>("./api/auth/roles", HttpMethod.GET, (Message<userRoles>)null, vvv));
-      }
-      /// <param name="roleName" cref="string" collectionModifier="Array">GET roles? to return all role names in the system</param>
-      [EmitterInfo("Href", "/api/auth/roles")]
-      [EmitterInfo("Operation", "Get")]
-      public async Task<UserRoles> GetRolesAsync(CancellationToken cancellationToken, string[] roleName = null)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         AddQueryArgument(vvv, "roleName", ConvertArrayToString(roleName));
-         return FromSchemaObject<UserRoles>(Client, await ExchangeForMessageAsync<userRoles>("./api/auth/roles", HttpMethod.GET, (Message<userRoles>)null, vvv, cancellationToken));
-      }
-      /// <param name="roleName" cref="string" collectionModifier="Array">GET roles? to return all role names in the system</param>
-      [EmitterInfo("Href", "/api/auth/roles")]
-      [EmitterInfo("Operation", "Get")]
-      public async Task<UserRoles> GetRolesAsync(string[] roleName = null)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         AddQueryArgument(vvv, "roleName", ConvertArrayToString(roleName));
-         return FromSchemaObject<UserRoles>(Client, await ExchangeForMessageAsync<userRoles>("./api/auth/roles", HttpMethod.GET, (Message<userRoles>)null, vvv, default(CancellationToken)));
+         return FromSchemaObject<UserRoles>(Client, ExchangeForMessage<userRoles>("./api/auth/roles", HttpMethod.GET, null, vvv));
       }
       /// <summary>
       /// Creating a role POSTs to the same path that GetRoles reads; only the HTTP method tells the
@@ -290,7 +226,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // The role name is bound into the path template, so it is the only thing that selects the
          // role.
          AddTemplateArgument(vvv, "roleName", roleName);
-         return FromSchemaObject<Userrole>(Client, ExchangeForMessage<userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, (Message<userrole>)null, vvv));
+         return FromSchemaObject<Userrole>(Client, ExchangeForMessage<userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, null, vvv));
       }
       /// <param name="roleName" cref="string" pathParameter="true">The name of the role to update, read, or delete</param>
       [EmitterInfo("Href", "/api/auth/roles/{roleName}")]
@@ -300,7 +236,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // This overload does not reject a null or empty roleName.
          ServerApi.Params vvv = new ServerApi.Params();
          AddTemplateArgument(vvv, "roleName", roleName);
-         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, (Message<userrole>)null, vvv, cancellationToken));
+         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, null, vvv, cancellationToken));
       }
       /// <param name="roleName" cref="string" pathParameter="true">The name of the role to update, read, or delete</param>
       [EmitterInfo("Href", "/api/auth/roles/{roleName}")]
@@ -309,7 +245,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       {
          ServerApi.Params vvv = new ServerApi.Params();
          AddTemplateArgument(vvv, "roleName", roleName);
-         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, (Message<userrole>)null, vvv, default(CancellationToken)));
+         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles/{roleName}", HttpMethod.GET, null, vvv, default(CancellationToken)));
       }
       /// <param name="key" cref="string" collectionModifier="Array">Comma separated list of privilege keys to lookup. If none is passed, all privileges will be returned</param>
       [EmitterInfo("Href", "/api/auth/privileges")]
@@ -320,7 +256,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // Several keys are joined by ConvertArrayToString into one "key" value, matching the
          // comma separated list the server takes; null returns all privileges.
          AddQueryArgument(vvv, "key", ConvertArrayToString(key));
-         return FromSchemaObject<Privileges>(Client, ExchangeForMessage<privileges>("./api/auth/privileges", HttpMethod.GET, (Message<privileges>)null, vvv));
+         return FromSchemaObject<Privileges>(Client, ExchangeForMessage<privileges>("./api/auth/privileges", HttpMethod.GET, null, vvv));
       }
       /// <param name="key" cref="string" collectionModifier="Array">Comma separated list of privilege keys to lookup. If none is passed, all privileges will be returned</param>
       [EmitterInfo("Href", "/api/auth/privileges")]
@@ -329,7 +265,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       {
          ServerApi.Params vvv = new ServerApi.Params();
          AddQueryArgument(vvv, "key", ConvertArrayToString(key));
-         return FromSchemaObject<Privileges>(Client, await ExchangeForMessageAsync<privileges>("./api/auth/privileges", HttpMethod.GET, (Message<privileges>)null, vvv, cancellationToken));
+         return FromSchemaObject<Privileges>(Client, await ExchangeForMessageAsync<privileges>("./api/auth/privileges", HttpMethod.GET, null, vvv, cancellationToken));
       }
       /// <param name="key" cref="string" collectionModifier="Array">Comma separated list of privilege keys to lookup. If none is passed, all privileges will be returned</param>
       [EmitterInfo("Href", "/api/auth/privileges")]
@@ -338,7 +274,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       {
          ServerApi.Params vvv = new ServerApi.Params();
          AddQueryArgument(vvv, "key", ConvertArrayToString(key));
-         return FromSchemaObject<Privileges>(Client, await ExchangeForMessageAsync<privileges>("./api/auth/privileges", HttpMethod.GET, (Message<privileges>)null, vvv, default(CancellationToken)));
+         return FromSchemaObject<Privileges>(Client, await ExchangeForMessageAsync<privileges>("./api/auth/privileges", HttpMethod.GET, null, vvv, default(CancellationToken)));
       }
       /// <param name="id" cref="string" collectionModifier="Array">Filter on the user group ID. If no filter is provided, all are returned.</param>
       /// <param name="name" cref="string" collectionModifier="Array">Filter on the name of the user group. If no filter is provided, all are returned.</param>
@@ -351,7 +287,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // arguments on every call.
          AddQueryArgument(vvv, "id", ConvertArrayToString(id));
          AddQueryArgument(vvv, "name", ConvertArrayToString(name));
-         return FromSchemaObject<UserGroups>(Client, ExchangeForMessage<userGroups>("./api/auth/usergroups", HttpMethod.GET, (Message<userGroups>)null, vvv));
+         return FromSchemaObject<UserGroups>(Client, ExchangeForMessage<userGroups>("./api/auth/usergroups", HttpMethod.GET, null, vvv));
       }
       /// <param name="id" cref="string" collectionModifier="Array">Filter on the user group ID. If no filter is provided, all are returned.</param>
       /// <param name="name" cref="string" collectionModifier="Array">Filter on the name of the user group. If no filter is provided, all are returned.</param>
@@ -362,18 +298,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          ServerApi.Params vvv = new ServerApi.Params();
          AddQueryArgument(vvv, "id", ConvertArrayToString(id));
          AddQueryArgument(vvv, "name", ConvertArrayToString(name));
-         return FromSchemaObject<UserGroups>(Client, await ExchangeForMessageAsync<userGroups>("./api/auth/usergroups", HttpMethod.GET, (Message<userGroups>)null, vvv, cancellationToken));
-      }
-      /// <param name="id" cref="string" collectionModifier="Array">Filter on the user group ID. If no filter is provided, all are returned.</param>
-      /// <param name="name" cref="string" collectionModifier="Array">Filter on the name of the user group. If no filter is provided, all are returned.</param>
-      [EmitterInfo("Href", "/api/auth/usergroups")]
-      [EmitterInfo("Operation", "Get")]
-      public async Task<UserGroups> GetUserGroupsAsync(string[] id = null, string[] name = null)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         AddQueryArgument(vvv, "id", ConvertArrayToString(id));
-         AddQueryArgument(vvv, "name", ConvertArrayToString(name));
-         return FromSchemaObject<UserGroups>(Client, await ExchangeForMessageAsync<userGroups>("./api/auth/usergroups", HttpMethod.GET, (Message<userGroups>)null, vvv, default(CancellationToken)));
+         return FromSchemaObject<UserGroups>(Client, await ExchangeForMessageAsync<userGroups>("./api/auth/usergroups", HttpMethod.GET, null, vvv, cancellationToken));
       }
       /// <param name="id" cref="string" collectionModifier="Array">The id of the user group(s) to be deleted</param>
       [EmitterInfo("Href", "/api/auth/usergroups")]
@@ -385,7 +310,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // and the "id" query argument are all that pick the groups.
          AddQueryArgument(vvv, "id", ConvertArrayToString(id));
          // No body is sent with the DELETE, and the blocking form returns nothing.
-         Exchange("./api/auth/usergroups", HttpMethod.DELETE, (Message)null, vvv);
+         Exchange("./api/auth/usergroups", HttpMethod.DELETE, null, vvv);
       }
       /// <param name="id" cref="string" collectionModifier="Array">The id of the user group(s) to be deleted</param>
       [EmitterInfo("Href", "/api/auth/usergroups")]
@@ -394,7 +319,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       {
          ServerApi.Params vvv = new ServerApi.Params();
          AddQueryArgument(vvv, "id", ConvertArrayToString(id));
-         await ExchangeAsync("./api/auth/usergroups", HttpMethod.DELETE, (Message)null, vvv, cancellationToken);
+         await ExchangeAsync("./api/auth/usergroups", HttpMethod.DELETE, null, vvv, cancellationToken);
       }
       /// <param name="id" cref="string" collectionModifier="Array">The id of the user group(s) to be deleted</param>
       [EmitterInfo("Href", "/api/auth/usergroups")]
@@ -403,7 +328,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       {
          ServerApi.Params vvv = new ServerApi.Params();
          AddQueryArgument(vvv, "id", ConvertArrayToString(id));
-         await ExchangeAsync("./api/auth/usergroups", HttpMethod.DELETE, (Message)null, vvv, default(CancellationToken));
+         await ExchangeAsync("./api/auth/usergroups", HttpMethod.DELETE, null, vvv, default(CancellationToken));
       }
       /// <summary>
       /// The Usergroup view is converted to its usergroup schema form for the body, and the created
@@ -423,13 +348,6 @@ namespace EvteTo.VimAutomation.VROps.Views
          ServerApi.Params vvv = new ServerApi.Params();
          return FromSchemaObject<Usergroup>(Client, await ExchangeForMessageAsync<usergroup>("./api/auth/usergroups", HttpMethod.POST, ToSchemaObject<usergroup>((ViewBase)input), vvv, cancellationToken));
       }
-      [EmitterInfo("Href", "/api/auth/usergroups")]
-      [EmitterInfo("Operation", "Post")]
-      public async Task<Usergroup> CreateUserGroupAsync(Usergroup input)
-      {
-         ServerApi.Params vvv = new ServerApi.Params();
-         return FromSchemaObject<Usergroup>(Client, await ExchangeForMessageAsync<usergroup>("./api/auth/usergroups", HttpMethod.POST, ToSchemaObject<usergroup>((ViewBase)input), vvv, default(CancellationToken)));
-      }
       /// <param name="id" cref="string" pathParameter="true">The user group ID of the user group</param>
       [EmitterInfo("Href", "/api/auth/usergroups/{id}")]
       [EmitterInfo("Operation", "Get")]
@@ -444,7 +362,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // The group id fills the "{id}" placeholder, so it selects one group by path rather than
          // filtering by query.
          AddTemplateArgument(vvv, "id", id);
-         return FromSchemaObject<Usergroup>(Client, ExchangeForMessage<usergroup>("./api/auth/usergroups/{id}", HttpMethod.GET, (Message<usergroup>)null, vvv));
+         return FromSchemaObject<Usergroup>(Client, ExchangeForMessage<usergroup>("./api/auth/usergroups/{id}", HttpMethod.GET, null, vvv));
       }
       /// <param name="id" cref="string" pathParameter="true">The user group ID of the user group</param>
       [EmitterInfo("Href", "/api/auth/usergroups/{id}")]
@@ -454,7 +372,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // No guard on id here, unlike GetUserGroup.
          ServerApi.Params vvv = new ServerApi.Params();
          AddTemplateArgument(vvv, "id", id);
-         return FromSchemaObject<Usergroup>(Client, await ExchangeForMessageAsync<usergroup>("./api/auth/usergroups/{id}", HttpMethod.GET, (Message<usergroup>)null, vvv, cancellationToken));
+         return FromSchemaObject<Usergroup>(Client, await ExchangeForMessageAsync<usergroup>("./api/auth/usergroups/{id}", HttpMethod.GET, null, vvv, cancellationToken));
       }
    }
 }

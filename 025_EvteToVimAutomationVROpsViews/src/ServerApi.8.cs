@@ -199,19 +199,6 @@ namespace EvteTo.VimAutomation.VROps.Views
             return FromSchemaObject<AuthSource>(Client, await ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSource>("./api/auth/sources/{sourceId}", HttpMethod.GET, null, parameters, cancellationToken));
         }
 
-        /// <summary>Get the auth source</summary>
-        [EmitterInfo("Href", "/api/auth/sources/{sourceId}")]
-        [EmitterInfo("Operation", "Get")]
-        public async Task<AuthSource> GetAuthSourceAsync(string sourceId)
-        {
-            if ( sourceId == null || sourceId.Equals("") ) {
-                throw new ArgumentException("Parameter cannot be null or empty.", "sourceId");
-            }
-            Params parameters = new Params();
-            AddTemplateArgument(parameters, "sourceId", sourceId);
-            return FromSchemaObject<AuthSource>(Client, await ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSource>("./api/auth/sources/{sourceId}", HttpMethod.GET, null, parameters));
-        }
-
         /// <summary>
         /// Every filter is passed straight through as a query argument with no local validation.
         /// Array filters go through ConvertArrayToString, and nullable scalars such as

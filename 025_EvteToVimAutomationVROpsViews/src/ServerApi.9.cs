@@ -1,6 +1,5 @@
 using Spring.Rest.Client;
 using Spring.Http;
-using All = EvteTo.VimAutomation.VROps.Schema.All;
 using EvteTo.VimAutomation.VROps.Schema;
 using System.Threading.Tasks;
 namespace EvteTo.VimAutomation.VROps.Views

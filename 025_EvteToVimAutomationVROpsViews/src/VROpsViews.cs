@@ -5,9 +5,7 @@ using System.Threading.Tasks;
 using System.Xml;
 using Spring.Http;
 using Spring.Http.Converters;
-using Spring.Http.Converters.Json;
 using Spring.Http.Converters.Xml;
-using Spring.Json;
 using Spring.Rest.Client;
 
 namespace EvteTo.VimAutomation.VROps.Views

@@ -111,6 +111,30 @@ namespace EvteTo.VimAutomation.VROps.Views
             return this.ExchangeForMessageAsync<T>(url, method, requestBody, parameters, new CancellationToken());
         }
 
+        /// <summary>
+        /// Same request as the overload taking the token last; some pieces pass the token first.
+        /// </summary>
+        protected Task<T> ExchangeForMessageAsync<T>(CancellationToken cancellationToken, String url, HttpMethod method, Object requestBody, Params parameters) where T : class
+        {
+            return this.ExchangeForMessageAsync<T>(url, method, requestBody, parameters, cancellationToken);
+        }
+
+        /// <summary>
+        /// Sends the request, reads the reply as the schema type TSchema and converts it to the view
+        /// type TView bound to the client that sent the request.
+        /// </summary>
+        protected async Task<TView> ExchangeForViewAsync<TSchema, TView>(String url, HttpMethod method, Object requestBody, Params parameters,
+            CancellationToken cancellationToken) where TSchema : class
+        {
+            var client = this.Client;
+            return FromSchemaObject<TView>(client, await this.ExchangeForMessageAsync<TSchema>(url, method, requestBody, parameters, cancellationToken));
+        }
+
+        protected Task<TView> ExchangeForViewAsync<TSchema, TView>(String url, HttpMethod method, Object requestBody, Params parameters) where TSchema : class
+        {
+            return this.ExchangeForViewAsync<TSchema, TView>(url, method, requestBody, parameters, new CancellationToken());
+        }
+
         protected void Exchange(String url, HttpMethod method, Object requestBody, Params parameters)
         {
             var urlArgs = new Dictionary<String, Object>();

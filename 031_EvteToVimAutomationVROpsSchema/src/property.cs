@@ -1,0 +1,33 @@
+namespace EvteTo.VimAutomation.VROps.Schema {
+    using System.Xml;
+    using System.Xml.Serialization;
+    
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservice.evteto.com/vRealizeOpsMgr/1.0/")]
+    [System.Xml.Serialization.XmlRootAttribute("property", Namespace="http://webservice.evteto.com/vRealizeOpsMgr/1.0/", IsNullable=false)]
+    public class property {
+        
+        private string nameField;
+        
+        private string valueField;
+        
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        public string value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+namespace EvteTo.VimAutomation.VROps.Schema {
+    using System.Xml;
+    using System.Xml.Serialization;
+    
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservice.evteto.com/vRealizeOpsMgr/1.0/")]
+    [System.Xml.Serialization.XmlRootAttribute("superMetric", Namespace="http://webservice.evteto.com/vRealizeOpsMgr/1.0/", IsNullable=false)]
+    public class superMetric {
+        
+        private string idField;
+        
+        private string nameField;
+        
+        private string formulaField;
+        
+        private string descriptionField;
+        
+        private XmlElement[] AnyField;
+        
+        private XmlAttribute[] AnyAttrField;
+        
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+        
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        public string formula {
+            get {
+                return this.formulaField;
+            }
+            set {
+                this.formulaField = value;
+            }
+        }
+        
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public XmlElement[] Any {
+            get {
+                return this.AnyField;
+            }
+            set {
+                this.AnyField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
+        public XmlAttribute[] AnyAttr {
+            get {
+                return this.AnyAttrField;
+            }
+            set {
+                this.AnyAttrField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,103 @@
+namespace EvteTo.VimAutomation.VROps.Schema {
+    using System.Xml;
+    using System.Xml.Serialization;
+    
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservice.evteto.com/vRealizeOpsMgr/1.0/")]
+    [System.Xml.Serialization.XmlRootAttribute("userrole", Namespace="http://webservice.evteto.com/vRealizeOpsMgr/1.0/", IsNullable=false)]
+    public class userrole {
+        
+        private string nameField;
+        
+        private string descriptionField;
+        
+        private string displayNameField;
+        
+        private string[] privilegekeysField;
+        
+        private linkTag[] linksField;
+        
+        private XmlElement[] AnyField;
+        
+        private bool systemcreatedField;
+        
+        private XmlAttribute[] AnyAttrField;
+        
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        public string displayName {
+            get {
+                return this.displayNameField;
+            }
+            set {
+                this.displayNameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("privilegekeys")]
+        public string[] privilegekeys {
+            get {
+                return this.privilegekeysField;
+            }
+            set {
+                this.privilegekeysField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("links")]
+        public linkTag[] links {
+            get {
+                return this.linksField;
+            }
+            set {
+                this.linksField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public XmlElement[] Any {
+            get {
+                return this.AnyField;
+            }
+            set {
+                this.AnyField = value;
+            }
+        }
+        
+        public bool systemcreated {
+            get {
+                return this.systemcreatedField;
+            }
+            set {
+                this.systemcreatedField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
+        public XmlAttribute[] AnyAttr {
+            get {
+                return this.AnyAttrField;
+            }
+            set {
+                this.AnyAttrField = value;
+            }
+        }
+    }
+}
