@@ -16,6 +16,7 @@ using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
 using EvteTo.Security.CredentialStore;
 using System.Management.Automation;
+using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 
 namespace EvteTo.VimAutomation.PCloud.Commands.Cmdlets
 {

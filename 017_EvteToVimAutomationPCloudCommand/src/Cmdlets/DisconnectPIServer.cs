@@ -18,6 +18,7 @@ using EvteTo.VimAutomation.PCloud.Interop.V1;
 using EvteTo.VimAutomation.PCloud.Interop.V1.Service;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.PCloud.Commands.Cmdlets
 {

@@ -5,7 +5,6 @@ using System.Threading;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Util10.Surrogate;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;

@@ -19,7 +19,6 @@ using EvteTo.VimAutomation.ViCore.ServiceManager;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Tasks;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tasks;
 using EvteTo.VimAutomation.ViCore.Types.V1.LicenseManagement.UseData;

@@ -14,6 +14,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
 using Vim25Api = EvteTo.Vim;
 using ResourceHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ResourceHelper;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -19,6 +19,7 @@ using EvteTo.VimAutomation.Sdk.Util10.Task;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
 using Datacenter = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Datacenter;
+using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

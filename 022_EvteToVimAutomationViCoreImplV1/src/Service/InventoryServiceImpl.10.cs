@@ -17,6 +17,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.Vim;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service

@@ -23,6 +23,7 @@ using ViNetSupport = EvteTo.Vim;
 using Folder = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Folder;
 using FolderType = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.FolderType;
 using NotSupported = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.NotSupported;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -32,6 +32,9 @@ using EvteTo.VimAutomation.ViCore.Util10Ps;
 using EvteTo.Vim;
 using vimType = EvteTo.Vim;
 using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
+using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

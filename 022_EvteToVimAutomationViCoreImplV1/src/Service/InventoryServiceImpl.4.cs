@@ -7,7 +7,6 @@ using System.Linq;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.Connection;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
@@ -30,6 +29,7 @@ using EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Impl.V1.GuestOperations;
 using EvteTo.VimAutomation.ViCore.Impl.V1.PbmManagement;
 using EvteTo.VimAutomation.ViCore.Pbm.Interop;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 #endregion
 

@@ -23,6 +23,7 @@ using CustomFieldManager = EvteTo.Vim.CustomFieldsManager;
 using SdkCommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using PsCommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
 using EvteTo.VimAutomation.ViCore.Impl.V1.AnnotationManagement;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 #endregion
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service

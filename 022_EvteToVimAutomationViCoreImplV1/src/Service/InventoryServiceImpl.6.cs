@@ -17,10 +17,10 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.VCServiceConfigurationManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
 using PermissionType = EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement.PermissionType;
-using EvteTo.VimAutomation.Sdk.Interop.V1.ComObjectModel;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using SdkCommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using SdkPsCommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

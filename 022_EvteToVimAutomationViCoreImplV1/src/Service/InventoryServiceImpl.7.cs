@@ -13,17 +13,16 @@ using EvteTo.VimAutomation.ViCore.Types.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Util10.Messages;
 using ViObject = EvteTo.VimAutomation.Sdk.Types.V1.VIObject;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.Vim;
-using EvteTo.VimAutomation.Sdk.Types.V1.Common.ExpressionMatch;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.Vim.VimService;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -11,13 +11,10 @@ using EvteTo.VimAutomation.ViCore.Impl.V1;
 using EvteTo.VimAutomation.ViCore.Impl.Resources;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Interop.V1.CStructTypes;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.Logging.SoapInterceptor;
-using EvteTo.VimAutomation.Sdk.Impl.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Util10Ps.Objects;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Certificate;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service

@@ -39,6 +39,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     using PsCommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
     using StorageHelpers = EvteTo.VimAutomation.ViCore.StorageDatastoreImpl.V1.StorageHelpers;
     using Task = EvteTo.VimAutomation.ViCore.Util10.Task;
+    using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
+    using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
+    using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+    using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
     #endregion
 

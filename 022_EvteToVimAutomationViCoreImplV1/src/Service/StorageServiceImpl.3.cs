@@ -11,10 +11,7 @@ using EvteTo.Binding.Ls2.Security.Core;
 using EvteTo.Security.CredentialStore;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Logging.SoapInterceptor;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Server;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Progress;
-using EvteTo.VimAutomation.Sdk.Types.V1.Client;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement;
@@ -39,6 +36,7 @@ using DestinationDatastoreSpec = EvteTo.VimAutomation.ViCore.Types.V1.DatastoreF
 using PsCommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
 using VirtualMachine = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine;
 using Template = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Template;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
     public partial class StorageServiceImpl : StorageService

@@ -35,6 +35,9 @@ using TaskCompletedCallback = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskCompl
 using ClientSideTaskImpl = EvteTo.VimAutomation.ViCore.Util10.Task.ClientSideTaskImpl;
 using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

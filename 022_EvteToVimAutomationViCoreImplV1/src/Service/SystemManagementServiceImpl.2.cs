@@ -27,6 +27,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     using New = EvteTo.Vim;
     using ClientSideTask = EvteTo.VimAutomation.Sdk.Interop.V1.Task.ClientSideTask;
     using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
+    using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
     #endregion
 

@@ -13,7 +13,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.VimAutomation.Sdk.Interop.V1;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Sdk.Types.V1;
-   using EvteTo.VimAutomation.Sdk.Types.V1.Errors;
+   using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
 
    public partial class SystemManagementServiceImpl : SystemManagementService

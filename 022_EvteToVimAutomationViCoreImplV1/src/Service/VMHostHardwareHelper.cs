@@ -5,7 +5,6 @@ using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Util10.ComObjectsProxies;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;

@@ -58,6 +58,8 @@ using EvteTo.VimAutomation.ViCore.Util10.Settings.Common;
 using VIPropertyImpl = EvteTo.VimAutomation.ViCore.Impl.V1.Types.V1.Inventory.VIPropertyImpl;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Srm;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Srm;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 #endregion
 

@@ -26,6 +26,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.VimAutomation.ViCore.Util10.Task;
    using EvteTo.VimAutomation.ViCore.Impl.V1.VirtualDevice;
    using EvteTo.VimAutomation.Sdk.Util10;
+   using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
    public partial class VirtualDeviceServiceImpl : VirtualDeviceService
    {

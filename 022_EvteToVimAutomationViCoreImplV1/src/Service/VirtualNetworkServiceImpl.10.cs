@@ -19,6 +19,8 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.Vim;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

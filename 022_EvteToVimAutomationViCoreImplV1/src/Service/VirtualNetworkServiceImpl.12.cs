@@ -6,7 +6,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
    using EvteTo.Vim;
    using EvteTo.VimAutomation.Sdk.Types.V1;
-   using EvteTo.VimAutomation.Sdk.Types.V1.Tasks;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
    using EvteTo.VimAutomation.Sdk.Util10Ps;

@@ -16,7 +16,6 @@ using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Impl.V1.VirtualDevice;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Util10.ScriptCmdlets;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

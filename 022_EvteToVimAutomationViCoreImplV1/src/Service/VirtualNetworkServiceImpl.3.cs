@@ -26,6 +26,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using VimVSwitch = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.VirtualSwitch;
    using Vim = EvteTo.Vim;
    using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
+   using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
+   using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService
    {

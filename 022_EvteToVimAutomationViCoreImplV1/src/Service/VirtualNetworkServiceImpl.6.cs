@@ -16,6 +16,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Util10;
+using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

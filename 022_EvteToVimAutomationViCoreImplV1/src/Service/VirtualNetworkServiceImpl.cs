@@ -18,6 +18,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.VimAutomation.ViCore.Util10Ps;
    using EvteTo.Vim;
    using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+   using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService
    {

@@ -364,7 +364,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // through as is.
          if (osType == null)
          {
-            BaseCmdlet.MessageHelper.WriteWarning(
+            Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteWarning(
                string.Format(ViCore.Impl.Resources.Strings.ViCore_RunScriptInGuestHelper_UnknownOS, vm.Name));
          }
 

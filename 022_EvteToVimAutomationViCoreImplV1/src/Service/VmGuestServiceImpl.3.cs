@@ -9,7 +9,6 @@ using VMGuestInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VM.Guest.VMGuestIn
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
-using EvteTo.VimAutomation.Sdk.Util10.ProxyV2.ErrorHandling;
 using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
 using EvteTo.VimAutomation.ViCore.Types.V1.VM.Guest;
 using VMToolsStatus = EvteTo.VimAutomation.ViCore.Types.V1.VM.Guest.ToolsStatus;

@@ -23,6 +23,8 @@ using EvteTo.VimAutomation.ViCore.Types.V1.OSCustomization;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
 using CustomizationAdapterMapping = EvteTo.VimAutomation.ViCore.Types.V1.OSCustomization.OSCustomizationNicMapping;
 using CustomizationIPSettings = EvteTo.VimAutomation.ViCore.Impl.V1.OSCustomization.OSCustomizationNicMappingImpl;
+using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

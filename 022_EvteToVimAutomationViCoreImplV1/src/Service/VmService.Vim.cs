@@ -31,7 +31,6 @@ using EvteTo.VimAutomation.ViCore.Types.V1.OSCustomization;
 using EvteTo.VimAutomation.ViCore.Types.V1.Permissions;
 using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;
 using EvteTo.VimAutomation.ViCore.Types.V1.VM;
-using EvteTo.VimAutomation.Sdk.Impl.V1.Util;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;

@@ -37,6 +37,7 @@ using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using FileInfo = EvteTo.Vim.FileInfo;
 using Task = EvteTo.VimAutomation.Sdk.Types.V1.Task;
 using VirtualMachine = EvteTo.Vim.VirtualMachine;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using EvteTo.VimAutomation.Sdk.Interop.V1.Srv;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Srm.Views.Utils;
@@ -13,8 +12,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
    using System.Net;
    using System.Security;
 
-   using EvteTo.VimAutomation.Sdk.Interop.V1.Srv.Config;
-   using EvteTo.VimAutomation.Sdk.Interop.V1.Srv.Config.UserCredentials;
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
    using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
    using EvteTo.VimAutomation.ViCore.Interop.V1;

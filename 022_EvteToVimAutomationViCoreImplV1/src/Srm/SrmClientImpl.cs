@@ -2,7 +2,6 @@ using EvteTo.Vim;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Srm;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Srv.Config;
 using System.Security;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
@@ -11,7 +10,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
 
    using EvteTo.VimAutomation.Srm.Views;
    using EvteTo.VimAutomation.Srm.Views.CommonServiceInstanceContent;
-   using Sdk.Util10.SoapInterceptors;
 
 /// <summary>
    /// SRM client implementation.

@@ -2,10 +2,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Srm;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Types.V1.Model;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Types.V1.Events;
-using EvteTo.VimAutomation.Sdk.Types.V1.Events.ExtendedEventArgs;
 using EvteTo.VimAutomation.Sdk.Interop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm

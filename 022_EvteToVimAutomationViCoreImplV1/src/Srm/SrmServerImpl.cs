@@ -1,7 +1,6 @@
 using System;
 using System.Security;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Host;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Srm;
 using EvteTo.VimAutomation.Srm.Views;

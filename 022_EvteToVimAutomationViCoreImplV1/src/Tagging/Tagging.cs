@@ -160,7 +160,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Tagging
          get {
             // Every read of this obsolete property emits a warning before resolving the client
             // from the connection part of the uid.
-            BaseCmdlet.MessageHelper.WriteObsoleteWarning(
+            Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteObsoleteWarning(
                String.Format(EvteTo.VimAutomation.ViCore.Impl.Resources.Strings.ViCore_ClientPropertyNotSupported), true);
             return Interop.ViCoreServiceFactory.ViCoreService.ClientManager.GetClientByConnectionId(_connectionId);
          }

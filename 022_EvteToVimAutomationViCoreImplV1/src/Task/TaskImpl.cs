@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.Task;
-using EvteTo.VimAutomation.Sdk.Types.V1.VIObject;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Sdk.Interop.V1.VIObject;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
@@ -18,6 +15,8 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Services.Impl;
 using EvteTo.VimAutomation.Types;
+using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Task
 {

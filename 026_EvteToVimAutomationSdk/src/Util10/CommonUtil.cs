@@ -35,6 +35,15 @@ namespace EvteTo.VimAutomation.Sdk.Util10
       }
 
       /// <summary>
+      /// True when the value is null or an empty collection.
+      /// </summary>
+      public static bool IsEmpty(object value)
+      {
+         var collection = value as IEnumerable;
+         return collection != null ? IsEmpty(collection) : value == null;
+      }
+
+      /// <summary>
       /// True when the collection is not null and has an element.
       /// </summary>
       public static bool HasValue(this IEnumerable collection)

@@ -36,7 +36,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps
          return false;
       }
 
-      public static bool MatchAny(this string[] patterns, string value)
+      public static bool MatchAny(this IEnumerable<string> patterns, string value)
       {
          return MatchAny(CreateMatcher(patterns), value);
       }

@@ -126,7 +126,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Host.VMStartPolicy
          {
             // The obsolete warning is written each time this property is read, so reading it in a
             // loop repeats the warning.
-            BaseCmdlet.MessageHelper.WriteObsoleteWarning(Strings.Client20_VMStartPolicyImpl_VirtualMachineId_Obsolete, true);
+            Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteObsoleteWarning(Strings.Client20_VMStartPolicyImpl_VirtualMachineId_Obsolete, true);
             return _vmId;
          }
       }

@@ -24,6 +24,8 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Util10;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging
 {

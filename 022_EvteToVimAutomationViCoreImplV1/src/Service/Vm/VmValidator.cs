@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
-using EvteTo.VimAutomation.Sdk.Util10.Logging;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;

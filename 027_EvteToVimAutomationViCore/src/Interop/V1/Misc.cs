@@ -1,0 +1,51 @@
+using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
+using EvteTo.VimAutomation.ViCore.Types.V1.Tagging;
+using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;
+
+namespace EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement
+{
+   public interface StorageResourceInterop : VIObjectInterop, StorageResource
+   {
+      new string Name { get; }
+
+      new object ExtensionData { get; }
+   }
+
+   public interface DatastoreInterop : StorageResourceInterop, Datastore
+   {
+   }
+
+   public interface DatastoreClusterInterop : StorageResourceInterop, DatastoreCluster
+   {
+   }
+}
+
+namespace EvteTo.VimAutomation.ViCore.Interop.V1.Tagging
+{
+   public interface TagCategoryInterop : VIObjectInterop, TagCategory
+   {
+      new string Name { get; }
+   }
+
+   public interface TagInterop : VIObjectInterop, Tag
+   {
+      new string Name { get; }
+
+      new TagCategoryInterop Category { get; }
+   }
+}
+
+namespace EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice
+{
+   public interface VirtualDeviceInterop : VIObjectInterop, Types.V1.VirtualDevice.VirtualDevice
+   {
+      new string Name { get; }
+
+      new object ExtensionData { get; }
+   }
+
+   public interface NetworkAdapterInterop : VirtualDeviceInterop, NetworkAdapter
+   {
+      string MacAddress { get; }
+   }
+}

@@ -1,0 +1,1178 @@
+// Stand-in for the VI server and its client binding (EvteTo.Vim): the views of the managed objects;
+// each server operation goes through the client to the server that answers it.
+using System;
+
+namespace EvteTo.Vim
+{
+   /// <summary>View of a managed object of type <c>ManagedEntity</c>.</summary>
+   public class ManagedEntity : EntityViewBase
+   {
+      public ManagedEntity(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public string Name { get; set; }
+
+      public ManagedObjectReference Parent { get; set; }
+
+      public CustomFieldValue[] CustomValue { get; set; }
+
+      public ManagedObjectReference Rename_Task(string newName)
+      {
+         return (ManagedObjectReference)InvokeMethod("Rename_Task", newName);
+      }
+
+      /// <summary>Runs <c>Rename_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void Rename(string newName)
+      {
+         Client.WaitForTask(Rename_Task(newName));
+      }
+
+      public ManagedObjectReference Destroy_Task()
+      {
+         return (ManagedObjectReference)InvokeMethod("Destroy_Task");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>AuthorizationManager</c>.</summary>
+   public class AuthorizationManager : ViewBase
+   {
+      public AuthorizationManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public AuthorizationRole[] RoleList { get; set; }
+
+      public AuthorizationPrivilege[] PrivilegeList { get; set; }
+
+      public AuthorizationDescription Description { get; set; }
+
+      public int AddAuthorizationRole(string name, string[] privIds)
+      {
+         return (int)InvokeMethod("AddAuthorizationRole", name, privIds);
+      }
+
+      public void RemoveAuthorizationRole(int roleId, bool failIfUsed)
+      {
+         InvokeMethod("RemoveAuthorizationRole", roleId, failIfUsed);
+      }
+
+      public void UpdateAuthorizationRole(int roleId, string newName, string[] privIds)
+      {
+         InvokeMethod("UpdateAuthorizationRole", roleId, newName, privIds);
+      }
+
+      public void SetEntityPermissions(ManagedObjectReference entity, Permission[] permission)
+      {
+         InvokeMethod("SetEntityPermissions", entity, permission);
+      }
+
+      public void RemoveEntityPermission(ManagedObjectReference entity, string user, bool isGroup)
+      {
+         InvokeMethod("RemoveEntityPermission", entity, user, isGroup);
+      }
+
+      public Permission[] RetrieveAllPermissions()
+      {
+         return (Permission[])InvokeMethod("RetrieveAllPermissions");
+      }
+
+      public Permission[] RetrieveEntityPermissions(ManagedObjectReference entity, bool inherited)
+      {
+         return (Permission[])InvokeMethod("RetrieveEntityPermissions", entity, inherited);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>ComputeResource</c>.</summary>
+   public class ComputeResource : ManagedEntity
+   {
+      public ComputeResource(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference[] Host { get; set; }
+
+      public ManagedObjectReference[] Datastore { get; set; }
+
+      public ManagedObjectReference[] Network { get; set; }
+
+      public ManagedObjectReference ResourcePool { get; set; }
+
+      public ManagedObjectReference EnvironmentBrowser { get; set; }
+
+      public ComputeResourceSummary Summary { get; set; }
+
+      public ComputeResourceConfigInfo ConfigurationEx { get; set; }
+
+      public ManagedObjectReference ReconfigureComputeResource_Task(ComputeResourceConfigSpec spec, bool modify)
+      {
+         return (ManagedObjectReference)InvokeMethod("ReconfigureComputeResource_Task", spec, modify);
+      }
+
+      /// <summary>Runs <c>ReconfigureComputeResource_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void ReconfigureComputeResource(ComputeResourceConfigSpec spec, bool modify)
+      {
+         Client.WaitForTask(ReconfigureComputeResource_Task(spec, modify));
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>ClusterComputeResource</c>.</summary>
+   public class ClusterComputeResource : ComputeResource
+   {
+      public ClusterComputeResource(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference AddHost_Task(HostConnectSpec spec, bool asConnected, ManagedObjectReference resourcePool, string license)
+      {
+         return (ManagedObjectReference)InvokeMethod("AddHost_Task", spec, asConnected, resourcePool, license);
+      }
+
+      public ManagedObjectReference MoveHostInto_Task(ManagedObjectReference host, ManagedObjectReference resourcePool)
+      {
+         return (ManagedObjectReference)InvokeMethod("MoveHostInto_Task", host, resourcePool);
+      }
+
+      public ClusterDasAdvancedRuntimeInfo RetrieveDasAdvancedRuntimeInfo()
+      {
+         return (ClusterDasAdvancedRuntimeInfo)InvokeMethod("RetrieveDasAdvancedRuntimeInfo");
+      }
+
+      public ManagedObjectReference EvcManager()
+      {
+         return (ManagedObjectReference)InvokeMethod("EvcManager");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>ClusterEVCManager</c>.</summary>
+   public class ClusterEVCManager : ViewBase
+   {
+      public ClusterEVCManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference ManagedCluster { get; set; }
+
+      public ManagedObjectReference ConfigureEvcMode_Task(string evcModeKey)
+      {
+         return (ManagedObjectReference)InvokeMethod("ConfigureEvcMode_Task", evcModeKey);
+      }
+
+      public ManagedObjectReference DisableEvcMode_Task()
+      {
+         return (ManagedObjectReference)InvokeMethod("DisableEvcMode_Task");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>CustomFieldsManager</c>.</summary>
+   public class CustomFieldsManager : ViewBase
+   {
+      public CustomFieldsManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public CustomFieldDef[] Field { get; set; }
+
+      public CustomFieldDef AddCustomFieldDef(string name, string moType, PrivilegePolicyDef fieldDefPolicy, PrivilegePolicyDef fieldPolicy)
+      {
+         return (CustomFieldDef)InvokeMethod("AddCustomFieldDef", name, moType, fieldDefPolicy, fieldPolicy);
+      }
+
+      public void RemoveCustomFieldDef(int key)
+      {
+         InvokeMethod("RemoveCustomFieldDef", key);
+      }
+
+      public void RenameCustomFieldDef(int key, string name)
+      {
+         InvokeMethod("RenameCustomFieldDef", key, name);
+      }
+
+      public void SetField(ManagedObjectReference entity, int key, string value)
+      {
+         InvokeMethod("SetField", entity, key, value);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>Datacenter</c>.</summary>
+   public class Datacenter : ManagedEntity
+   {
+      public Datacenter(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference VmFolder { get; set; }
+
+      public ManagedObjectReference HostFolder { get; set; }
+
+      public ManagedObjectReference DatastoreFolder { get; set; }
+
+      public ManagedObjectReference NetworkFolder { get; set; }
+
+      public ManagedObjectReference[] Datastore { get; set; }
+
+      public ManagedObjectReference[] Network { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>Datastore</c>.</summary>
+   public class Datastore : ManagedEntity
+   {
+      public Datastore(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public DatastoreInfo Info { get; set; }
+
+      public DatastoreSummary Summary { get; set; }
+
+      public ManagedObjectReference Browser { get; set; }
+
+      public ManagedObjectReference[] Host { get; set; }
+
+      public ManagedObjectReference[] Vm { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>Network</c>.</summary>
+   public class Network : ManagedEntity
+   {
+      public Network(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public NetworkSummary Summary { get; set; }
+
+      public ManagedObjectReference[] Host { get; set; }
+
+      public ManagedObjectReference[] Vm { get; set; }
+
+      public Network_LinkedView LinkedView { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>DistributedVirtualPortgroup</c>.</summary>
+   public class DistributedVirtualPortgroup : Network
+   {
+      public DistributedVirtualPortgroup(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public string Key { get; set; }
+
+      public DVPortgroupConfigInfo Config { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>DistributedVirtualSwitch</c>.</summary>
+   public class DistributedVirtualSwitch : ManagedEntity
+   {
+      public DistributedVirtualSwitch(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public string Uuid { get; set; }
+
+      public DVSConfigInfo Config { get; set; }
+
+      public ManagedObjectReference[] Portgroup { get; set; }
+
+      public DistributedVirtualPort[] FetchDVPorts(DistributedVirtualSwitchPortCriteria criteria)
+      {
+         return (DistributedVirtualPort[])InvokeMethod("FetchDVPorts", criteria);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>EvtetoDistributedVirtualSwitch</c>.</summary>
+   public class EvtetoDistributedVirtualSwitch : DistributedVirtualSwitch
+   {
+      public EvtetoDistributedVirtualSwitch(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>DistributedVirtualSwitchManager</c>.</summary>
+   public class DistributedVirtualSwitchManager : ViewBase
+   {
+      public DistributedVirtualSwitchManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public DVSManagerDvsConfigTarget QueryDvsConfigTarget(ManagedObjectReference host, ManagedObjectReference dvs)
+      {
+         return (DVSManagerDvsConfigTarget)InvokeMethod("QueryDvsConfigTarget", host, dvs);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>EnvironmentBrowser</c>.</summary>
+   public class EnvironmentBrowser : ViewBase
+   {
+      public EnvironmentBrowser(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference DatastoreBrowser { get; set; }
+
+      public ConfigTarget QueryConfigTarget(ManagedObjectReference host)
+      {
+         return (ConfigTarget)InvokeMethod("QueryConfigTarget", host);
+      }
+
+      public VirtualMachineConfigOption QueryConfigOption(string key, ManagedObjectReference host)
+      {
+         return (VirtualMachineConfigOption)InvokeMethod("QueryConfigOption", key, host);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>EventHistoryCollector</c>.</summary>
+   public class EventHistoryCollector : ViewBase
+   {
+      public EventHistoryCollector(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public Event[] LatestPage { get; set; }
+
+      public EventFilterSpec Filter { get; set; }
+
+      public Event[] ReadPreviousEvents(int maxCount)
+      {
+         return (Event[])InvokeMethod("ReadPreviousEvents", maxCount);
+      }
+
+      public Event[] ReadNextEvents(int maxCount)
+      {
+         return (Event[])InvokeMethod("ReadNextEvents", maxCount);
+      }
+
+      public void ResetCollector()
+      {
+         InvokeMethod("ResetCollector");
+      }
+
+      public void RewindCollector()
+      {
+         InvokeMethod("RewindCollector");
+      }
+
+      public void SetCollectorPageSize(int maxCount)
+      {
+         InvokeMethod("SetCollectorPageSize", maxCount);
+      }
+
+      public void DestroyCollector()
+      {
+         InvokeMethod("DestroyCollector");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>EventManager</c>.</summary>
+   public class EventManager : ViewBase
+   {
+      public EventManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public Event LatestEvent { get; set; }
+
+      public ManagedObjectReference CreateCollectorForEvents(EventFilterSpec filter)
+      {
+         return (ManagedObjectReference)InvokeMethod("CreateCollectorForEvents", filter);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>ExtensionManager</c>.</summary>
+   public class ExtensionManager : ViewBase
+   {
+      public ExtensionManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public Extension[] ExtensionList { get; set; }
+
+      public Extension FindExtension(string extensionKey)
+      {
+         return (Extension)InvokeMethod("FindExtension", extensionKey);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>Folder</c>.</summary>
+   public class Folder : ManagedEntity
+   {
+      public Folder(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference[] ChildEntity { get; set; }
+
+      public string[] ChildType { get; set; }
+
+      public ManagedObjectReference AddStandaloneHost_Task(HostConnectSpec spec, ComputeResourceConfigSpec compResSpec, bool addConnected, string license)
+      {
+         return (ManagedObjectReference)InvokeMethod("AddStandaloneHost_Task", spec, compResSpec, addConnected, license);
+      }
+
+      public ManagedObjectReference CreateDatacenter(string name)
+      {
+         return (ManagedObjectReference)InvokeMethod("CreateDatacenter", name);
+      }
+
+      public ManagedObjectReference CreateFolder(string name)
+      {
+         return (ManagedObjectReference)InvokeMethod("CreateFolder", name);
+      }
+
+      public ManagedObjectReference CreateVM_Task(VirtualMachineConfigSpec config, ManagedObjectReference pool, ManagedObjectReference host)
+      {
+         return (ManagedObjectReference)InvokeMethod("CreateVM_Task", config, pool, host);
+      }
+
+      public ManagedObjectReference MoveIntoFolder_Task(ManagedObjectReference[] list)
+      {
+         return (ManagedObjectReference)InvokeMethod("MoveIntoFolder_Task", list);
+      }
+
+      public ManagedObjectReference RegisterVM_Task(string path, string name, bool asTemplate, ManagedObjectReference pool, ManagedObjectReference host)
+      {
+         return (ManagedObjectReference)InvokeMethod("RegisterVM_Task", path, name, asTemplate, pool, host);
+      }
+
+      public ManagedObjectReference UnregisterAndDestroy_Task()
+      {
+         return (ManagedObjectReference)InvokeMethod("UnregisterAndDestroy_Task");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>StoragePod</c>.</summary>
+   public class StoragePod : Folder
+   {
+      public StoragePod(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public StoragePodSummary Summary { get; set; }
+
+      public PodStorageDrsEntry PodStorageDrsEntry { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>GuestAuthManager</c>.</summary>
+   public class GuestAuthManager : ViewBase
+   {
+      public GuestAuthManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public GuestAuthentication AcquireCredentialsInGuest(ManagedObjectReference vm, GuestAuthentication requestedAuth, long? sessionID)
+      {
+         return (GuestAuthentication)InvokeMethod("AcquireCredentialsInGuest", vm, requestedAuth, sessionID);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>GuestFileManager</c>.</summary>
+   public class GuestFileManager : ViewBase
+   {
+      public GuestFileManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>GuestOperationsManager</c>.</summary>
+   public class GuestOperationsManager : ViewBase
+   {
+      public GuestOperationsManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference AuthManager { get; set; }
+
+      public ManagedObjectReference FileManager { get; set; }
+
+      public ManagedObjectReference ProcessManager { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>GuestProcessManager</c>.</summary>
+   public class GuestProcessManager : ViewBase
+   {
+      public GuestProcessManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostAuthenticationManager</c>.</summary>
+   public class HostAuthenticationManager : ViewBase
+   {
+      public HostAuthenticationManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public HostAuthenticationManagerInfo Info { get; set; }
+
+      public ManagedObjectReference[] SupportedStore { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>HostAutoStartManager</c>.</summary>
+   public class HostAutoStartManager : ViewBase
+   {
+      public HostAutoStartManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public HostAutoStartManagerConfig Config { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>HostFirewallSystem</c>.</summary>
+   public class HostFirewallSystem : ViewBase
+   {
+      public HostFirewallSystem(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public HostFirewallInfo FirewallInfo { get; set; }
+
+      public void EnableRuleset(string id)
+      {
+         InvokeMethod("EnableRuleset", id);
+      }
+
+      public void DisableRuleset(string id)
+      {
+         InvokeMethod("DisableRuleset", id);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostNetworkSystem</c>.</summary>
+   public class HostNetworkSystem : ViewBase
+   {
+      public HostNetworkSystem(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public HostNetworkInfo NetworkInfo { get; set; }
+
+      public void AddPortGroup(HostPortGroupSpec portgrp)
+      {
+         InvokeMethod("AddPortGroup", portgrp);
+      }
+
+      public string AddServiceConsoleVirtualNic(string portgroup, HostVirtualNicSpec nic)
+      {
+         return (string)InvokeMethod("AddServiceConsoleVirtualNic", portgroup, nic);
+      }
+
+      public string AddVirtualNic(string portgroup, HostVirtualNicSpec nic)
+      {
+         return (string)InvokeMethod("AddVirtualNic", portgroup, nic);
+      }
+
+      public void AddVirtualSwitch(string vswitchName, HostVirtualSwitchSpec spec)
+      {
+         InvokeMethod("AddVirtualSwitch", vswitchName, spec);
+      }
+
+      public void RemovePortGroup(string pgName)
+      {
+         InvokeMethod("RemovePortGroup", pgName);
+      }
+
+      public void RemoveServiceConsoleVirtualNic(string device)
+      {
+         InvokeMethod("RemoveServiceConsoleVirtualNic", device);
+      }
+
+      public void RemoveVirtualNic(string device)
+      {
+         InvokeMethod("RemoveVirtualNic", device);
+      }
+
+      public void RemoveVirtualSwitch(string vswitchName)
+      {
+         InvokeMethod("RemoveVirtualSwitch", vswitchName);
+      }
+
+      public void UpdateConsoleIpRouteConfig(HostIpRouteConfig config)
+      {
+         InvokeMethod("UpdateConsoleIpRouteConfig", config);
+      }
+
+      public void UpdateDnsConfig(HostDnsConfig config)
+      {
+         InvokeMethod("UpdateDnsConfig", config);
+      }
+
+      public void UpdateIpRouteConfig(HostIpRouteConfig config)
+      {
+         InvokeMethod("UpdateIpRouteConfig", config);
+      }
+
+      public HostNetworkConfigResult UpdateNetworkConfig(HostNetworkConfig config, string changeMode)
+      {
+         return (HostNetworkConfigResult)InvokeMethod("UpdateNetworkConfig", config, changeMode);
+      }
+
+      public void UpdatePhysicalNicLinkSpeed(string device, PhysicalNicLinkInfo linkSpeed)
+      {
+         InvokeMethod("UpdatePhysicalNicLinkSpeed", device, linkSpeed);
+      }
+
+      public void UpdatePortGroup(string pgName, HostPortGroupSpec portgrp)
+      {
+         InvokeMethod("UpdatePortGroup", pgName, portgrp);
+      }
+
+      public void UpdateServiceConsoleVirtualNic(string device, HostVirtualNicSpec nic)
+      {
+         InvokeMethod("UpdateServiceConsoleVirtualNic", device, nic);
+      }
+
+      public void UpdateVirtualNic(string device, HostVirtualNicSpec nic)
+      {
+         InvokeMethod("UpdateVirtualNic", device, nic);
+      }
+
+      public void UpdateVirtualSwitch(string vswitchName, HostVirtualSwitchSpec spec)
+      {
+         InvokeMethod("UpdateVirtualSwitch", vswitchName, spec);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostPatchManager</c>.</summary>
+   public class HostPatchManager : ViewBase
+   {
+      public HostPatchManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostProfile</c>.</summary>
+   public class HostProfile : ViewBase
+   {
+      public HostProfile(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public string Name { get; set; }
+
+      public ManagedObjectReference ReferenceHost { get; set; }
+
+      public ManagedObjectReference[] Entity { get; set; }
+
+      public void DestroyProfile()
+      {
+         InvokeMethod("DestroyProfile");
+      }
+
+      public void UpdateHostProfile(HostProfileConfigSpec config)
+      {
+         InvokeMethod("UpdateHostProfile", config);
+      }
+
+      public void UpdateReferenceHost(ManagedObjectReference host)
+      {
+         InvokeMethod("UpdateReferenceHost", host);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostProfileManager</c>.</summary>
+   public class HostProfileManager : ViewBase
+   {
+      public HostProfileManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference[] Profile { get; set; }
+
+      public ManagedObjectReference CreateProfile(ProfileCreateSpec createSpec)
+      {
+         return (ManagedObjectReference)InvokeMethod("CreateProfile", createSpec);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostSystem</c>.</summary>
+   public class HostSystem : ManagedEntity
+   {
+      public HostSystem(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public HostConfigInfo Config { get; set; }
+
+      public HostConfigManager ConfigManager { get; set; }
+
+      public HostHardwareInfo Hardware { get; set; }
+
+      public HostListSummary Summary { get; set; }
+
+      public HostRuntimeInfo Runtime { get; set; }
+
+      public ManagedObjectReference[] Network { get; set; }
+
+      public ManagedObjectReference[] Datastore { get; set; }
+
+      public ManagedObjectReference[] Vm { get; set; }
+
+      public HostSystem_LinkedView LinkedView { get; set; }
+
+      public HostServiceTicket AcquireCimServicesTicket()
+      {
+         return (HostServiceTicket)InvokeMethod("AcquireCimServicesTicket");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostVMotionSystem</c>.</summary>
+   public class HostVMotionSystem : ViewBase
+   {
+      public HostVMotionSystem(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public VirtualNicManagerNetConfig NetConfig { get; set; }
+
+      public void SelectVnic(string device)
+      {
+         InvokeMethod("SelectVnic", device);
+      }
+
+      public void DeselectVnic()
+      {
+         InvokeMethod("DeselectVnic");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostVirtualNicManager</c>.</summary>
+   public class HostVirtualNicManager : ViewBase
+   {
+      public HostVirtualNicManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public HostVirtualNicManagerInfo Info { get; set; }
+
+      public void SelectVnicForNicType(string nicType, string device)
+      {
+         InvokeMethod("SelectVnicForNicType", nicType, device);
+      }
+
+      public void DeselectVnicForNicType(string nicType, string device)
+      {
+         InvokeMethod("DeselectVnicForNicType", nicType, device);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>HostVsanSystem</c>.</summary>
+   public class HostVsanSystem : ViewBase
+   {
+      public HostVsanSystem(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public VsanHostConfigInfo Config { get; set; }
+
+      public ManagedObjectReference UpdateVsan_Task(VsanHostConfigInfo config)
+      {
+         return (ManagedObjectReference)InvokeMethod("UpdateVsan_Task", config);
+      }
+
+      /// <summary>Runs <c>UpdateVsan_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void UpdateVsan(VsanHostConfigInfo config)
+      {
+         Client.WaitForTask(UpdateVsan_Task(config));
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>LicenseDataManager</c>.</summary>
+   public class LicenseDataManager : ViewBase
+   {
+      public LicenseDataManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>LicenseManager</c>.</summary>
+   public class LicenseManager : ViewBase
+   {
+      public LicenseManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference LicenseAssignmentManager { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>OptionManager</c>.</summary>
+   public class OptionManager : ViewBase
+   {
+      public OptionManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public OptionValue[] Setting { get; set; }
+
+      public OptionDef[] SupportedOption { get; set; }
+
+      public OptionValue[] QueryOptions(string name)
+      {
+         return (OptionValue[])InvokeMethod("QueryOptions", name);
+      }
+
+      public void UpdateOptions(OptionValue[] changedValue)
+      {
+         InvokeMethod("UpdateOptions", changedValue);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>PropertyCollector</c>.</summary>
+   public class PropertyCollector : ViewBase
+   {
+      public PropertyCollector(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ObjectContent[] RetrieveProperties(PropertyFilterSpec[] specSet)
+      {
+         return (ObjectContent[])InvokeMethod("RetrieveProperties", specSet);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>ResourcePool</c>.</summary>
+   public class ResourcePool : ManagedEntity
+   {
+      public ResourcePool(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference Owner { get; set; }
+
+      public ManagedObjectReference[] Vm { get; set; }
+
+      public ManagedObjectReference CreateChildVM_Task(VirtualMachineConfigSpec config, ManagedObjectReference host)
+      {
+         return (ManagedObjectReference)InvokeMethod("CreateChildVM_Task", config, host);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>VirtualApp</c>.</summary>
+   public class VirtualApp : ResourcePool
+   {
+      public VirtualApp(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>ServiceInstance</c>.</summary>
+   public class ServiceInstance : ViewBase
+   {
+      public ServiceInstance(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ServiceContent Content { get; set; }
+
+      public DateTime ServerClock { get; set; }
+
+      public ServiceContent RetrieveServiceContent()
+      {
+         return (ServiceContent)InvokeMethod("RetrieveServiceContent");
+      }
+
+      public DateTime CurrentTime()
+      {
+         return (DateTime)InvokeMethod("CurrentTime");
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>SessionManager</c>.</summary>
+   public class SessionManager : ViewBase
+   {
+      public SessionManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public UserSession CurrentSession { get; set; }
+
+      public UserSession[] SessionList { get; set; }
+
+      public UserSession Login(string userName, string password, string locale)
+      {
+         return (UserSession)InvokeMethod("Login", userName, password, locale);
+      }
+
+      public void Logout()
+      {
+         InvokeMethod("Logout");
+      }
+
+      public string AcquireCloneTicket()
+      {
+         return (string)InvokeMethod("AcquireCloneTicket");
+      }
+
+      public UserSession CloneSession(string cloneTicket)
+      {
+         return (UserSession)InvokeMethod("CloneSession", cloneTicket);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>StorageResourceManager</c>.</summary>
+   public class StorageResourceManager : ViewBase
+   {
+      public StorageResourceManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference ApplyStorageDrsRecommendation_Task(string[] key)
+      {
+         return (ManagedObjectReference)InvokeMethod("ApplyStorageDrsRecommendation_Task", key);
+      }
+
+      public StoragePlacementResult RecommendDatastores(StoragePlacementSpec storageSpec)
+      {
+         return (StoragePlacementResult)InvokeMethod("RecommendDatastores", storageSpec);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>Task</c>.</summary>
+   public class Task : ViewBase
+   {
+      public Task(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public TaskInfo Info { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>TaskManager</c>.</summary>
+   public class TaskManager : ViewBase
+   {
+      public TaskManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public TaskDescription Description { get; set; }
+
+      public ManagedObjectReference[] RecentTask { get; set; }
+   }
+
+   /// <summary>View of a managed object of type <c>VirtualDiskManager</c>.</summary>
+   public class VirtualDiskManager : ViewBase
+   {
+      public VirtualDiskManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ManagedObjectReference CopyVirtualDisk_Task(string sourceName, ManagedObjectReference sourceDatacenter, string destName, ManagedObjectReference destDatacenter, VirtualDiskSpec destSpec, bool? force)
+      {
+         return (ManagedObjectReference)InvokeMethod("CopyVirtualDisk_Task", sourceName, sourceDatacenter, destName, destDatacenter, destSpec, force);
+      }
+
+      public ManagedObjectReference DeleteVirtualDisk_Task(string name, ManagedObjectReference datacenter)
+      {
+         return (ManagedObjectReference)InvokeMethod("DeleteVirtualDisk_Task", name, datacenter);
+      }
+
+      /// <summary>Runs <c>DeleteVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void DeleteVirtualDisk(string name, ManagedObjectReference datacenter)
+      {
+         Client.WaitForTask(DeleteVirtualDisk_Task(name, datacenter));
+      }
+
+      public ManagedObjectReference ExtendVirtualDisk_Task(string name, ManagedObjectReference datacenter, long newCapacityKb, bool? eagerZero)
+      {
+         return (ManagedObjectReference)InvokeMethod("ExtendVirtualDisk_Task", name, datacenter, newCapacityKb, eagerZero);
+      }
+
+      /// <summary>Runs <c>ExtendVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void ExtendVirtualDisk(string name, ManagedObjectReference datacenter, long newCapacityKb, bool? eagerZero)
+      {
+         Client.WaitForTask(ExtendVirtualDisk_Task(name, datacenter, newCapacityKb, eagerZero));
+      }
+
+      public ManagedObjectReference InflateVirtualDisk_Task(string name, ManagedObjectReference datacenter)
+      {
+         return (ManagedObjectReference)InvokeMethod("InflateVirtualDisk_Task", name, datacenter);
+      }
+
+      /// <summary>Runs <c>InflateVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void InflateVirtualDisk(string name, ManagedObjectReference datacenter)
+      {
+         Client.WaitForTask(InflateVirtualDisk_Task(name, datacenter));
+      }
+
+      public ManagedObjectReference MoveVirtualDisk_Task(string sourceName, ManagedObjectReference sourceDatacenter, string destName, ManagedObjectReference destDatacenter, bool? force)
+      {
+         return (ManagedObjectReference)InvokeMethod("MoveVirtualDisk_Task", sourceName, sourceDatacenter, destName, destDatacenter, force);
+      }
+
+      /// <summary>Runs <c>MoveVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void MoveVirtualDisk(string sourceName, ManagedObjectReference sourceDatacenter, string destName, ManagedObjectReference destDatacenter, bool? force)
+      {
+         Client.WaitForTask(MoveVirtualDisk_Task(sourceName, sourceDatacenter, destName, destDatacenter, force));
+      }
+
+      public ManagedObjectReference ZeroFillVirtualDisk_Task(string name, ManagedObjectReference datacenter)
+      {
+         return (ManagedObjectReference)InvokeMethod("ZeroFillVirtualDisk_Task", name, datacenter);
+      }
+
+      /// <summary>Runs <c>ZeroFillVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
+      public void ZeroFillVirtualDisk(string name, ManagedObjectReference datacenter)
+      {
+         Client.WaitForTask(ZeroFillVirtualDisk_Task(name, datacenter));
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>VirtualMachine</c>.</summary>
+   public class VirtualMachine : ManagedEntity
+   {
+      public VirtualMachine(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public VirtualMachineConfigInfo Config { get; set; }
+
+      public GuestInfo Guest { get; set; }
+
+      public VirtualMachineRuntimeInfo Runtime { get; set; }
+
+      public VirtualMachineSnapshotInfo Snapshot { get; set; }
+
+      public VirtualMachineFileLayout LayoutEx { get; set; }
+
+      public ManagedObjectReference[] Network { get; set; }
+
+      public ManagedObjectReference[] Datastore { get; set; }
+
+      public ManagedObjectReference ResourcePool { get; set; }
+
+      public ManagedObjectReference EnvironmentBrowser { get; set; }
+
+      public void AnswerVM(string questionId, string answerChoice)
+      {
+         InvokeMethod("AnswerVM", questionId, answerChoice);
+      }
+
+      public ManagedObjectReference CloneVM_Task(ManagedObjectReference folder, string name, VirtualMachineCloneSpec spec)
+      {
+         return (ManagedObjectReference)InvokeMethod("CloneVM_Task", folder, name, spec);
+      }
+
+      public ManagedObjectReference CreateSnapshot_Task(string name, string description, bool memory, bool quiesce)
+      {
+         return (ManagedObjectReference)InvokeMethod("CreateSnapshot_Task", name, description, memory, quiesce);
+      }
+
+      public void MarkAsTemplate()
+      {
+         InvokeMethod("MarkAsTemplate");
+      }
+
+      public ManagedObjectReference ReconfigVM_Task(VirtualMachineConfigSpec spec)
+      {
+         return (ManagedObjectReference)InvokeMethod("ReconfigVM_Task", spec);
+      }
+
+      public ManagedObjectReference UpgradeVM_Task(string version)
+      {
+         return (ManagedObjectReference)InvokeMethod("UpgradeVM_Task", version);
+      }
+   }
+
+   /// <summary>View of a managed object of type <c>VirtualMachineSnapshot</c>.</summary>
+   public class VirtualMachineSnapshot : ViewBase
+   {
+      public VirtualMachineSnapshot(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public VirtualMachineConfigInfo Config { get; set; }
+
+      public ManagedObjectReference Vm { get; set; }
+
+      public ManagedObjectReference RemoveSnapshot_Task(bool removeChildren, bool? consolidate)
+      {
+         return (ManagedObjectReference)InvokeMethod("RemoveSnapshot_Task", removeChildren, consolidate);
+      }
+
+      public void RenameSnapshot(string name, string description)
+      {
+         InvokeMethod("RenameSnapshot", name, description);
+      }
+
+      public ManagedObjectReference RevertToSnapshot_Task(ManagedObjectReference host, bool? suppressPowerOn)
+      {
+         return (ManagedObjectReference)InvokeMethod("RevertToSnapshot_Task", host, suppressPowerOn);
+      }
+   }
+
+   /// <summary>Views of the managed objects that the references beside it name, filled by <see cref="ViewBase.UpdateViewData"/> when a path goes through them.</summary>
+   public class HostSystem_LinkedView
+   {
+      public Network[] Network { get; set; }
+
+      public Datastore[] Datastore { get; set; }
+
+      public VirtualMachine[] Vm { get; set; }
+   }
+
+   /// <summary>Views of the managed objects that the references beside it name, filled by <see cref="ViewBase.UpdateViewData"/> when a path goes through them.</summary>
+   public class HostConfigManager_LinkedView
+   {
+      public HostNetworkSystem NetworkSystem { get; set; }
+
+      public HostVsanSystem VsanSystem { get; set; }
+
+      public HostFirewallSystem FirewallSystem { get; set; }
+
+      public HostVirtualNicManager VirtualNicManager { get; set; }
+   }
+
+   /// <summary>Views of the managed objects that the references beside it name, filled by <see cref="ViewBase.UpdateViewData"/> when a path goes through them.</summary>
+   public class Network_LinkedView
+   {
+      public HostSystem[] Host { get; set; }
+
+      public VirtualMachine[] Vm { get; set; }
+   }
+}
