@@ -2,6 +2,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Types.V1
 {
    using System.Management.Automation;
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+   using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
 
    /// <summary>
    /// Class containing CIS errors

@@ -11,7 +11,6 @@ using EvteTo.VimAutomation.Cloud.Views.Util;
 using EvteTo.VimAutomation.Sdk.Interop.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Util;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Interop.V1.VM;
 using EvteTo.VimAutomation.ViCore.Types.V1;

@@ -1,6 +1,3 @@
-using EvteTo.VimAutomation.Sdk.Interop.V1.Authorization;
-using EvteTo.VimAutomation.Sdk.Types.V1.Task;
-using EvteTo.VimAutomation.Sdk.Types.V1.Task.Exception;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1
 {

@@ -13,7 +13,6 @@ using EvteTo.VimAutomation.Cloud.Types.V1.Exceptions;
 using EvteTo.VimAutomation.Cloud.Views;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 using VimResources = EvteTo.VimAutomation.Cloud.Impl.Resources.Strings;
 

@@ -17,7 +17,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Util10.Surrogate;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 {

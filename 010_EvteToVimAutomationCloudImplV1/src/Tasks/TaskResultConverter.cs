@@ -1,4 +1,3 @@
-using EvteTo.VimAutomation.Sdk.Types.V1.BackgroundServerProcessing;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.Task;

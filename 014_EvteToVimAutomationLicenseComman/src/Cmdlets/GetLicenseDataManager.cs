@@ -46,7 +46,7 @@ namespace EvteTo.VimAutomation.License.Commands.Cmdlets
         ///<summary>
         /// <para type="description">Specifies the servers.</para>
         ///</summary>
-        [EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet.ObnArgumentTransformation(new Type[] { typeof(VIServer) })]
+        [EvteTo.VimAutomation.Sdk.Util10.ObnArgumentTransformation(new Type[] { typeof(VIServer) })]
         [Parameter(Position = 0, ValueFromPipeline = true)]
         public VIServer[] Server
         {

@@ -18,6 +18,7 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using PhysicalNic = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic.PhysicalNic;
 using HostVirtualNic = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic.HostVirtualNic;
+using SharedParameterHelper = EvteTo.VimAutomation.ViCore.Util10Ps.SharedParameterHelper;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
 {

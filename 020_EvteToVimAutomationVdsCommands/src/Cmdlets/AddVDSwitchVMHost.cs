@@ -10,6 +10,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using resources = EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Sdk.Util10;

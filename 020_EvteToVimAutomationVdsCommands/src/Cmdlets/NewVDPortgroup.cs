@@ -9,7 +9,6 @@ using EvteTo.VimAutomation.Vds.Commands.Util;
 using EvteTo.VimAutomation.Vds.Interop.V1;
 using EvteTo.VimAutomation.Vds.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1;
-using EvteTo.VimAutomation.Vds.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 
 using System.IO;
@@ -122,6 +121,54 @@ namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets {
 
          moList = moids;
          isServerParameterObnOnly = true;
+      }
+
+      /// <summary>
+      /// Creates the port group on VDSwitch the way the parameter set asks for: from the given
+      /// settings, as a copy of ReferencePortgroup, or from the backup file. The task is
+      /// returned, so -RunAsync hands it back and otherwise its result, the new port group, is
+      /// written.
+      /// </summary>
+      protected override System.Collections.Generic.List<TaskInterop> DoWork(VDClient client, System.Collections.Generic.List<VIObjectCoreInterop> moList) {
+         var tasks = new System.Collections.Generic.List<TaskInterop>();
+         var vdSwitch = (VDSwitchInterop)moList[0];
+
+         // The backup path is resolved before the prompt, so a bad path stops the cmdlet.
+         string backupPath = ParameterSetName == FROM_BACKUP_PARAMETER_SET ? GetBackupPath() : null;
+
+         // Without a Name the copy keeps the name of the reference, and the restored port group
+         // the name in the backup.
+         string target = Name;
+         if (string.IsNullOrEmpty(target)) {
+            target = ParameterSetName == CLONE_PARAMETER_SET ? ReferencePortgroup.Name : backupPath;
+         }
+         if (!ShouldProcess(target)) {
+            return tasks;
+         }
+
+         try {
+            switch (ParameterSetName) {
+               case CLONE_PARAMETER_SET:
+                  tasks.Add(client.VDPortgroupService.NewVDPortgroup(vdSwitch,
+                     MoHelper.ConvertToVersion<VDPortgroupInterop>(ReferencePortgroup), Name));
+                  break;
+               case FROM_BACKUP_PARAMETER_SET:
+                  tasks.Add(client.VDPortgroupService.NewVDPortgroupFromBackup(vdSwitch, backupPath, Name, KeepIdentifiers));
+                  break;
+               default:
+                  // As in validation, BoundParameters tells a VLAN ID of 0 from no VLAN ID.
+                  tasks.Add(client.VDPortgroupService.NewVDPortgroup(vdSwitch, Name, Notes,
+                     MyInvocation.BoundParameters.ContainsKey("NumPorts") ? NumPorts : DefaultNumberOfPorts,
+                     MyInvocation.BoundParameters.ContainsKey("VlanId") ? VlanId : (int?)null,
+                     VlanTrunkRange, PortBinding));
+                  break;
+            }
+         } catch (EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException exception) {
+            CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+         } catch (System.Exception exception) {
+            _messageHelper.WriteNonTerminatingError(exception, client.VIClient.ConnectionId);
+         }
+         return tasks;
       }
 
       #region Cmdlet validation methods

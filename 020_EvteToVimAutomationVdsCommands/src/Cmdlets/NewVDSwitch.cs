@@ -8,7 +8,6 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.Vds.Interop.V1;
-using EvteTo.VimAutomation.Vds.Interop.V1.Inventory;
 using EvteTo.VimAutomation.Vds.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
@@ -129,6 +128,47 @@ namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
          // The name reported for the object list is "VMHost", not "Location".
          parameterName = "VMHost";
          isServerParameterObnOnly = false;
+      }
+
+      /// <summary>
+      /// Creates the switch in Location the way the parameter set asks for: from the given
+      /// settings, as a copy of ReferenceVDSwitch, or from the backup file. The task is returned,
+      /// so -RunAsync hands it back and otherwise its result, the new switch, is written.
+      /// </summary>
+      protected override System.Collections.Generic.List<TaskInterop> DoWork(VDClient client, System.Collections.Generic.List<VIObjectCoreInterop> moList) {
+         var tasks = new System.Collections.Generic.List<TaskInterop>();
+         var location = (EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VIContainerInterop)moList[0];
+
+         // The backup path is resolved before the prompt, so a bad path stops the cmdlet.
+         string backupPath = ParameterSetName == FROM_BACKUP_PARAMETER_SET ? GetBackupPath() : null;
+
+         // Without a Name the switch from a backup keeps the name in the backup, so the backup
+         // file is the target then.
+         if (!ShouldProcess(string.IsNullOrEmpty(Name) ? backupPath : Name)) {
+            return tasks;
+         }
+
+         try {
+            switch (ParameterSetName) {
+               case COPY_PARAMETER_SET:
+                  tasks.Add(client.VDSwitchService.NewVDSwitch(location, Name,
+                     MoHelper.ConvertToVersion<VDSwitchInterop>(ReferenceVDSwitch), WithoutPortGroups));
+                  break;
+               case FROM_BACKUP_PARAMETER_SET:
+                  tasks.Add(client.VDSwitchService.NewVDSwitchFromBackup(location, backupPath, Name, KeepIdentifiers, WithoutPortGroups));
+                  break;
+               default:
+                  // Settings that were not given are null, so the server defaults apply.
+                  tasks.Add(client.VDSwitchService.NewVDSwitch(location, Name, ContactDetails, ContactName,
+                     LinkDiscoveryProtocol, LinkDiscoveryProtocolOperation, MaxPorts, Mtu, Notes, NumUplinkPorts, Version));
+                  break;
+            }
+         } catch (VimException exception) {
+            CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+         } catch (Exception exception) {
+            _messageHelper.WriteNonTerminatingError(exception, client.VIClient.ConnectionId);
+         }
+         return tasks;
       }
 
       #region Cmdlet validation methods

@@ -9,6 +9,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using Strings = EvteTo.VimAutomation.Vds.Commands.Resources.Strings;

@@ -5,14 +5,12 @@ using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.Vds.Interop.V1;
-using EvteTo.VimAutomation.Vds.Interop.V1.Services;
+using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using EvteTo.VimAutomation.Vds.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
-using EvteTo.VimAutomation.Common.Cmdlets.Utils;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 
-using EvteTo.VimAutomation.Sdk.Interop.V1.VimObject;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 
 namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.Vds.Interop.V1;
-using EvteTo.VimAutomation.Vds.Interop.V1.Services;
+using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using EvteTo.VimAutomation.Vds.Types.V1;
 using System.Management.Automation;
 using EvteTo.VimAutomation.ViCore.Types.V1;
@@ -10,13 +10,10 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Common.Cmdlets.Utils;
 using System.IO;
-using EvteTo.VimAutomation.Vds.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
-using EvteTo.VimAutomation.Sdk.Interop.V1.VimObject.Factory;
 using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
 
 namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
@@ -298,6 +295,84 @@ namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
          {
             MessageHelper.WriteObsoleteWarning(Strings.Vds_SetVDPortgroup_PortBinding_DynamicTypeObsolete, false);
          }
+      }
+
+      /// <summary>
+      /// Changes each port group the way the parameter set asks for: the given settings, a
+      /// rollback to the previous configuration, or the configuration in the backup file. The
+      /// tasks are returned, so -RunAsync hands them back and otherwise their results, the
+      /// changed port groups, are written.
+      /// </summary>
+      protected override List<TaskInterop> DoWork(VDClient client, List<VIObjectCoreInterop> moList)
+      {
+         var tasks = new List<TaskInterop>();
+
+         // -RollbackConfiguration:$false asks for no rollback.
+         if (ParameterSetName == ROLLBACK_PARAMETER_SET && !RollbackConfiguration)
+         {
+            return tasks;
+         }
+
+         // The backup path is resolved once, before any port group is changed, so a bad path
+         // stops the cmdlet.
+         string backupPath = ParameterSetName == FROM_BACKUP_PARAMETER_SET ? GetBackupPath() : null;
+
+         // Parameters that were not given are passed as null, so the service leaves those
+         // settings as they are. The backing fields are read, as in validation, because 0 is a
+         // valid VLAN ID.
+         int? numPorts = MyInvocation.BoundParameters.ContainsKey("NumPorts") ? NumPorts : (int?)null;
+         int? vlanId = MyInvocation.BoundParameters.ContainsKey("VlanId") ? _vlanId : (int?)null;
+         int? privateVlanId = MyInvocation.BoundParameters.ContainsKey("PrivateVlanId") ? _privateVlanId : (int?)null;
+         DistributedPortGroupPortBinding? portBinding = MyInvocation.BoundParameters.ContainsKey("PortBinding") ? PortBinding : (DistributedPortGroupPortBinding?)null;
+
+         string confirmMessage;
+         switch (ParameterSetName)
+         {
+            case ROLLBACK_PARAMETER_SET:
+               confirmMessage = GetConfirmMessage("RollbackConfiguration");
+               break;
+            case FROM_BACKUP_PARAMETER_SET:
+               confirmMessage = GetConfirmMessage("BackupPath");
+               break;
+            default:
+               confirmMessage = GetConfirmMessage("Name", "Notes", "NumPorts", "VlanId", "VlanTrunkRange", "PrivateVlanId", "DisableVlan", "PortBinding");
+               break;
+         }
+
+         foreach (VDPortgroupInterop portgroup in moList)
+         {
+            if (!ShouldProcess(portgroup.Name, confirmMessage))
+            {
+               continue;
+            }
+
+            try
+            {
+               switch (ParameterSetName)
+               {
+                  case ROLLBACK_PARAMETER_SET:
+                     tasks.Add(client.VDPortgroupService.RollbackVDPortgroup(portgroup, null));
+                     break;
+                  case FROM_BACKUP_PARAMETER_SET:
+                     tasks.Add(client.VDPortgroupService.RollbackVDPortgroup(portgroup, backupPath));
+                     break;
+                  default:
+                     tasks.Add(client.VDPortgroupService.SetVDPortgroup(portgroup, Name, Notes, numPorts, vlanId,
+                        _vlanTruncRange, privateVlanId, _disableVlan, portBinding));
+                     break;
+               }
+            }
+            catch (VimException exception)
+            {
+               // A failed port group is reported and the others are still changed.
+               CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+            }
+            catch (Exception exception)
+            {
+               _messageHelper.WriteNonTerminatingError(exception, client.VIClient.ConnectionId);
+            }
+         }
+         return tasks;
       }
 
       /// <summary>

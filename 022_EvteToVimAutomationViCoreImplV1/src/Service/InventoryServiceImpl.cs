@@ -34,7 +34,7 @@ using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.ComputeResource;
 using EvteTo.VimAutomation.ViCore.Interop.V1.VirtualMachine;
 using EvteTo.VimAutomation.Vds.Interop.V1.Impl;
-using EvteTo.VimAutomation.Vds.Interop.V1.Services;
+using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory.MetadataObjects;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Types.Metadata;
 using MetadataObj = EvteTo.VimAutomation.ViCore.Impl.V1.Types.Metadata.MetadataObjects;

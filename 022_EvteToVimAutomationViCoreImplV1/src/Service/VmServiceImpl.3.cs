@@ -27,7 +27,7 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.Vds.Interop.V1.Services;
+using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.VMStartPolicy;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@
 
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
-using EvteTo.VimAutomation.Sdk.Util10.Events;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Interop.V1;
 using EvteTo.VimAutomation.vROps.Types.V1;

@@ -10,7 +10,6 @@ using System.Security;
 using System.Threading;
 using EvteTo.Security.CredentialStore;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Util10.Events;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Certificate;

@@ -5,6 +5,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Commands.Util;
 using EvteTo.VimAutomation.vROps.Interop.V1;
 using EvteTo.VimAutomation.vROps.Interop.V1.Service.OMService.OmAlert;
@@ -27,7 +28,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
     /// </summary>
     [OutputType(typeof(OMAlert))]
     [Cmdlet(VerbsCommon.Get, "OMAlert", DefaultParameterSetName = DEFAULT_PARAMETER_SET)]
-    public class GetOMAlert : BaseCmdlet, BaseCmdlet.ParallelConnectionExecutor
+    public class GetOMAlert : BaseCmdlet, ParallelConnectionExecutor
     {
         /// <summary>
         /// The set names are matched against ParameterSetName in CreateWorker, so renaming one here

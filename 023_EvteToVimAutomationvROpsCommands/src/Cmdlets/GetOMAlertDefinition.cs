@@ -5,6 +5,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Commands.Util;
 using EvteTo.VimAutomation.vROps.Interop.V1;
 using EvteTo.VimAutomation.vROps.Types.V1;
@@ -20,7 +21,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
     /// </summary>
     [OutputType(typeof(OMAlertDefinition))]
     [Cmdlet(VerbsCommon.Get, "OMAlertDefinition", DefaultParameterSetName = DEFAULTSET_PARAMETER_SET)]
-    public class GetOMAlertDefinition : BaseCmdlet, BaseCmdlet.ParallelConnectionExecutor
+    public class GetOMAlertDefinition : BaseCmdlet, ParallelConnectionExecutor
     {
         /// <summary>
         /// These names decide the worker's branch by string comparison, so they must stay equal to

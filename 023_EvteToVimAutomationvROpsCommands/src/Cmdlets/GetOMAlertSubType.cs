@@ -5,6 +5,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Commands.Util;
 using EvteTo.VimAutomation.vROps.Interop.V1;
 using EvteTo.VimAutomation.vROps.Types.V1;
@@ -21,7 +22,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
     /// </summary>
     [OutputType(typeof(OMAlertSubtype))]
     [Cmdlet(VerbsCommon.Get, "OMAlertSubType", DefaultParameterSetName = DEFAULT_PARAMETER_SET)]
-    public class GetOMAlertSubType : BaseCmdlet, BaseCmdlet.ParallelConnectionExecutor
+    public class GetOMAlertSubType : BaseCmdlet, ParallelConnectionExecutor
     {
         /// <summary>
         /// The Id set is named IdParameterSet here, unlike IdSet in the other alert cmdlets.

@@ -4,6 +4,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Commands.Util;
 using EvteTo.VimAutomation.vROps.Interop.V1;
 using EvteTo.VimAutomation.vROps.Types.V1;
@@ -18,7 +19,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
     /// </summary>
     [OutputType(typeof(OMAlertType))]
     [Cmdlet(VerbsCommon.Get, "OMAlertType", DefaultParameterSetName = DEFAULT_PARAMETER_SET)]
-    public class GetOMAlertType : BaseCmdlet, BaseCmdlet.ParallelConnectionExecutor
+    public class GetOMAlertType : BaseCmdlet, ParallelConnectionExecutor
     {
         private const string IDSET_PARAMETER_SET = "IdSet";
         private const string DEFAULT_PARAMETER_SET = "Default";

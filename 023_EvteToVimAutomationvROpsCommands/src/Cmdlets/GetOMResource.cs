@@ -5,6 +5,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Types.V1;
 using EvteTo.VimAutomation.vROps.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
@@ -23,7 +24,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
    /// </summary>
    [Cmdlet(VerbsCommon.Get, "OMResource", DefaultParameterSetName = GetOMResource.DEFAULT_PARAMETER_SET)]
    [OutputType(typeof(OMResource))]
-   public class GetOMResource : BaseCmdlet, BaseCmdlet.ParallelConnectionExecutor
+   public class GetOMResource : BaseCmdlet, ParallelConnectionExecutor
    {
       #region Parameters
       private const string BYSOLUTIONOBJECT_PARAMETER_SET = "BySolutionObject";

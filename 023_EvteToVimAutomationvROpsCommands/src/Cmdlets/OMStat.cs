@@ -6,6 +6,7 @@ using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Commands.Resources;
 using EvteTo.VimAutomation.vROps.Commands.Util;
 using EvteTo.VimAutomation.vROps.Interop.V1;
@@ -18,7 +19,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
 {
    [Cmdlet(VerbsCommon.Get, "OMStat")]
    [OutputType(typeof(OMStatSample))]
-   public class GetOMStat : BaseCmdlet, BaseCmdlet.ParallelConnectionExecutor
+   public class GetOMStat : BaseCmdlet, ParallelConnectionExecutor
    {
 
       #region Parameters
@@ -196,7 +197,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
    /// </summary>
    [Cmdlet(VerbsCommon.Get, "OMStatKey", DefaultParameterSetName = DefaultParamSet)]
    [OutputType(typeof(OMStatKey))]
-   public class GetOMStatKey : BaseCmdlet, BaseCmdlet.ParallelConnectionExecutor
+   public class GetOMStatKey : BaseCmdlet, ParallelConnectionExecutor
    {
       #region Parameters
       private const string DefaultParamSet = "Default";

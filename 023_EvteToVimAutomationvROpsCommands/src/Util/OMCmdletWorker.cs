@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Service;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
@@ -13,7 +12,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Util
     /// <summary>
     /// Base for workers bound to one server connection, giving them its OMClient.
     /// </summary>
-    public abstract class OMCmdletWorker : BaseCmdlet.CmdletWorker
+    public abstract class OMCmdletWorker : Sdk.Util10Ps.BaseCmdlet.CmdletWorker
     {
         private readonly OMClient _client;
 

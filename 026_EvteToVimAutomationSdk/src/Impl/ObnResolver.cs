@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Management.Automation;
+using EvteTo.VimAutomation.Sdk.Interop;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
+using EvteTo.VimAutomation.Sdk.Types.V1;
 
 namespace EvteTo.VimAutomation.Sdk.Impl
 {
    /// <summary>
-   /// Asks every registered object-by-name provider for objects by name.
+   /// Finds objects by name: connections among the open ones, other objects through every
+   /// registered object-by-name provider.
    /// </summary>
    internal static class ObnResolver
    {
@@ -38,6 +42,41 @@ namespace EvteTo.VimAutomation.Sdk.Impl
             }
          }
          return result;
+      }
+
+      /// <summary>
+      /// The open connections whose name matches name (wildcards allowed), each as the first of
+      /// types it can be.
+      /// </summary>
+      internal static List<object> FindConnections(string name, IEnumerable<Type> types)
+      {
+         var result = new List<object>();
+         var pattern = new WildcardPattern(name, WildcardOptions.IgnoreCase);
+         foreach (VIConnection connection in CoreServiceFactory.CoreService.ConnectionService.ConnectionList)
+         {
+            if (!pattern.IsMatch(connection.Name ?? string.Empty))
+               continue;
+            object converted = ConvertToFirstOf(connection, types);
+            if (converted != null)
+               result.Add(converted);
+         }
+         return result;
+      }
+
+      /// <summary>
+      /// The object as the first of types it is, or can be converted to; null when none.
+      /// </summary>
+      internal static object ConvertToFirstOf(object obj, IEnumerable<Type> types)
+      {
+         foreach (Type type in types)
+         {
+            if (type.IsInstanceOfType(obj))
+               return obj;
+            var versionedObject = obj as VersionedObjectInterop;
+            if (versionedObject != null && versionedObject.IsConvertableTo(type))
+               return typeof(VersionedObjectInterop).GetMethod("ConvertToVersion").MakeGenericMethod(type).Invoke(obj, null);
+         }
+         return null;
       }
 
       private static List<object> CopyOrNull(IList<object> list)

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Impl;
-using EvteTo.VimAutomation.Sdk.Interop;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 
@@ -87,7 +86,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
       {
          var name = element as string;
          if (name == null)
-            return ConvertToTargetType(element);
+            return element == null ? null : ObnResolver.ConvertToFirstOf(element, _types) ?? element;
 
          var result = new List<object>();
          var core = (CoreServiceImpl)CoreServiceFactory.CoreService;
@@ -96,12 +95,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
          {
             if (typeof(VIConnection).IsAssignableFrom(type))
             {
-               var pattern = new WildcardPattern(name, WildcardOptions.IgnoreCase);
-               foreach (VIConnection connection in core.ConnectionService.ConnectionList)
-               {
-                  if (pattern.IsMatch(connection.Name ?? string.Empty) && IsOfType(connection, type))
-                     result.Add(ConvertToType(connection, type));
-               }
+               result.AddRange(ObnResolver.FindConnections(name, new[] { type }));
                continue;
             }
 
@@ -118,7 +112,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
             foreach (VIConnection connection in core.ConnectionService.ConnectionList)
                connectionIds.Add(connection.Uid);
             foreach (NamedObjectInterop found in ObnResolver.FindByName(connectionIds, new[] { name }, lookupTypes, null, null))
-               result.Add(ConvertToTargetType(found));
+               result.Add(ObnResolver.ConvertToFirstOf(found, _types) ?? found);
          }
 
          if (result.Count == 0)
@@ -127,33 +121,6 @@ namespace EvteTo.VimAutomation.Sdk.Util10
                "Could not find {0} with name '{1}'.", _types[0].Name, name));
          }
          return result.Count == 1 ? result[0] : result.ToArray();
-      }
-
-      private object ConvertToTargetType(object element)
-      {
-         if (element == null)
-            return null;
-         foreach (Type type in _types)
-         {
-            if (IsOfType(element, type))
-               return ConvertToType(element, type);
-         }
-         return element;
-      }
-
-      internal static bool IsOfType(object element, Type type)
-      {
-         if (type.IsInstanceOfType(element))
-            return true;
-         var versionedObject = element as VersionedObjectInterop;
-         return versionedObject != null && versionedObject.IsConvertableTo(type);
-      }
-
-      internal static object ConvertToType(object element, Type type)
-      {
-         if (type.IsInstanceOfType(element))
-            return element;
-         return typeof(VersionedObjectInterop).GetMethod("ConvertToVersion").MakeGenericMethod(type).Invoke(element, null);
       }
 
       private static object Unwrap(object value)

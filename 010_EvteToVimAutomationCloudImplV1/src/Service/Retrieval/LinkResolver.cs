@@ -1,7 +1,6 @@
 using EvteTo.VimAutomation.Cloud.Interop.V1.CloudQuery;
 using EvteTo.VimAutomation.Cloud.Views;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.BackgroundServerProcessing;
 using EvteTo.VimAutomation.Sdk.Util10;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service.Retrieval

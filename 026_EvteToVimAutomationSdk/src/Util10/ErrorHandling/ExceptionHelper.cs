@@ -25,6 +25,16 @@ namespace EvteTo.VimAutomation.Sdk.Util10.ErrorHandling
       }
 
       /// <summary>
+      /// An error found by the client that belongs to no connection; the message is the resource
+      /// text of errorId.
+      /// </summary>
+      public static VimException CreateClientSideException(string errorId, ErrorCategory errorCategory, object targetObject, Exception innerException,
+         Type exceptionType, ResourceService resourceService)
+      {
+         return CreateException(errorId, errorCategory, targetObject, innerException, exceptionType, resourceService, null, null);
+      }
+
+      /// <summary>
       /// An error of the server (innerException) as the module reports it; built like
       /// <see cref="CreateClientSideException"/>.
       /// </summary>

@@ -147,7 +147,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
             }
 
             List<object> found = connectionIds == null
-               ? FindConnections(wrapper.String, attribute.Types)
+               ? ObnResolver.FindConnections(wrapper.String, attribute.Types)
                : FindObjects(wrapper.String, attribute, connectionIds);
             if (found.Count == 0)
             {
@@ -160,26 +160,6 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
             objects.AddRange(found);
          }
          SetValue(property, objects);
-      }
-
-      private static List<object> FindConnections(string name, Type[] types)
-      {
-         var result = new List<object>();
-         var pattern = new WildcardPattern(name, WildcardOptions.IgnoreCase);
-         foreach (VIConnection connection in CoreServiceFactory.CoreService.ConnectionService.ConnectionList)
-         {
-            if (!pattern.IsMatch(connection.Name ?? string.Empty))
-               continue;
-            foreach (Type type in types)
-            {
-               if (ObnArgumentTransformationAttribute.IsOfType(connection, type))
-               {
-                  result.Add(ObnArgumentTransformationAttribute.ConvertToType(connection, type));
-                  break;
-               }
-            }
-         }
-         return result;
       }
 
       private List<object> FindObjects(string name, ObnArgumentTransformationAttribute attribute, List<string> connectionIds)
@@ -200,14 +180,9 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
          var result = new List<object>();
          foreach (NamedObjectInterop found in ObnResolver.FindByName(connectionIds, new[] { name }, attribute.Types, contextList, null))
          {
-            foreach (Type type in attribute.Types)
-            {
-               if (ObnArgumentTransformationAttribute.IsOfType(found, type))
-               {
-                  result.Add(ObnArgumentTransformationAttribute.ConvertToType(found, type));
-                  break;
-               }
-            }
+            object converted = ObnResolver.ConvertToFirstOf(found, attribute.Types);
+            if (converted != null)
+               result.Add(converted);
          }
          return result;
       }
