@@ -65,7 +65,7 @@ namespace EvteTo.VimAutomation.Vds.Commands
         // 05m.backup.zip". Minutes only, so two exports of one name in the same minute get the
         // same path.
         destination = string.Format("{0} - {1:yyyy-MM-dd HH\\h mm\\m}.backup.zip", 
-          exportName,
+          GetSafeFileName(exportName),
           DateTime.Now);
       }
 

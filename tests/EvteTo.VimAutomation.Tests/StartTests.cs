@@ -13,6 +13,9 @@ namespace EvteTo.VimAutomation.Tests
          var modules = ModuleHost.Run("Get-Module EvteTo.VimAutomation", out shell);
          Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error.Select(e => e.ToString())));
          Assert.Single(modules);
+         // the cmdlets of the command assemblies present are exported by the module
+         Assert.Contains(ModuleHost.Run("(Get-Command -Module EvteTo.VimAutomation).Name", out shell),
+            name => name.ToString() == "Get-VDSwitch");
       }
    }
 }

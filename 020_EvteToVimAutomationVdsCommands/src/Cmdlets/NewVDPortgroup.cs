@@ -99,7 +99,7 @@ namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets {
 
       [Parameter]
       [ObnArgumentTransformation(new[] { typeof(VIServer) }, Critical = true)]
-      public new VIServer[] Server {
+      public VIServer[] Server {
          get; set;
       }
 

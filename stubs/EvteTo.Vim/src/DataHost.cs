@@ -292,6 +292,13 @@ namespace EvteTo.Vim
       public string MutualChapSecret { get; set; }
    }
 
+   /// <summary>Data object <c>HostPatchManagerLocator</c>.</summary>
+   public class HostPatchManagerLocator
+   {
+      public string Url { get; set; }
+      public string Proxy { get; set; }
+   }
+
    /// <summary>Data object <c>HostPatchManagerStatus</c>.</summary>
    public class HostPatchManagerStatus
    {

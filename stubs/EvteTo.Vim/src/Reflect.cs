@@ -28,14 +28,15 @@ namespace EvteTo.Vim
       {
          return _properties.GetOrAdd((type, name.ToLowerInvariant()), key =>
          {
+            // A settable property wins over a read-only one of the same name in another case.
             for (Type t = key.Item1; t != null && t != typeof(object); t = t.BaseType)
             {
-               PropertyInfo p = t.GetProperty(
-                  key.Item2,
-                  BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly | BindingFlags.IgnoreCase);
-               if (p != null && p.GetIndexParameters().Length == 0)
+               PropertyInfo[] candidates = Array.FindAll(
+                  t.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly),
+                  p => p.GetIndexParameters().Length == 0 && string.Equals(p.Name, key.Item2, StringComparison.OrdinalIgnoreCase));
+               if (candidates.Length > 0)
                {
-                  return p;
+                  return Array.Find(candidates, p => p.CanWrite) ?? candidates[0];
                }
             }
             return null;

@@ -20,7 +20,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference Rename_Task(string newName)
       {
-         return (ManagedObjectReference)InvokeMethod("Rename_Task", newName);
+         return (ManagedObjectReference)InvokeMethod("Rename_Task", new object[] { newName });
       }
 
       /// <summary>Runs <c>Rename_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -51,27 +51,27 @@ namespace EvteTo.Vim
 
       public int AddAuthorizationRole(string name, string[] privIds)
       {
-         return (int)InvokeMethod("AddAuthorizationRole", name, privIds);
+         return (int)InvokeMethod("AddAuthorizationRole", new object[] { name, privIds });
       }
 
       public void RemoveAuthorizationRole(int roleId, bool failIfUsed)
       {
-         InvokeMethod("RemoveAuthorizationRole", roleId, failIfUsed);
+         InvokeMethod("RemoveAuthorizationRole", new object[] { roleId, failIfUsed });
       }
 
       public void UpdateAuthorizationRole(int roleId, string newName, string[] privIds)
       {
-         InvokeMethod("UpdateAuthorizationRole", roleId, newName, privIds);
+         InvokeMethod("UpdateAuthorizationRole", new object[] { roleId, newName, privIds });
       }
 
       public void SetEntityPermissions(ManagedObjectReference entity, Permission[] permission)
       {
-         InvokeMethod("SetEntityPermissions", entity, permission);
+         InvokeMethod("SetEntityPermissions", new object[] { entity, permission });
       }
 
       public void RemoveEntityPermission(ManagedObjectReference entity, string user, bool isGroup)
       {
-         InvokeMethod("RemoveEntityPermission", entity, user, isGroup);
+         InvokeMethod("RemoveEntityPermission", new object[] { entity, user, isGroup });
       }
 
       public Permission[] RetrieveAllPermissions()
@@ -81,7 +81,7 @@ namespace EvteTo.Vim
 
       public Permission[] RetrieveEntityPermissions(ManagedObjectReference entity, bool inherited)
       {
-         return (Permission[])InvokeMethod("RetrieveEntityPermissions", entity, inherited);
+         return (Permission[])InvokeMethod("RetrieveEntityPermissions", new object[] { entity, inherited });
       }
    }
 
@@ -109,7 +109,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference ReconfigureComputeResource_Task(ComputeResourceConfigSpec spec, bool modify)
       {
-         return (ManagedObjectReference)InvokeMethod("ReconfigureComputeResource_Task", spec, modify);
+         return (ManagedObjectReference)InvokeMethod("ReconfigureComputeResource_Task", new object[] { spec, modify });
       }
 
       /// <summary>Runs <c>ReconfigureComputeResource_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -129,12 +129,12 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference AddHost_Task(HostConnectSpec spec, bool asConnected, ManagedObjectReference resourcePool, string license)
       {
-         return (ManagedObjectReference)InvokeMethod("AddHost_Task", spec, asConnected, resourcePool, license);
+         return (ManagedObjectReference)InvokeMethod("AddHost_Task", new object[] { spec, asConnected, resourcePool, license });
       }
 
       public ManagedObjectReference MoveHostInto_Task(ManagedObjectReference host, ManagedObjectReference resourcePool)
       {
-         return (ManagedObjectReference)InvokeMethod("MoveHostInto_Task", host, resourcePool);
+         return (ManagedObjectReference)InvokeMethod("MoveHostInto_Task", new object[] { host, resourcePool });
       }
 
       public ClusterDasAdvancedRuntimeInfo RetrieveDasAdvancedRuntimeInfo()
@@ -160,7 +160,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference ConfigureEvcMode_Task(string evcModeKey)
       {
-         return (ManagedObjectReference)InvokeMethod("ConfigureEvcMode_Task", evcModeKey);
+         return (ManagedObjectReference)InvokeMethod("ConfigureEvcMode_Task", new object[] { evcModeKey });
       }
 
       public ManagedObjectReference DisableEvcMode_Task()
@@ -181,22 +181,22 @@ namespace EvteTo.Vim
 
       public CustomFieldDef AddCustomFieldDef(string name, string moType, PrivilegePolicyDef fieldDefPolicy, PrivilegePolicyDef fieldPolicy)
       {
-         return (CustomFieldDef)InvokeMethod("AddCustomFieldDef", name, moType, fieldDefPolicy, fieldPolicy);
+         return (CustomFieldDef)InvokeMethod("AddCustomFieldDef", new object[] { name, moType, fieldDefPolicy, fieldPolicy });
       }
 
       public void RemoveCustomFieldDef(int key)
       {
-         InvokeMethod("RemoveCustomFieldDef", key);
+         InvokeMethod("RemoveCustomFieldDef", new object[] { key });
       }
 
       public void RenameCustomFieldDef(int key, string name)
       {
-         InvokeMethod("RenameCustomFieldDef", key, name);
+         InvokeMethod("RenameCustomFieldDef", new object[] { key, name });
       }
 
       public void SetField(ManagedObjectReference entity, int key, string value)
       {
-         InvokeMethod("SetField", entity, key, value);
+         InvokeMethod("SetField", new object[] { entity, key, value });
       }
    }
 
@@ -238,6 +238,16 @@ namespace EvteTo.Vim
       public ManagedObjectReference[] Host { get; set; }
 
       public ManagedObjectReference[] Vm { get; set; }
+
+      public StoragePlacementResult DatastoreEnterMaintenanceMode()
+      {
+         return (StoragePlacementResult)InvokeMethod("DatastoreEnterMaintenanceMode");
+      }
+
+      public ManagedObjectReference DatastoreExitMaintenanceMode_Task()
+      {
+         return (ManagedObjectReference)InvokeMethod("DatastoreExitMaintenanceMode_Task");
+      }
    }
 
    /// <summary>View of a managed object of type <c>Network</c>.</summary>
@@ -286,7 +296,7 @@ namespace EvteTo.Vim
 
       public DistributedVirtualPort[] FetchDVPorts(DistributedVirtualSwitchPortCriteria criteria)
       {
-         return (DistributedVirtualPort[])InvokeMethod("FetchDVPorts", criteria);
+         return (DistributedVirtualPort[])InvokeMethod("FetchDVPorts", new object[] { criteria });
       }
    }
 
@@ -296,6 +306,14 @@ namespace EvteTo.Vim
       public EvtetoDistributedVirtualSwitch(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
       {
+      }
+
+      /// <summary>
+      /// The view of the switch a property collector result names, not yet bound to a client.
+      /// </summary>
+      public static explicit operator EvtetoDistributedVirtualSwitch(ManagedObjectReference moRef)
+      {
+         return new EvtetoDistributedVirtualSwitch(null, moRef);
       }
    }
 
@@ -309,7 +327,7 @@ namespace EvteTo.Vim
 
       public DVSManagerDvsConfigTarget QueryDvsConfigTarget(ManagedObjectReference host, ManagedObjectReference dvs)
       {
-         return (DVSManagerDvsConfigTarget)InvokeMethod("QueryDvsConfigTarget", host, dvs);
+         return (DVSManagerDvsConfigTarget)InvokeMethod("QueryDvsConfigTarget", new object[] { host, dvs });
       }
    }
 
@@ -325,12 +343,12 @@ namespace EvteTo.Vim
 
       public ConfigTarget QueryConfigTarget(ManagedObjectReference host)
       {
-         return (ConfigTarget)InvokeMethod("QueryConfigTarget", host);
+         return (ConfigTarget)InvokeMethod("QueryConfigTarget", new object[] { host });
       }
 
       public VirtualMachineConfigOption QueryConfigOption(string key, ManagedObjectReference host)
       {
-         return (VirtualMachineConfigOption)InvokeMethod("QueryConfigOption", key, host);
+         return (VirtualMachineConfigOption)InvokeMethod("QueryConfigOption", new object[] { key, host });
       }
    }
 
@@ -348,12 +366,12 @@ namespace EvteTo.Vim
 
       public Event[] ReadPreviousEvents(int maxCount)
       {
-         return (Event[])InvokeMethod("ReadPreviousEvents", maxCount);
+         return (Event[])InvokeMethod("ReadPreviousEvents", new object[] { maxCount });
       }
 
       public Event[] ReadNextEvents(int maxCount)
       {
-         return (Event[])InvokeMethod("ReadNextEvents", maxCount);
+         return (Event[])InvokeMethod("ReadNextEvents", new object[] { maxCount });
       }
 
       public void ResetCollector()
@@ -368,7 +386,7 @@ namespace EvteTo.Vim
 
       public void SetCollectorPageSize(int maxCount)
       {
-         InvokeMethod("SetCollectorPageSize", maxCount);
+         InvokeMethod("SetCollectorPageSize", new object[] { maxCount });
       }
 
       public void DestroyCollector()
@@ -389,7 +407,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference CreateCollectorForEvents(EventFilterSpec filter)
       {
-         return (ManagedObjectReference)InvokeMethod("CreateCollectorForEvents", filter);
+         return (ManagedObjectReference)InvokeMethod("CreateCollectorForEvents", new object[] { filter });
       }
    }
 
@@ -405,7 +423,7 @@ namespace EvteTo.Vim
 
       public Extension FindExtension(string extensionKey)
       {
-         return (Extension)InvokeMethod("FindExtension", extensionKey);
+         return (Extension)InvokeMethod("FindExtension", new object[] { extensionKey });
       }
    }
 
@@ -423,32 +441,32 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference AddStandaloneHost_Task(HostConnectSpec spec, ComputeResourceConfigSpec compResSpec, bool addConnected, string license)
       {
-         return (ManagedObjectReference)InvokeMethod("AddStandaloneHost_Task", spec, compResSpec, addConnected, license);
+         return (ManagedObjectReference)InvokeMethod("AddStandaloneHost_Task", new object[] { spec, compResSpec, addConnected, license });
       }
 
       public ManagedObjectReference CreateDatacenter(string name)
       {
-         return (ManagedObjectReference)InvokeMethod("CreateDatacenter", name);
+         return (ManagedObjectReference)InvokeMethod("CreateDatacenter", new object[] { name });
       }
 
       public ManagedObjectReference CreateFolder(string name)
       {
-         return (ManagedObjectReference)InvokeMethod("CreateFolder", name);
+         return (ManagedObjectReference)InvokeMethod("CreateFolder", new object[] { name });
       }
 
       public ManagedObjectReference CreateVM_Task(VirtualMachineConfigSpec config, ManagedObjectReference pool, ManagedObjectReference host)
       {
-         return (ManagedObjectReference)InvokeMethod("CreateVM_Task", config, pool, host);
+         return (ManagedObjectReference)InvokeMethod("CreateVM_Task", new object[] { config, pool, host });
       }
 
       public ManagedObjectReference MoveIntoFolder_Task(ManagedObjectReference[] list)
       {
-         return (ManagedObjectReference)InvokeMethod("MoveIntoFolder_Task", list);
+         return (ManagedObjectReference)InvokeMethod("MoveIntoFolder_Task", new object[] { list });
       }
 
       public ManagedObjectReference RegisterVM_Task(string path, string name, bool asTemplate, ManagedObjectReference pool, ManagedObjectReference host)
       {
-         return (ManagedObjectReference)InvokeMethod("RegisterVM_Task", path, name, asTemplate, pool, host);
+         return (ManagedObjectReference)InvokeMethod("RegisterVM_Task", new object[] { path, name, asTemplate, pool, host });
       }
 
       public ManagedObjectReference UnregisterAndDestroy_Task()
@@ -480,7 +498,7 @@ namespace EvteTo.Vim
 
       public GuestAuthentication AcquireCredentialsInGuest(ManagedObjectReference vm, GuestAuthentication requestedAuth, long? sessionID)
       {
-         return (GuestAuthentication)InvokeMethod("AcquireCredentialsInGuest", vm, requestedAuth, sessionID);
+         return (GuestAuthentication)InvokeMethod("AcquireCredentialsInGuest", new object[] { vm, requestedAuth, sessionID });
       }
    }
 
@@ -553,12 +571,12 @@ namespace EvteTo.Vim
 
       public void EnableRuleset(string id)
       {
-         InvokeMethod("EnableRuleset", id);
+         InvokeMethod("EnableRuleset", new object[] { id });
       }
 
       public void DisableRuleset(string id)
       {
-         InvokeMethod("DisableRuleset", id);
+         InvokeMethod("DisableRuleset", new object[] { id });
       }
    }
 
@@ -574,87 +592,87 @@ namespace EvteTo.Vim
 
       public void AddPortGroup(HostPortGroupSpec portgrp)
       {
-         InvokeMethod("AddPortGroup", portgrp);
+         InvokeMethod("AddPortGroup", new object[] { portgrp });
       }
 
       public string AddServiceConsoleVirtualNic(string portgroup, HostVirtualNicSpec nic)
       {
-         return (string)InvokeMethod("AddServiceConsoleVirtualNic", portgroup, nic);
+         return (string)InvokeMethod("AddServiceConsoleVirtualNic", new object[] { portgroup, nic });
       }
 
       public string AddVirtualNic(string portgroup, HostVirtualNicSpec nic)
       {
-         return (string)InvokeMethod("AddVirtualNic", portgroup, nic);
+         return (string)InvokeMethod("AddVirtualNic", new object[] { portgroup, nic });
       }
 
       public void AddVirtualSwitch(string vswitchName, HostVirtualSwitchSpec spec)
       {
-         InvokeMethod("AddVirtualSwitch", vswitchName, spec);
+         InvokeMethod("AddVirtualSwitch", new object[] { vswitchName, spec });
       }
 
       public void RemovePortGroup(string pgName)
       {
-         InvokeMethod("RemovePortGroup", pgName);
+         InvokeMethod("RemovePortGroup", new object[] { pgName });
       }
 
       public void RemoveServiceConsoleVirtualNic(string device)
       {
-         InvokeMethod("RemoveServiceConsoleVirtualNic", device);
+         InvokeMethod("RemoveServiceConsoleVirtualNic", new object[] { device });
       }
 
       public void RemoveVirtualNic(string device)
       {
-         InvokeMethod("RemoveVirtualNic", device);
+         InvokeMethod("RemoveVirtualNic", new object[] { device });
       }
 
       public void RemoveVirtualSwitch(string vswitchName)
       {
-         InvokeMethod("RemoveVirtualSwitch", vswitchName);
+         InvokeMethod("RemoveVirtualSwitch", new object[] { vswitchName });
       }
 
       public void UpdateConsoleIpRouteConfig(HostIpRouteConfig config)
       {
-         InvokeMethod("UpdateConsoleIpRouteConfig", config);
+         InvokeMethod("UpdateConsoleIpRouteConfig", new object[] { config });
       }
 
       public void UpdateDnsConfig(HostDnsConfig config)
       {
-         InvokeMethod("UpdateDnsConfig", config);
+         InvokeMethod("UpdateDnsConfig", new object[] { config });
       }
 
       public void UpdateIpRouteConfig(HostIpRouteConfig config)
       {
-         InvokeMethod("UpdateIpRouteConfig", config);
+         InvokeMethod("UpdateIpRouteConfig", new object[] { config });
       }
 
       public HostNetworkConfigResult UpdateNetworkConfig(HostNetworkConfig config, string changeMode)
       {
-         return (HostNetworkConfigResult)InvokeMethod("UpdateNetworkConfig", config, changeMode);
+         return (HostNetworkConfigResult)InvokeMethod("UpdateNetworkConfig", new object[] { config, changeMode });
       }
 
       public void UpdatePhysicalNicLinkSpeed(string device, PhysicalNicLinkInfo linkSpeed)
       {
-         InvokeMethod("UpdatePhysicalNicLinkSpeed", device, linkSpeed);
+         InvokeMethod("UpdatePhysicalNicLinkSpeed", new object[] { device, linkSpeed });
       }
 
       public void UpdatePortGroup(string pgName, HostPortGroupSpec portgrp)
       {
-         InvokeMethod("UpdatePortGroup", pgName, portgrp);
+         InvokeMethod("UpdatePortGroup", new object[] { pgName, portgrp });
       }
 
       public void UpdateServiceConsoleVirtualNic(string device, HostVirtualNicSpec nic)
       {
-         InvokeMethod("UpdateServiceConsoleVirtualNic", device, nic);
+         InvokeMethod("UpdateServiceConsoleVirtualNic", new object[] { device, nic });
       }
 
       public void UpdateVirtualNic(string device, HostVirtualNicSpec nic)
       {
-         InvokeMethod("UpdateVirtualNic", device, nic);
+         InvokeMethod("UpdateVirtualNic", new object[] { device, nic });
       }
 
       public void UpdateVirtualSwitch(string vswitchName, HostVirtualSwitchSpec spec)
       {
-         InvokeMethod("UpdateVirtualSwitch", vswitchName, spec);
+         InvokeMethod("UpdateVirtualSwitch", new object[] { vswitchName, spec });
       }
    }
 
@@ -664,6 +682,16 @@ namespace EvteTo.Vim
       public HostPatchManager(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
       {
+      }
+
+      public void InstallHostPatch(HostPatchManagerLocator repository, string updateID, bool? force)
+      {
+         InvokeMethod("InstallHostPatch", new object[] { repository, updateID, force });
+      }
+
+      public HostPatchManagerStatus[] ScanHostPatch(HostPatchManagerLocator repository, string[] updateID)
+      {
+         return (HostPatchManagerStatus[])InvokeMethod("ScanHostPatch", new object[] { repository, updateID });
       }
    }
 
@@ -688,12 +716,12 @@ namespace EvteTo.Vim
 
       public void UpdateHostProfile(HostProfileConfigSpec config)
       {
-         InvokeMethod("UpdateHostProfile", config);
+         InvokeMethod("UpdateHostProfile", new object[] { config });
       }
 
       public void UpdateReferenceHost(ManagedObjectReference host)
       {
-         InvokeMethod("UpdateReferenceHost", host);
+         InvokeMethod("UpdateReferenceHost", new object[] { host });
       }
    }
 
@@ -709,7 +737,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference CreateProfile(ProfileCreateSpec createSpec)
       {
-         return (ManagedObjectReference)InvokeMethod("CreateProfile", createSpec);
+         return (ManagedObjectReference)InvokeMethod("CreateProfile", new object[] { createSpec });
       }
    }
 
@@ -757,7 +785,7 @@ namespace EvteTo.Vim
 
       public void SelectVnic(string device)
       {
-         InvokeMethod("SelectVnic", device);
+         InvokeMethod("SelectVnic", new object[] { device });
       }
 
       public void DeselectVnic()
@@ -778,12 +806,12 @@ namespace EvteTo.Vim
 
       public void SelectVnicForNicType(string nicType, string device)
       {
-         InvokeMethod("SelectVnicForNicType", nicType, device);
+         InvokeMethod("SelectVnicForNicType", new object[] { nicType, device });
       }
 
       public void DeselectVnicForNicType(string nicType, string device)
       {
-         InvokeMethod("DeselectVnicForNicType", nicType, device);
+         InvokeMethod("DeselectVnicForNicType", new object[] { nicType, device });
       }
    }
 
@@ -799,7 +827,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference UpdateVsan_Task(VsanHostConfigInfo config)
       {
-         return (ManagedObjectReference)InvokeMethod("UpdateVsan_Task", config);
+         return (ManagedObjectReference)InvokeMethod("UpdateVsan_Task", new object[] { config });
       }
 
       /// <summary>Runs <c>UpdateVsan_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -843,12 +871,12 @@ namespace EvteTo.Vim
 
       public OptionValue[] QueryOptions(string name)
       {
-         return (OptionValue[])InvokeMethod("QueryOptions", name);
+         return (OptionValue[])InvokeMethod("QueryOptions", new object[] { name });
       }
 
       public void UpdateOptions(OptionValue[] changedValue)
       {
-         InvokeMethod("UpdateOptions", changedValue);
+         InvokeMethod("UpdateOptions", new object[] { changedValue });
       }
    }
 
@@ -862,7 +890,7 @@ namespace EvteTo.Vim
 
       public ObjectContent[] RetrieveProperties(PropertyFilterSpec[] specSet)
       {
-         return (ObjectContent[])InvokeMethod("RetrieveProperties", specSet);
+         return (ObjectContent[])InvokeMethod("RetrieveProperties", new object[] { specSet });
       }
    }
 
@@ -880,7 +908,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference CreateChildVM_Task(VirtualMachineConfigSpec config, ManagedObjectReference host)
       {
-         return (ManagedObjectReference)InvokeMethod("CreateChildVM_Task", config, host);
+         return (ManagedObjectReference)InvokeMethod("CreateChildVM_Task", new object[] { config, host });
       }
    }
 
@@ -930,7 +958,7 @@ namespace EvteTo.Vim
 
       public UserSession Login(string userName, string password, string locale)
       {
-         return (UserSession)InvokeMethod("Login", userName, password, locale);
+         return (UserSession)InvokeMethod("Login", new object[] { userName, password, locale });
       }
 
       public void Logout()
@@ -945,7 +973,7 @@ namespace EvteTo.Vim
 
       public UserSession CloneSession(string cloneTicket)
       {
-         return (UserSession)InvokeMethod("CloneSession", cloneTicket);
+         return (UserSession)InvokeMethod("CloneSession", new object[] { cloneTicket });
       }
    }
 
@@ -959,12 +987,12 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference ApplyStorageDrsRecommendation_Task(string[] key)
       {
-         return (ManagedObjectReference)InvokeMethod("ApplyStorageDrsRecommendation_Task", key);
+         return (ManagedObjectReference)InvokeMethod("ApplyStorageDrsRecommendation_Task", new object[] { key });
       }
 
       public StoragePlacementResult RecommendDatastores(StoragePlacementSpec storageSpec)
       {
-         return (StoragePlacementResult)InvokeMethod("RecommendDatastores", storageSpec);
+         return (StoragePlacementResult)InvokeMethod("RecommendDatastores", new object[] { storageSpec });
       }
    }
 
@@ -1002,12 +1030,12 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference CopyVirtualDisk_Task(string sourceName, ManagedObjectReference sourceDatacenter, string destName, ManagedObjectReference destDatacenter, VirtualDiskSpec destSpec, bool? force)
       {
-         return (ManagedObjectReference)InvokeMethod("CopyVirtualDisk_Task", sourceName, sourceDatacenter, destName, destDatacenter, destSpec, force);
+         return (ManagedObjectReference)InvokeMethod("CopyVirtualDisk_Task", new object[] { sourceName, sourceDatacenter, destName, destDatacenter, destSpec, force });
       }
 
       public ManagedObjectReference DeleteVirtualDisk_Task(string name, ManagedObjectReference datacenter)
       {
-         return (ManagedObjectReference)InvokeMethod("DeleteVirtualDisk_Task", name, datacenter);
+         return (ManagedObjectReference)InvokeMethod("DeleteVirtualDisk_Task", new object[] { name, datacenter });
       }
 
       /// <summary>Runs <c>DeleteVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -1018,7 +1046,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference ExtendVirtualDisk_Task(string name, ManagedObjectReference datacenter, long newCapacityKb, bool? eagerZero)
       {
-         return (ManagedObjectReference)InvokeMethod("ExtendVirtualDisk_Task", name, datacenter, newCapacityKb, eagerZero);
+         return (ManagedObjectReference)InvokeMethod("ExtendVirtualDisk_Task", new object[] { name, datacenter, newCapacityKb, eagerZero });
       }
 
       /// <summary>Runs <c>ExtendVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -1029,7 +1057,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference InflateVirtualDisk_Task(string name, ManagedObjectReference datacenter)
       {
-         return (ManagedObjectReference)InvokeMethod("InflateVirtualDisk_Task", name, datacenter);
+         return (ManagedObjectReference)InvokeMethod("InflateVirtualDisk_Task", new object[] { name, datacenter });
       }
 
       /// <summary>Runs <c>InflateVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -1040,7 +1068,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference MoveVirtualDisk_Task(string sourceName, ManagedObjectReference sourceDatacenter, string destName, ManagedObjectReference destDatacenter, bool? force)
       {
-         return (ManagedObjectReference)InvokeMethod("MoveVirtualDisk_Task", sourceName, sourceDatacenter, destName, destDatacenter, force);
+         return (ManagedObjectReference)InvokeMethod("MoveVirtualDisk_Task", new object[] { sourceName, sourceDatacenter, destName, destDatacenter, force });
       }
 
       /// <summary>Runs <c>MoveVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -1051,7 +1079,7 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference ZeroFillVirtualDisk_Task(string name, ManagedObjectReference datacenter)
       {
-         return (ManagedObjectReference)InvokeMethod("ZeroFillVirtualDisk_Task", name, datacenter);
+         return (ManagedObjectReference)InvokeMethod("ZeroFillVirtualDisk_Task", new object[] { name, datacenter });
       }
 
       /// <summary>Runs <c>ZeroFillVirtualDisk_Task</c> and waits for its task; a failed task raises <see cref="VimException"/>.</summary>
@@ -1089,17 +1117,17 @@ namespace EvteTo.Vim
 
       public void AnswerVM(string questionId, string answerChoice)
       {
-         InvokeMethod("AnswerVM", questionId, answerChoice);
+         InvokeMethod("AnswerVM", new object[] { questionId, answerChoice });
       }
 
       public ManagedObjectReference CloneVM_Task(ManagedObjectReference folder, string name, VirtualMachineCloneSpec spec)
       {
-         return (ManagedObjectReference)InvokeMethod("CloneVM_Task", folder, name, spec);
+         return (ManagedObjectReference)InvokeMethod("CloneVM_Task", new object[] { folder, name, spec });
       }
 
       public ManagedObjectReference CreateSnapshot_Task(string name, string description, bool memory, bool quiesce)
       {
-         return (ManagedObjectReference)InvokeMethod("CreateSnapshot_Task", name, description, memory, quiesce);
+         return (ManagedObjectReference)InvokeMethod("CreateSnapshot_Task", new object[] { name, description, memory, quiesce });
       }
 
       public void MarkAsTemplate()
@@ -1109,12 +1137,12 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference ReconfigVM_Task(VirtualMachineConfigSpec spec)
       {
-         return (ManagedObjectReference)InvokeMethod("ReconfigVM_Task", spec);
+         return (ManagedObjectReference)InvokeMethod("ReconfigVM_Task", new object[] { spec });
       }
 
       public ManagedObjectReference UpgradeVM_Task(string version)
       {
-         return (ManagedObjectReference)InvokeMethod("UpgradeVM_Task", version);
+         return (ManagedObjectReference)InvokeMethod("UpgradeVM_Task", new object[] { version });
       }
    }
 
@@ -1132,17 +1160,17 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference RemoveSnapshot_Task(bool removeChildren, bool? consolidate)
       {
-         return (ManagedObjectReference)InvokeMethod("RemoveSnapshot_Task", removeChildren, consolidate);
+         return (ManagedObjectReference)InvokeMethod("RemoveSnapshot_Task", new object[] { removeChildren, consolidate });
       }
 
       public void RenameSnapshot(string name, string description)
       {
-         InvokeMethod("RenameSnapshot", name, description);
+         InvokeMethod("RenameSnapshot", new object[] { name, description });
       }
 
       public ManagedObjectReference RevertToSnapshot_Task(ManagedObjectReference host, bool? suppressPowerOn)
       {
-         return (ManagedObjectReference)InvokeMethod("RevertToSnapshot_Task", host, suppressPowerOn);
+         return (ManagedObjectReference)InvokeMethod("RevertToSnapshot_Task", new object[] { host, suppressPowerOn });
       }
    }
 

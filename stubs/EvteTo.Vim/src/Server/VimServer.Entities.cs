@@ -446,5 +446,100 @@ namespace EvteTo.Vim.Server
       }
 
       #endregion
+
+      #region Datastore maintenance and host patches
+
+      /// <summary>
+      /// Puts a datastore in maintenance mode. Virtual machines with files on it must first be
+      /// moved; for a datastore in a datastore cluster the result recommends where.
+      /// </summary>
+      private object Datastore_DatastoreEnterMaintenanceMode(MoObject self)
+      {
+         var summary = self.Get<DatastoreSummary>("summary");
+         List<MoObject> vms = Referring("VirtualMachine", "datastore", self).ToList();
+         var result = new StoragePlacementResult { Recommendations = new ClusterRecommendation[0] };
+         if (vms.Count > 0)
+         {
+            MoObject pod = TryFind(self.Parent);
+            MoObject target = pod != null && pod.IsA("StoragePod")
+               ? Subtree(pod).Where(d => d.IsA("Datastore") && d != self).OrderByDescending(d => d.Get<DatastoreSummary>("summary")?.FreeSpace ?? 0).FirstOrDefault()
+               : null;
+            if (target == null)
+            {
+               throw Fault(new InvalidState(), "The datastore " + self.Name + " has virtual machines and no other datastore of its cluster can take them.");
+            }
+            result.Recommendations = vms.Select(vm =>
+            {
+               string key = (_nextId++).ToString();
+               _recommendations[key] = new StoragePlacementSpec { Type = "relocate", Vm = vm.Ref, PodSelectionSpec = new StorageDrsPodSelectionSpec { StoragePod = pod.Ref } };
+               return new ClusterRecommendation
+               {
+                  Key = key,
+                  Reason = "storageMaintenanceMode",
+                  ReasonText = "Datastore is entering maintenance mode",
+                  Target = pod.Ref,
+                  Action = new ClusterAction[] { new StorageMigrationAction { Type = "StorageMigrationV1", Target = vm.Ref, Vm = vm.Ref, Destination = target.Ref } }
+               };
+            }).ToArray();
+            summary.MaintenanceMode = DatastoreSummaryMaintenanceModeState.enteringMaintenance.ToString();
+         }
+         else
+         {
+            summary.MaintenanceMode = DatastoreSummaryMaintenanceModeState.inMaintenance.ToString();
+         }
+         LogEvent("Datastore " + self.Name + " is entering maintenance mode");
+         return result;
+      }
+
+      private object Datastore_DatastoreExitMaintenanceMode_Task(MoObject self)
+      {
+         return RunTask(self, "Datastore.exitMaintenanceMode", () =>
+         {
+            var summary = self.Get<DatastoreSummary>("summary");
+            if (summary.MaintenanceMode == DatastoreSummaryMaintenanceModeState.normal.ToString())
+            {
+               throw Fault(new InvalidState(), "The datastore " + self.Name + " is not in maintenance mode.");
+            }
+            summary.MaintenanceMode = DatastoreSummaryMaintenanceModeState.normal.ToString();
+            LogEvent("Datastore " + self.Name + " exited maintenance mode");
+            return null;
+         });
+      }
+
+      private object HostPatchManager_InstallHostPatch(MoObject self, HostPatchManagerLocator repository, string updateID, bool? force)
+      {
+         if (repository == null || string.IsNullOrEmpty(repository.Url) || string.IsNullOrEmpty(updateID))
+         {
+            throw Fault(new InvalidArgument { InvalidProperty = "repository" }, "A repository and an update id are required.");
+         }
+         string[] installed = self.Get<string[]>("installedPatch") ?? new string[0];
+         if (installed.Contains(updateID) && force != true)
+         {
+            throw Fault(new AlreadyExists { Name = updateID }, "The update " + updateID + " is already installed.");
+         }
+         self.Props["installedPatch"] = installed.Where(i => i != updateID).Concat(new[] { updateID }).ToArray();
+         MoObject host = OwnerHost(self, "patchManager");
+         LogEvent("Installed update " + updateID + " on " + host?.Name);
+         return null;
+      }
+
+      private object HostPatchManager_ScanHostPatch(MoObject self, HostPatchManagerLocator repository, string[] updateID)
+      {
+         if (repository == null || string.IsNullOrEmpty(repository.Url))
+         {
+            throw Fault(new InvalidArgument { InvalidProperty = "repository" }, "A repository is required.");
+         }
+         string[] installed = self.Get<string[]>("installedPatch") ?? new string[0];
+         return (updateID ?? new string[0]).Select(id => new HostPatchManagerStatus
+         {
+            Id = id,
+            Installed = installed.Contains(id),
+            Applicable = !installed.Contains(id),
+            ReconnectRequired = false,
+            RestartRequired = false
+         }).ToArray();
+      }
+
+      #endregion
    }
 }

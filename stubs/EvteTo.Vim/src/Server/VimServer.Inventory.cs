@@ -158,7 +158,8 @@ namespace EvteTo.Vim.Server
          {
             return reference;
          }
-         return Add(type, prefix + "-" + host.Value).Ref;
+         string id = prefix + "-" + host.Value;
+         return (TryFind(new ManagedObjectReference { Value = id }) ?? Add(type, id)).Ref;
       }
 
       /// <summary>
