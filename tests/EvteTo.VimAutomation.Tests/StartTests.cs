@@ -15,7 +15,7 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Single(modules);
          // the cmdlets of the command assemblies present are exported by the module
          Assert.Contains(ModuleHost.Run("(Get-Command -Module EvteTo.VimAutomation).Name", out shell),
-            name => name.ToString() == "Get-VDSwitch");
+            name => name.ToString() == "New-VDSwitch");
       }
    }
 }
