@@ -38,7 +38,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 		/// </summary>
 		/// <param name="schemaObject">The schema object that determines the state of this view object. </param>
 		/// <param name="client">CloudClient used to contact the server. Downward navigation links will use this client.</param><exclude/>
-		internal AdminVdc(EvteTo.VimAutomation.Cloud.Schema.AdminVdcType schemaObject, Util.CloudClient client) : base(schemaObject, client)
+		internal AdminVdc(EvteTo.VimAutomation.Cloud.Schema.AdminVdcType schemaObject, CloudClient client) : base(schemaObject, client)
 		{
 			// Fills the AdminVdc fields from the same schema object once the base constructor has
 			// run.
@@ -46,7 +46,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 		}
 
 		/// <exclude/>
-		internal override void PopulateFromSchemaObject(object schemaObjectData, Util.CloudClient client)
+		internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
 		{
 			// The base call fills the inherited Vdc fields first. The cast below requires the
 			// object to be an AdminVdcType; any other type throws InvalidCastException.
@@ -79,7 +79,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 		/// Binds the view to an href and client without loading anything. The fields stay unset
 		/// until UpdateViewData or another populate call fills them.
 		/// </summary>
-		public AdminVdc(string href, Util.CloudClient client) : base(href, client) {}
+		public AdminVdc(string href, CloudClient client) : base(href, client) {}
 
 		public AdminVdc() : base() {}
 

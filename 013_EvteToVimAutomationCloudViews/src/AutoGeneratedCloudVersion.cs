@@ -818,7 +818,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 
         private string _edx;
 
-        private System.Xml.XmlAttributeCollection _anyAttr = null;
+        private System.Xml.XmlAttribute[] _anyAttr = null;
 
         /// <summary>
         /// Internal constructors wrap data received from the server. The public parameterless
@@ -845,7 +845,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             this._ebx = data.ebx;
             this._ecx = data.ecx;
             this._edx = data.edx;
-            this._anyAttr = (System.Xml.XmlAttributeCollection)data.AnyAttr;
+            this._anyAttr = (System.Xml.XmlAttribute[])data.AnyAttr;
 
             // Called after every field is assigned, so anything hooked into the update sees a
             // fully populated object.
@@ -928,7 +928,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             }
         }
 
-        public System.Xml.XmlAttributeCollection AnyAttr {
+        public System.Xml.XmlAttribute[] AnyAttr {
             get {
                 return this._anyAttr;
             }

@@ -9,7 +9,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
     /// </summary>
     public class CimBoolean : SchemaConvertable        {
 
-        private XmlAttributeCollection _anyAttr;
+        private XmlAttribute[] _anyAttr;
         private bool _value;
 
         internal CimBoolean(EvteTo.VimAutomation.Cloud.Schema.cimBoolean schemaObject, CloudClient client) : 
@@ -33,7 +33,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
         public CimBoolean() {
         }
         
-        public XmlAttributeCollection AnyAttr {
+        public XmlAttribute[] AnyAttr {
             get {
                 return this._anyAttr;
             }
@@ -125,7 +125,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
     /// </summary>
     public class CimReference : SchemaConvertable        {
 
-        private XmlAttributeCollection _anyAttr;
+        private XmlAttribute[] _anyAttr;
         private System.Xml.XmlElement[] _any;
 
         internal CimReference(EvteTo.VimAutomation.Cloud.Schema.cimReference schemaObject, CloudClient client) : 
@@ -144,7 +144,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
         public CimReference() {
         }
         
-        public XmlAttributeCollection AnyAttr {
+        public XmlAttribute[] AnyAttr {
             get {
                 return this._anyAttr;
             }
@@ -180,7 +180,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
     /// </summary>
     public class CimUnsignedInt : SchemaConvertable        {
 
-        private XmlAttributeCollection _anyAttr;
+        private XmlAttribute[] _anyAttr;
         private uint _value;
         
         internal CimUnsignedInt(EvteTo.VimAutomation.Cloud.Schema.cimUnsignedInt schemaObject, CloudClient client) : 
@@ -199,7 +199,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
         public CimUnsignedInt() {
         }
         
-        public XmlAttributeCollection AnyAttr {
+        public XmlAttribute[] AnyAttr {
             get {
                 return this._anyAttr;
             }
@@ -234,7 +234,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
     /// </summary>
     public class CimUnsignedLong : SchemaConvertable        {
 
-        private XmlAttributeCollection _anyAttr;
+        private XmlAttribute[] _anyAttr;
         private ulong _value;
 
         internal CimUnsignedLong(EvteTo.VimAutomation.Cloud.Schema.cimUnsignedLong schemaObject, CloudClient client) : 
@@ -253,7 +253,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
         public CimUnsignedLong() {
         }
         
-        public XmlAttributeCollection AnyAttr {
+        public XmlAttribute[] AnyAttr {
             get {
                 return this._anyAttr;
             }

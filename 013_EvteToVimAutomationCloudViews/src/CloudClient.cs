@@ -15,6 +15,7 @@ using EvteTo.VimAutomation.Cloud.Views.Connectivity;
 using EvteTo.VimAutomation.Cloud.Views.Exceptions;
 using EvteTo.VimAutomation.Cloud.Views.Resources;
 using EvteTo.VimAutomation.Cloud.Views.Util;
+using MediaType = Spring.Http.MediaType;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {
@@ -22,7 +23,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// Main class representing a connection a vCloud Director cloud server on which REST
    /// API operations can be performed.
    /// </summary>
-   public class CloudClient
+   public class CloudClient : Shared.DataHelper
    {
       /// <summary>
       /// Name of the response header that carries the session token after login, and of the request
@@ -170,7 +171,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
       /// <param name="minor">The minor version. If minor = null, compares only the major and revision version.</param>
       /// <param name="revision">The revision version. If revision = null, compares only the major and minor version.</param>
       /// <returns></returns>
-      public bool IsApiVersion(int major, int? minor, int? revision)
+      public bool IsApiVersion(int major, int? minor, int? revision = null)
       {
          return _versionHelper.IsApiVersion(major, minor, revision);
       }
@@ -602,5 +603,37 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
          return retVal;
       }
+
+      #region DataHelper
+
+      // The XML converter of this client reads its type maps through the client; they are the
+      // maps of the views and schema types, shared by every client.
+
+      Dictionary<string, Type> Shared.DataHelper.ElementNameToSchemaTypeMap
+      {
+         get { return Util.DataHelper.Instance.ElementNameToSchemaTypeMap; }
+      }
+
+      Dictionary<string, Type> Shared.DataHelper.SchemaTypeNameToViewTypeMap
+      {
+         get { return Util.DataHelper.Instance.SchemaTypeNameToViewTypeMap; }
+      }
+
+      Dictionary<string, Type> Shared.DataHelper.MediaTypeToViewTypeMap
+      {
+         get { return Util.DataHelper.Instance.MediaTypeToViewTypeMap; }
+      }
+
+      Dictionary<Type, string> Shared.DataHelper.SchemaTypeToMediaTypeMap
+      {
+         get { return Util.DataHelper.Instance.SchemaTypeToMediaTypeMap; }
+      }
+
+      Type Shared.DataHelper.GetSchemaTypeByElementName(string elementName, string namespaceURI)
+      {
+         return Util.DataHelper.Instance.GetSchemaTypeByElementName(elementName, namespaceURI);
+      }
+
+      #endregion
    }
 }

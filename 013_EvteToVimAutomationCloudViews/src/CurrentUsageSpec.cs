@@ -1,5 +1,4 @@
 using EvteTo.VimAutomation.Cloud.Schema;
-using EvteTo.Vim;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {

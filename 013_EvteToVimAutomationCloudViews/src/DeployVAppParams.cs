@@ -1,7 +1,6 @@
 using System;
 using EvteTo.VimAutomation.Cloud.Schema;
 using System.Xml;
-using EvteTo.Vim;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {

@@ -1,6 +1,5 @@
 using EvteTo.VimAutomation.Cloud.Schema;
 using System.Xml;
-using EvteTo.Vim;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {
@@ -13,7 +12,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 
         private string _id;
         private bool _default;
-        private XmlAttributeCollection _anyAttr;
+        private XmlAttribute[] _anyAttr;
         private OvfMsg _label;
         private OvfMsg _description;
         internal DeploymentOptionSection_TypeConfiguration(EvteTo.VimAutomation.Cloud.Schema.DeploymentOptionSection_TypeConfiguration schemaObject, CloudClient client)
@@ -32,7 +31,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             this._default = schemaObject.@default;
             // Any-attributes go through object before the cast, because the schema and view types
             // differ. A null value stays null.
-            this._anyAttr = ((System.Xml.XmlAttributeCollection)((object)(schemaObject.AnyAttr)));
+            this._anyAttr = ((System.Xml.XmlAttribute[])((object)(schemaObject.AnyAttr)));
             this._label = SchemaConvertable.ConvertFromSchemaObject<OvfMsg>(schemaObject.Label, client);
             this._description = SchemaConvertable.ConvertFromSchemaObject<OvfMsg>(schemaObject.Description, client);
             this.AfterUpdateFromServer();
@@ -62,7 +61,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
                 this._default = value;
             }
         }
-        public XmlAttributeCollection AnyAttr
+        public XmlAttribute[] AnyAttr
         {
             get
             {

@@ -4,7 +4,6 @@ using System.Web;
 
 using EvteTo.VimAutomation.Cloud;
 using EvteTo.VimAutomation.Cloud.Schema;
-using EvteTo.VimAutomation.Cloud.Interop.Common;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {

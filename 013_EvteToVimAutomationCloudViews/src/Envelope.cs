@@ -4,7 +4,6 @@ using System.Web;
 
 using EvteTo.VimAutomation.Cloud;
 using EvteTo.VimAutomation.Cloud.Schema;
-using EvteTo.VimAutomation.Cloud.Interop.Common;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {
@@ -31,7 +30,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 			this._lang = schemaObject.lang;
 			// Schema AnyAttr is cast through Object to XmlAttributeCollection. If the runtime type
 			// differs, this throws InvalidCastException instead of giving null.
-			this._anyAttr = (XmlAttributeCollection)( schemaObject.AnyAttr as Object );
+			this._anyAttr = (XmlAttribute[])( schemaObject.AnyAttr as Object );
 			this._references = ( OvfReferences )SchemaConvertable.ConvertFromSchemaObject<OvfReferences>( schemaObject.References, client);
 			// The schema's Items array holds the sections and Item holds the content; the names
 			// differ from the view's properties.
@@ -73,8 +72,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
 			set {this._lang = value;}
 		}
 
-		private XmlAttributeCollection _anyAttr;
-		public XmlAttributeCollection AnyAttr
+		private XmlAttribute[] _anyAttr;
+		public XmlAttribute[] AnyAttr
 		{
 			get {return this._anyAttr;}
 			set {this._anyAttr = value;}

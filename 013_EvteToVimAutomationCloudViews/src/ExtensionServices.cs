@@ -151,7 +151,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
               // The client decides the concrete view type from the response; a resource of another
               // kind makes the cast throw InvalidCastException, and that is converted like any
               // REST failure.
-              Resource  resource = base.Client.GetView(uri);
+              SchemaConvertable  resource = base.Client.GetView(uri);
                 
                 return (EvteTo.VimAutomation.Cloud.Views.AclRule)resource;
             }
@@ -171,7 +171,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             string uri = CommonUtils.BuildUrl(this.Href, "/apidefinition/" + CommonUtils.TrimUriUrnPrefix(id));
             try
             {
-              Resource  resource = base.Client.GetView(uri);
+              SchemaConvertable  resource = base.Client.GetView(uri);
                 return (EvteTo.VimAutomation.Cloud.Views.AdminApiDefinition)resource;
             }
             catch (System.Exception ex)
@@ -190,7 +190,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             string uri = CommonUtils.BuildUrl(this.Href, "/apifilter/" + CommonUtils.TrimUriUrnPrefix(id));
             try
             {
-               Resource resource = base.Client.GetView(uri);
+               SchemaConvertable resource = base.Client.GetView(uri);
 
                 return (EvteTo.VimAutomation.Cloud.Views.ApiFilter)resource;
             }
@@ -209,7 +209,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             string uri = CommonUtils.BuildUrl(this.Href, "/file/" + CommonUtils.TrimUriUrnPrefix(id));
             try
             {
-                Resource resource = base.Client.GetView(uri);
+                SchemaConvertable resource = base.Client.GetView(uri);
 
                 return (EvteTo.VimAutomation.Cloud.Views.AdminFileDescriptor)resource;
             }
@@ -228,7 +228,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             string uri = CommonUtils.BuildUrl(this.Href, "/link/" + CommonUtils.TrimUriUrnPrefix(id));
             try
             {
-                Resource resource = base.Client.GetView(uri);
+                SchemaConvertable resource = base.Client.GetView(uri);
 
                 return (EvteTo.VimAutomation.Cloud.Views.AdminServiceLink)resource;
             }
@@ -248,7 +248,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             string uri = CommonUtils.BuildUrl(this.Href, "/resourceclass/" + CommonUtils.TrimUriUrnPrefix(id));
             try
             {
-                Resource resource = base.Client.GetView(uri);
+                SchemaConvertable resource = base.Client.GetView(uri);
 
                 return (EvteTo.VimAutomation.Cloud.Views.ResourceClass)resource;
             }
@@ -268,7 +268,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             string uri = CommonUtils.BuildUrl(this.Href, "/resourceclassaction/" + CommonUtils.TrimUriUrnPrefix(id));
             try
             {
-                Resource resource = base.Client.GetView(uri);
+                SchemaConvertable resource = base.Client.GetView(uri);
 
               
 
@@ -290,7 +290,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             string uri = CommonUtils.BuildUrl(this.Href, "/serviceresource/" + CommonUtils.TrimUriUrnPrefix(id));
             try
             {
-                Resource resource = base.Client.GetView(uri);
+                SchemaConvertable resource = base.Client.GetView(uri);
 
                 return (EvteTo.VimAutomation.Cloud.Views.ServiceResource)resource;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using EvteTo.VimAutomation.Cloud.Util;
 using EvteTo.VimAutomation.Cloud.Views.Util;
 using SchemaObject = EvteTo.VimAutomation.Cloud.Schema;
 

@@ -1,4 +1,3 @@
-using EvteTo.VimAutomation.Cloud.Util;
 using EvteTo.VimAutomation.Cloud.Views.Util;
 using SchemaObject = EvteTo.VimAutomation.Cloud.Schema;
 

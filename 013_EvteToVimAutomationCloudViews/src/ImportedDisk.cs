@@ -1,5 +1,4 @@
 using System.Xml;
-using EvteTo.VimAutomation.Cloud.Util;
 using EvteTo.VimAutomation.Cloud.Views.Util;
 using SchemaObject = EvteTo.VimAutomation.Cloud.Schema;
 

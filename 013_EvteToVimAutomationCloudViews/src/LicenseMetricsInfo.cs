@@ -2,10 +2,6 @@ namespace EvteTo.VimAutomation.Cloud.Views
 {
     using Schema = EvteTo.VimAutomation.Cloud.Schema;
 
-    using EvteTo.Util;
-    using EvteTo.VimAutomation.Cloud.Schema.Ext;
-    using EvteTo.VimAutomation.Cloud.Interop.V1_5.Ext;
-    using EvteTo.VimAutomation.Cloud.Views.Utils;
     
     using System;
     using System.Linq;

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using EvteTo.VimAutomation.Cloud.Schema;
 using EvteTo.VimAutomation.Cloud.Views.Util;
-using EvteTo.VimAutomation.Cloud.Views.Common;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using EvteTo.VimAutomation.Cloud.Schema;
-using EvteTo.VimAutomation.ViCore.Types.V1;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Cloud;
 
 namespace EvteTo.VimAutomation.Cloud.Views
 {

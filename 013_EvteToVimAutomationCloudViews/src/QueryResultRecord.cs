@@ -25,7 +25,7 @@ namespace EvteTo.VimAutomation.Cloud.Views {
         #line 120 "viewconventions.xsl"
         private string _type; 
         #line 120 "viewconventions.xsl"
-        private XmlAttributeCollection _anyAttr; 
+        private XmlAttribute[] _anyAttr; 
         #line 126 "viewconventions.xsl"
         private LinkCollection _link; 
         #line 120 "viewconventions.xsl"
@@ -75,7 +75,7 @@ namespace EvteTo.VimAutomation.Cloud.Views {
             #line 97 "viewconventions.xsl"
             // The attribute array is turned into the collection type through a cast conversion; a
             // null array stays null.
-            this._anyAttr = ((XmlAttributeCollection) (schemaObjectRecast.AnyAttr));
+            this._anyAttr = ((XmlAttribute[]) (schemaObjectRecast.AnyAttr));
             #line 108 "viewconventions.xsl"
             // A null link array leaves _link null; an empty array gives an empty collection.
             if ((schemaObjectRecast.Link != null)) {
@@ -143,7 +143,7 @@ namespace EvteTo.VimAutomation.Cloud.Views {
         }
         #line 121 "viewconventions.xsl"
         
-		public XmlAttributeCollection AnyAttr {
+		public XmlAttribute[] AnyAttr {
 			get {
 				return this._anyAttr;
             }

@@ -116,7 +116,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 
    public abstract class VCloudExtensible : SchemaConvertable
    {
-      private XmlAttributeCollection _anyAttr;
+      private XmlAttribute[] _anyAttr;
       private VCloudExtension[] _vCloudExtension;
 
       internal VCloudExtensible(VCloudExtensibleType schemaObject, CloudClient client)
@@ -135,7 +135,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 
          // This is a direct cast. It throws if the schema holds AnyAttr as a type other than
          // XmlAttributeCollection.
-         this._anyAttr = (XmlAttributeCollection)schemaObject.AnyAttr;
+         this._anyAttr = (XmlAttribute[])schemaObject.AnyAttr;
 
          if (schemaObject.VCloudExtension != null)
          {
@@ -157,7 +157,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
       }
 
       /// <remarks/>
-      public XmlAttributeCollection AnyAttr
+      public XmlAttribute[] AnyAttr
       {
          get
          {
@@ -354,7 +354,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
       /// </summary>
       private const string HREF_ATTR_NAME = "vcloud:href";
 
-      private XmlAttributeCollection _anyAttr;
+      private XmlAttribute[] _anyAttr;
       private bool _required = true;
 
       private OvfMsg _info;
@@ -396,7 +396,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
          this._required = schemaObject.required;
          // This AnyAttr hides the one in VCloudExtensible. Base code that reads AnyAttr sees the
          // base field, not this one.
-         this._anyAttr = (XmlAttributeCollection)schemaObject.AnyAttr;
+         this._anyAttr = (XmlAttribute[])schemaObject.AnyAttr;
          this._info = SchemaConvertable.ConvertFromSchemaObject<OvfMsg>(schemaObject.Info, client);
 
          AfterUpdateFromServer();
@@ -424,7 +424,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
       }
 
       /// <remarks/>
-      public XmlAttributeCollection AnyAttr
+      public XmlAttribute[] AnyAttr
       {
          get
          {

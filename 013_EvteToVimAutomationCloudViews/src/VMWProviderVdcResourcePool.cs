@@ -6,7 +6,6 @@ using EvteTo.VimAutomation.Cloud.Views.Util;
 
 using Util = EvteTo.VimAutomation.Cloud.Views.Util;
 using Types = EvteTo.VimAutomation.Cloud.Schema;
-using EvteTo.VimAutomation.ViCore.Types.V1;
 
 
 namespace EvteTo.VimAutomation.Cloud.Views

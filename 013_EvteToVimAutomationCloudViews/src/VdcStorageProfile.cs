@@ -31,13 +31,13 @@ namespace EvteTo.VimAutomation.Cloud.Views
 		/// </summary>
 		/// <param name="schemaObject">The schema object that determines the state of this view object. </param>
 		/// <param name="client">CloudClient used to contact the server. Downward navigation links will use this client.</param><exclude/>
-		internal VdcStorageProfile(EvteTo.VimAutomation.Cloud.Schema.VdcStorageProfileType schemaObject, Util.CloudClient client) : base(schemaObject, client)
+		internal VdcStorageProfile(EvteTo.VimAutomation.Cloud.Schema.VdcStorageProfileType schemaObject, CloudClient client) : base(schemaObject, client)
 		{
 			PopulateFromSchemaObject(schemaObject, client);
 		}
 
 		/// <exclude/>
-		internal override void PopulateFromSchemaObject(object schemaObjectData, Util.CloudClient client)
+		internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
 		{
 			base.PopulateFromSchemaObject(schemaObjectData, client);
 
@@ -54,7 +54,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 			AfterUpdateFromServer();
 		}
 
-		public VdcStorageProfile(string href, Util.CloudClient client) : base(href, client) {}
+		public VdcStorageProfile(string href, CloudClient client) : base(href, client) {}
 
 		public VdcStorageProfile() : base() {}
 

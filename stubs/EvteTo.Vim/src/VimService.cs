@@ -14,7 +14,10 @@ namespace EvteTo.Vim
    /// The service of the VI server API. <see cref="SoapHttpClientProtocol.Url"/> names the
    /// server; the session cookie the server sets at login is kept in
    /// <see cref="SoapHttpClientProtocol.CookieContainer"/> and sent with every call, so that
-   /// proxies sharing the container share the session.
+   /// proxies sharing the container share the session. The server stand-in answers on a
+   /// loopback port: the first call points <see cref="SoapHttpClientProtocol.Url"/> there, so
+   /// that the proxies of the internal APIs that copy the URL and cookies reach the same server
+   /// and session.
    /// </summary>
    public class VimService : SoapHttpClientProtocol
    {
@@ -39,6 +42,12 @@ namespace EvteTo.Vim
          Uri uri = new Uri(Url);
          VimServer server = VimServer.ForUrl(uri);
          string session = CookieContainer?.GetCookies(uri)[VimServer.SessionCookieName]?.Value;
+         string loopbackUrl = server.LoopbackUrl(uri);
+         if (Url != loopbackUrl)
+         {
+            Url = loopbackUrl;
+            uri = new Uri(Url);
+         }
          try
          {
             object result = server.Invoke(ref session, target, method, arguments);

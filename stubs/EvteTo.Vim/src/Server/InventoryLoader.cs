@@ -17,7 +17,10 @@ namespace EvteTo.Vim.Server
    /// lacks names its type with a <c>class</c> attribute (string when absent). In a data object
    /// the same rules hold: attributes and child elements are properties, an element's
    /// <c>class</c> attribute picks a derived type, the items of an array are child elements named
-   /// after their type. A reference is written "Type-value".
+   /// after their type. A reference is written "Type-value". <c>ServiceEndpoint</c>s (Key,
+   /// InstanceUuid, InstanceName, Protocol, Path) make the service directory, and each
+   /// <c>LicenseData</c> (Entity) holds the <c>LicenseKey</c>s (Key: license type, Value: license
+   /// key) set on an entity.
    /// </summary>
    internal static class InventoryLoader
    {
@@ -39,6 +42,23 @@ namespace EvteTo.Vim.Server
          foreach (XElement user in root.Elements("User"))
          {
             server.AddUser((string)user.Attribute("Name"), (string)user.Attribute("Password"));
+         }
+         foreach (XElement endpoint in root.Elements("ServiceEndpoint"))
+         {
+            server.AddServiceEndpoint(new ServiceEndpoint
+            {
+               Key = (string)endpoint.Attribute("Key"),
+               InstanceUuid = (string)endpoint.Attribute("InstanceUuid"),
+               InstanceName = (string)endpoint.Attribute("InstanceName"),
+               Protocol = (string)endpoint.Attribute("Protocol"),
+               Url = (string)endpoint.Attribute("Path")
+            });
+         }
+         foreach (XElement data in root.Elements("LicenseData"))
+         {
+            server.SetLicenseData(new ManagedObjectReference((string)data.Attribute("Entity")), data.Elements("LicenseKey")
+               .Select(k => new LicenseDataManagerLicenseKeyEntry { Key = (string)k.Attribute("Key"), Value = (string)k.Attribute("Value") })
+               .ToArray());
          }
          foreach (XElement element in root.Elements("Object"))
          {

@@ -10,9 +10,10 @@ namespace EvteTo.Vim.Server
 {
    /// <summary>
    /// One VI server stand-in per server address (host and port of the service URL). Its inventory
-   /// is loaded from the inventory file when a client first calls it. Every operation runs under
-   /// one lock; operations are found by name as methods <c>Type_Operation(MoObject self, …)</c>
-   /// of this class, looked up along the view type's base classes.
+   /// is loaded from the inventory file when a client first calls it, and it starts answering on
+   /// its loopback HTTP port (see VimServer.Http.cs). Every operation runs under one lock;
+   /// operations are found by name as methods <c>Type_Operation(MoObject self, …)</c> of this
+   /// class, looked up for the object's type, then along the view type's base classes.
    /// </summary>
    internal sealed partial class VimServer
    {
@@ -26,6 +27,7 @@ namespace EvteTo.Vim.Server
       public const string SessionCookieName = "vim_session";
 
       private static readonly Dictionary<string, VimServer> _servers = new Dictionary<string, VimServer>(StringComparer.OrdinalIgnoreCase);
+      private static readonly Dictionary<int, VimServer> _listening = new Dictionary<int, VimServer>();
 
       /// <summary>Operations that run without a session.</summary>
       private static readonly HashSet<string> _anonymousOperations = new HashSet<string>
@@ -47,10 +49,11 @@ namespace EvteTo.Vim.Server
       private UserSession _callSession;
       private string _callSessionKey;
 
-      private VimServer(string address)
+      private VimServer(string address, int port)
       {
          Address = address;
          InventoryLoader.Load(this, InventoryPath());
+         StartListener(port);
       }
 
       /// <summary>The host name and port the server answers for.</summary>
@@ -67,17 +70,25 @@ namespace EvteTo.Vim.Server
          return path;
       }
 
-      /// <summary>The server stand-in for the host and port of the URL, created on first use.</summary>
+      /// <summary>
+      /// The server stand-in for the host and port of the URL, created (and its listener started)
+      /// on first use. A loopback URL on the port of a server's listener names that server.
+      /// </summary>
       public static VimServer ForUrl(Uri url)
       {
          string address = url.Host + ":" + url.Port;
          lock (_servers)
          {
             VimServer server;
+            if (url.IsLoopback && _listening.TryGetValue(url.Port, out server))
+            {
+               return server;
+            }
             if (!_servers.TryGetValue(address, out server))
             {
-               server = new VimServer(address);
+               server = new VimServer(address, ListenerPort());
                _servers.Add(address, server);
+               _listening.Add(server.Port, server);
             }
             return server;
          }
@@ -93,6 +104,17 @@ namespace EvteTo.Vim.Server
       /// logout change the key.
       /// </summary>
       public object Invoke(ref string sessionKey, ManagedObjectReference target, string method, object[] arguments)
+      {
+         return Invoke(ref sessionKey, target, method, parameters => parameters.Skip(1)
+            .Select((p, i) => Reflect.ConvertTo(Reflect.Clone(arguments != null && i < arguments.Length ? arguments[i] : null), p.ParameterType))
+            .ToArray());
+      }
+
+      /// <summary>
+      /// Runs an operation whose arguments are read for its parameters (the parameters after the
+      /// object itself) once the operation is found.
+      /// </summary>
+      public object Invoke(ref string sessionKey, ManagedObjectReference target, string method, Func<ParameterInfo[], object[]> readArguments)
       {
          lock (_lock)
          {
@@ -115,7 +137,7 @@ namespace EvteTo.Vim.Server
             }
             MoObject self = Find(target);
 
-            MethodInfo operation = FindOperation(self.ViewType, method);
+            MethodInfo operation = FindOperation(self, method);
             if (operation == null)
             {
                throw Fault(new NotSupported(), "The operation " + method + " is not supported on " + self.Type + ".");
@@ -128,11 +150,7 @@ namespace EvteTo.Vim.Server
                ParameterInfo[] parameters = operation.GetParameters();
                var values = new object[parameters.Length];
                values[0] = self;
-               for (int i = 1; i < parameters.Length; i++)
-               {
-                  object argument = arguments != null && i - 1 < arguments.Length ? arguments[i - 1] : null;
-                  values[i] = Reflect.ConvertTo(Reflect.Clone(argument), parameters[i].ParameterType);
-               }
+               readArguments(parameters).CopyTo(values, 1);
                object result = operation.Invoke(this, values);
                sessionKey = _callSessionKey;
                return Reflect.Clone(result);
@@ -149,11 +167,20 @@ namespace EvteTo.Vim.Server
          }
       }
 
-      private MethodInfo FindOperation(Type viewType, string method)
+      /// <summary>
+      /// The operation for the object's own type, else for its view type or a base of it.
+      /// </summary>
+      private MethodInfo FindOperation(MoObject self, string method)
       {
-         for (Type t = viewType; t != null && t != typeof(object); t = t.BaseType)
+         const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+         MethodInfo own = GetType().GetMethod(self.Type + "_" + method, flags);
+         if (own != null)
          {
-            MethodInfo m = GetType().GetMethod(t.Name + "_" + method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return own;
+         }
+         for (Type t = self.ViewType; t != null && t != typeof(object); t = t.BaseType)
+         {
+            MethodInfo m = GetType().GetMethod(t.Name + "_" + method, flags);
             if (m != null)
             {
                return m;

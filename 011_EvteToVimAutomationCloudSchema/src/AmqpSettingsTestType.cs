@@ -1,0 +1,34 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("AmqpSettingsTest", Namespace="http://www.evteto.com/vcloud/v1.5", IsNullable=false)]
+    public class AmqpSettingsTestType : ResourceType {
+        
+        private ErrorType errorField;
+        
+        private bool validField;
+        
+        public ErrorType error {
+            get {
+                return this.errorField;
+            }
+            set {
+                this.errorField = value;
+            }
+        }
+        
+        public bool Valid {
+            get {
+                return this.validField;
+            }
+            set {
+                this.validField = value;
+            }
+        }
+    }
+}

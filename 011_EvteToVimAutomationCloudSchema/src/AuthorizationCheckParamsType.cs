@@ -1,0 +1,45 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("AuthorizationCheckParams", Namespace="http://www.evteto.com/vcloud/v1.5", IsNullable=false)]
+    public class AuthorizationCheckParamsType : VCloudExtensibleType {
+        
+        private string httpMethodField;
+        
+        private string uRLField;
+        
+        private ReferenceType userField;
+        
+        public string HttpMethod {
+            get {
+                return this.httpMethodField;
+            }
+            set {
+                this.httpMethodField = value;
+            }
+        }
+        
+        public string URL {
+            get {
+                return this.uRLField;
+            }
+            set {
+                this.uRLField = value;
+            }
+        }
+        
+        public ReferenceType User {
+            get {
+                return this.userField;
+            }
+            set {
+                this.userField = value;
+            }
+        }
+    }
+}

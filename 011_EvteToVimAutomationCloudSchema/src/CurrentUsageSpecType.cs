@@ -1,0 +1,24 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("CurrentUsageSpec", Namespace="http://www.evteto.com/vcloud/v1.5", IsNullable=false)]
+    public class CurrentUsageSpecType {
+        
+        private string[] metricPatternField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("MetricPattern")]
+        public string[] MetricPattern {
+            get {
+                return this.metricPatternField;
+            }
+            set {
+                this.metricPatternField = value;
+            }
+        }
+    }
+}

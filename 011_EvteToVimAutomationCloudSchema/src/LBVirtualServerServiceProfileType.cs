@@ -1,0 +1,68 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("LBVirtualServerServiceProfile", Namespace="http://www.evteto.com/vcloud/v1.5", IsNullable=false)]
+    public class LBVirtualServerServiceProfileType : VCloudExtensibleType {
+        
+        private bool isEnabledField;
+        
+        private bool isEnabledFieldSpecified;
+        
+        private LBPersistenceType persistenceField;
+        
+        private string portField;
+        
+        private string protocolField;
+        
+        public bool IsEnabled {
+            get {
+                return this.isEnabledField;
+            }
+            set {
+                this.isEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool IsEnabledSpecified {
+            get {
+                return this.isEnabledFieldSpecified;
+            }
+            set {
+                this.isEnabledFieldSpecified = value;
+            }
+        }
+        
+        public LBPersistenceType Persistence {
+            get {
+                return this.persistenceField;
+            }
+            set {
+                this.persistenceField = value;
+            }
+        }
+        
+        public string Port {
+            get {
+                return this.portField;
+            }
+            set {
+                this.portField = value;
+            }
+        }
+        
+        public string Protocol {
+            get {
+                return this.protocolField;
+            }
+            set {
+                this.protocolField = value;
+            }
+        }
+    }
+}

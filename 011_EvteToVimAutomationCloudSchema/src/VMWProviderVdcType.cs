@@ -1,0 +1,23 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("VMWProviderVdc", Namespace="http://www.evteto.com/vcloud/extension/v1.5", IsNullable=false)]
+    public class VMWProviderVdcType : ProviderVdcType {
+        
+        private VimObjectRefsType dataStoreRefsField;
+        
+        public VimObjectRefsType DataStoreRefs {
+            get {
+                return this.dataStoreRefsField;
+            }
+            set {
+                this.dataStoreRefsField = value;
+            }
+        }
+    }
+}

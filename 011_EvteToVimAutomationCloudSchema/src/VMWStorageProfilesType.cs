@@ -1,0 +1,24 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("VMWStorageProfiles", Namespace="http://www.evteto.com/vcloud/extension/v1.5", IsNullable=false)]
+    public class VMWStorageProfilesType : ResourceType {
+        
+        private VMWStorageProfileType[] vMWStorageProfileField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("VMWStorageProfile")]
+        public VMWStorageProfileType[] VMWStorageProfile {
+            get {
+                return this.vMWStorageProfileField;
+            }
+            set {
+                this.vMWStorageProfileField = value;
+            }
+        }
+    }
+}

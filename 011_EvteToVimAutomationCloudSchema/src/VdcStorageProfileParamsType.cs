@@ -1,0 +1,79 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("VdcStorageProfileParams", Namespace="http://www.evteto.com/vcloud/v1.5", IsNullable=false)]
+    public class VdcStorageProfileParamsType : VCloudExtensibleType {
+        
+        private bool defaultField;
+        
+        private bool enabledField;
+        
+        private bool enabledFieldSpecified;
+        
+        private long limitField;
+        
+        private ReferenceType providerVdcStorageProfileField;
+        
+        private string unitsField;
+        
+        public bool Default {
+            get {
+                return this.defaultField;
+            }
+            set {
+                this.defaultField = value;
+            }
+        }
+        
+        public bool Enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EnabledSpecified {
+            get {
+                return this.enabledFieldSpecified;
+            }
+            set {
+                this.enabledFieldSpecified = value;
+            }
+        }
+        
+        public long Limit {
+            get {
+                return this.limitField;
+            }
+            set {
+                this.limitField = value;
+            }
+        }
+        
+        public ReferenceType ProviderVdcStorageProfile {
+            get {
+                return this.providerVdcStorageProfileField;
+            }
+            set {
+                this.providerVdcStorageProfileField = value;
+            }
+        }
+        
+        public string Units {
+            get {
+                return this.unitsField;
+            }
+            set {
+                this.unitsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace EvteTo.VimAutomation.Cloud.Schema {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("VendorServices", Namespace="http://www.evteto.com/vcloud/v1.5", IsNullable=false)]
+    public class VendorServicesType {
+        
+        private NetworkServiceInsertionType[] edgeGatewayServicesField;
+        
+        private NetworkServiceInsertionType[] networkServicesField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("EdgeGatewayServices")]
+        public NetworkServiceInsertionType[] EdgeGatewayServices {
+            get {
+                return this.edgeGatewayServicesField;
+            }
+            set {
+                this.edgeGatewayServicesField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("NetworkServices")]
+        public NetworkServiceInsertionType[] NetworkServices {
+            get {
+                return this.networkServicesField;
+            }
+            set {
+                this.networkServicesField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using EvteTo.VimAutomation.Cloud.Schema;
+using EvteTo.VimAutomation.Cloud.Views.Util;
+
+namespace EvteTo.VimAutomation.Cloud.Views
+{
+   /// <summary>
+   /// A subnet reachable through an IPsec VPN tunnel.
+   /// </summary>
+   public class IpsecVpnSubnet : VCloudExtensible
+   {
+      #region Constructor
+      internal IpsecVpnSubnet(EvteTo.VimAutomation.Cloud.Schema.IpsecVpnSubnetType schemaObject, CloudClient client)
+         : base(schemaObject, client)
+      {
+         PopulateFromSchemaObject(schemaObject, client);
+      }
+
+      internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
+      {
+         base.PopulateFromSchemaObject(schemaObjectData, client);
+         AfterUpdateFromServer();
+      }
+
+      /// <summary>
+      /// Default constructor
+      /// </summary>
+      public IpsecVpnSubnet()
+      {
+      }
+      #endregion
+
+      internal override object GetSchemaObject()
+      {
+         EvteTo.VimAutomation.Cloud.Schema.IpsecVpnSubnetType tempVar = new EvteTo.VimAutomation.Cloud.Schema.IpsecVpnSubnetType();
+         tempVar.AnyAttr = this.AnyAttr;
+         if (this.VCloudExtension != null)
+         {
+            tempVar.VCloudExtension = new EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType[this.VCloudExtension.Length];
+            for (int i = 0; i < this.VCloudExtension.Length; i++)
+            {
+               tempVar.VCloudExtension[i] = (EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType)this.VCloudExtension[i].GetSchemaObject();
+            }
+         }
+         return tempVar;
+      }
+   }
+}

@@ -1,0 +1,48 @@
+using System;
+using EvteTo.VimAutomation.Cloud.Schema;
+using EvteTo.VimAutomation.Cloud.Views.Util;
+
+namespace EvteTo.VimAutomation.Cloud.Views
+{
+   /// <summary>
+   /// References to network pools.
+   /// </summary>
+   public class NetworkPoolReferences : VCloudExtensible
+   {
+      #region Constructor
+      internal NetworkPoolReferences(EvteTo.VimAutomation.Cloud.Schema.NetworkPoolReferencesType schemaObject, CloudClient client)
+         : base(schemaObject, client)
+      {
+         PopulateFromSchemaObject(schemaObject, client);
+      }
+
+      internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
+      {
+         base.PopulateFromSchemaObject(schemaObjectData, client);
+         AfterUpdateFromServer();
+      }
+
+      /// <summary>
+      /// Default constructor
+      /// </summary>
+      public NetworkPoolReferences()
+      {
+      }
+      #endregion
+
+      internal override object GetSchemaObject()
+      {
+         EvteTo.VimAutomation.Cloud.Schema.NetworkPoolReferencesType tempVar = new EvteTo.VimAutomation.Cloud.Schema.NetworkPoolReferencesType();
+         tempVar.AnyAttr = this.AnyAttr;
+         if (this.VCloudExtension != null)
+         {
+            tempVar.VCloudExtension = new EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType[this.VCloudExtension.Length];
+            for (int i = 0; i < this.VCloudExtension.Length; i++)
+            {
+               tempVar.VCloudExtension[i] = (EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType)this.VCloudExtension[i].GetSchemaObject();
+            }
+         }
+         return tempVar;
+      }
+   }
+}

@@ -1,0 +1,48 @@
+using System;
+using EvteTo.VimAutomation.Cloud.Schema;
+using EvteTo.VimAutomation.Cloud.Views.Util;
+
+namespace EvteTo.VimAutomation.Cloud.Views
+{
+   /// <summary>
+   /// A network service inserted into a network by an extension.
+   /// </summary>
+   public class NetworkServiceInsertion : VCloudExtensible
+   {
+      #region Constructor
+      internal NetworkServiceInsertion(EvteTo.VimAutomation.Cloud.Schema.NetworkServiceInsertionType schemaObject, CloudClient client)
+         : base(schemaObject, client)
+      {
+         PopulateFromSchemaObject(schemaObject, client);
+      }
+
+      internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
+      {
+         base.PopulateFromSchemaObject(schemaObjectData, client);
+         AfterUpdateFromServer();
+      }
+
+      /// <summary>
+      /// Default constructor
+      /// </summary>
+      public NetworkServiceInsertion()
+      {
+      }
+      #endregion
+
+      internal override object GetSchemaObject()
+      {
+         EvteTo.VimAutomation.Cloud.Schema.NetworkServiceInsertionType tempVar = new EvteTo.VimAutomation.Cloud.Schema.NetworkServiceInsertionType();
+         tempVar.AnyAttr = this.AnyAttr;
+         if (this.VCloudExtension != null)
+         {
+            tempVar.VCloudExtension = new EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType[this.VCloudExtension.Length];
+            for (int i = 0; i < this.VCloudExtension.Length; i++)
+            {
+               tempVar.VCloudExtension[i] = (EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType)this.VCloudExtension[i].GetSchemaObject();
+            }
+         }
+         return tempVar;
+      }
+   }
+}

@@ -1,0 +1,63 @@
+using System;
+using EvteTo.VimAutomation.Cloud.Schema;
+using EvteTo.VimAutomation.Cloud.Views.Util;
+
+namespace EvteTo.VimAutomation.Cloud.Views
+{
+   /// <summary>
+   /// One virtual hardware item (resource allocation setting data) of a virtual machine.
+   /// </summary>
+   public class OvfRASD : SchemaConvertable
+   {
+      private CimString _resourceType;
+
+      #region Constructor
+      internal OvfRASD(EvteTo.VimAutomation.Cloud.Schema.RASD_Type schemaObject, CloudClient client)
+         : base(schemaObject, client)
+      {
+         PopulateFromSchemaObject(schemaObject, client);
+      }
+
+      internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
+      {
+         base.PopulateFromSchemaObject(schemaObjectData, client);
+         EvteTo.VimAutomation.Cloud.Schema.RASD_Type schemaObject = (EvteTo.VimAutomation.Cloud.Schema.RASD_Type)schemaObjectData;
+         this._resourceType = SchemaConvertable.ConvertFromSchemaObject<CimString>(schemaObject.ResourceType, client);
+         AfterUpdateFromServer();
+      }
+
+      /// <summary>
+      /// Default constructor
+      /// </summary>
+      public OvfRASD()
+      {
+      }
+      #endregion
+
+      #region Properties
+      public CimString ResourceType
+      {
+         get
+         {
+            return _resourceType;
+         }
+
+         set
+         {
+            _resourceType = value;
+         }
+      }
+
+      #endregion
+
+      internal override object GetSchemaObject()
+      {
+         EvteTo.VimAutomation.Cloud.Schema.RASD_Type tempVar = new EvteTo.VimAutomation.Cloud.Schema.RASD_Type();
+         if (this.ResourceType != null)
+         {
+            tempVar.ResourceType = (EvteTo.VimAutomation.Cloud.Schema.cimString)this.ResourceType.GetSchemaObject();
+         }
+         return tempVar;
+      }
+   }
+}

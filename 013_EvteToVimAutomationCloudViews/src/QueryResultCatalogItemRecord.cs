@@ -1,0 +1,224 @@
+using System;
+using EvteTo.VimAutomation.Cloud.Schema;
+using EvteTo.VimAutomation.Cloud.Views.Util;
+
+namespace EvteTo.VimAutomation.Cloud.Views
+{
+   /// <summary>
+   /// One catalog item row of a query.
+   /// </summary>
+   public class QueryResultCatalogItemRecord : QueryResultRecord
+   {
+      private string _name;
+      private string _entity;
+      private string _entityType;
+      private string _catalog;
+      private string _catalogName;
+      private string _owner;
+      private string _ownerName;
+      private bool? _isPublished;
+      private string _vdc;
+      private string _vdcName;
+      private DateTime? _creationDate;
+      private string _status;
+
+      #region Constructor
+      internal QueryResultCatalogItemRecord(EvteTo.VimAutomation.Cloud.Schema.QueryResultCatalogItemRecordType schemaObject, CloudClient client)
+         : base(schemaObject, client)
+      {
+         PopulateFromSchemaObject(schemaObject, client);
+      }
+
+      internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
+      {
+         base.PopulateFromSchemaObject(schemaObjectData, client);
+         EvteTo.VimAutomation.Cloud.Schema.QueryResultCatalogItemRecordType schemaObject = (EvteTo.VimAutomation.Cloud.Schema.QueryResultCatalogItemRecordType)schemaObjectData;
+         this._name = schemaObject.name;
+         this._entity = schemaObject.entity;
+         this._entityType = schemaObject.entityType;
+         this._catalog = schemaObject.catalog;
+         this._catalogName = schemaObject.catalogName;
+         this._owner = schemaObject.owner;
+         this._ownerName = schemaObject.ownerName;
+         if (schemaObject.isPublishedSpecified)
+         {
+            this._isPublished = schemaObject.isPublished;
+         }
+         this._vdc = schemaObject.vdc;
+         this._vdcName = schemaObject.vdcName;
+         if (schemaObject.creationDateSpecified)
+         {
+            this._creationDate = schemaObject.creationDate;
+         }
+         this._status = schemaObject.status;
+         AfterUpdateFromServer();
+      }
+
+      /// <summary>
+      /// Default constructor
+      /// </summary>
+      public QueryResultCatalogItemRecord()
+      {
+      }
+      #endregion
+
+      #region Properties
+      public string Name
+      {
+         get
+         {
+            return _name;
+         }
+
+         set
+         {
+            _name = value;
+         }
+      }
+
+      public string Entity
+      {
+         get
+         {
+            return _entity;
+         }
+
+         set
+         {
+            _entity = value;
+         }
+      }
+
+      public string EntityType
+      {
+         get
+         {
+            return _entityType;
+         }
+
+         set
+         {
+            _entityType = value;
+         }
+      }
+
+      public string Catalog
+      {
+         get
+         {
+            return _catalog;
+         }
+
+         set
+         {
+            _catalog = value;
+         }
+      }
+
+      public string CatalogName
+      {
+         get
+         {
+            return _catalogName;
+         }
+
+         set
+         {
+            _catalogName = value;
+         }
+      }
+
+      public string Owner
+      {
+         get
+         {
+            return _owner;
+         }
+
+         set
+         {
+            _owner = value;
+         }
+      }
+
+      public string OwnerName
+      {
+         get
+         {
+            return _ownerName;
+         }
+
+         set
+         {
+            _ownerName = value;
+         }
+      }
+
+      public bool? IsPublished
+      {
+         get
+         {
+            return _isPublished;
+         }
+
+         set
+         {
+            _isPublished = value;
+         }
+      }
+
+      public string Vdc
+      {
+         get
+         {
+            return _vdc;
+         }
+
+         set
+         {
+            _vdc = value;
+         }
+      }
+
+      public string VdcName
+      {
+         get
+         {
+            return _vdcName;
+         }
+
+         set
+         {
+            _vdcName = value;
+         }
+      }
+
+      public DateTime? CreationDate
+      {
+         get
+         {
+            return _creationDate;
+         }
+
+         set
+         {
+            _creationDate = value;
+         }
+      }
+
+      public string Status
+      {
+         get
+         {
+            return _status;
+         }
+
+         set
+         {
+            _status = value;
+         }
+      }
+
+      #endregion
+   }
+}

@@ -1,0 +1,112 @@
+using System;
+using EvteTo.VimAutomation.Cloud.Schema;
+using EvteTo.VimAutomation.Cloud.Views.Util;
+
+namespace EvteTo.VimAutomation.Cloud.Views
+{
+   /// <summary>
+   /// A role: a named set of rights.
+   /// </summary>
+   public class Role : Entity
+   {
+      private RightRefs _rightReferences;
+
+      #region Constructor
+      internal Role(EvteTo.VimAutomation.Cloud.Schema.RoleType schemaObject, CloudClient client)
+         : base(schemaObject, client)
+      {
+         PopulateFromSchemaObject(schemaObject, client);
+      }
+
+      internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
+      {
+         base.PopulateFromSchemaObject(schemaObjectData, client);
+         EvteTo.VimAutomation.Cloud.Schema.RoleType schemaObject = (EvteTo.VimAutomation.Cloud.Schema.RoleType)schemaObjectData;
+         this._rightReferences = SchemaConvertable.ConvertFromSchemaObject<RightRefs>(schemaObject.RightReferences, client);
+         AfterUpdateFromServer();
+      }
+
+      /// <summary>
+      /// Construct from href.
+      /// </summary>
+      public Role(string href, CloudClient client) : base(href, client) { }
+
+      /// <summary>
+      /// Default constructor
+      /// </summary>
+      public Role()
+      {
+      }
+      #endregion
+
+      #region Properties
+      public RightRefs RightReferences
+      {
+         get
+         {
+            return _rightReferences;
+         }
+
+         set
+         {
+            _rightReferences = value;
+         }
+      }
+
+      #endregion
+
+      internal override object GetSchemaObject()
+      {
+         EvteTo.VimAutomation.Cloud.Schema.RoleType tempVar = new EvteTo.VimAutomation.Cloud.Schema.RoleType();
+         tempVar.id = this.Id;
+         tempVar.operationKey = this.OperationKey;
+         tempVar.href = this.Href;
+         tempVar.type = this.Type;
+         tempVar.AnyAttr = this.AnyAttr;
+         if (this.VCloudExtension != null)
+         {
+            tempVar.VCloudExtension = new EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType[this.VCloudExtension.Length];
+            for (int i = 0; i < this.VCloudExtension.Length; i++)
+            {
+               tempVar.VCloudExtension[i] = (EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType)this.VCloudExtension[i].GetSchemaObject();
+            }
+         }
+         if (this.Link != null)
+         {
+            tempVar.Link = new EvteTo.VimAutomation.Cloud.Schema.LinkType[this.Link.Length];
+            for (int i = 0; i < this.Link.Length; i++)
+            {
+               tempVar.Link[i] = (EvteTo.VimAutomation.Cloud.Schema.LinkType)this.Link[i].GetSchemaObject();
+            }
+         }
+         tempVar.name = this.Name;
+         tempVar.Description = this.Description;
+         if (this.Tasks != null)
+         {
+            tempVar.Tasks = (EvteTo.VimAutomation.Cloud.Schema.TasksInProgressType)this.Tasks.GetSchemaObject();
+         }
+         if (this.RightReferences != null)
+         {
+            tempVar.RightReferences = (EvteTo.VimAutomation.Cloud.Schema.RightRefsType)this.RightReferences.GetSchemaObject();
+         }
+         return tempVar;
+      }
+
+      /// <summary>
+      /// Reads the latest server state from the href of this view and replaces the fields with it.
+      /// </summary>
+      public override void UpdateViewData()
+      {
+         EvteTo.VimAutomation.Cloud.Schema.RoleType schemaObject;
+         try
+         {
+            schemaObject = Client.RestClient.GetForObject<EvteTo.VimAutomation.Cloud.Schema.RoleType>(GetHref());
+         }
+         catch (Exception e)
+         {
+            throw ExceptionUtil.ConvertException(e, Client);
+         }
+         PopulateFromSchemaObject(schemaObject, Client);
+      }
+   }
+}
