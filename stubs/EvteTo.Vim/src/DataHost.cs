@@ -368,24 +368,4 @@ namespace EvteTo.Vim
    {
       public string Device { get; set; }
    }
-
-   /// <summary>Data object <c>LicenseData</c>.</summary>
-   public class LicenseData
-   {
-      public LicenseKeyEntry[] LicenseKeys { get; set; }
-   }
-
-   /// <summary>Data object <c>LicenseKeyEntry</c>.</summary>
-   public class LicenseKeyEntry
-   {
-      public string LicenseKey { get; set; }
-      public string TypeId { get; set; }
-   }
-
-   /// <summary>Data object <c>EntityLicenseData</c>.</summary>
-   public class EntityLicenseData
-   {
-      public ManagedObjectReference Entity { get; set; }
-      public LicenseData LicenseData { get; set; }
-   }
 }

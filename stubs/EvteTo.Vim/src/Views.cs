@@ -837,15 +837,6 @@ namespace EvteTo.Vim
       }
    }
 
-   /// <summary>View of a managed object of type <c>LicenseDataManager</c>.</summary>
-   public class LicenseDataManager : ViewBase
-   {
-      public LicenseDataManager(VimClient client, ManagedObjectReference moRef)
-         : base(client, moRef)
-      {
-      }
-   }
-
    /// <summary>View of a managed object of type <c>LicenseManager</c>.</summary>
    public class LicenseManager : ViewBase
    {

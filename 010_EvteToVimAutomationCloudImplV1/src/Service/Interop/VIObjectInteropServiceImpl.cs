@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvteTo.VimAutomation.Cloud.Impl.Util;
-using EvteTo.VimAutomation.Cloud.Interop.V1.Impl;
 using EvteTo.VimAutomation.Cloud.Views;
 using EvteTo.VimAutomation.Cloud.Views.Util;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;

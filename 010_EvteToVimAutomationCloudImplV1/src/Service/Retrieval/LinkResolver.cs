@@ -1,4 +1,3 @@
-using EvteTo.VimAutomation.Cloud.Interop.V1.CloudQuery;
 using EvteTo.VimAutomation.Cloud.Views;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Util10;

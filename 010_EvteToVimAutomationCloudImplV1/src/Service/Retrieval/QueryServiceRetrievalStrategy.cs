@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvteTo.VimAutomation.Cloud.Query;
 using EvteTo.VimAutomation.Cloud.Types.V1;
 using EvteTo.VimAutomation.Cloud.Types.V1.Exceptions;
 using EvteTo.VimAutomation.Cloud.Views;

@@ -1,0 +1,11 @@
+using EvteTo.VimAutomation.Cloud.Types.V1;
+
+namespace EvteTo.VimAutomation.Cloud.Interop.V1
+{
+   /// <summary>
+   /// The interop side of a vApp.
+   /// </summary>
+   public interface CIVAppInterop : CIObjectInterop, CIVApp
+   {
+   }
+}

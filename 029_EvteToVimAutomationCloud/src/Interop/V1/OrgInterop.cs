@@ -1,0 +1,11 @@
+using EvteTo.VimAutomation.Cloud.Types.V1;
+
+namespace EvteTo.VimAutomation.Cloud.Interop.V1
+{
+   /// <summary>
+   /// The interop side of an organization.
+   /// </summary>
+   public interface OrgInterop : CIObjectInterop, Org
+   {
+   }
+}
