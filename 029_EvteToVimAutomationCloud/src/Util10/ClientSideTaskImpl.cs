@@ -240,13 +240,14 @@ namespace EvteTo.VimAutomation.Cloud.Util10
          public void CheckTaskCompletion(List<TaskInterop> remainingTaskList, out List<TaskInterop> completedTaskList, ProgressCallback progressCallback)
          {
             completedTaskList = new List<TaskInterop>();
-            foreach (var task in remainingTaskList.OfType<ClientSideTaskImpl>())
+            foreach (var task in remainingTaskList.OfType<ClientSideTaskImpl>().ToList())
             {
                var state = task.State;
                var isCompleted = state == TaskState.Success || state == TaskState.Error;
                if (isCompleted)
                {
                   completedTaskList.Add(task);
+                  remainingTaskList.Remove(task);
                   lock (_tasks)
                   {
                      _tasks.Remove(task.Uid);

@@ -256,6 +256,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
                   progressCallback(task, isCompleted ? (task.Error ?? task.Result) : null, isCompleted);
                }
             }
+            remainingTaskList.RemoveAll(completedTaskList.Contains);
          }
 
          public void CancelTask(SdkTaskInterop task)
