@@ -8,5 +8,27 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
     [System.Xml.Serialization.XmlRootAttribute("NatService", Namespace="http://www.evteto.com/vcloud/v1.5", IsNullable=false)]
     public class NatServiceType : NetworkServiceType {
+        
+        private string natTypeField;
+        
+        private string policyField;
+        
+        public string NatType {
+            get {
+                return this.natTypeField;
+            }
+            set {
+                this.natTypeField = value;
+            }
+        }
+        
+        public string Policy {
+            get {
+                return this.policyField;
+            }
+            set {
+                this.policyField = value;
+            }
+        }
     }
 }

@@ -21,6 +21,8 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
         
         private string operationNameField;
         
+        private ReferenceType userField;
+        
         public ReferenceType Owner {
             get {
                 return this.ownerField;
@@ -75,6 +77,15 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
             }
             set {
                 this.operationNameField = value;
+            }
+        }
+        
+        public ReferenceType User {
+            get {
+                return this.userField;
+            }
+            set {
+                this.userField = value;
             }
         }
     }

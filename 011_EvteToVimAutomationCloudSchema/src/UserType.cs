@@ -21,6 +21,12 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
         
         private ReferenceType roleField;
         
+        private GroupsListType groupReferencesField;
+        
+        private bool isGroupRoleField;
+        
+        private bool isGroupRoleFieldSpecified;
+        
         public string FullName {
             get {
                 return this.fullNameField;
@@ -73,6 +79,34 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
             }
             set {
                 this.roleField = value;
+            }
+        }
+        
+        public GroupsListType GroupReferences {
+            get {
+                return this.groupReferencesField;
+            }
+            set {
+                this.groupReferencesField = value;
+            }
+        }
+        
+        public bool IsGroupRole {
+            get {
+                return this.isGroupRoleField;
+            }
+            set {
+                this.isGroupRoleField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool IsGroupRoleSpecified {
+            get {
+                return this.isGroupRoleFieldSpecified;
+            }
+            set {
+                this.isGroupRoleFieldSpecified = value;
             }
         }
     }

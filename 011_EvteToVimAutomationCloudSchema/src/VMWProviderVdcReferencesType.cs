@@ -8,5 +8,17 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [System.Xml.Serialization.XmlRootAttribute("VMWProviderVdcReferences", Namespace="http://www.evteto.com/vcloud/extension/v1.5", IsNullable=false)]
     public class VMWProviderVdcReferencesType : ResourceType {
+        
+        private ReferenceType[] providerVdcReferenceField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("ProviderVdcReference")]
+        public ReferenceType[] ProviderVdcReference {
+            get {
+                return this.providerVdcReferenceField;
+            }
+            set {
+                this.providerVdcReferenceField = value;
+            }
+        }
     }
 }

@@ -11,12 +11,23 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
         
         private VimObjectRefsType dataStoreRefsField;
         
+        private string highestSupportedHardwareVersionField;
+        
         public VimObjectRefsType DataStoreRefs {
             get {
                 return this.dataStoreRefsField;
             }
             set {
                 this.dataStoreRefsField = value;
+            }
+        }
+        
+        public string HighestSupportedHardwareVersion {
+            get {
+                return this.highestSupportedHardwareVersionField;
+            }
+            set {
+                this.highestSupportedHardwareVersionField = value;
             }
         }
     }

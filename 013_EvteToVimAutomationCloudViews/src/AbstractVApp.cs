@@ -664,6 +664,12 @@ namespace EvteTo.VimAutomation.Cloud.Views
             task.Wait();
         }
 
+        /// <summary>Deploys a vApp, powering it on or not, and returns a task; the
+        /// customization and lease are left to the server.</summary>
+        public virtual Task Deploy_Task(System.Nullable<bool> powerOn) {
+            return Deploy_Task(powerOn, null, null);
+        }
+
         /// <summary>Deploys a vApp and returns a task.</summary>
         public virtual Task Deploy_Task(DeployVAppParams deployVAppParams) {
             // Convert input to schema object
@@ -1040,6 +1046,12 @@ namespace EvteTo.VimAutomation.Cloud.Views
             // still shows the old composition.
             Task recomposeVappTask = new Task(recomposeVappTaskData, Client);
             return recomposeVappTask;
+        }
+
+        /// <summary>Recomposes a vApp from the items to delete, create and source only; the
+        /// vApp keeps its name, description and other settings.</summary>
+        public virtual Task RecomposeVApp_Task(Reference[] deleteItem, Vm[] createItem, System.Nullable<bool> allEULAsAccepted, System.Nullable<bool> linkedClone, SourcedCompositionItemParam[] sourcedItem) {
+            return RecomposeVApp_Task(deleteItem, createItem, allEULAsAccepted, linkedClone, sourcedItem, null, null, null, null, null, null);
         }
 
         /// <summary>Recomposes a vApp and blocks while the task is in progress.</summary>

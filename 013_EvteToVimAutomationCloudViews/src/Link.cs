@@ -39,6 +39,18 @@ namespace EvteTo.VimAutomation.Cloud.Views
       }
       
       /// <summary>
+      /// The relation of the link to the object that holds it; the same value as Rel.
+      /// </summary>
+      public string Relation {
+         get {
+            return this._rel;
+         }
+         set {
+            this._rel = value;
+         }
+      }
+      
+      /// <summary>
       /// Writes the inherited id, name, type and href along with rel, so a Link keeps its full
       /// reference when sent.
       /// </summary>

@@ -99,5 +99,34 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
          return tempVar;
       }
+
+      /// <summary>
+      /// Deletes the metadata entry of this value with DELETE on its href and returns the server
+      /// task.
+      /// </summary>
+      public Task Delete_Task()
+      {
+         var requestCallback = new Spring.Rest.Client.Support.AcceptHeaderRequestCallback(typeof(EvteTo.VimAutomation.Cloud.Schema.TaskType), Client.RestClient.MessageConverters);
+         var responseExtractor = new Spring.Rest.Client.Support.MessageConverterResponseExtractor<EvteTo.VimAutomation.Cloud.Schema.TaskType>(Client.RestClient.MessageConverters);
+         EvteTo.VimAutomation.Cloud.Schema.TaskType taskData;
+         try
+         {
+            taskData = Client.RestClient.Execute<EvteTo.VimAutomation.Cloud.Schema.TaskType>(GetHref(), Spring.Http.HttpMethod.DELETE, requestCallback, responseExtractor);
+         }
+         catch (Exception e)
+         {
+            throw ExceptionUtil.ConvertException(e, Client);
+         }
+         return new Task(taskData, Client);
+      }
+
+      /// <summary>
+      /// Deletes the metadata entry and waits until the server task completes.
+      /// </summary>
+      public void Delete()
+      {
+         Task task = Delete_Task();
+         task.Wait();
+      }
    }
 }

@@ -9,6 +9,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class NetworkPoolReferences : VCloudExtensible
    {
+      private Reference[] _networkPoolReference;
+
       #region Constructor
       internal NetworkPoolReferences(EvteTo.VimAutomation.Cloud.Schema.NetworkPoolReferencesType schemaObject, CloudClient client)
          : base(schemaObject, client)
@@ -19,6 +21,15 @@ namespace EvteTo.VimAutomation.Cloud.Views
       internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
       {
          base.PopulateFromSchemaObject(schemaObjectData, client);
+         EvteTo.VimAutomation.Cloud.Schema.NetworkPoolReferencesType schemaObject = (EvteTo.VimAutomation.Cloud.Schema.NetworkPoolReferencesType)schemaObjectData;
+         if (schemaObject.NetworkPoolReference != null)
+         {
+            this._networkPoolReference = new Reference[schemaObject.NetworkPoolReference.Length];
+            for (int i = 0; i < schemaObject.NetworkPoolReference.Length; i++)
+            {
+               this._networkPoolReference[i] = SchemaConvertable.ConvertFromSchemaObject<Reference>(schemaObject.NetworkPoolReference[i], client);
+            }
+         }
          AfterUpdateFromServer();
       }
 
@@ -27,6 +38,21 @@ namespace EvteTo.VimAutomation.Cloud.Views
       /// </summary>
       public NetworkPoolReferences()
       {
+      }
+      #endregion
+
+      #region Properties
+      public Reference[] NetworkPoolReference
+      {
+         get
+         {
+            return _networkPoolReference;
+         }
+
+         set
+         {
+            _networkPoolReference = value;
+         }
       }
       #endregion
 
@@ -40,6 +66,14 @@ namespace EvteTo.VimAutomation.Cloud.Views
             for (int i = 0; i < this.VCloudExtension.Length; i++)
             {
                tempVar.VCloudExtension[i] = (EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType)this.VCloudExtension[i].GetSchemaObject();
+            }
+         }
+         if (this.NetworkPoolReference != null)
+         {
+            tempVar.NetworkPoolReference = new EvteTo.VimAutomation.Cloud.Schema.ReferenceType[this.NetworkPoolReference.Length];
+            for (int i = 0; i < this.NetworkPoolReference.Length; i++)
+            {
+               tempVar.NetworkPoolReference[i] = (EvteTo.VimAutomation.Cloud.Schema.ReferenceType)this.NetworkPoolReference[i].GetSchemaObject();
             }
          }
          return tempVar;

@@ -9,6 +9,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class OvfRASD : SchemaConvertable
    {
+      private CimString _allocationUnits;
+      private CimUnsignedLong _virtualQuantity;
       private CimString _resourceType;
 
       #region Constructor
@@ -23,6 +25,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
          base.PopulateFromSchemaObject(schemaObjectData, client);
          EvteTo.VimAutomation.Cloud.Schema.RASD_Type schemaObject = (EvteTo.VimAutomation.Cloud.Schema.RASD_Type)schemaObjectData;
          this._resourceType = SchemaConvertable.ConvertFromSchemaObject<CimString>(schemaObject.ResourceType, client);
+         this._allocationUnits = SchemaConvertable.ConvertFromSchemaObject<CimString>(schemaObject.AllocationUnits, client);
+         this._virtualQuantity = SchemaConvertable.ConvertFromSchemaObject<CimUnsignedLong>(schemaObject.VirtualQuantity, client);
          AfterUpdateFromServer();
       }
 
@@ -48,6 +52,32 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
       }
 
+      public CimString AllocationUnits
+      {
+         get
+         {
+            return _allocationUnits;
+         }
+
+         set
+         {
+            _allocationUnits = value;
+         }
+      }
+
+      public CimUnsignedLong VirtualQuantity
+      {
+         get
+         {
+            return _virtualQuantity;
+         }
+
+         set
+         {
+            _virtualQuantity = value;
+         }
+      }
+
       #endregion
 
       internal override object GetSchemaObject()
@@ -56,6 +86,14 @@ namespace EvteTo.VimAutomation.Cloud.Views
          if (this.ResourceType != null)
          {
             tempVar.ResourceType = (EvteTo.VimAutomation.Cloud.Schema.cimString)this.ResourceType.GetSchemaObject();
+         }
+         if (this.AllocationUnits != null)
+         {
+            tempVar.AllocationUnits = (EvteTo.VimAutomation.Cloud.Schema.cimString)this.AllocationUnits.GetSchemaObject();
+         }
+         if (this.VirtualQuantity != null)
+         {
+            tempVar.VirtualQuantity = (EvteTo.VimAutomation.Cloud.Schema.cimUnsignedLong)this.VirtualQuantity.GetSchemaObject();
          }
          return tempVar;
       }

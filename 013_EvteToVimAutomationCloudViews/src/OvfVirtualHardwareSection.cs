@@ -9,6 +9,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class OvfVirtualHardwareSection : OvfEnvelopeSection
    {
+      private OvfVSSD _system;
       private OvfRASD[] _item;
 
       #region Constructor
@@ -30,6 +31,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
                this._item[i] = SchemaConvertable.ConvertFromSchemaObject<OvfRASD>(schemaObject.Item[i], client);
             }
          }
+         this._system = SchemaConvertable.ConvertFromSchemaObject<OvfVSSD>(schemaObject.System, client);
          AfterUpdateFromServer();
       }
 
@@ -60,6 +62,19 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
       }
 
+      public OvfVSSD System
+      {
+         get
+         {
+            return _system;
+         }
+
+         set
+         {
+            _system = value;
+         }
+      }
+
       #endregion
 
       internal override object GetSchemaObject()
@@ -72,6 +87,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
             tempVar.Info = (EvteTo.VimAutomation.Cloud.Schema.Msg_Type)this.Info.GetSchemaObject();
          }
          tempVar.Item = CommonUtils.ConvertArrayToSchemaObject<OvfRASD, EvteTo.VimAutomation.Cloud.Schema.RASD_Type>(this.Item);
+         if (this.System != null)
+         {
+            tempVar.System = (EvteTo.VimAutomation.Cloud.Schema.VSSD_Type)this.System.GetSchemaObject();
+         }
          return tempVar;
       }
 

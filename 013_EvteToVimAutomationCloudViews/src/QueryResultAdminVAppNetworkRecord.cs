@@ -85,7 +85,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
       }
 
-      public string VAppName
+      public string VappName
       {
          get
          {

@@ -9,6 +9,9 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class RootComputeCapacity : VCloudExtensible
    {
+      private ProviderVdcCapacity _cpu;
+      private ProviderVdcCapacity _memory;
+
       #region Constructor
       internal RootComputeCapacity(EvteTo.VimAutomation.Cloud.Schema.RootComputeCapacityType schemaObject, CloudClient client)
          : base(schemaObject, client)
@@ -19,6 +22,9 @@ namespace EvteTo.VimAutomation.Cloud.Views
       internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
       {
          base.PopulateFromSchemaObject(schemaObjectData, client);
+         EvteTo.VimAutomation.Cloud.Schema.RootComputeCapacityType schemaObject = (EvteTo.VimAutomation.Cloud.Schema.RootComputeCapacityType)schemaObjectData;
+         this._cpu = SchemaConvertable.ConvertFromSchemaObject<ProviderVdcCapacity>(schemaObject.Cpu, client);
+         this._memory = SchemaConvertable.ConvertFromSchemaObject<ProviderVdcCapacity>(schemaObject.Memory, client);
          AfterUpdateFromServer();
       }
 
@@ -27,6 +33,34 @@ namespace EvteTo.VimAutomation.Cloud.Views
       /// </summary>
       public RootComputeCapacity()
       {
+      }
+      #endregion
+
+      #region Properties
+      public ProviderVdcCapacity Cpu
+      {
+         get
+         {
+            return _cpu;
+         }
+
+         set
+         {
+            _cpu = value;
+         }
+      }
+
+      public ProviderVdcCapacity Memory
+      {
+         get
+         {
+            return _memory;
+         }
+
+         set
+         {
+            _memory = value;
+         }
       }
       #endregion
 
@@ -41,6 +75,14 @@ namespace EvteTo.VimAutomation.Cloud.Views
             {
                tempVar.VCloudExtension[i] = (EvteTo.VimAutomation.Cloud.Schema.VCloudExtensionType)this.VCloudExtension[i].GetSchemaObject();
             }
+         }
+         if (this.Cpu != null)
+         {
+            tempVar.Cpu = (EvteTo.VimAutomation.Cloud.Schema.ProviderVdcCapacityType)this.Cpu.GetSchemaObject();
+         }
+         if (this.Memory != null)
+         {
+            tempVar.Memory = (EvteTo.VimAutomation.Cloud.Schema.ProviderVdcCapacityType)this.Memory.GetSchemaObject();
          }
          return tempVar;
       }

@@ -13,6 +13,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class Task : Entity
    {
+      private Reference _user;
       private string _status;
       private string _operationName;
       private Reference _owner;
@@ -38,6 +39,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
          {
             this._progress = schemaObject.Progress;
          }
+         this._user = SchemaConvertable.ConvertFromSchemaObject<Reference>(schemaObject.User, client);
          AfterUpdateFromServer();
       }
 
@@ -120,6 +122,19 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
       }
 
+      public Reference User
+      {
+         get
+         {
+            return _user;
+         }
+
+         set
+         {
+            _user = value;
+         }
+      }
+
       #endregion
 
       internal override object GetSchemaObject()
@@ -166,6 +181,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
          {
             tempVar.Progress = this.Progress.Value;
             tempVar.ProgressSpecified = true;
+         }
+         if (this.User != null)
+         {
+            tempVar.User = (EvteTo.VimAutomation.Cloud.Schema.ReferenceType)this.User.GetSchemaObject();
          }
          return tempVar;
       }

@@ -9,6 +9,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class User : Entity
    {
+      private GroupsList _groupReferences;
+      private bool? _isGroupRole;
       private string _fullName;
       private bool? _isEnabled;
       private string _password;
@@ -34,6 +36,11 @@ namespace EvteTo.VimAutomation.Cloud.Views
          this._password = schemaObject.Password;
          this._role = SchemaConvertable.ConvertFromSchemaObject<Reference>(schemaObject.Role, client);
          this._nameInSource = schemaObject.NameInSource;
+         this._groupReferences = SchemaConvertable.ConvertFromSchemaObject<GroupsList>(schemaObject.GroupReferences, client);
+         if (schemaObject.IsGroupRoleSpecified)
+         {
+            this._isGroupRole = schemaObject.IsGroupRole;
+         }
          AfterUpdateFromServer();
       }
 
@@ -116,6 +123,32 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
       }
 
+      public GroupsList GroupReferences
+      {
+         get
+         {
+            return _groupReferences;
+         }
+
+         set
+         {
+            _groupReferences = value;
+         }
+      }
+
+      public bool? IsGroupRole
+      {
+         get
+         {
+            return _isGroupRole;
+         }
+
+         set
+         {
+            _isGroupRole = value;
+         }
+      }
+
       #endregion
 
       internal override object GetSchemaObject()
@@ -160,6 +193,15 @@ namespace EvteTo.VimAutomation.Cloud.Views
             tempVar.Role = (EvteTo.VimAutomation.Cloud.Schema.ReferenceType)this.Role.GetSchemaObject();
          }
          tempVar.NameInSource = this.NameInSource;
+         if (this.GroupReferences != null)
+         {
+            tempVar.GroupReferences = (EvteTo.VimAutomation.Cloud.Schema.GroupsListType)this.GroupReferences.GetSchemaObject();
+         }
+         if (this.IsGroupRole.HasValue)
+         {
+            tempVar.IsGroupRole = this.IsGroupRole.Value;
+            tempVar.IsGroupRoleSpecified = true;
+         }
          return tempVar;
       }
 

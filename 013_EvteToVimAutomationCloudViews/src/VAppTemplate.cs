@@ -304,5 +304,66 @@ namespace EvteTo.VimAutomation.Cloud.Views
          Task task = Delete_Task();
          task.Wait();
       }
+
+      /// <summary>
+      /// Reads the metadata of the template from the metadata href under the template's href.
+      /// </summary>
+      public virtual Metadata GetMetadata()
+      {
+         string locationHref = CommonUtils.BuildUrl(GetHref(), "/metadata");
+         try
+         {
+            return (Metadata)Client.GetView(locationHref);
+         }
+         catch (Exception e)
+         {
+            throw ExceptionUtil.ConvertException(e, Client);
+         }
+      }
+
+      /// <summary>
+      /// Posts the metadata entries to the template's metadata href, which adds them or replaces
+      /// the values of entries with the same keys, and returns the server task.
+      /// </summary>
+      public virtual Task CreateMetadata_Task(Metadata metadata)
+      {
+         EvteTo.VimAutomation.Cloud.Schema.MetadataType metadataObject = CommonUtils.ConvertSingleObjectToSchemaObject<EvteTo.VimAutomation.Cloud.Schema.MetadataType>(metadata);
+         string locationHref = CommonUtils.ComposeOperationHref(Client.RestClient.BaseAddress.AbsoluteUri, GetHref(), "/vAppTemplate/{id}/metadata");
+         EvteTo.VimAutomation.Cloud.Schema.TaskType taskData;
+         try
+         {
+            taskData = Client.RestClient.PostForObject<EvteTo.VimAutomation.Cloud.Schema.TaskType>(locationHref, metadataObject);
+         }
+         catch (Exception e)
+         {
+            throw ExceptionUtil.ConvertException(e, Client);
+         }
+         return new Task(taskData, Client);
+      }
+
+      /// <summary>
+      /// Blocks until the task that creates the metadata completes.
+      /// </summary>
+      public void CreateMetadata(Metadata metadata)
+      {
+         Task task = CreateMetadata_Task(metadata);
+         task.Wait();
+      }
+
+      /// <summary>
+      /// Reads the lease settings section of the template.
+      /// </summary>
+      public virtual LeaseSettingsSection GetLeaseSettingsSection()
+      {
+         string locationHref = CommonUtils.BuildUrl(GetHref(), "/leaseSettingsSection");
+         try
+         {
+            return (LeaseSettingsSection)Client.GetView(locationHref);
+         }
+         catch (Exception e)
+         {
+            throw ExceptionUtil.ConvertException(e, Client);
+         }
+      }
    }
 }

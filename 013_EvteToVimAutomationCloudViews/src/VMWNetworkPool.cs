@@ -9,6 +9,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class VMWNetworkPool : Entity
    {
+      private int? _usedNetworksCount;
+
       #region Constructor
       internal VMWNetworkPool(EvteTo.VimAutomation.Cloud.Schema.VMWNetworkPoolType schemaObject, CloudClient client)
          : base(schemaObject, client)
@@ -19,6 +21,11 @@ namespace EvteTo.VimAutomation.Cloud.Views
       internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
       {
          base.PopulateFromSchemaObject(schemaObjectData, client);
+         EvteTo.VimAutomation.Cloud.Schema.VMWNetworkPoolType schemaObject = (EvteTo.VimAutomation.Cloud.Schema.VMWNetworkPoolType)schemaObjectData;
+         if (schemaObject.UsedNetworksCountSpecified)
+         {
+            this._usedNetworksCount = schemaObject.UsedNetworksCount;
+         }
          AfterUpdateFromServer();
       }
 
@@ -35,9 +42,37 @@ namespace EvteTo.VimAutomation.Cloud.Views
       }
       #endregion
 
+      #region Properties
+      /// <summary>
+      /// How many networks use the pool.
+      /// </summary>
+      public int? UsedNetworksCount
+      {
+         get
+         {
+            return _usedNetworksCount;
+         }
+
+         set
+         {
+            _usedNetworksCount = value;
+         }
+      }
+      #endregion
+
       internal override object GetSchemaObject()
       {
          EvteTo.VimAutomation.Cloud.Schema.VMWNetworkPoolType tempVar = new EvteTo.VimAutomation.Cloud.Schema.VMWNetworkPoolType();
+         FillSchemaObject(tempVar);
+         return tempVar;
+      }
+
+      /// <summary>
+      /// Writes the fields of this view into a network pool schema object, so the pool kinds can
+      /// write their own schema type with the same base fields.
+      /// </summary>
+      internal void FillSchemaObject(EvteTo.VimAutomation.Cloud.Schema.VMWNetworkPoolType tempVar)
+      {
          tempVar.id = this.Id;
          tempVar.operationKey = this.OperationKey;
          tempVar.href = this.Href;
@@ -65,7 +100,11 @@ namespace EvteTo.VimAutomation.Cloud.Views
          {
             tempVar.Tasks = (EvteTo.VimAutomation.Cloud.Schema.TasksInProgressType)this.Tasks.GetSchemaObject();
          }
-         return tempVar;
+         if (this.UsedNetworksCount.HasValue)
+         {
+            tempVar.UsedNetworksCount = this.UsedNetworksCount.Value;
+            tempVar.UsedNetworksCountSpecified = true;
+         }
       }
    }
 }

@@ -9,6 +9,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class VMWProviderVdcReferences : Resource
    {
+      private Reference[] _providerVdcReference;
+
       #region Constructor
       internal VMWProviderVdcReferences(EvteTo.VimAutomation.Cloud.Schema.VMWProviderVdcReferencesType schemaObject, CloudClient client)
          : base(schemaObject, client)
@@ -19,6 +21,15 @@ namespace EvteTo.VimAutomation.Cloud.Views
       internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
       {
          base.PopulateFromSchemaObject(schemaObjectData, client);
+         EvteTo.VimAutomation.Cloud.Schema.VMWProviderVdcReferencesType schemaObject = (EvteTo.VimAutomation.Cloud.Schema.VMWProviderVdcReferencesType)schemaObjectData;
+         if (schemaObject.ProviderVdcReference != null)
+         {
+            this._providerVdcReference = new Reference[schemaObject.ProviderVdcReference.Length];
+            for (int i = 0; i < schemaObject.ProviderVdcReference.Length; i++)
+            {
+               this._providerVdcReference[i] = SchemaConvertable.ConvertFromSchemaObject<Reference>(schemaObject.ProviderVdcReference[i], client);
+            }
+         }
          AfterUpdateFromServer();
       }
 
@@ -32,6 +43,21 @@ namespace EvteTo.VimAutomation.Cloud.Views
       /// </summary>
       public VMWProviderVdcReferences()
       {
+      }
+      #endregion
+
+      #region Properties
+      public Reference[] ProviderVdcReference
+      {
+         get
+         {
+            return _providerVdcReference;
+         }
+
+         set
+         {
+            _providerVdcReference = value;
+         }
       }
       #endregion
 
@@ -55,6 +81,14 @@ namespace EvteTo.VimAutomation.Cloud.Views
             for (int i = 0; i < this.Link.Length; i++)
             {
                tempVar.Link[i] = (EvteTo.VimAutomation.Cloud.Schema.LinkType)this.Link[i].GetSchemaObject();
+            }
+         }
+         if (this.ProviderVdcReference != null)
+         {
+            tempVar.ProviderVdcReference = new EvteTo.VimAutomation.Cloud.Schema.ReferenceType[this.ProviderVdcReference.Length];
+            for (int i = 0; i < this.ProviderVdcReference.Length; i++)
+            {
+               tempVar.ProviderVdcReference[i] = (EvteTo.VimAutomation.Cloud.Schema.ReferenceType)this.ProviderVdcReference[i].GetSchemaObject();
             }
          }
          return tempVar;

@@ -9,6 +9,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
    /// </summary>
    public class VimServer : Entity
    {
+      private string _shieldManagerHost;
       private string _username;
       private string _password;
       private string _url;
@@ -39,6 +40,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             this._isConnected = schemaObject.IsConnected;
          }
          this._uuid = schemaObject.Uuid;
+         this._shieldManagerHost = schemaObject.ShieldManagerHost;
          AfterUpdateFromServer();
       }
 
@@ -134,6 +136,19 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
       }
 
+      public string ShieldManagerHost
+      {
+         get
+         {
+            return _shieldManagerHost;
+         }
+
+         set
+         {
+            _shieldManagerHost = value;
+         }
+      }
+
       #endregion
 
       internal override object GetSchemaObject()
@@ -180,6 +195,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
             tempVar.IsConnectedSpecified = true;
          }
          tempVar.Uuid = this.Uuid;
+         tempVar.ShieldManagerHost = this.ShieldManagerHost;
          return tempVar;
       }
 

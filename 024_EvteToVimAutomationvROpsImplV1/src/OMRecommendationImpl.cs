@@ -4,7 +4,6 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
    using Sdk.Types.V1.ErrorHandling.VimException;
    using Types.V1;
    using EvteTo.VimAutomation.vROps.Interop.V1;
-   using EvteTo.VimAutomation.vROps.Types.V1.ErrorHandling.VimException;
     /// <summary>
     /// One recommendation attached to an alert, identified under its connection with the
     /// OMAlertRecommendation RDN.

@@ -34,7 +34,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// </summary>
         [EmitterInfo("Href", "/api/resources")]
         [EmitterInfo("Operation", "Get")]
-        public ResourceDtoList GetResources(string[] name = default(string[]), string[] regex = default(string[]), string[] adapterKind = default(string[]), string[] resourceKind = default(string[]), string[] collectorName = default(string[]), int[] collectorId = default(int[]), string[] maintenanceScheduleId = default(string[]), string[] adapterInstanceId = default(string[]), long? recentlyAdded = default(long?), string[] resourceState = default(string[]), string[] resourceStatus = default(string[]), string[] resourceHealth = default(string[]), string[] parentId = default(string[]), string[] credentialId = default(string[]), string[] resourceId = default(string[]), string propertyName = default(string), string propertyValue = default(string), string statKey = default(string), double? statKeyLowerBound = default(double?), double? statKeyUpperBound = default(double?), bool? statKeyInclusive = default(bool?), int? page = default(int?), int? pageSize = default(int?))
+        public ResourceDtoList GetResources(string[] name = default(string[]), string[] regex = default(string[]), string[] adapterKindKey = default(string[]), string[] resourceKindKey = default(string[]), string[] collectorName = default(string[]), int[] collectorId = default(int[]), string[] maintenanceScheduleId = default(string[]), string[] adapterInstanceId = default(string[]), long? recentlyAdded = default(long?), string[] resourceState = default(string[]), string[] resourceStatus = default(string[]), string[] resourceHealth = default(string[]), string[] parentId = default(string[]), string[] credentialId = default(string[]), string[] resourceId = default(string[]), string propertyName = default(string), string propertyValue = default(string), string statKey = default(string), double? statKeyLowerBound = default(double?), double? statKeyUpperBound = default(double?), bool? statKeyInclusive = default(bool?), int? page = default(int?), int? pageSize = default(int?))
         {
             Params curParams = new Params();
             
@@ -43,8 +43,8 @@ namespace EvteTo.VimAutomation.VROps.Views
             // server's query parameter names exactly.
             AddQueryArgument(curParams, "name", ConvertArrayToString(name));
             AddQueryArgument(curParams, "regex", ConvertArrayToString(regex));
-            AddQueryArgument(curParams, "adapterKind", ConvertArrayToString(adapterKind));
-            AddQueryArgument(curParams, "resourceKind", ConvertArrayToString(resourceKind));
+            AddQueryArgument(curParams, "adapterKind", ConvertArrayToString(adapterKindKey));
+            AddQueryArgument(curParams, "resourceKind", ConvertArrayToString(resourceKindKey));
             AddQueryArgument(curParams, "collectorName", ConvertArrayToString(collectorName));
             // collectorId is the only integer array filter. It goes through the same
             // ConvertArrayToString as the string arrays.

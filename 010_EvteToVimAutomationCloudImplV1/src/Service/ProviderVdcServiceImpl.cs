@@ -199,7 +199,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                                 vdc = CreateProviderVdc(alternateLink.Href, Client);
 
                                 // Filter by name.
-                                if (!CoreCommonUtil.IsEmpty(nameFilter) && !CommonUtil.MatchAny(nameFilter, vdc.Name))
+                                if (!CoreCommonUtil.IsEmpty(nameFilter) && !Sdk.Util10Ps.CommonUtil.MatchAny(nameFilter, vdc.Name))
                                 {
                                     continue;
                                 }
@@ -239,7 +239,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                     {
                         // Filter by name.
                         if (!CoreCommonUtil.IsEmpty(nameFilter) && 
-                            !CommonUtil.MatchAny(nameFilter, providerVdcRef.Name))
+                            !Sdk.Util10Ps.CommonUtil.MatchAny(nameFilter, providerVdcRef.Name))
                         {
                             continue;
                         }

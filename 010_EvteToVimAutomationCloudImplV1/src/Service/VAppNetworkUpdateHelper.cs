@@ -384,7 +384,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
          // The task wraps the server update of the whole network config section. Its result is
          // converted into the refetched network.
-         var task = CommonUtil.InsistExecuteTask(() =>
+         var task = Cloud.Util10.CommonUtil.InsistExecuteTask(() =>
             CiTaskServiceProviderImpl.CreateTaskByView(section.UpdateServerData_Task(), _client,
                new ResultConvertingCmdletTaskInfoImpl(CmdletTaskNameListCi.SET_CIVAPP, true, resultConverter)));
          return task;

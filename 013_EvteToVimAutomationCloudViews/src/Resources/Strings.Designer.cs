@@ -84,6 +84,15 @@ namespace EvteTo.VimAutomation.Cloud.Views.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The VI server '{0}' ({1}) is not connected. Connect to it first..
+        /// </summary>
+        internal static string Views_InteropUtil_GetViClient_NotConnected {
+            get {
+                return ResourceManager.GetString("Views_InteropUtil_GetViClient_NotConnected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The entity with id '{0}' was not found..
         /// </summary>
         internal static string Views_EntityNotFoundException_Message {

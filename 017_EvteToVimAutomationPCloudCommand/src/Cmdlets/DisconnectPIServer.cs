@@ -138,7 +138,7 @@ namespace EvteTo.VimAutomation.PCloud.Commands.Cmdlets
 
             // An empty or null User list matches every server; otherwise users are compared
             // case-insensitively, so "Admin" matches "admin".
-            if (CommonUtil.IsEmpty(_user) || Array.Find(_user, user => string.Equals(serverToDisconnect.User, user, StringComparison.OrdinalIgnoreCase)) != null)
+            if (Sdk.Util10.CommonUtil.IsEmpty(_user) || Array.Find(_user, user => string.Equals(serverToDisconnect.User, user, StringComparison.OrdinalIgnoreCase)) != null)
             {
                 // Matched users are recorded before any confirmation, so in EndProcessing a user
                 // counts as found even if ShouldProcess declines.

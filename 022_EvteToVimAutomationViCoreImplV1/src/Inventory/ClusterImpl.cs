@@ -226,7 +226,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory {
          get {
             Initialize();
             EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteObsoleteWarning(Strings.Client20_ClusterImpl_DrsMode_Obsolete, true);
-            return CommonUtil.ConvertEnumNameBased<DrsMode>(_DrsAutomationLevel);
+            return Sdk.Util10.CommonUtil.ConvertEnumNameBased<DrsMode>(_DrsAutomationLevel);
          }
       }
 
@@ -388,7 +388,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory {
                   break;
 
                case "configuration.drsConfig.defaultVmBehavior":
-                  drsAutomationLevel = CommonUtil.ConvertEnumNameBased<DrsAutomationLevel>((EvteTo.Vim.DrsBehavior) value);
+                  drsAutomationLevel = Sdk.Util10.CommonUtil.ConvertEnumNameBased<DrsAutomationLevel>((EvteTo.Vim.DrsBehavior) value);
                   break;
                   
                case "configuration.drsConfig.enabled":
@@ -410,7 +410,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory {
 
                case "configuration.dasConfig.defaultVmSettings.restartPriority":
                   haRestartPriority =
-                     CommonUtil.ConvertEnumNameBased<HARestartPriority>(value);
+                     Sdk.Util10.CommonUtil.ConvertEnumNameBased<HARestartPriority>(value);
                   break;
 
                case "configurationEx.vmSwapPlacement":

@@ -778,7 +778,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                throw ExceptionHelper.CreateClientSideException(
                   "Client20_ViCoreServiceImpl_RemoveCustomizationSpec_ObjectDoesNotExist",
-                  VimException.ErrorCategory.InvalidArgument, null, null, typeof(ViError),
+                  Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument, null, null, typeof(ViError),
                   ResourceHelper.ResourceService, null, new object[] { ((VIObject)spec).Name });
             }
             task = null;

@@ -36,6 +36,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     using ViCore.Impl.Resources;
     using VirtualSCSISharing = Vim.VirtualSCSISharing;
     using VimInterop = ViCore.Interop.V1.VIObject;
+    using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
     #endregion org directives
 

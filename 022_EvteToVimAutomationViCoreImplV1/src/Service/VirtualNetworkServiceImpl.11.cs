@@ -181,7 +181,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                // A null result means no switch has that key; the throw is caught below and
                // re-raised in converted form, so callers only see the converted exception.
-               Exception ex = ExceptionHelper.CreateClientSideException("Client20_VirtualNetworkServiceImpl_GetVirtualPortGroup_ObjectNotFound", VimException.ErrorCategory.InvalidArgument, virtualSwitchKey,
+               Exception ex = ExceptionHelper.CreateClientSideException("Client20_VirtualNetworkServiceImpl_GetVirtualPortGroup_ObjectNotFound", Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument, virtualSwitchKey,
                   null, typeof(EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.ManagedObjectNotFound), ResourceHelper.ResourceService, _client.ConnectionId);
                throw ex;
             }

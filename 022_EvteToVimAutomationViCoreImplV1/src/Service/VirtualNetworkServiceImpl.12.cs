@@ -104,7 +104,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                dc = networkDatacenterData[moNet.MoRef.ToString()];
             }
 
-            var networkPolicy = CommonUtil.ConvertEnumNameBased<DistributedVirtualPortgroupPortgroupType>(
+            var networkPolicy = Sdk.Util10.CommonUtil.ConvertEnumNameBased<DistributedVirtualPortgroupPortgroupType>(
                moNet.Config.Type);
 
             var psObject = new DistributedPortGroupImpl(

@@ -19,6 +19,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using Types.V1.ErrorHandling;
    using Util;
    using Vim;
+   using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
    /// <summary>
    /// Implements the Virtual Network cmdlets logic.

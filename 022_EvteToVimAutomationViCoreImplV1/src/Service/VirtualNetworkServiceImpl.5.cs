@@ -47,14 +47,14 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          if (mtu != null && _client.ConnectivityService.IsApiVersionSupported(4, 0) == false)
          {
             throw ExceptionHelper.CreateClientSideException("Client20_VirtualNetworkServiceImpl_NewVMHostNetworkAdapter_MtuNotSupportedBefore40",
-               VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
+               Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
          }
 
          // vSAN traffic requires vim-api version 5.5 or greater
          if (vsanTrafficEnabled != null && _client.ConnectivityService.IsApiVersionSupported(5, 5) == false)
          {
             throw ExceptionHelper.CreateClientSideException("Client20_VirtualNetworkServiceImpl_NewVMHostNetworkAdapter_VsanNotSupportedBefore55",
-                  VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
+                  Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
          }
 
          EvteTo.Vim.ManagedObjectReference networkSystemRef = GetNetworkSystemRefByHostId(host.Id);
@@ -232,13 +232,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          if (vsanTrafficEnabled != null && _client.ConnectivityService.IsApiVersionSupported(5, 5) == false)
          {
             throw ExceptionHelper.CreateClientSideException("Client20_VirtualNetworkServiceImpl_SetVMHostNetworkAdapter_VsanNotSupportedBefore55",
-                 VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
+                 Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
          }
 
          if (mtu != null && _client.ConnectivityService.IsApiVersionSupported(4, 0) == false)
          {
             throw ExceptionHelper.CreateClientSideException("Client20_VirtualNetworkServiceImpl_SetVMHostNetworkAdapter_MtuNotSupportedBefore40",
-               VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
+               Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument, null, null, typeof(NotSupported), ResourceHelper.ResourceService, _client.ConnectionId);
          }
 
          EvteTo.Vim.ManagedObjectReference networkSystemRef = ((HostNicImpl) nic).HostNetworkSystemMoRef;
@@ -456,7 +456,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // The host has no vSAN system, so vSAN traffic cannot be set and the call fails.
          if (vsanSystem == null)
          {
-            throw new VimException("Client20_VmHostServiceImpl_SetVMHostNetworkAdapter_NoVsanSystem", VimException.ErrorCategory.InvalidOperation, EvteTo.VimAutomation.ViCore.Impl.Resources.Strings.Client20_VmHostServiceImpl_SetVMHostNetworkAdapter_NoVsanSystem,VimException.VimExceptionSeverity.Terminating,hostSystem, null, null, _client.ConnectionId);
+            throw new VimException("Client20_VmHostServiceImpl_SetVMHostNetworkAdapter_NoVsanSystem", Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidOperation, EvteTo.VimAutomation.ViCore.Impl.Resources.Strings.Client20_VmHostServiceImpl_SetVMHostNetworkAdapter_NoVsanSystem,Sdk.Types.V1.ErrorHandling.VimException.VimExceptionSeverity.Terminating,hostSystem, null, null, _client.ConnectionId);
          }
 
          // A missing vSAN config, network info or port list counts as no ports, so enabling adds

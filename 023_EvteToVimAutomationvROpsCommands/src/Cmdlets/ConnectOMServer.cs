@@ -12,6 +12,7 @@ using EvteTo.Security.CredentialStore;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
+using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Certificate;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10Ps.Certificate;

@@ -8,7 +8,6 @@ using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.vROps.Commands.Util;
 using EvteTo.VimAutomation.vROps.Interop.V1;
-using EvteTo.VimAutomation.vROps.Interop.V1.Service.OMService.OmAlert;
 using EvteTo.VimAutomation.vROps.Types.V1;
 using OMAlert = EvteTo.VimAutomation.vROps.Types.V1.OMAlert;
 using OMAlertDefinition = EvteTo.VimAutomation.vROps.Types.V1.OMAlertDefinition;

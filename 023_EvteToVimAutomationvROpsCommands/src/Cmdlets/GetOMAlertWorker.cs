@@ -4,7 +4,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.vROps.Commands.Util;
 using EvteTo.VimAutomation.vROps.Interop.V1;
-using EvteTo.VimAutomation.vROps.Interop.V1.Service.OMService.OmAlert;
 using EvteTo.VimAutomation.vROps.Types.V1;
 using static EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
 using static EvteTo.VimAutomation.vROps.Interop.V1.Service.OMServiceFactory;

@@ -125,7 +125,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
       {
          // The unset parameters are passed to the worker as null rather than as the MinValue or 0
          // defaults from the getters.
-         return new GetOMStatWorker(outputSink, connectionId, CommonUtil.DowncastList<VIObjectCoreInterop, VIObjectCoreInterop>(moList), _intervalCount, Key,
+         return new GetOMStatWorker(outputSink, connectionId, Sdk.Util10.CommonUtil.DowncastList<VIObjectCoreInterop, VIObjectCoreInterop>(moList), _intervalCount, Key,
                                     _to, _rollupType, _intervalType, _from);
       }
       #endregion
@@ -234,7 +234,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
 
       protected override void GetMoListFromCmdletParameter(out IList<VIObjectCoreInterop> moList, out string parameterName, out bool isServerParameterObnOnly)
       {
-         if (CommonUtil.HasValue(Resource))
+         if (Sdk.Util10.CommonUtil.HasValue(Resource))
          {
             moList = MoHelper.ConvertToVersion<VIObjectCoreInterop>(Resource);
             parameterName = "Resource";
@@ -261,7 +261,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
 
       public CmdletWorker CreateWorker(ThreadSafeList outputSink, string connectionId, List<VIObjectCoreInterop> moList)
       {
-         return new GetOMStatKeyWorker(outputSink, connectionId, CommonUtil.DowncastList<VIObjectCoreInterop, VIObjectCoreInterop>(moList), AdapterKind, ResourceKind, Name);
+         return new GetOMStatKeyWorker(outputSink, connectionId, Sdk.Util10.CommonUtil.DowncastList<VIObjectCoreInterop, VIObjectCoreInterop>(moList), AdapterKind, ResourceKind, Name);
       }
       #endregion
 
@@ -282,7 +282,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
 
             // The mode is worked out again from the object list, because the cmdlet's own
             // ParameterSetName is not passed to the worker.
-            ParameterSetName = CommonUtil.HasValue(moList) ? InstanceParamSet : DefaultParamSet;
+            ParameterSetName = Sdk.Util10.CommonUtil.HasValue(moList) ? InstanceParamSet : DefaultParamSet;
          }
       
          public string ParameterSetName { get; set; }

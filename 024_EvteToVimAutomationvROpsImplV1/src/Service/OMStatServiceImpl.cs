@@ -229,9 +229,9 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Service
             else
             {
                throw new OMException("ResourceStatsFactory.CreateStats.UnknownStatReceived",
-                                     OMException.ErrorCategory.InvalidResult,
+                                     Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidResult,
                                      "Unknown statistic data received.",
-                                     OMException.VimExceptionSeverity.Warning,
+                                     Sdk.Types.V1.ErrorHandling.VimException.VimExceptionSeverity.Warning,
                                      stat);
             }
          }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Xml;
@@ -229,6 +230,40 @@ namespace EvteTo.VimAutomation.Sdk.Util10
             result.AppendChar(c);
          result.MakeReadOnly();
          return result;
+      }
+
+      /// <summary>
+      /// The characters as a read-only secure string; null for null. The array is left as it is,
+      /// for the caller to clear.
+      /// </summary>
+      public static SecureString ConvertStringToSecureString(this char[] value)
+      {
+         if (value == null)
+            return null;
+         var result = new SecureString();
+         foreach (char c in value)
+            result.AppendChar(c);
+         result.MakeReadOnly();
+         return result;
+      }
+
+      /// <summary>
+      /// The API version that a server reports (e.g. "6.7.3") as the number of its major and
+      /// minor parts (6.7). Throws FormatException when the text does not start with a number.
+      /// </summary>
+      public static float ParseViApiVersion(string apiVersion)
+      {
+         if (apiVersion == null)
+            throw new ArgumentNullException("apiVersion");
+         string[] parts = apiVersion.Trim().Split('.');
+         int major;
+         int minor = 0;
+         if (!int.TryParse(parts[0], NumberStyles.None, CultureInfo.InvariantCulture, out major) ||
+             (parts.Length > 1 && !int.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out minor)))
+         {
+            throw new FormatException(string.Format("'{0}' is not an API version.", apiVersion));
+         }
+         return float.Parse(string.Format(CultureInfo.InvariantCulture, "{0}.{1}", major, minor), CultureInfo.InvariantCulture);
       }
 
       /// <summary>

@@ -1,17 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 
 namespace EvteTo.VimAutomation.Sdk.Util10
 {
    /// <summary>
    /// Work run on its own thread. Exceptions of the work are collected in
-   /// <see cref="ExceptionList"/> instead of escaping the thread.
+   /// <see cref="ExceptionList"/> instead of escaping the thread (one that is not a VimException
+   /// is wrapped in one).
    /// </summary>
    public abstract class ThreadWorker<T>
    {
       private readonly string _name;
-      private readonly List<Exception> _exceptionList = new List<Exception>();
+      private readonly List<VimException> _exceptionList = new List<VimException>();
       private Thread _thread;
       private T _result;
 
@@ -33,7 +36,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
          get { return _result; }
       }
 
-      public List<Exception> ExceptionList
+      public List<VimException> ExceptionList
       {
          get { return _exceptionList; }
       }
@@ -82,7 +85,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
          {
             lock (_exceptionList)
             {
-               _exceptionList.Add(ex);
+               _exceptionList.Add(ExceptionHelper.ToVimException(ex, null));
             }
          }
       }

@@ -109,6 +109,45 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
       /// The URL of a server: protocol://server[:port][/path]. A negative port leaves the port of
       /// the protocol; an IPv6 address is bracketed.
       /// </summary>
+      public static Types.V1.NamedIPEndPoint TryParseAddress(string address)
+      {
+         // "host", "host:port", "[v6 address]:port" or a bare v6 address; a part after the last
+         // colon that is no port keeps the whole text as the host.
+         if (string.IsNullOrEmpty(address))
+         {
+            return null;
+         }
+
+         address = address.Trim();
+         var host = address;
+         int? port = null;
+         if (address.StartsWith("[", StringComparison.Ordinal))
+         {
+            var end = address.IndexOf(']');
+            if (end > 0)
+            {
+               host = address.Substring(1, end - 1);
+               int value;
+               if (end + 1 < address.Length && address[end + 1] == ':' && int.TryParse(address.Substring(end + 2), out value))
+               {
+                  port = value;
+               }
+            }
+         }
+         else if (address.IndexOf(':') == address.LastIndexOf(':') && address.IndexOf(':') > 0)
+         {
+            var colon = address.IndexOf(':');
+            int value;
+            if (int.TryParse(address.Substring(colon + 1), out value))
+            {
+               host = address.Substring(0, colon);
+               port = value;
+            }
+         }
+
+         return new Types.V1.NamedIPEndPoint(host, port);
+      }
+
       public static string BuildServerUrl(string protocol, string server, int port, string path)
       {
          var host = server;

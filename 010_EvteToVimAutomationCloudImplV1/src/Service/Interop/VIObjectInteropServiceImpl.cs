@@ -14,7 +14,6 @@ using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Vds.Interop.V1;
-using EvteTo.VimAutomation.Vds.Interop.V1.CoreUtil;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using CoreServiceFactory = EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
 

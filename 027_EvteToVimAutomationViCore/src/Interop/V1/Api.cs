@@ -37,7 +37,9 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1
    {
       public string ApiNamespace { get; set; }
 
-      public string ApiVersion { get; set; }
+      public float ApiVersion { get; set; }
+
+      public ApiType ApiType { get; set; }
    }
 
    /// <summary>

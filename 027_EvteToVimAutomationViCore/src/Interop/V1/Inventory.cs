@@ -25,7 +25,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Inventory
    {
    }
 
-   public interface ClusterInterop : VIContainerInterop, Cluster
+   public interface ClusterInterop : VIContainerInterop, Types.V1.Inventory.Cluster
    {
    }
 
@@ -59,6 +59,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Inventory
    public interface TemplateInterop : VIObjectInterop, Template
    {
       new string Name { get; }
+
+      /// <summary>
+      /// The ids of the datastores that hold the files of the template.
+      /// </summary>
+      string[] DatastoreIdList { get; }
 
       new object ExtensionData { get; }
    }

@@ -25,6 +25,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Tagging
    public interface TagCategoryInterop : VIObjectInterop, TagCategory
    {
       new string Name { get; }
+
+      /// <summary>
+      /// The types of the objects the tags of the category can be attached to.
+      /// </summary>
+      string[] EntityType { get; }
    }
 
    public interface TagInterop : VIObjectInterop, Tag
@@ -47,5 +52,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice
    public interface NetworkAdapterInterop : VirtualDeviceInterop, NetworkAdapter
    {
       string MacAddress { get; }
+
+      string NetworkName { get; }
    }
 }

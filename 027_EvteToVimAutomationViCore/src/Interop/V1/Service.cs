@@ -161,7 +161,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
    /// <summary>
    /// The inventory of a server: datacenters, folders, clusters, pools, hosts and machines.
    /// </summary>
-   public interface InventoryService
+   public partial interface InventoryService
    {
       TaggingService TaggingService { get; }
 
@@ -201,7 +201,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
    /// <summary>
    /// Datastores and datastore clusters.
    /// </summary>
-   public interface StorageService
+   public partial interface StorageService
    {
       DatastoreInterop[] GetDatastore(IList<VIObjectCoreInterop> vc, IList<string> name, string[] id, bool refresh);
 
@@ -217,7 +217,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
    /// <summary>
    /// Standard and distributed switches and port groups.
    /// </summary>
-   public interface VirtualNetworkService
+   public partial interface VirtualNetworkService
    {
       DistributedPortGroupInterop GetDistributedPortgroupById(string id);
 

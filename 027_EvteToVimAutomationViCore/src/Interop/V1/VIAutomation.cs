@@ -28,5 +28,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1
       StorageService StorageService { get; }
 
       VirtualNetworkService VirtualNetworkService { get; }
+
+      VmGuestService VmGuestService { get; }
    }
 }

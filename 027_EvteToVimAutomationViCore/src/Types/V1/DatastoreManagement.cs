@@ -61,6 +61,11 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement
    {
       string Name { get; }
 
+      /// <summary>
+      /// The path of the item in the datastore form "[datastore] folder/name".
+      /// </summary>
+      string DatastoreFullPath { get; }
+
       DatastoreItemType ItemType { get; }
    }
 

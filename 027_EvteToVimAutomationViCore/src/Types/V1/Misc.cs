@@ -181,6 +181,13 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.VM.Guest
       string GuestId { get; }
 
       string GuestFamily { get; }
+
+      string OSFullName { get; }
+
+      /// <summary>
+      /// The Uid of the virtual machine of the guest.
+      /// </summary>
+      string VmUid { get; }
    }
 }
 
