@@ -11,6 +11,7 @@ namespace EvteTo.VimAutomation.Cloud.Schema {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrgNetworkType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrgVdcNetworkType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VMWExternalNetworkType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppNetworkType))]
     public class NetworkType : EntityType {
         
         private NetworkConfigurationType configurationField;

@@ -5,7 +5,7 @@ namespace EvteTo.VimAutomation.Cloud.Interop.V1
    /// <summary>
    /// A network of an organization vDC.
    /// </summary>
-   public interface OrgVdcNetworkInterop : OrgNetworkBaseInterop
+   public interface OrgVdcNetworkInterop : OrgNetworkBaseInterop, OrgVdcNetwork
    {
       /// <summary>
       /// The organization vDC the network belongs to.
