@@ -54,5 +54,10 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice
       string MacAddress { get; }
 
       string NetworkName { get; }
+
+      /// <summary>
+      /// The switch the adapter is connected to; null when it is not connected to one.
+      /// </summary>
+      Host.Networking.VirtualSwitchBaseInterop VirtualSwitch { get; }
    }
 }

@@ -33,6 +33,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking
       /// The label that identifies the port group on its host.
       /// </summary>
       string IdLabel { get; }
+
+      /// <summary>
+      /// The Ids of the virtual machines connected to the port group.
+      /// </summary>
+      System.Collections.Generic.IList<string> VirtualMachineIdList { get; }
    }
 
    public interface DistributedPortGroupInterop : VirtualPortGroupBaseInterop, DistributedPortGroup

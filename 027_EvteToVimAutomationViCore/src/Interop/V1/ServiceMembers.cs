@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.VM.Guest;
+using EvteTo.VimAutomation.ViCore.Types.V1.OSCustomization;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 using Vim = EvteTo.Vim;
@@ -74,6 +76,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
 {
    public partial interface ComputeResourceService
    {
+      /// <summary>
+      /// Whether the product version of the host hostId is at least major.minor.
+      /// </summary>
+      bool IsVMHostVersionSupported(string hostId, int major, int? minor);
+
       ResourcePoolInterop GetRootResourcePool(VIObjectInterop computeResource);
 
       TaskInterop MoveCluster(ClusterInterop cluster, VIContainerInterop destination, bool isRequestedAsync);
@@ -117,6 +124,34 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
 
    public partial interface DatastoreService
    {
+      /// <summary>
+      /// Creates the folders of the parent of the datastore path datastorePath ("[name] folder/file")
+      /// on the datastore datastoreId of the datacenter datacenterId, when they do not exist.
+      /// </summary>
+      void CreateParentFolder(string datacenterId, string datastoreId, string datastorePath);
+
+      /// <summary>
+      /// The datacenter the datastore datastoreId belongs to.
+      /// </summary>
+      DatacenterInterop GetDatacenter(string datastoreId);
+
+      /// <summary>
+      /// The datacenters of the server, by Uid, as the containers of their datastores.
+      /// </summary>
+      Dictionary<string, VIObjectInterop> GetDatacenterDatastoreList();
+
+      /// <summary>
+      /// The file or folder at the datastore path datastorePath on the datastore datastoreId; null
+      /// when there is none.
+      /// </summary>
+      DatastoreItemInterop GetDatastoreItem(string datastoreId, string datastorePath);
+
+      /// <summary>
+      /// The files and folders in the folder at the datastore path datastorePath, searched with the
+      /// datastore browser datastoreBrowserId (its Uid), in the sub folders too when recurse is set,
+      /// only the names that match one of matchPattern when it is given.
+      /// </summary>
+      IEnumerable<DatastoreItemInterop> GetDatastoreItemList(string datastoreBrowserId, string datastorePath, bool recurse, string[] matchPattern);
    }
 
    public partial interface VappService
@@ -165,6 +200,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       Vim.CustomizationSpecItem InitCustomizationSpecItem(OSCustomization.OSCustomizationSpecInterop spec);
 
       VMGuestInterop GetVmGuest(string vmUid);
+
+      /// <summary>
+      /// The network adapter mappings of the server-side customization specification spec.
+      /// </summary>
+      OSCustomizationNicMapping[] GetOSCustomizationNicMapping(OSCustomization.OSCustomizationSpecInterop spec);
    }
 
    public partial interface SystemManagementService
@@ -172,11 +212,27 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       Host.VMHostAuthenticationInterop CreateVMHostAuthenticationFromInfo(Vim.HostAuthenticationManager authenticationManager, string hostUid);
 
       Vim.OptionValue[] GetAdvancedSetting(VIServerInterop server, string[] names);
+
+      /// <summary>
+      /// The values of the advanced settings names of the host hostId, by setting name.
+      /// </summary>
+      System.Collections.Hashtable GetVmHostAdvancedConfiguration(string hostId, string[] names);
    }
 
    public partial interface VirtualDeviceService
    {
       IEnumerable<Vim.VirtualDeviceConfigSpec> CreateNetworkSpecList(string[] networks, IList<Host.Networking.VirtualPortGroupBaseInterop> portgroups, string hostId, Vim.ConfigTarget configTarget, Types.V1.Host.Networking.VirtualNetworkAdapterType adapterType);
+
+      /// <summary>
+      /// The Uid of the device with key deviceKey of the virtual machine vmId.
+      /// </summary>
+      string GetDeviceId(string vmId, string deviceKey);
+
+      /// <summary>
+      /// The devices of type T of the virtual machines parentIdList, filtered by name, related object
+      /// and id when these are given.
+      /// </summary>
+      IEnumerable<T> GetVirtualDevice<T>(string[] parentIdList, string[] nameList = null, VIObjectInterop[] relatedObjectList = null, string[] idList = null) where T : VirtualDevice.VirtualDeviceInterop;
 
       IEnumerable<VirtualDevice.NetworkAdapterInterop> GetVirtualNetworkAdapter(string[] parentIdList, string[] nameList, VIObjectInterop[] relatedObjectList, string[] idList);
    }
@@ -196,6 +252,12 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// The cluster of the host of vm, as content with the cluster reference.
       /// </summary>
       Vim.ObjectContent[] GetClusterByVm(VirtualMachineInterop vm);
+
+      /// <summary>
+      /// The objects of type vimType among objectList that match nameList or idList, read with
+      /// propertyReference; objectList itself when neither is given.
+      /// </summary>
+      IList<VIObjectCoreInterop> GetEntityList(VimType vimType, IList<VIObjectCoreInterop> objectList, IList<string> nameList, string[] idList, Types.V1.ViObjectPropertyReference propertyReference);
    }
 
    public partial interface StorageService
@@ -203,6 +265,12 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// <summary>
       /// Uploads a local file to a datastore path over HTTP with the given credentials.
       /// </summary>
+      /// <summary>
+      /// The datastores named datastoreName of the object viObjectId of type viObjectType (its
+      /// class type name) in the datacenter datacenterId.
+      /// </summary>
+      IList<DatastoreInterop> GetDatastoreOfViObject(string viObjectId, string viObjectType, string datacenterId, string datastoreName);
+
       void UploadFile(string localPath, string targetPath, string username, System.Security.SecureString password, System.ComponentModel.ProgressChangedEventHandler progressHandler);
    }
 }

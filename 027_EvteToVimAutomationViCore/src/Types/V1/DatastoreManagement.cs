@@ -44,6 +44,11 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement
    public interface Datastore : StorageResource
    {
       DatastoreState State { get; }
+
+      /// <summary>
+      /// The file system type of the datastore ("VMFS", "NFS", ...).
+      /// </summary>
+      string Type { get; }
    }
 
    public interface DatastoreCluster : StorageResource
