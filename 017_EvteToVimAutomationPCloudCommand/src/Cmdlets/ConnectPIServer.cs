@@ -17,6 +17,7 @@ using EvteTo.VimAutomation.ViCore.Util10Ps;
 using EvteTo.Security.CredentialStore;
 using System.Management.Automation;
 using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
+using SharedParameterHelper = EvteTo.VimAutomation.ViCore.Util10Ps.SharedParameterHelper;
 
 namespace EvteTo.VimAutomation.PCloud.Commands.Cmdlets
 {

@@ -15,6 +15,7 @@ using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Sdk.Util10;
+using MoHelper = EvteTo.VimAutomation.Sdk.Util10.MoHelper;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using PhysicalNic = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic.PhysicalNic;
 using HostVirtualNic = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic.HostVirtualNic;

@@ -14,6 +14,7 @@ using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using resources = EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Sdk.Util10;
+using MoHelper = EvteTo.VimAutomation.Sdk.Util10.MoHelper;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.Vds.Interop.V1;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;

@@ -3,6 +3,7 @@ using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
+using MoHelper = EvteTo.VimAutomation.Sdk.Util10.MoHelper;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.Vds.Commands.Util;

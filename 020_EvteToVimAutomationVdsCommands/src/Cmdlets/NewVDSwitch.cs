@@ -5,6 +5,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
+using MoHelper = EvteTo.VimAutomation.Sdk.Util10.MoHelper;
 using EvteTo.VimAutomation.Vds.Commands.Resources;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.Vds.Interop.V1;

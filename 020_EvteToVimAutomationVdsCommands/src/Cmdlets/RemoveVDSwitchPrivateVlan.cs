@@ -9,6 +9,7 @@ using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using EvteTo.VimAutomation.Vds.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Sdk.Util10;
+using MoHelper = EvteTo.VimAutomation.Sdk.Util10.MoHelper;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;

@@ -27,6 +27,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory.NIC;
 using EvteTo.VimAutomation.ViCore.Interop.V1.VapiData.Tagging;
 using EvteTo.VimAutomation.ViCore.Util10;
+using SharedParameterHelper = EvteTo.VimAutomation.ViCore.Util10.SharedParameterHelper;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
 using EvteTo.Vim;

@@ -23,6 +23,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Util10;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
 using Strings = EvteTo.VimAutomation.ViCore.Impl.Resources.Strings;
 using VmfsDatastoreImpl = EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement.VmfsDatastoreImpl;

@@ -19,6 +19,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.VimAutomation.ViCore.Types.V1;
    using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;
    using EvteTo.VimAutomation.ViCore.Util10;
+   using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
    
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService
    {

@@ -13,6 +13,7 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Util10;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.Vim;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;

@@ -16,6 +16,7 @@ using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.InventoryItem;
 using EvteTo.VimAutomation.ViCore.Util10;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service

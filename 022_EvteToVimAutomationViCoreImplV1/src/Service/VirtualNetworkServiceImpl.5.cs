@@ -15,6 +15,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Util10;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.VimAutomation.ViCore.Util10.VersionAdapters;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Interop.V1;

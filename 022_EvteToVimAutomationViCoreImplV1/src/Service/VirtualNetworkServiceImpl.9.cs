@@ -22,6 +22,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.Vim;
    using VimAutomation.Sdk.Util10.ErrorHandling;
    using ViCore.Util10;
+   using MoHelper = ViCore.Util10.MoHelper;
    using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService

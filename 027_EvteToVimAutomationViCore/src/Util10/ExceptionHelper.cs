@@ -59,6 +59,20 @@ namespace EvteTo.VimAutomation.ViCore.Util10
             objectId, innerException, null, null, null, null, objectId);
       }
 
+      /// <summary>
+      /// A <see cref="NotSupported"/> for a capability (e.g. "ServiceContent.LicenseManager") that
+      /// the server server of the connection connectionId does not provide.
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      public static NotSupported NewServerCapabilityUnavailableException(string capability, string server, string connectionId)
+      {
+         const string ErrorId = "ViCore_ExceptionHelper_ServerCapabilityUnavailable";
+         var text = GetResourceText(Assembly.GetCallingAssembly(), ErrorId) ?? "The server '{1}' does not provide {0}.";
+         var message = string.Format(CultureInfo.CurrentCulture, text, capability, server);
+         return new NotSupported(ErrorId, ErrorCategory.NotSupported, message, VimExceptionSeverity.Error,
+            server, null, null, connectionId);
+      }
+
       private static InvalidArgument CreateInvalidArgument(Assembly caller, string errorId, string parameterName, Exception innerException, object[] messageArgs)
       {
          var message = FormatMessage(caller, errorId, messageArgs ?? new object[0]);

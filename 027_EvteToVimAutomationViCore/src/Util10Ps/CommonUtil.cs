@@ -16,12 +16,21 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
    public static class CommonUtil
    {
       /// <summary>
+      /// The objects of stream whose property propertyName (Name when null) matches one of
+      /// patterns, reporting the patterns that matched no object; see the four-argument overload.
+      /// </summary>
+      public static IEnumerable<T> FilterStream<T>(this IEnumerable<T> stream, string propertyName, IEnumerable<string> patterns)
+      {
+         return FilterStream(stream, propertyName ?? "Name", patterns, true, true);
+      }
+
+      /// <summary>
       /// The objects of stream whose property propertyName matches one of patterns (wildcards,
       /// without case). No patterns means every object. With reportErrorIfNotFound, each pattern
       /// that matched no object is reported to the error service as a not-found error after the
       /// stream has ended.
       /// </summary>
-      public static IEnumerable<T> FilterStream<T>(IEnumerable<T> stream, string propertyName, string[] patterns, bool reportErrorIfNotFound)
+      public static IEnumerable<T> FilterStream<T>(this IEnumerable<T> stream, string propertyName, IEnumerable<string> patterns, bool reportErrorIfNotFound)
       {
          return FilterStream(stream, propertyName, patterns, reportErrorIfNotFound, true);
       }
@@ -30,12 +39,13 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
       /// Like the four-argument overload; with useWildcards false the patterns are compared as
       /// plain text (without case).
       /// </summary>
-      public static IEnumerable<T> FilterStream<T>(IEnumerable<T> stream, string propertyName, string[] patterns, bool reportErrorIfNotFound, bool useWildcards)
+      public static IEnumerable<T> FilterStream<T>(this IEnumerable<T> stream, string propertyName, IEnumerable<string> patternList, bool reportErrorIfNotFound, bool useWildcards)
       {
          if (stream == null)
          {
             yield break;
          }
+         var patterns = patternList != null ? patternList.ToArray() : null;
          if (patterns == null || patterns.Length == 0)
          {
             foreach (var item in stream)

@@ -59,7 +59,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
       /// </summary>
       public static void AssertSameClient(VIObjectCoreInterop obj, VIAutomation client)
       {
-         AssertSameClient(obj, obj != null ? obj.Name : null, client);
+         AssertSameClient(obj, obj is EvteTo.VimAutomation.Sdk.Types.V1.NamedObject ? ((EvteTo.VimAutomation.Sdk.Types.V1.NamedObject)obj).Name : null, client);
       }
 
       /// <summary>

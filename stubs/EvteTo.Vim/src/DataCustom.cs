@@ -26,11 +26,6 @@ namespace EvteTo.Vim
       public string Value { get; set; }
    }
 
-   /// <summary>Data object <c>CustomFieldDefinition</c>.</summary>
-   public class CustomFieldDefinition
-   {
-   }
-
    /// <summary>Data object <c>CustomizationAdapterMapping</c>.</summary>
    public class CustomizationAdapterMapping
    {

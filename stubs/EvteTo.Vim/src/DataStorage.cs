@@ -8,6 +8,7 @@ namespace EvteTo.Vim
    /// <summary>Data object <c>ConfigTarget</c>.</summary>
    public class ConfigTarget
    {
+      public int NumCpus { get; set; }
       public VirtualMachineDatastoreInfo[] Datastore { get; set; }
       public VirtualMachineNetworkInfo[] Network { get; set; }
    }
@@ -24,6 +25,7 @@ namespace EvteTo.Vim
       public DatastoreSummary Datastore { get; set; }
       public DatastoreCapability Capability { get; set; }
       public long MaxFileSize { get; set; }
+      public string Mode { get; set; }
    }
 
    /// <summary>Data object <c>VirtualMachineNetworkInfo</c>.</summary>

@@ -28,7 +28,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host
    {
    }
 
-   public interface VMHostHardwareInterop : VMHostHardware, VersionedObjectInterop
+   public interface VMHostHardwareInterop : VMHostHardware, VIObjectCoreInterop, VersionedObjectInterop
    {
    }
 
@@ -50,14 +50,14 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host
    /// <summary>
    /// The directory service authentication of a host.
    /// </summary>
-   public interface VMHostAuthenticationInterop : VIObjectInterop
+   public interface VMHostAuthenticationInterop : VIObjectInterop, Types.V1.ExtensionData
    {
    }
 }
 
 namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage
 {
-   public interface VMHostDiskInterop : VMHostDisk, VersionedObjectInterop
+   public interface VMHostDiskInterop : VMHostDisk, VIObjectCoreInterop, VersionedObjectInterop, Types.V1.ExtensionData
    {
       string Id { get; }
 
@@ -66,7 +66,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage
       VMHost VMHost { get; }
    }
 
-   public interface VMHostDiskPartitionInterop : VIObjectCore, VersionedObjectInterop
+   public interface VMHostDiskPartitionInterop : VIObjectCoreInterop, VersionedObjectInterop, Types.V1.ExtensionData
    {
    }
 
@@ -97,7 +97,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Profile
 
 namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.VMStartPolicy
 {
-   public interface VMStartPolicyInterop : VIObjectCore, VersionedObjectInterop
+   public interface VMStartPolicyInterop : VIObjectCoreInterop, VersionedObjectInterop, Types.V1.ExtensionData
    {
    }
 }
@@ -122,12 +122,12 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking
       string VmHostId { get; }
    }
 
-   public interface VirtualSwitchSecurityPolicyInterop : VIObjectCore, VersionedObjectInterop
+   public interface VirtualSwitchSecurityPolicyInterop : VIObjectCoreInterop, VersionedObjectInterop, Types.V1.ExtensionData
    {
       VirtualSwitch VirtualSwitch { get; }
    }
 
-   public interface VirtualPortGroupSecurityPolicyInterop : VIObjectCore, VersionedObjectInterop
+   public interface VirtualPortGroupSecurityPolicyInterop : VIObjectCoreInterop, VersionedObjectInterop, Types.V1.ExtensionData
    {
       VirtualPortGroup VirtualPortGroup { get; }
    }

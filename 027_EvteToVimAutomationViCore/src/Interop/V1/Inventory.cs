@@ -72,7 +72,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Inventory
    /// An inventory object that can be moved between folders: a folder, datacenter, host or
    /// cluster.
    /// </summary>
-   public interface InventoryItemInterop : VIObjectInterop
+   public interface InventoryItemInterop : VIObjectInterop, Types.V1.ExtensionData
    {
    }
 }

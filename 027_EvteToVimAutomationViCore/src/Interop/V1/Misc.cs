@@ -35,8 +35,6 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Tagging
    public interface TagInterop : VIObjectInterop, Tag
    {
       new string Name { get; }
-
-      new TagCategoryInterop Category { get; }
    }
 }
 
@@ -54,6 +52,12 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice
       string MacAddress { get; }
 
       string NetworkName { get; }
+
+      /// <summary>
+      /// The name of the network device that backs the adapter (the port group name of a standard
+      /// network).
+      /// </summary>
+      string BackingDeviceName { get; }
 
       /// <summary>
       /// The switch the adapter is connected to; null when it is not connected to one.

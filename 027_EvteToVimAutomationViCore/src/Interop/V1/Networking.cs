@@ -25,6 +25,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking
       new string Name { get; }
 
       new object ExtensionData { get; }
+
+      /// <summary>
+      /// Connects the network adapter adapter to the port group.
+      /// </summary>
+      Task.TaskInterop AttachNetworkAdapter(VirtualDevice.NetworkAdapterInterop adapter);
    }
 
    public interface VirtualPortGroupInterop : VirtualPortGroupBaseInterop, VirtualPortGroup
@@ -43,6 +48,17 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking
    public interface DistributedPortGroupInterop : VirtualPortGroupBaseInterop, DistributedPortGroup
    {
       string IdLabel { get; }
+   }
+}
+
+namespace EvteTo.VimAutomation.ViCore.Interop.V1.RelatedObject
+{
+   /// <summary>
+   /// An object that can give the network adapters it relates to.
+   /// </summary>
+   public interface NetworkAdapterRelatedObject
+   {
+      System.Collections.Generic.IEnumerable<VirtualDevice.NetworkAdapterInterop> ToNetworkAdapter();
    }
 }
 

@@ -12,7 +12,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.AnnotationManagement
    /// <summary>
    /// A custom attribute (custom field definition) of a server.
    /// </summary>
-   public interface CustomAttributeInterop : VIObjectCore, VersionedObjectInterop
+   public interface CustomAttributeInterop : VIObjectCoreInterop, VersionedObjectInterop
    {
       int Key { get; }
    }
@@ -94,7 +94,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement
    {
    }
 
-   public interface DatastoreItemInterop : DatastoreItem, VersionedObjectInterop
+   public interface DatastoreItemInterop : DatastoreItem, VIObjectCoreInterop, VersionedObjectInterop
    {
    }
 }
@@ -258,7 +258,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Tagging
 
 namespace EvteTo.VimAutomation.ViCore.Interop.V1.Cluster
 {
-   public interface DrsRuleInterop : Types.V1.Cluster.ResourceSchedulingRule, VersionedObjectInterop
+   public interface DrsRuleInterop : Types.V1.Cluster.ResourceSchedulingRule, VIObjectCoreInterop, VersionedObjectInterop
    {
    }
 
@@ -278,11 +278,27 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Srm
    /// </summary>
    public interface SrmClientInterop
    {
+      SrmConnectivityService ConnectivityService { get; }
    }
 
-   public interface SrmServerInterop : Types.V1.Srm.SrmServer, EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop
+   public interface SrmServerInterop : Types.V1.Srm.SrmServer, EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop, Types.V1.ExtensionData
    {
-      void GetClient();
+      SrmClientInterop GetClient();
+
+      /// <summary>
+      /// Marks the connection as used by one more caller.
+      /// </summary>
+      void BeginConnectionUse();
+
+      /// <summary>
+      /// Marks the connection as used by one caller less; with force, as used by none.
+      /// </summary>
+      void EndConnectionUse(bool force);
+
+      /// <summary>
+      /// True while a caller uses the connection.
+      /// </summary>
+      bool IsInUse { get; }
    }
 
    /// <summary>

@@ -247,9 +247,9 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
    /// </summary>
    public interface TaggingService
    {
-      IEnumerable<T> FilterStreamByTag<T>(IEnumerable<T> entityStream, IList<TagInterop> tagList);
+      IEnumerable<T> FilterStreamByTag<T>(IEnumerable<T> entityStream, IList<TagInterop> tagList) where T : VIObjectCoreInterop;
 
-      string[] GetObjectIdListByTag<T>(IList<TagInterop> tag);
+      string[] GetObjectIdListByTag<T>(IList<TagInterop> tag) where T : VIObjectCoreInterop;
 
       IEnumerable<string[]> GetVMHostIdListByParentAndTag(IList<VIObjectInterop> parentList, IList<TagInterop> tagList);
 

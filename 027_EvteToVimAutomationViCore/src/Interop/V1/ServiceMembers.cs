@@ -24,7 +24,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// </summary>
       VIObjectInterop CreateMo(Vim.ManagedObjectReference moRef, Dictionary<string, object> objectProperties, Dictionary<string, string> customFields, Type implType, object extensionData);
 
-      IEnumerable<Vim.CustomFieldDefinition> GetCustomFieldDefinitions();
+      IEnumerable<CustomFieldDefinition> GetCustomFieldDefinitions();
 
       VIObjectInterop GetMoById(string id);
 
@@ -51,9 +51,31 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// </summary>
       string MoRefToUid(Vim.ManagedObjectReference moRef, string typeName);
 
+      /// <summary>
+      /// Destroys the server object of item; the task of the server, with the cmdlet task info
+      /// cmdletTaskInfoProvider gives.
+      /// </summary>
+      TaskInterop Remove(VIObjectInterop item, EvteTo.VimAutomation.Sdk.Util10.Task.CmdletTaskInfoProvider cmdletTaskInfoProvider);
+
       IEnumerable<Vim.ObjectContent[]> RetrieveProperty(VimType vimType, string[] properties, Vim.ManagedObjectReference fromPosition);
 
       void TryValidateItemsExist(IList<string> itemIds, out bool missingIds);
+   }
+
+   /// <summary>
+   /// A custom field the custom fields manager of a server defines.
+   /// </summary>
+   public class CustomFieldDefinition
+   {
+      public int Key { get; set; }
+
+      public string Name { get; set; }
+
+      /// <summary>
+      /// The type of the server objects the field applies to; null or empty for a field of every
+      /// type.
+      /// </summary>
+      public string MoType { get; set; }
    }
 
    public partial interface QueryService
@@ -103,7 +125,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
 
       Vim.VirtualMachineConfigOption TryGetHostConfigOption(string hostId);
 
-      Vim.HostConfigInfo TryGetViNetHostConfigTarget(string hostId);
+      Vim.ConfigTarget TryGetViNetHostConfigTarget(string hostId);
 
       Vim.VirtualMachineConfigOption TryGetVirtualMachineConfigOption(VIObjectInterop computeResource, VMHostInterop host);
    }
@@ -214,6 +236,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       Vim.OptionValue[] GetAdvancedSetting(VIServerInterop server, string[] names);
 
       /// <summary>
+      /// The host whose authentication manager is authenticationManager.
+      /// </summary>
+      VMHostInterop GetHostByAuthenticationManager(Vim.ManagedObjectReference authenticationManager);
+
+      /// <summary>
       /// The values of the advanced settings names of the host hostId, by setting name.
       /// </summary>
       System.Collections.Hashtable GetVmHostAdvancedConfiguration(string hostId, string[] names);
@@ -222,6 +249,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
    public partial interface VirtualDeviceService
    {
       IEnumerable<Vim.VirtualDeviceConfigSpec> CreateNetworkSpecList(string[] networks, IList<Host.Networking.VirtualPortGroupBaseInterop> portgroups, string hostId, Vim.ConfigTarget configTarget, Types.V1.Host.Networking.VirtualNetworkAdapterType adapterType);
+
+      /// <summary>
+      /// Connects the network adapter adapter to the port group portgroup.
+      /// </summary>
+      TaskInterop AttachNetworkAdapter(Host.Networking.VirtualPortGroupBaseInterop portgroup, VirtualDevice.NetworkAdapterInterop adapter);
 
       /// <summary>
       /// The Uid of the device with key deviceKey of the virtual machine vmId.
@@ -252,6 +284,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// The cluster of the host of vm, as content with the cluster reference.
       /// </summary>
       Vim.ObjectContent[] GetClusterByVm(VirtualMachineInterop vm);
+
+      /// <summary>
+      /// The HA runtime information of the cluster clusterId.
+      /// </summary>
+      Vim.ClusterDasAdvancedRuntimeInfo GetClusterDasAdvancedInfo(string clusterId);
 
       /// <summary>
       /// The objects of type vimType among objectList that match nameList or idList, read with

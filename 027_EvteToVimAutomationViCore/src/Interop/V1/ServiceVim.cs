@@ -15,6 +15,12 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       VimExceptionType ConvertRawServerException(string errorId, System.Exception serverException);
 
       /// <summary>
+      /// Like the two-argument overload, with errorCategory for a fault that has no category of
+      /// its own.
+      /// </summary>
+      VimExceptionType ConvertRawServerException(string errorId, ErrorCategory errorCategory, System.Exception serverException);
+
+      /// <summary>
       /// The error of the module for a fault the server reported inside a result.
       /// </summary>
       VimExceptionType CreateException(string errorId, ErrorCategory errorCategory, EvteTo.Vim.MethodFault fault);

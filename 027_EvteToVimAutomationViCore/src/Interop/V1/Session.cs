@@ -32,23 +32,23 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1
    /// <summary>
    /// An extension registered on the server.
    /// </summary>
-   public class VimExtension
+   public interface VimExtension
    {
-      public string Key { get; set; }
-
-      public string Version { get; set; }
-
-      public VimExtensionServerInfo[] Server { get; set; }
+      /// <summary>
+      /// The servers the extension can be reached at.
+      /// </summary>
+      VimExtensionServerInfo[] ServersInfo { get; }
    }
 
    /// <summary>
    /// A server an extension can be reached at.
    /// </summary>
-   public class VimExtensionServerInfo
+   public interface VimExtensionServerInfo
    {
-      public string Url { get; set; }
-
-      public string Type { get; set; }
+      /// <summary>
+      /// The URL of the server; several URLs are separated by '|'.
+      /// </summary>
+      string Url { get; }
    }
 
    /// <summary>
@@ -73,6 +73,13 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1
       string VMConsoleWindowBrowser { get; }
 
       ConfigurationScope? Scope { get; }
+   }
+
+   /// <summary>
+   /// The version of the installed module, as the ViCore service reports it.
+   /// </summary>
+   public interface PowerCLIVersionInterop
+   {
    }
 }
 
@@ -112,6 +119,10 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Task
    /// </summary>
    public interface TaskInterop : EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop
    {
+      /// <summary>
+      /// What the cmdlet that started the task wants to know about it; null when not set.
+      /// </summary>
+      EvteTo.VimAutomation.Sdk.Interop.V1.Task.CmdletTaskInfo CmdletTaskInfo { get; set; }
    }
 
    /// <summary>

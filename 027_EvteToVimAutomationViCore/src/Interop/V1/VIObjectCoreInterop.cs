@@ -7,8 +7,6 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1
    /// </summary>
    public interface VIObjectCoreInterop : SdkInterop.VIObjectCoreInterop
    {
-      string Name { get; }
-
       VIAutomation Client { get; }
    }
 

@@ -72,6 +72,11 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement
       string DatastoreFullPath { get; }
 
       DatastoreItemType ItemType { get; }
+
+      /// <summary>
+      /// Sets the full name of the item, which is not known when it is made.
+      /// </summary>
+      void SetFullName(string value);
    }
 
    /// <summary>

@@ -117,6 +117,18 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling
    }
 
    /// <summary>
+   /// An id is not of the form of the ids of server objects ("Type-Value").
+   /// </summary>
+   public class InvalidIdFormatException : MethodFault
+   {
+      public InvalidIdFormatException(string errorId, ErrorCategory errorCategory, string message, VimExceptionSeverity severity = VimExceptionSeverity.Error,
+         object targetObject = null, Exception innerException = null, string recommendedAction = null, string connectionId = null)
+         : base(errorId, errorCategory, message, severity, targetObject, innerException, recommendedAction, connectionId)
+      {
+      }
+   }
+
+   /// <summary>
    /// A requested item does not exist.
    /// </summary>
    public class NotFound : MethodFault

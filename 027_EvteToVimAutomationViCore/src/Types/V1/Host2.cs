@@ -42,6 +42,7 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Host
    /// </summary>
    public interface VMHostHardware : VIObjectCore
    {
+      VMHost VMHost { get; }
    }
 }
 

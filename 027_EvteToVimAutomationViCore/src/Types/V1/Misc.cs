@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 
 namespace EvteTo.VimAutomation.ViCore.Types.V1.AnnotationManagement
@@ -54,7 +55,7 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Cluster
    /// <summary>
    /// A DRS rule of a cluster.
    /// </summary>
-   public interface ResourceSchedulingRule : VIObject
+   public interface ResourceSchedulingRule : VIObject, ExtensionData
    {
       bool Enabled { get; }
    }
@@ -215,6 +216,63 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.RelatedObject
    /// </summary>
    public interface VmRelatedObject
    {
+      IEnumerable<Inventory.VirtualMachine> ToVirtualMachine();
+   }
+
+   /// <summary>
+   /// An object of another product that can give the hosts it relates to.
+   /// </summary>
+   public interface VMHostRelatedObject
+   {
+      IEnumerable<Inventory.VMHost> ToVMHost();
+   }
+
+   /// <summary>
+   /// An object of another product that can give the resource pools it relates to.
+   /// </summary>
+   public interface ResourcePoolRelatedObject
+   {
+      IEnumerable<Inventory.ResourcePool> ToResourcePool();
+   }
+
+   /// <summary>
+   /// An object of another product that can give the clusters it relates to.
+   /// </summary>
+   public interface ClusterRelatedObject
+   {
+      IEnumerable<Inventory.Cluster> ToCuster();
+   }
+
+   /// <summary>
+   /// An object of another product that can give the datacenters it relates to.
+   /// </summary>
+   public interface DatacenterRelatedObject
+   {
+      IEnumerable<Inventory.Datacenter> ToDatacenter();
+   }
+
+   /// <summary>
+   /// An object of another product that can give the datastore clusters it relates to.
+   /// </summary>
+   public interface DatastoreClusterRelatedObject
+   {
+      IEnumerable<DatastoreManagement.DatastoreCluster> ToDatastoreCluster();
+   }
+
+   /// <summary>
+   /// An object of another product that can give the datastores it relates to.
+   /// </summary>
+   public interface DatastoreRelatedObject
+   {
+      IEnumerable<DatastoreManagement.Datastore> ToDatastore();
+   }
+
+   /// <summary>
+   /// An object of another product that can give the folders it relates to.
+   /// </summary>
+   public interface FolderRelatedObject
+   {
+      IEnumerable<Inventory.Folder> ToFolder();
    }
 }
 

@@ -45,11 +45,14 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1
    }
 
    /// <summary>
-   /// An object that exists in several versions of its interfaces.
+   /// A client-side object that can go out of date: it carries the version of its Id it was made
+   /// with (see <see cref="Interop.V1.Service.ObjectVersionService"/>).
    /// </summary>
    public interface Versionable
    {
       string Id { get; }
+
+      int Version { get; set; }
    }
 
    /// <summary>
@@ -155,13 +158,6 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement
 
 namespace EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking
 {
-   /// <summary>
-   /// An object that can give the network adapters it relates to.
-   /// </summary>
-   public interface NetworkAdapterRelatedObject
-   {
-   }
-
    /// <summary>
    /// The kinds of virtual network adapters.
    /// </summary>

@@ -26,17 +26,17 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
       private readonly string _id;
       private readonly string _uid;
       private readonly string _name;
-      private readonly CmdletTaskInfo _taskInfo;
+      private CmdletTaskInfo _taskInfo;
       private float _percentComplete;
       private TaskState _state = TaskState.Queued;
       private object _result;
       private Exception _error;
 
-      private ClientSideTaskImpl(CmdletTaskInfo taskInfo, SdkTaskInterop waitingForTask)
+      private ClientSideTaskImpl(string taskName, SdkTaskInterop waitingForTask)
       {
-         _taskInfo = taskInfo;
          _id = "ClientSideTask-" + Interlocked.Increment(ref s_lastId);
-         _name = taskInfo != null && taskInfo.Name != null ? taskInfo.Name.Name : _id;
+         // Without a name the task is named after the task it waits for, else after its id.
+         _name = taskName ?? (waitingForTask != null && waitingForTask.Name != null ? waitingForTask.Name : _id);
          // The task lives on the connection of the task it waits for, else on the local root.
          var connectionDn = waitingForTask != null
             ? DistinguishedName.GetConnectionDn(waitingForTask.Uid)
@@ -46,9 +46,10 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
 
       /// <summary>
       /// Runs customToDoAfterTask on a worker thread once waitingForTask (if any) has ended. The
-      /// callback gets this task and the result of the waited task.
+      /// callback gets this task and the result of the waited task. taskInfo is the name of the
+      /// task (null for the name of the waited task).
       /// </summary>
-      public static TaskInterop Run(CmdletTaskInfo taskInfo, SdkTaskInterop waitingForTask, TaskCompletedCallback customToDoAfterTask)
+      public static TaskInterop Run(string taskInfo, SdkTaskInterop waitingForTask, TaskCompletedCallback customToDoAfterTask)
       {
          return Run(taskInfo, waitingForTask, null, customToDoAfterTask);
       }
@@ -58,7 +59,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
       /// waiting, the progress of the waited task counts for customPercentages percent of this task
       /// (all of it when null).
       /// </summary>
-      public static TaskInterop Run(CmdletTaskInfo taskInfo, SdkTaskInterop waitingForTask, double? customPercentages, TaskCompletedCallback customToDoAfterTask)
+      public static TaskInterop Run(string taskInfo, SdkTaskInterop waitingForTask, double? customPercentages, TaskCompletedCallback customToDoAfterTask)
       {
          var task = new ClientSideTaskImpl(taskInfo, waitingForTask);
          ClientSideTaskProvider.Register(task);
@@ -157,11 +158,12 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
       }
 
       /// <summary>
-      /// The cmdlet task info the task was started with; may be null.
+      /// What the cmdlet that started the task wants to know about it; may be null.
       /// </summary>
       public CmdletTaskInfo CmdletTaskInfo
       {
          get { return _taskInfo; }
+         set { _taskInfo = value; }
       }
 
       /// <summary>

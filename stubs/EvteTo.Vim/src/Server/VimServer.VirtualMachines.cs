@@ -830,12 +830,15 @@ namespace EvteTo.Vim.Server
          List<MoObject> hosts = BrowserHosts(self, host).ToList();
          return new ConfigTarget
          {
+            // The most CPUs a machine can have: the threads of the smallest of the hosts.
+            NumCpus = hosts.Select(h => (int)(h.Get<HostListSummary>("summary")?.Hardware?.NumCpuThreads ?? 0)).DefaultIfEmpty(0).Min(),
             Datastore = hosts.SelectMany(h => Targets(h, "datastore")).Distinct().Select(d => new VirtualMachineDatastoreInfo
             {
                Name = d.Name,
                Datastore = (DatastoreSummary)d.Get<DatastoreSummary>("summary"),
                Capability = new DatastoreCapability { DirectoryHierarchySupported = true, PerFileThinProvisioningSupported = true },
-               MaxFileSize = 62L << 40
+               MaxFileSize = 62L << 40,
+               Mode = "readWrite"
             }).ToArray(),
             Network = hosts.SelectMany(h => Targets(h, "network")).Distinct().Select(n => new VirtualMachineNetworkInfo
             {
