@@ -22,7 +22,7 @@ using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionH
 
 namespace EvteTo.VimAutomation.PCloud.Commands.Cmdlets
 {
-    [Cmdlet(VerbsCommon.Disconnect, CmdletNouns.PIServer, SupportsShouldProcess = true,
+    [Cmdlet(VerbsCommunications.Disconnect, CmdletNouns.PIServer, SupportsShouldProcess = true,
        ConfirmImpact = ConfirmImpact.High)]
     [OutputType(typeof(void))]
     public class DisconnectPIServer : PIBaseCmdlet
