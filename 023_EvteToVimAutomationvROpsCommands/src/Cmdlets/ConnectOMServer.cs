@@ -200,7 +200,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
                 var connect = new Func<string, string, PSCredential, string, int, OMServerCertificateValidationManager, ConnectResult>(ConnectSingleServer);
                 // The connection runs on a thread-pool thread so this pipeline thread stays free
                 // to serve prompts; only the pipeline thread may write to the host.
-                var async = connect.BeginInvoke(singleServer, SessionSecret, credential, authSource ?? AuthSource, Port ?? DefaultPort, validator, null, null);
+                var async = System.Threading.Tasks.Task.Run(() => connect(singleServer, SessionSecret, credential, authSource ?? AuthSource, Port ?? DefaultPort, validator));
 
                 // Poll for certificate-validation UI requests from .NET thread
                 var cancelled = false;
@@ -242,7 +242,7 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
                 }
 
                 // Get the returned value of ConnectSingleServer (in the async thread)
-                var connectResult = connect.EndInvoke(async);
+                var connectResult = async.GetAwaiter().GetResult();
                 // Both fields are checked separately; ConnectSingleServer sets at most one of
                 // them.
                 if (connectResult.OMServer != null)

@@ -68,6 +68,11 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
          return new GetOMResourceWorker(outputSink, connectionId, moList, ParameterSetName, Id, Name, ResourceKind, AdapterKind, Orphaned);
       }
 
+      protected override List<TaskInterop> DoWork(OMClient client, List<VIObjectCoreInterop> moList)
+      {
+         throw new NotImplementedException("The cmdlet logic is implemented in GetOMResourceWorker class");
+      }
+
       protected override void EndProcessingErrorHandled()
       {
          // Each value the user asked for that never appeared in the output is reported as not

@@ -128,6 +128,11 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
          return new GetOMStatWorker(outputSink, connectionId, Sdk.Util10.CommonUtil.DowncastList<VIObjectCoreInterop, VIObjectCoreInterop>(moList), _intervalCount, Key,
                                     _to, _rollupType, _intervalType, _from);
       }
+
+      protected override List<TaskInterop> DoWork(OMClient client, List<VIObjectCoreInterop> moList)
+      {
+         throw new NotImplementedException("The cmdlet logic is implemented in GetOMStatWorker class");
+      }
       #endregion
 
 
@@ -262,6 +267,11 @@ namespace EvteTo.VimAutomation.vROps.Commands.Cmdlets
       public CmdletWorker CreateWorker(ThreadSafeList outputSink, string connectionId, List<VIObjectCoreInterop> moList)
       {
          return new GetOMStatKeyWorker(outputSink, connectionId, Sdk.Util10.CommonUtil.DowncastList<VIObjectCoreInterop, VIObjectCoreInterop>(moList), AdapterKind, ResourceKind, Name);
+      }
+
+      protected override List<TaskInterop> DoWork(OMClient client, List<VIObjectCoreInterop> moList)
+      {
+         throw new NotImplementedException("The cmdlet logic is implemented in GetOMStatKeyWorker class");
       }
       #endregion
 
