@@ -31,6 +31,45 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
           "OMAlert", id, connectionId)
       {
       }
+
+      /// <summary>
+      /// The alert with all its values as read from the server; the name is the name of its
+      /// definition.
+      /// </summary>
+      public OMAlertImpl(
+          string id,
+          string name,
+          OMResource resource,
+          OMAlertSubtype subtype,
+          OMUser assignedUser,
+          OMAlertControlState? controlState,
+          OMAlertType type,
+          OMAlertStatus? status,
+          OMCriticality? criticality,
+          DateTime? startTime,
+          DateTime? updateTime,
+          DateTime? cancelTime,
+          DateTime? suspendedUntil,
+          OMAlertDefinition alertDefinition,
+          object extensionData,
+          string connectionId)
+          : this(id, connectionId)
+      {
+         _name = () => name;
+         Resource = resource;
+         Subtype = subtype;
+         AssignedUser = assignedUser;
+         ControlState = controlState;
+         Type = type;
+         Status = status;
+         Criticality = criticality;
+         StartTime = startTime;
+         UpdateTime = updateTime;
+         CancelTime = cancelTime;
+         SuspendedUntil = suspendedUntil;
+         AlertDefinition = alertDefinition;
+         ExtensionData = extensionData;
+      }
       #endregion
 
       #region ExtensionData implementation

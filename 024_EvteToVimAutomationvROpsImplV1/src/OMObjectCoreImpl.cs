@@ -9,7 +9,7 @@ using EvteTo.VimAutomation.vROps.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
 using VimObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
 using VimVersionedObjectInterop = EvteTo.VimAutomation.Sdk.Interop.VersionedObjectInterop;
-using Resources = EvteTo.VimAutomation.vROps.Impl.Resources.Strings;
+using Strings = EvteTo.VimAutomation.vROps.Impl.Resources.Strings;
 
 namespace EvteTo.VimAutomation.vROps.Impl.V1
 {
@@ -56,7 +56,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
          get
          {
             MessageHelper.WriteObsoleteWarning(
-               string.Format(Resources.OM_OMObjectCoreImpl_ClientPropertyNotSupported), true);
+               string.Format(Strings.OM_OMObjectCoreImpl_ClientPropertyNotSupported), true);
 
             return OMServiceFactory.OmCoreComponentService.ClientManager.GetClientByConnectionId(_connectionId);
          }
@@ -76,7 +76,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
          get
          {
             MessageHelper.WriteObsoleteWarning(
-               string.Format(Resources.OM_OMObjectCoreImpl_UidPropertyNotSupported), true);
+               string.Format(Strings.OM_OMObjectCoreImpl_UidPropertyNotSupported), true);
 
             return Uid;
          }
@@ -96,8 +96,17 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
 
    internal abstract class OMObjectImpl : OMObjectCoreImpl, OMObjectInterop
    {
-      private readonly string _id;
-      private Func<string> _name;
+      internal string _id;
+      protected Func<string> _name;
+
+      /// <summary>
+      /// For objects built from server data alone: no id and no connection; the caller sets
+      /// _name.
+      /// </summary>
+      protected OMObjectImpl()
+         : base(null)
+      {
+      }
 
       /// <summary>
       /// The uid is derived by appending an RDN of the given key and id to the connection id, so

@@ -13,6 +13,16 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
    {
       private readonly OMClient _client;
 
+      /// <summary>
+      /// The connection id of the client is both Id and Uid, so the server is found again by
+      /// GetClientByConnectionId(Uid); the name is the server as given to connect.
+      /// </summary>
+      public OMServerImpl(string server, OMClient client)
+         : base(() => server, client.Uid, client.Uid)
+      {
+         _client = client;
+      }
+
       public int RefCount
       {
          get { return _client.RefCount; }

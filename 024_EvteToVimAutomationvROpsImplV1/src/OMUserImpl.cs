@@ -19,6 +19,28 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
       private readonly Func<string> _email;
       private readonly Func<bool?> _enabled;
 
+      #region Constructor(s)
+
+      public OMUserImpl(
+         string id,
+         string name,
+         string firstName,
+         string lastName,
+         string email,
+         bool? enabled,
+         object extensionData,
+         string connectionId)
+         : base(() => name, "OMUser", id, connectionId)
+      {
+         _firstname = () => firstName;
+         _lastName = () => lastName;
+         _email = () => email;
+         _enabled = () => enabled;
+         _extensionData = () => extensionData;
+      }
+
+      #endregion
+
       #region public properties
 
       public object ExtensionData

@@ -12,7 +12,7 @@ using EvteTo.VimAutomation.vROps.Impl.V1.Service.OMResource.EntityHelpers;
 using EvteTo.VimAutomation.vROps.Interop.V1;
 using EvteTo.VimAutomation.vROps.Interop.V1.Service;
 using EvteTo.VimAutomation.vROps.Types.V1;
-using EvteTo.VimAutomation.vROps.Views;
+using EvteTo.VimAutomation.VROps.Views;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;

@@ -24,7 +24,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Service
 
       internal ServerApi ServerApi => _client.ConnectionService.ViewClient.ServerApi;
 
-      public IEnumerable<OMStatSample> GetOMStat(OMResource resource,
+      public IEnumerable<OMStatSample> GetOMStat(Types.V1.OMResource resource,
                                                  OMStatKey[] key,
                                                  DateTime? from,
                                                  DateTime? to,
@@ -158,9 +158,9 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Service
       /// </summary>
       private class ResourceStatsFactory
       {
-         private readonly OMResource _resource;
+         private readonly Types.V1.OMResource _resource;
 
-         internal ResourceStatsFactory(OMResource resource)
+         internal ResourceStatsFactory(Types.V1.OMResource resource)
          {
             _resource = resource;
          }
@@ -207,7 +207,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Service
                      intervalType: stat.IntervalUnit.IntervalType != null ? SdkCommonUtil.ConvertEnumNameBased<OMStatIntervalType>(stat.IntervalUnit.IntervalType) : default(OMStatIntervalType?),
                      intervalCount: stat.IntervalUnit.IntervalType != null ? stat.IntervalUnit.Quantifier : default(int?),
                      value: values[i],
-                     stat: stat);
+                     extensionData: stat);
                }
             }
             else if (!string.IsNullOrEmpty(stat.Values))
@@ -223,7 +223,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Service
                      intervalType: stat.IntervalUnit.IntervalType != null ? SdkCommonUtil.ConvertEnumNameBased<OMStatIntervalType>(stat.IntervalUnit.IntervalType) : default(OMStatIntervalType?),
                      intervalCount: stat.IntervalUnit.IntervalType != null ? stat.IntervalUnit.Quantifier : default(int?),
                      value: values[i],
-                     stat: stat);
+                     extensionData: stat);
                }
             }
             else
@@ -270,7 +270,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Service
       /// First yields the keys known for the resource's adapter and resource kind, then the keys
       /// recorded on the resource instance itself; a key in both lists is yielded twice.
       /// </summary>
-      public IEnumerable<OMStatKeyInterop> GetOMStatKey(OMResource resource, string[] name)
+      public IEnumerable<OMStatKeyInterop> GetOMStatKey(Types.V1.OMResource resource, string[] name)
       {
          if (resource == null)
          {

@@ -17,7 +17,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Interop.OMResource.RelatedObject.VC
       /// <summary>
       /// Initializes a new instance of the <see cref="ResourcePoolRelatedOMResourceImpl"/> class.
       /// </summary>
-      public ResourcePoolRelatedOMResourceImpl(string connectionId, string id, Lazy<OMResource> lazyObject)
+      public ResourcePoolRelatedOMResourceImpl(string connectionId, string id, Lazy<Types.V1.OMResource> lazyObject)
          : base(connectionId, id, lazyObject)
       {
       }

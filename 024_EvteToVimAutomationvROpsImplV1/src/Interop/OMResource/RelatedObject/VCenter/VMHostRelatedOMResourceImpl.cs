@@ -20,7 +20,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Interop.OMResource.RelatedObject.VC
       /// <summary>
       /// Initializes a new instance of the <see cref="VMHostRelatedOMResourceImpl"/> class.
       /// </summary>
-      public VMHostRelatedOMResourceImpl(string connectionId, string id, Lazy<OMResource> lazyObject)
+      public VMHostRelatedOMResourceImpl(string connectionId, string id, Lazy<Types.V1.OMResource> lazyObject)
          : base(connectionId, id, lazyObject)
       {
       }

@@ -18,7 +18,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Interop.OMResource.RelatedObject.VC
       /// <summary>
       /// Initializes a new instance of the <see cref="VMRelatedOMResourceImpl"/> class.
       /// </summary>
-      public VMRelatedOMResourceImpl(string connectionId, string id, Lazy<OMResource> lazyObject)
+      public VMRelatedOMResourceImpl(string connectionId, string id, Lazy<Types.V1.OMResource> lazyObject)
          : base(connectionId, id, lazyObject)
       {
       }

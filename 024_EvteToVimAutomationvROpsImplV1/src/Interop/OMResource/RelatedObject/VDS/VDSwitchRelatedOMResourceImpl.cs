@@ -21,7 +21,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Interop.OMResource.RelatedObject.VD
       public VDSwitchRelatedOMResourceImpl(
          string connectionId,
          string id,
-         Lazy<OMResource> lazyObject)
+         Lazy<Types.V1.OMResource> lazyObject)
          : base(connectionId, id, lazyObject)
       {
       }
