@@ -22,11 +22,14 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps
       }
 
       /// <summary>
-      /// True when value matches one of the patterns. A null value matches nothing.
+      /// True when value matches one of the patterns. No patterns (null) match every value; a
+      /// null value matches no pattern.
       /// </summary>
       public static bool MatchAny(this IEnumerable<WildcardPattern> patterns, string value)
       {
-         if (patterns == null || value == null)
+         if (patterns == null)
+            return true;
+         if (value == null)
             return false;
          foreach (WildcardPattern pattern in patterns)
          {
