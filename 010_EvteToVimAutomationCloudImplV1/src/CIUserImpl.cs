@@ -3,6 +3,7 @@ using EvteTo.Vim;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Types.V1;
 using EvteTo.VimAutomation.Cloud.Views;
+using Org = EvteTo.VimAutomation.Cloud.Types.V1.Org;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1

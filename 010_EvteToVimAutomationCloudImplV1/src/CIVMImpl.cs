@@ -6,6 +6,7 @@ using EvteTo.VimAutomation.Cloud.Impl.V1.Service.Interop;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Types.V1;
 using EvteTo.VimAutomation.Cloud.Views;
+using Org = EvteTo.VimAutomation.Cloud.Types.V1.Org;
 using EvteTo.VimAutomation.Cloud.Views.Exceptions;
 using EvteTo.VimAutomation.Cloud.Views.Util;
 using EvteTo.VimAutomation.Sdk.Interop.V1.ErrorHandling;
@@ -53,18 +54,18 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1
         /// Any hrefs given here are kept only as lookup keys. The Org, OrgVdc and VApp objects are
         /// resolved from them on first read; the Org may be supplied directly.
         /// </summary>
-        public CIVMImpl(String id, String name, string href, string type, CIClient client, string organizationHref, Org organization,
-            string organizationVdcHref, string vappHref, VMVersion hardwareVersion, CIVAppStatus status, Boolean isDeleted, String guestOsFullName,
+        public CIVMImpl(String id, String name, string href, string type, CIClient connection, string orgRef, Org orgInteropObject,
+            string orgVdcRef, string vAppRef, VMVersion hardwareVersion, CIVAppStatus status, Boolean isDeleted, String guestOs,
             Int32 cpuCount, Decimal memoryMB)
-            : base(id, name, null, "CIVM", href, type, client)
+            : base(id, name, null, "CIVM", href, type, connection)
         {
-            _organizationHref = organizationHref;
-            _org = organization;
-            _organizationVdcHref = organizationVdcHref;
-            _vappHref = vappHref;
+            _organizationHref = orgRef;
+            _org = orgInteropObject;
+            _organizationVdcHref = orgVdcRef;
+            _vappHref = vAppRef;
             _memoryMB = memoryMB;
             _cpuCount = cpuCount;
-            _guestOsFullName = guestOsFullName;
+            _guestOsFullName = guestOs;
             _deleted = isDeleted;
             _status = status;
             _hardwareVersion = hardwareVersion;
@@ -145,7 +146,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1
         /// </summary>
         public Decimal MemoryGB
         {
-            get { return UnitConverter.ConvertMBToGB(MemoryMB); }
+            get { return UnitConverter.ConvertMBToGB((long)MemoryMB).Value; }
         }
 
         public VMVersion VMVersion

@@ -7,6 +7,7 @@ using EvteTo.VimAutomation.Cloud.Views.Exceptions;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using CIServerException = EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions.CIServerException;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1
 {
@@ -46,7 +47,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1
             return ex;
         }
 
-        public static CIException CreateCiException(String errorId, string connectionId, Error error, System.Exception innerException)
+        public static CIException CreateCiException(String errorId, string connectionId, Error error, System.Exception innerException = null)
         {
             // The message is built as "<MinorErrorCode>: <Message>". The error must not be null.
             return new CIServerException(error, errorId, ErrorCategory.NotSpecified,

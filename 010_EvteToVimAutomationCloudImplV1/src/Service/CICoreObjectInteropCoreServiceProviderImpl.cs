@@ -16,6 +16,13 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.ViCore.Types.V1.VM;
+using Org = EvteTo.VimAutomation.Cloud.Types.V1.Org;
+using Catalog = EvteTo.VimAutomation.Cloud.Types.V1.Catalog;
+using ExternalNetwork = EvteTo.VimAutomation.Cloud.Types.V1.ExternalNetwork;
+using ProviderVdc = EvteTo.VimAutomation.Cloud.Types.V1.ProviderVdc;
+using OrgNetwork = EvteTo.VimAutomation.Cloud.Types.V1.OrgNetwork;
+using NetworkPool = EvteTo.VimAutomation.Cloud.Types.V1.NetworkPool;
+using Media = EvteTo.VimAutomation.Cloud.Types.V1.Media;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvteTo.VimAutomation.Cloud.Impl.V1.ApiParser;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Interop.V1.Service;

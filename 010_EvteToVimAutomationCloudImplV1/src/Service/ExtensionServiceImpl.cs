@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Cloud.Impl.Resources;
-using EvteTo.VimAutomation.Cloud.Impl.V1.Cache;
-using EvteTo.VimAutomation.Cloud.Impl.V1.ExtensionService;
-using EvteTo.VimAutomation.Cloud.Impl.V1.Util;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Interop.V1.Service;
 using EvteTo.VimAutomation.Cloud.Types.V1;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Cloud.Impl.Resources;
-using EvteTo.VimAutomation.Cloud.Impl.Utils;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Interop.V1.Service;
 using EvteTo.VimAutomation.Cloud.Util10;

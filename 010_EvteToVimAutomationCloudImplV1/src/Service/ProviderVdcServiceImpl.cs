@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvteTo.VimAutomation.Cloud.Impl.Resources;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions;
-using EvteTo.VimAutomation.Cloud.Impl.V1.Util;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Interop.V1.Service;
 using EvteTo.VimAutomation.Cloud.Types.V1;
@@ -311,26 +310,26 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 // Value is read directly, so a response without IsEnabled throws here; a
                 // CIException is caught below, but other exceptions propagate to the caller.
                 bool? providerVdcIsEnabled = result.IsEnabled.Value;
-                decimal? providerVdcComputeCapacityMemoryAllocationGb = ViCore.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Allocation);
-                decimal? providerVdcComputeCapacityMemoryTotalGb = ViCore.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Total);
-                decimal? providerVdcComputeCapacityMemoryOverheadGb = ViCore.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Overhead);
-                decimal? providerVdcComputeCapacityMemoryUsedGb = ViCore.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Used);
+                decimal? providerVdcComputeCapacityMemoryAllocationGb = ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Allocation);
+                decimal? providerVdcComputeCapacityMemoryTotalGb = ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Total);
+                decimal? providerVdcComputeCapacityMemoryOverheadGb = ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Overhead);
+                decimal? providerVdcComputeCapacityMemoryUsedGb = ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.ComputeCapacity.Memory.Used);
                 ProviderVdcStatus? providerVdcStatus = EnumConvertionUtil.ConvertIntToCloudCloudProviderVdcStatus(result.Status);
 
                 decimal? providerVdcStorageCapacityAllocationGb = (result.StorageCapacity != null)
-                    ? ViCore.UnitConverter.ConvertMBToGB(result.StorageCapacity.Allocation)
+                    ? ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.StorageCapacity.Allocation)
                     : null;
                 // Unlike the other storage figures, a missing storage capacity reports a total of
                 // 0 rather than null, so callers see zero total storage instead of an unknown
                 // value.
                 decimal? providerVdcStorageCapacityTotalGb = (result.StorageCapacity == null)
                     ? 0
-                    : ViCore.UnitConverter.ConvertMBToGB(result.StorageCapacity.Total);
+                    : ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.StorageCapacity.Total);
                 decimal? providerVdcStorageCapacityOverheadGb = (result.StorageCapacity != null)
-                    ? ViCore.UnitConverter.ConvertMBToGB(result.StorageCapacity.Overhead)
+                    ? ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.StorageCapacity.Overhead)
                     : null;
                 decimal? providerVdcStorageCapacityUsedGb = (result.StorageCapacity != null)
-                    ? ViCore.UnitConverter.ConvertMBToGB(result.StorageCapacity.Used)
+                    ? ViCore.Util10.Common.UnitConverter.ConvertMBToGB(result.StorageCapacity.Used)
                     : null;
 
                 providerVdc = new ProviderVdcImpl(

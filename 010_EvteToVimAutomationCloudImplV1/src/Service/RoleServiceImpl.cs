@@ -6,7 +6,6 @@ using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Interop.V1.Service;
 using EvteTo.VimAutomation.Cloud.Types.V1;
 using EvteTo.VimAutomation.Cloud.Views;
-using EvteTo.VimAutomation.Cloud.Views.Utility;
 using EvteTo.VimAutomation.Sdk.Util10;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using EvteTo.VimAutomation.Cloud.Impl.V1.Entity;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Tasks;
-using EvteTo.VimAutomation.Cloud.Impl.V1.Util;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Interop.V1.Task;
 using EvteTo.VimAutomation.Cloud.Types.V1;
@@ -15,6 +13,9 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 using VimResources = EvteTo.VimAutomation.Cloud.Impl.Resources.Strings;
+using CIEntityNotFoundException = EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions.CIEntityNotFoundException;
+using OrgNetwork = EvteTo.VimAutomation.Cloud.Types.V1.OrgNetwork;
+using OrgVdcNetwork = EvteTo.VimAutomation.Cloud.Types.V1.OrgVdcNetwork;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 {

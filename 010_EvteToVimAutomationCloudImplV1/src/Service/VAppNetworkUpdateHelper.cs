@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using EvteTo.VimAutomation.Cloud.Impl.Util10;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions;
-using EvteTo.VimAutomation.Cloud.Impl.V1.InstrumentAndTrace;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Tasks;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Interop.V1.Service;

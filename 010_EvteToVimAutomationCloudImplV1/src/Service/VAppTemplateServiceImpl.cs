@@ -38,6 +38,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service {
     using CloudCommonUtil = EvteTo.VimAutomation.Cloud.Util10.CommonUtil;
     using PsCommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
     using ClientSideTaskImpl = EvteTo.VimAutomation.Cloud.Util10.ClientSideTaskImpl;
+    using CIEntityNotFoundException = EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions.CIEntityNotFoundException;
+    using MediaType = Spring.Http.MediaType;
 
     /// <summary>
     /// Service implementation for vApp Template operations: retrieval, import from a virtual machine

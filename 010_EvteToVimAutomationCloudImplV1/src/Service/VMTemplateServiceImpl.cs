@@ -25,9 +25,9 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
         public VMTemplateServiceImpl(CIClientImpl client) : base(client) { }
 
 
-        public IEnumerable<Interop.V1.CIVMTemplateInterop> GetCIVMTemplate(
+        public IEnumerable<Cloud.Interop.V1.CIVMTemplateInterop> GetCIVMTemplate(
                                                            string[] names,
-                                                           List<Interop.V1.CIVAppTemplateInterop> vAppTemplates)
+                                                           List<Cloud.Interop.V1.CIVAppTemplateInterop> vAppTemplates)
         {
             try
             {
@@ -46,8 +46,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
             }
         }
 
-        private IEnumerable<Interop.V1.CIVMTemplateInterop> GetCIVMTemplate<T>(string[] names,
-            List<Interop.V1.CIVAppTemplateInterop> vAppTemplates) where T : QueryResultRecord
+        private IEnumerable<Cloud.Interop.V1.CIVMTemplateInterop> GetCIVMTemplate<T>(string[] names,
+            List<Cloud.Interop.V1.CIVAppTemplateInterop> vAppTemplates) where T : QueryResultRecord
         {
             IEnumerable<T> records = null;
 
@@ -221,7 +221,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
         /// </summary>
         /// <param name="ids">The vm template ids.</param>
         /// <returns>Collection of VM Template.</returns>
-        public IEnumerable<Interop.V1.CIVMTemplateInterop> GetCIVMTemplate(string[] ids)
+        public IEnumerable<Cloud.Interop.V1.CIVMTemplateInterop> GetCIVMTemplate(string[] ids)
         {
             // The ids are resolved to views first, and each view is cast to VAppTemplate. A view
             // of any other type makes the foreach throw an InvalidCastException.
@@ -249,18 +249,18 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
         /// <param name="names">The vm template names. Accepts wildcards.</param>
         /// <param name="catalogs">The catalogs in which vm templates to be searched for.</param>
         /// <returns>Collection of VM Template.</returns>
-        public IEnumerable<Interop.V1.CIVMTemplateInterop> GetCIVMTemplate(
-            string[] names, List<Interop.V1.CatalogInterop> catalogs)
+        public IEnumerable<Cloud.Interop.V1.CIVMTemplateInterop> GetCIVMTemplate(
+            string[] names, List<Cloud.Interop.V1.CatalogInterop> catalogs)
         {
             // First Get list of VApp Templates based on catalogs
-            IEnumerable<Interop.V1.CIVAppTemplateInterop> vAppTemplatesFromCatalog =
+            IEnumerable<Cloud.Interop.V1.CIVAppTemplateInterop> vAppTemplatesFromCatalog =
                 Client.VAppTemplateService.GetCloudVAppTemplate(
                 null, catalogs, null);
 
             //Then we get VM templates based on the VApp templates matched from catalogs.
-            IEnumerable<Interop.V1.CIVMTemplateInterop> vmTemplates = this.GetCIVMTemplate(
+            IEnumerable<Cloud.Interop.V1.CIVMTemplateInterop> vmTemplates = this.GetCIVMTemplate(
                                                     names,    // VM Templates names
-                                                    new List<Interop.V1.CIVAppTemplateInterop>(vAppTemplatesFromCatalog)
+                                                    new List<Cloud.Interop.V1.CIVAppTemplateInterop>(vAppTemplatesFromCatalog)
                                                             //  List of VApp templates.
                                                     );
             return vmTemplates;

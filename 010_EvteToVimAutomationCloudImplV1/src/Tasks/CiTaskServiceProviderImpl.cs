@@ -189,7 +189,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
             completeUidTaskList.Add(ciTask);
             // Every task is passed through the client's task cache, so a task already known to the
             // cache comes back as the cached object. Callers then see one object per server task.
-            yield return client.TaskService.TaskCache.GetSetTask(ciTask, null);
+            yield return client.TaskService.TaskCache.GetSetTask(ciTask, (CmdletTaskInfo)null);
          }
 
          // clean up any client tasks not in the list anymore

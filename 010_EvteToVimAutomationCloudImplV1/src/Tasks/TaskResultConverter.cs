@@ -29,7 +29,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
             // the same connection that created the task.
             var client = GetClientByObjectUid(task.Uid);
             bool result;
-            if (task.State == EvteTo.VimAutomation.Sdk.Types.V1.TaskState.Success)
+            if (task.State == EvteTo.VimAutomation.Sdk.Types.V1.TaskState.Done)
             {
                 // A cmdlet-supplied converter takes precedence over the operation-name table
                 // below.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvteTo.VimAutomation.Cloud.Impl.Util;
 using EvteTo.VimAutomation.Cloud.Views;
 using EvteTo.VimAutomation.Cloud.Views.Util;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -16,6 +15,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Vds.Interop.V1;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using CoreServiceFactory = EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
+using Datastore = EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement.Datastore;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service.Interop
 {

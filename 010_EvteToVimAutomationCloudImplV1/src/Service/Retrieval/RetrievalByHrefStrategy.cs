@@ -49,7 +49,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service.Retrieval
             
             // The record part is always null here because entities come from direct gets, not a
             // query result.
-            yield return new CIObjectData<TRecord, TView>(null, entityView, linkToEntity);
+            yield return new CIObjectData<TRecord, TView>(null, linkToEntity, entityView);
          }
       }
 

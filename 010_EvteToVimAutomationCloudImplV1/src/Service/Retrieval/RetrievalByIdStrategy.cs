@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Exceptions;
 using EvteTo.VimAutomation.Cloud.Types.V1.Exceptions;
 using EvteTo.VimAutomation.Cloud.Views;
-using EvteTo.VimAutomation.Cloud.Impl.Client;
 
 namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service.Retrieval
 {
@@ -17,7 +16,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service.Retrieval
         private readonly CIClientImpl _client;
         private readonly Predicate<TView> _viewFilter;
 
-        public RetrievalByIdStrategy(IEnumerable<string> idFilter, CIClientImpl client, Predicate<TView> viewFilter)
+        public RetrievalByIdStrategy(IEnumerable<string> idFilter, CIClientImpl client, Predicate<TView> viewFilter = null)
             : this(idFilter, client.QueryService.ResolveLinkById, client, viewFilter)
         {
             return;

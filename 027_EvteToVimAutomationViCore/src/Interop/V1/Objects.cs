@@ -146,7 +146,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.VM
    /// <summary>
    /// An object whose console can be opened remotely: it gives the parameters of the connection.
    /// </summary>
-   public interface RemoteConsoleVMInterop
+   public interface RemoteConsoleVMInterop : RemoteConsoleVM
    {
       string Name { get; }
 

@@ -162,6 +162,13 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.VM
    }
 
    /// <summary>
+   /// A machine whose console can be opened remotely.
+   /// </summary>
+   public interface RemoteConsoleVM
+   {
+   }
+
+   /// <summary>
    /// A question a virtual machine waits on an answer for.
    /// </summary>
    public interface VMQuestion : VIObjectCore
