@@ -6,7 +6,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using System;
 using System.Collections.Generic;

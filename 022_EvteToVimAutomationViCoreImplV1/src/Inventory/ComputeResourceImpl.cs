@@ -3,27 +3,18 @@ using System.Collections.Generic;
 
 using EvteTo.Vim;
 
-using EvteTo.VimAutomation.Types;
-using EvteTo.VimAutomation.Client20;
 using EvteTo.VimAutomation.ViCore.Impl.Resources;
 
 using EvteTo.VimAutomation.ViCore.Interop.V1;
-using NameNotFound = EvteTo.VimAutomation.ViCore.Types.Exception.NameNotFound;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.VMStartPolicy;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
-using EvteTo.VimAutomation.ViCore.ServiceManager;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Tasks;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Tasks;
-using EvteTo.VimAutomation.ViCore.Types.V1.LicenseManagement.UseData;
-using EvteTo.VimAutomation.ViCore.Types.V1.ConfigData.LicenseData;
-using EvteTo.VimAutomation.ViCore.Types.V1.LicenseManagement;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
 {
@@ -32,8 +23,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
    /// property set listed below.
    /// </summary>
    public class ComputeResourceImpl
-       : InventoryItemImpl,
-       EvteTo.VimAutomation.Client20.ComputeResourceImpl
+       : InventoryItemImpl
    {
       #region ManagedObject access
       private static readonly ManagedClassInfo s_classInfo;

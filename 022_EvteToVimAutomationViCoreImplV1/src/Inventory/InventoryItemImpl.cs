@@ -12,8 +12,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.VMStartPolicy;
-using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Tasks.TaskInterop;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory

@@ -20,6 +20,8 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
 using Datacenter = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Datacenter;
 using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+using InvalidArgument = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.InvalidArgument;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -74,7 +74,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// its calls in the already authenticated session. The internal content is fetched once and
       /// reused for the life of this instance.
       /// </summary>
-      internal void GetInternalVimService50(
+      public void GetInternalVimService50(
          out InternalVimApi_60.InternalVimService internalVimService50,
          out InternalVimApi_60.InternalServiceInstanceContent internalServiceContent)
       {
@@ -119,7 +119,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// This works the same way as the 5.0 variant, using the 4.1 internal API types.
       /// </summary>
-      internal void GetInternalVimService41(out InternalVimApi_60.InternalVimService internalVimService41,
+      public void GetInternalVimService41(out InternalVimApi_60.InternalVimService internalVimService41,
                                             out InternalVimApi_60.InternalServiceInstanceContent internalServiceContent)
       {
          internalVimService41 = new InternalVimApi_60.InternalVimService();
@@ -347,7 +347,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
       /// <inheritdoc />
-      internal ApiVersion ApiVersionSupported
+      public ApiVersion ApiVersionSupported
       {
          get
          {
@@ -1000,7 +1000,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
       /// <inheritdoc />
-      internal bool IsEsxSession()
+      public bool IsEsxSession()
       {
          // This calls GetApiInfo, so it throws when not connected.
          return (_client.ConnectivityService.GetApiInfo().ApiType == ApiType.HostAgent);

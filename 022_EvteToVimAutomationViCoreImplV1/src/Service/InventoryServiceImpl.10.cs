@@ -18,6 +18,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.Vim;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service

@@ -17,7 +17,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
    public partial class InventoryServiceImpl : EvteTo.VimAutomation.ViCore.Interop.V1.Service.InventoryService
    {
-      internal enum VMContainerType { Parent, Datastore };
+      public enum VMContainerType { Parent, Datastore };
 
       /// <summary>
       /// Lazy iterator, so no server call runs until enumeration. Servers at API 5.0 or later are

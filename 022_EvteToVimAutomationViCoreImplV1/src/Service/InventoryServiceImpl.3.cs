@@ -13,19 +13,15 @@ using EvteTo.VimAutomation.ViCore.Impl.V1.AnnotationManagement;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Task;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Integration.Network;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Integration;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
-using EvteTo.VimAutomation.ViCore.Types.V1.Inventory.NIC;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VapiData.Tagging;
 using EvteTo.VimAutomation.ViCore.Util10;
 using SharedParameterHelper = EvteTo.VimAutomation.ViCore.Util10.SharedParameterHelper;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
@@ -255,22 +251,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return properties;
       }
 
-      /// <summary>
-      /// Gets the virtual machines from the given list of IDs
-      /// </summary>
-      /// <param name="idList">IDList for search.</param>
-      /// <returns>List of <see cref="VirtualMachineImpl"/> objects.</returns>
-      private IEnumerable<VirtualMachineInterop> GetVMStream(IList<string> idList)
-      {
-         foreach (string stringId in idList)
-         {
-            VirtualMachineInterop child = GetVmById(stringId);
-            if (child != null)
-            {
-               yield return child;
-            }
-         }
-      }
 
       /// <summary>
       /// Checks if all items in the item list are of one of the types in type list
@@ -524,7 +504,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// See base class for documentation
       /// </summary>   
-      internal ClusterDasAdvancedRuntimeInfo GetClusterDasAdvancedInfo(string clusterId)
+      public ClusterDasAdvancedRuntimeInfo GetClusterDasAdvancedInfo(string clusterId)
       {
          vimType.VimClient vimClient = _client.ConnectivityService.ViNetClient;
          ClusterComputeResource cluster = new ClusterComputeResource(vimClient, InteropHelper.ConvertToMoRef(clusterId));

@@ -13,7 +13,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.AnnotationManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Interop.V1.PbmManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
 using EvteTo.VimAutomation.ViCore.Types.V1;
@@ -26,9 +25,6 @@ using VMw = EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement;
-using EvteTo.VimAutomation.ViCore.Impl.V1.GuestOperations;
-using EvteTo.VimAutomation.ViCore.Impl.V1.PbmManagement;
-using EvteTo.VimAutomation.ViCore.Pbm.Interop;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
 #endregion

@@ -24,6 +24,7 @@ using SdkCommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using PsCommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
 using EvteTo.VimAutomation.ViCore.Impl.V1.AnnotationManagement;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 #endregion
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
@@ -137,22 +138,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return result;
       }
 
-      /// <summary>
-      /// Retrieve Attribute Definitions defined on the server.
-      /// </summary>
-      /// <param name="name">The Attribute Definition name(s) to search for.</param>
-      /// <param name="idFilter">Id of the targeted Attribute Definition Object.</param>
-      /// <param name="targetType">A list of inventory object types upon which the Custom Attribute can be applied.</param>
-      /// <param name="global">Should only Global attributes be returned.</param>
-      /// <returns>List of Custom Attribute Definitions if attributes exist for the targeted inventory object; otherwise null.</returns>
-      public IEnumerable<CustomAttributeInterop> GetAnnotation(
-         string[] name,
-         string[] idFilter,
-         CustomAttributeTargetType[] targetType,
-         bool global)
-      {
-         return GetCustomAttributeListStateMachine.Run(_client, name, idFilter, targetType, global, ResourceHelper.ResourceService);
-      }
 
       /// <summary>
       /// Retrieve attribute definition by key.

@@ -7,20 +7,16 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Security;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VCServiceConfigurationManagement;
-using EvteTo.VimAutomation.ViCore.Types.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
-using PermissionType = EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement.PermissionType;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using SdkCommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using SdkPsCommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
@@ -138,7 +134,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
         /// </summary>
         /// <param name="vm">VM whose cluster need to be fetched.</param>
         /// <returns>ObjectContent array containing cluster details.</returns>
-        internal ObjectContent[] GetClusterByVm(VirtualMachineInterop vm)
+        public ObjectContent[] GetClusterByVm(VirtualMachineInterop vm)
         {
             // The walk goes from the VM to its current host. The property read is that host's
             // parent, so the caller gets a reference to the compute resource or cluster, not its

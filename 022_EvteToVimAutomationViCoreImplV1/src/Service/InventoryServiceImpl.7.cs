@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement;
@@ -9,7 +8,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Types.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
@@ -17,12 +15,13 @@ using ViObject = EvteTo.VimAutomation.Sdk.Types.V1.VIObject;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.Vim.VimService;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+using DuplicateName = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.DuplicateName;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
@@ -669,7 +668,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       #region HA management
 
-      public EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VMHost[] GetHAPrimaryVMHost(Cluster cluster)
+      public EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VMHost[] GetHAPrimaryVMHost(EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Cluster cluster)
       {
           return CommonUtil.CollectStreamToArray(GetHAPrimaryVMHostStream((ClusterInterop)cluster));
       }

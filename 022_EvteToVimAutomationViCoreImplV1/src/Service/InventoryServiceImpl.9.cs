@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.Management.Automation;
 
 using EvteTo.VimAutomation.ViCore.Impl.V1.Tagging;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
 using EvteTo.VimAutomation.ViCore.Impl.V1.AnnotationManagement;
-using EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreMgmt;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.AnnotationManagement;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Datastore;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;

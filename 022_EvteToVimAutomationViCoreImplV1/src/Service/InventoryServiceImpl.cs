@@ -6,16 +6,11 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Task;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Util.SpecFactory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
-using EvteTo.VimAutomation.ViCore.Util10.VersionedObjects;
-using CoreResources = EvteTo.VimAutomation.ViCore.Interop.V1.ResourceConstants;
-using CoreInventoryTypesMarkup = EvteTo.VimAutomation.ViCore.Type.Inventory;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
@@ -23,29 +18,15 @@ using ApiType = EvteTo.Vim;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using System.Collections;
-using EvteTo.VimAutomation.ViCore.Type.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.Data;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.ComputeResource;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VirtualMachine;
-using EvteTo.VimAutomation.Vds.Interop.V1.Impl;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory.MetadataObjects;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Types.Metadata;
-using MetadataObj = EvteTo.VimAutomation.ViCore.Impl.V1.Types.Metadata.MetadataObjects;
-using EvteTo.VimAutomation.ViCore.Util10.Performance;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Types.Metadata.MetadataObjects;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VCService;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Service.VCServices;
 using System.Net.NetworkInformation;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VCServices;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Types.Metadata.MetadataObjects.Arguments;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VCServices;
 using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
@@ -124,35 +105,11 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             return result;
         }
 
-        /// <summary>
-        /// Materializes the whole stream into a list; use GetInventoryStream when results should be
-        /// consumed lazily.
-        /// </summary>
-        public List<VIObjectInterop> GetInventory(string[] idList, string[] nameList,
-            List<VIContainerInterop> containerList,
-            bool recurse)
-        {
-            return GetInventoryStream(idList, nameList, containerList, recurse).CollectStreamToList<VIObjectInterop>();
-        }
-
         public IEnumerable<VIObjectInterop> GetInventoryStream(string[] idList, string[] nameList,
             List<VIContainerInterop> containerList, bool recurse)
         {
             foreach (VIObjectInterop vIObject in GetInventory<VIObjectInterop>(idList, nameList, containerList,
                 recurse))
-                yield return vIObject;
-        }
-
-        /// <summary>
-        /// Queries only type T, and CastStream relies on the query service returning objects of
-        /// that type.
-        /// </summary>
-        public IEnumerable<T> GetInventory<T>(string[] idList, string[] nameList,
-            List<VIContainerInterop> containerList, bool recurse)
-            where T : class, VIObjectInterop
-        {
-            foreach (T vIObject in GetInventory(new[] {typeof(T)}, idList, nameList, containerList, recurse)
-                .CastStream<T>())
                 yield return vIObject;
         }
 
@@ -381,20 +338,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                     tagList);
         }
 
-        public IEnumerable<VMHostInterop> GetVMHostStream(IList<string> idList)
-        {
-            // Queries by id with no containers and recurse true, so the ids are looked up across
-            // the whole inventory.
-            foreach (
-                VMHostInterop hostInterop in
-                    GetInventory(new Type[] {typeof (VMHostInterop)},
-                        idList, null, null,
-                        true)
-                )
-            {
-                yield return hostInterop;
-            }
-        }
 
         private IEnumerable<VMHostInterop> GetVMHostStreamByContainerAndTag(
             IList<VIObjectInterop> containerList, IList<TagInterop> tagList)
@@ -513,13 +456,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             return GetFolder(id, name, containers, recurse, null);
         }
 
-        public List<FolderInterop> GetFolder(string[] id, string[] name,
-            List<VIContainerInterop> containers,
-            bool recurse,
-            FolderType[] folderTypeFilter)
-        {
-            return GetFolderStream(id, name, containers, recurse, folderTypeFilter).CollectStreamToList<FolderInterop>();
-        }
 
         public IEnumerable<FolderInterop> GetFolderStream(string[] id, string[] name,
             List<VIContainerInterop> containers,

@@ -9,7 +9,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     public class MoCacheServiceImpl : MoCacheService
     {
         #region Constructors
-        public MoCacheServiceImpl(VimClient client)
+        public MoCacheServiceImpl(Impl.V1.VimClient client)
         {
             this._moCache = new Dictionary<ManagedObjectReference, VIObjectInterop>(new MoCacheEqualityComparer());
         }

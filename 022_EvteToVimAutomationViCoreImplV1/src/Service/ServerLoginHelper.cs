@@ -4,9 +4,7 @@ using System.Security;
 using System.Runtime.CompilerServices;
 
 using EvteTo.VimAutomation.ViCore.Interop.V1;
-using EvteTo.VimAutomation.ViCore.Types.V1.Connection;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
 using EvteTo.VimAutomation.ViCore.Impl.V1;
 using EvteTo.VimAutomation.ViCore.Impl.Resources;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;

@@ -7,7 +7,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     /// <summary>
     /// Caches task labels and option definitions per client, filling each on first use.
     /// </summary>
-    public class StaticDataServiceImpl
+    public class StaticDataServiceImpl : EvteTo.VimAutomation.ViCore.Interop.V1.Service.StaticDataService
     {
         private readonly VimClient _client;
         private readonly object _stateLock = new object();

@@ -15,34 +15,27 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
     using EvteTo.VimAutomation.ViCore.Impl.Resources;
     using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Storage;
-    using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Storage.Scsi;
-    using EvteTo.VimAutomation.ViCore.Impl.V1.Host.FileSystem;
     using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
     using EvteTo.VimAutomation.ViCore.Interop.V1;
     using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage;
-    using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage.Scsi;
-    using EvteTo.VimAutomation.ViCore.Interop.V1.Host.FileSystem;
     using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
     using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage;
     using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage.Scsi;
-    using EvteTo.VimAutomation.ViCore.Types.V1.Host.FileSystem;
     using EvteTo.VimAutomation.Sdk.Interop.V1;
     using EvteTo.VimAutomation.Sdk.Util10;
     using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
     using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
-    using EvteTo.VimAutomation.ViCore.SoapAdapter;
-    using EvteTo.VimAutomation.ViCore.StorageDatastoreImpl.V1.DatastoreProvider;
     using EvteTo.VimAutomation.ViCore.Util10;
     using EvteTo.VimAutomation.ViCore.Util10Ps;
     
     using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
     using PsCommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
-    using StorageHelpers = EvteTo.VimAutomation.ViCore.StorageDatastoreImpl.V1.StorageHelpers;
     using Task = EvteTo.VimAutomation.ViCore.Util10.Task;
     using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
     using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
     using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
     using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
+    using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
     #endregion
 
@@ -503,7 +496,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
         /// Upload that authenticates with a user name and password. Any failure is rethrown as a
         /// VimException naming the source path and the original message.
         /// </summary>
-        internal void UploadFile(string sourcePath, string destinationPath, string username, SecureString password, ProgressChangedEventHandler progressChangedHandler)
+        public void UploadFile(string sourcePath, string destinationPath, string username, SecureString password, ProgressChangedEventHandler progressChangedHandler)
         {
             HttpUploadHelper helper = new HttpUploadHelper();
             if (progressChangedHandler != null)

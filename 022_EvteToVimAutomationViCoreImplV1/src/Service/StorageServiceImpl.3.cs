@@ -7,7 +7,6 @@ using System.Management.Automation;
 using System.Security;
 using System.Security.Cryptography;
 using System.Web.Services.Protocols;
-using EvteTo.Binding.Ls2.Security.Core;
 using EvteTo.Security.CredentialStore;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Logging.SoapInterceptor;
@@ -16,27 +15,21 @@ using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Interop;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Compatibility;
-using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreFileManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Interop.V1.IScsiManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Storage;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Types.V1.IScsiManagement;
-using EvteTo.VimAutomation.ViCore.Types.V1.Storage;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
-using DestinationDatastoreSpec = EvteTo.VimAutomation.ViCore.Types.V1.DatastoreFileManagement.DestinationDatastoreSpec;
 using PsCommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
 using VirtualMachine = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine;
 using Template = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Template;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using ManagedObjectNotFound = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.ManagedObjectNotFound;
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
     public partial class StorageServiceImpl : StorageService

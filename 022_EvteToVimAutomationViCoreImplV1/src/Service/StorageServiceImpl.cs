@@ -39,6 +39,7 @@ using EvteTo.VimAutomation.ViCore.Util10Ps;
 using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
+using StorageMigrationAction = EvteTo.Vim.StorageMigrationAction;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -6,7 +6,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.Vim;
    using EvteTo.VimAutomation.ViCore.Interop.V1;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Host;
-   using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Service;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Profile;

@@ -610,23 +610,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
 
       #region host profile methods
-      /// <summary>
-      /// Cmdlet impl of Get-VMHostProfile
-      /// </summary>
-      /// <param name="name">List of host profile names</param>
-      /// <param name="id">The IDs of the host profiles to get</param>
-      /// <param name="description">List of host profile descriptions</param>
-      /// <param name="entityList">Entity objects to filter the list of profiles returned</param>
-      /// <param name="referenceHostList">List of reference hosts to filter the list of profiles returned</param>
-      /// <returns>List of host profiles</returns>
-      public IEnumerable<VMHostProfileInterop> GetVMHostProfile(IList<string> name, ICollection<string> id, IList<string> description, IList<VIObjectInterop> entityList, IList<VMHostInterop> referenceHostList)
-      {
-         // Profiles without a Uid are dropped, because the returned objects are built from the
-         // Uid.
-         return FilterProfiles(new Vim.HostProfileManager(_client.ConnectivityService.ViNetClient, _client.ConnectivityService.ViNetClient.ServiceContent.HostProfileManager).AllProfiles,
-            name, id, description, entityList, referenceHostList)
-            .Where(p => !string.IsNullOrEmpty(p.ProfileDefinition.Uid)).Select(host => new VMHostProfileImpl(_client.ConnectionId, host.ProfileDefinition.Uid));
-      }
 
       /// <summary>
       /// Cmdlet impl of New-VMHostProfile

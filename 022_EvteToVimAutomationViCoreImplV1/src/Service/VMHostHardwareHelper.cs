@@ -11,7 +11,6 @@ using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
-using EvteTo.VimAutomation.ViCore.Util10.Host;
 
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;

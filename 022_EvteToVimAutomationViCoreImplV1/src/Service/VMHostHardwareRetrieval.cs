@@ -4,7 +4,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     using System.Collections.Generic;
     using System.Management.Automation;
     using System.Security;
-    using ErrorHandling;
     using Host;
     using Interop.V1.Host;
     using Interop.V1.Inventory;

@@ -7,6 +7,7 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host;
+using ResourceHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ResourceHelper;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -5,23 +5,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
     #region org directives
 
-    using ViCore.Interop.V1.Datastore;
     using ViCore.Interop.V1.DatastoreManagement;
     using ViCore.Interop.V1.Host;
     using ViCore.Interop.V1.Inventory;
     using ViCore.Interop.V1.Service;
     using ViCore.Interop.V1.Task;
     using ViCore.Interop.V1.VirtualDevice;
-    using ViCore.Interop.V1.VIObject;
-    using ViCore.Impl.V1.Datastore;
     using ViCore.Impl.V1.DatastoreManagement;
     using ViCore.Impl.V1.Host;
     using ViCore.Impl.V1.Inventory;
     using ViCore.Impl.V1.Task;
-    using ViCore.Impl.V1.VIObject;
-    using ViCore.Impl.V1.VirtualDevice;
     using ViCore.Types.V1;
-    using ViCore.Types.V1.Datastore;
     using ViCore.Types.V1.Inventory;
     using ViCore.Types.V1.VirtualDevice;
     using ViCore.Util10;
@@ -35,7 +29,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
     using Sdk.Util10Ps.BaseCmdlet;
     using ViCore.Impl.Resources;
     using VirtualSCSISharing = Vim.VirtualSCSISharing;
-    using VimInterop = ViCore.Interop.V1.VIObject;
     using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
 
     #endregion org directives

@@ -21,6 +21,7 @@ using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.Vim;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
+using InvalidArgument = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.InvalidArgument;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

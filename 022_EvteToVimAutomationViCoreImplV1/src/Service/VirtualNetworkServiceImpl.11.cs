@@ -240,14 +240,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       }
 
-      internal IEnumerable<VirtualPortGroupInterop> HostPortGroupListToVirtualPortGroupList(string hostId, string networkSystemId, IEnumerable<HostPortGroup> hostPortGroupList)
-      {
-         foreach (HostPortGroup hpg in hostPortGroupList)
-         {
-            yield return HostPortGroupToVirtualPortGroup(hpg, hostId, networkSystemId);
-         }
-
-      }
       #endregion
 
      

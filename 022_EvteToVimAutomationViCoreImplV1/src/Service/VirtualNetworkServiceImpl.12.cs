@@ -135,7 +135,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// points at this port group's key. Virtual machines without hardware data or without a
       /// matching adapter yield nothing.
       /// </summary>
-      public override IEnumerable<NetworkAdapterInterop> GetNetworkAdapterRelatedToDistributedPortgroup(
+      public IEnumerable<NetworkAdapterInterop> GetNetworkAdapterRelatedToDistributedPortgroup(
          DistributedPortGroupInterop portgroup)
       {
          // First get the port group. Its linked virtual machines are the ones to inspect.
@@ -219,7 +219,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// Yields adapters on the named standard port group of the port group's host, counting only
       /// virtual machines whose runtime host is that same host.
       /// </summary>
-      public override IEnumerable<NetworkAdapterInterop> GetNetworkAdapterRelatedToStandardPortgroup(
+      public IEnumerable<NetworkAdapterInterop> GetNetworkAdapterRelatedToStandardPortgroup(
          VirtualPortGroupInterop portgroup)
       {
          // First get the host. It should be related to the Portgroups this is why we need the Network property
@@ -325,7 +325,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// Yields the virtual machines attached to the named standard port group on the port group's
       /// host, fetched in one inventory query.
       /// </summary>
-      public override IEnumerable<VirtualMachineInterop> GetVirtualMachineToStandardPortgroup(
+      public IEnumerable<VirtualMachineInterop> GetVirtualMachineToStandardPortgroup(
          VirtualPortGroupInterop portgroup)
       {
          const string ErrorId = "CoreImpl_VirtualNetworkServiceImpl_GetVirtualMachineToStandardPortgroup_UpdateViewData";
@@ -402,7 +402,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// Yields every virtual switch configured on the host, as reported in its network
       /// configuration.
       /// </summary>
-      public override IEnumerable<VirtualSwitchInterop> GetVirtualSwitchRelatedToStandardPortgroup(
+      public IEnumerable<VirtualSwitchInterop> GetVirtualSwitchRelatedToStandardPortgroup(
          VMHostInterop host)
       {
          const string ErrorId = "CoreImpl_VirtualNetworkServiceImpl_GetVirtualSwitchRelatedToStandardPortgroup_UpdateViewData";

@@ -7,9 +7,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using Impl.V1.Host.Networking;
    using Impl.V1.Inventory;
    using Interop.V1;
+   using Interop.V1.Service;
    using Interop.V1.Host.Networking;
    using Interop.V1.Inventory;
-   using Query;
    using Sdk.Interop.V1;
    using Sdk.Types.V1;
    using Sdk.Types.V1.ErrorHandling;
@@ -17,9 +17,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using Sdk.Util10;
    using Sdk.Util10.ErrorHandling;
    using Types.V1.ErrorHandling;
-   using Util;
    using Vim;
    using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+   using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+   using ManagedObjectNotFound = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.ManagedObjectNotFound;
 
    /// <summary>
    /// Implements the Virtual Network cmdlets logic.
@@ -39,7 +40,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <returns>
       /// A virtual switch object that represents the virtual switch.
       /// </returns>
-      public override IEnumerable<VirtualSwitchInterop>
+      public IEnumerable<VirtualSwitchInterop>
          GetVirtualSwitch(VMHostInterop host)
       {
          // Only the network-system reference and the vswitch array are fetched, which keeps the
@@ -74,7 +75,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <returns>
       /// A virtual switch object that represents the virtual switch.
       /// </returns>
-      public override IEnumerable<VirtualSwitchInterop>
+      public IEnumerable<VirtualSwitchInterop>
          GetVirtualSwitch(DatacenterInterop datacenter)
       {
          PropertyFilterSpec spec = GetVirtualNetworkFilterSpec(datacenter != null ? datacenter.Id : null);
@@ -132,7 +133,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <returns>
       /// A virtual switch object that represents the virtual switch.
       /// </returns>      
-      public override IEnumerable<VirtualSwitchBaseInterop>
+      public IEnumerable<VirtualSwitchBaseInterop>
          GetVirtualSwitch(List<string> simpleIdList, List<VIObjectInterop> containerList, bool standard, bool distributed)
       {
          // A null list becomes a list holding one null entry, so the loop runs once and searches
@@ -230,7 +231,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
              CommonUtil.IsInvalidLocation(container))
          {
             var errorMessage = String.Format(
-               Resources.Client20_VirtualNetworkServiceImpl_GetVirtualSwitch_AllowedTypes, container.ExtensionData.GetType().Name);
+               Resources.Strings.Client20_VirtualNetworkServiceImpl_GetVirtualSwitch_AllowedTypes, container.ExtensionData.GetType().Name);
             var exception = new ArgumentException(errorMessage);
             var innerException = new ParameterBindingException(
                exception, "", "", "", "", "Location", "");

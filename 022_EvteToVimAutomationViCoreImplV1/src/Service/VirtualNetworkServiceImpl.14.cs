@@ -14,7 +14,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Impl.V1.VirtualDevice;
 using EvteTo.VimAutomation.Sdk.Util10;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service

@@ -474,18 +474,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
 
-      public IEnumerable<VirtualSwitchInterop> GetVirtualSwitch(VMHostInterop host)
-      {
-         var hostSystem = GetHostSystemProperties(host.Id, "configManager.networkSystem");
-         var networkSystem = hostSystem.ConfigManager.NetworkSystem;
-         // This is null when the host reports no network system; its switches are still returned.
-         var networkSystemId = networkSystem != null ? networkSystem.ToString() : null;
-
-         foreach (HostVirtualSwitch vswitch in GetHostVirtualSwitchList(host.Id))
-         {
-            yield return InitVirtualSwitch(vswitch, networkSystemId, host.Id);
-         }
-      }
 
       /// <summary>
       /// Gets the Virtual Switches on a given VM.
@@ -509,128 +497,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return FilterStreamByIdName(unfilteredStream, nameList, simpleIdList, complexIdList);
       }
 
-      public IEnumerable<VirtualSwitchBaseInterop> GetVirtualSwitch(List<String> simpleIdList, List<VIObjectInterop> containerList, bool standard, bool distributed)
-      {
-         if (containerList != null)
-         {
-            foreach (VIObjectInterop container in containerList)
-            {
-               // An invalid container is reported through the error service and skipped, and the
-               // remaining containers are still processed.
-               if (TryValidateVirtualSwitchContainer(container))
-               {
-                  IEnumerable<VirtualSwitchBaseInterop> containerStream;
-                  if (container is VMHostInterop)
-                  {
-                     containerStream = GetVirtualSwitch((VMHostInterop)container);
-                  }
-                  else if (container is DatacenterInterop)
-                  {
-                     containerStream = GetVirtualSwitch((DatacenterInterop)container);
-                  }
-                  else
-                  {
-                     // Validation has already passed, so the only remaining case is a
-                     // VirtualMachineInterop.
-                     containerStream = GetVirtualSwitch((VirtualMachineInterop)container);
-                  }
 
-                  IEnumerable<VirtualSwitchBaseInterop> vsStream = ProcessVirtualSwitchStream(container,
-                     containerStream
-                     );
-                  if (vsStream != null)
-                  {
-                     foreach (VirtualSwitchBaseInterop vs in vsStream)
-                     {
-                        yield return vs;
-                     }
-                  }
-               }
-            }
-         }
-         else
-         {
-            // With no containers, all switches are fetched, passing the standard and distributed
-            // flags on.
-            IEnumerable<VirtualSwitchBaseInterop> vsStream = ProcessVirtualSwitchStream(null,
-               GetDvsPlusStandardSwitches(standard, distributed)
-               );
-            if (vsStream != null)
-            {
-               foreach (VirtualSwitchBaseInterop vs in vsStream)
-               {
-                  yield return vs;
-               }
-            }
-         }
-      }
 
-      private IEnumerable<VirtualSwitchBaseInterop> ProcessVirtualSwitchStream(VIObjectInterop container, IEnumerable<VirtualSwitchBaseInterop> stream)
-      {
-         // A null stream yields nothing.
-         if (stream != null)
-         {
-            foreach (VirtualSwitchBaseInterop virtualSwitch in stream)
-            {
-               yield return virtualSwitch;
-            }
-         }
-      }
 
-      private bool TryValidateVirtualSwitchContainer(VIObjectInterop container)
-      {
-         // Only hosts, datacenters and VMs are accepted as switch containers; any other type is
-         // rejected.
-         if (!(container is VMHostInterop) && !(container is DatacenterInterop) && !(container is VirtualMachineInterop))
-         {
-            var ex = ExceptionHelper.CreateClientSideException("Client20_VirtualNetworkServiceImpl_GetVirtualSwitch_InvalidContainerType",
-               ErrorCategory.Argument, null, null, typeof(VimException), ResourceHelper.ResourceService, _client.ConnectionId, container.GetType().Name);
-            CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
-            return false;
-         }
-         return true;
-      }
-
-      private IEnumerable<VirtualSwitchInterop> GetVirtualSwitch(DatacenterInterop datacenter)
-      {
-         var spec = GetVirtualNetworkFilterSpec(datacenter.Id);
-
-         var client = _client.ConnectivityService.ViNetClient;
-         var pc = new PropertyCollector(client, client.ServiceContent.PropertyCollector);
-         var hostOcs = pc.RetrieveProperties(new[] { spec });
-
-         // When nothing is found, no switches are yielded.
-         if (hostOcs == null)
-         {
-            yield break;
-         }
-
-         foreach (var hostOc in hostOcs)
-         {
-            var propValues = MoGetterHelper.ExtractProperties(hostOc.PropSet);
-
-            object vswitchValue, networkSystemValue;
-            propValues.TryGetValue("config.network.vswitch", out vswitchValue);
-            propValues.TryGetValue("configManager.networkSystem", out networkSystemValue);
-
-            var vswitchList = vswitchValue as HostVirtualSwitch[];
-            // A host without a vswitch list is skipped rather than failing the whole walk.
-            if (vswitchList == null)
-            {
-               continue;
-            }
-
-            var networkSystemId = networkSystemValue != null ? networkSystemValue.ToString() : null;
-            // The host id is taken from the returned object, because one walk may cover many
-            // hosts.
-            var hostId = hostOc.Obj.ToString();
-
-            foreach (HostVirtualSwitch vswitch in vswitchList)
-            {
-               yield return InitVirtualSwitch(vswitch, networkSystemId, hostId);
-            }
-         }
-      }
 
       internal VirtualSwitchInterop GetVirtualSwitch(string virtualSwitchId, string hostId, string networkSystemId)
       {
@@ -662,19 +531,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return GetDistributedSwitch(InteropHelper.ConvertToMoRef(host.Id));
       }
 
-      /// <summary>
-      /// Gets a distributed switch by Id list
-      /// </summary>
-      /// <param name="idList">Id's</param>
-      /// <returns>Distributed switches by Id's</returns>
-      private IEnumerable<DistributedSwitchInterop> GetDistributedSwitchByIdList(string[] idList)
-      {
-         foreach (var id in idList)
-         {
-            // This makes one server round trip per id. An id with no matching switch yields null.
-            yield return GetDistributedSwitchById(id);
-         }
-      }
 
       /// <summary>
       /// Gets the distributed switch by a given distributed switch id.
@@ -745,7 +601,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return dswitchImpl;
       }
 
-      internal string GetDatacenterIdByDistributedNetworkId(ManagedObjectReference moRef)
+      public string GetDatacenterIdByDistributedNetworkId(ManagedObjectReference moRef)
       {
          _client.ConnectivityService.TryValidateApiVersionSupported(4, 0);
 
@@ -789,44 +645,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return ocs[0].Obj.ToString();
       }
 
-      /// <summary>
-      /// Gets a distributed switch by MORef
-      /// </summary>
-      /// <param name="containerMoRef">Container MoRef to start the traversing. If this parameter is null
-      /// the root folder is used.</param>
-      /// <returns>Collection of distributed switches</returns>
-      private IEnumerable<DistributedSwitchInterop> GetDistributedSwitch(ManagedObjectReference containerMoRef)
-      {
-         // Passing false fetches full switch properties and only the owning switch reference of
-         // each port group.
-         var spec = GetDvNetworkFilterSpec(containerMoRef, false);
-
-         // Get DistributedVirtualSwitch properties
-         var client = _client.ConnectivityService.ViNetClient;
-         var dvsPropertyCollector = new PropertyCollector(client, client.ServiceContent.PropertyCollector);
-         ObjectContent[] dvsOcs;
-         try
-         {
-            dvsOcs = dvsPropertyCollector.RetrieveProperties(new[] { spec });
-         }
-         catch (Exception e)
-         {
-            throw _client.ErrorService.ConvertRawServerException("Client20_VirtualNetworkService_GetDistributedSwitch_ViError", e);
-         }
-
-         // Because this is an iterator, the query and its error conversion run only when
-         // enumeration starts.
-         foreach (var ocDvs in dvsOcs)
-         {
-            // Port groups and datacenters come back from the same query, so only objects of
-            // exactly the switch type are turned into switches. Unlike GetDistributedSwitchById,
-            // subclasses are not matched here.
-            if (ocDvs.Obj.Type == DistributedSwitchImpl.ClassInfo.TypeName)
-            {
-               yield return InitDistributedSwitch(ocDvs, null);
-            }
-         }
-      }
 
       /// <summary>
       /// This method creates a new VirtualSwitch

@@ -21,13 +21,14 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
    using EvteTo.VimAutomation.ViCore.Impl.Resources;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Host;
-   using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Target;
    using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
    using VimVSwitch = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.VirtualSwitch;
    using Vim = EvteTo.Vim;
    using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
    using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
    using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
+   using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+   using ManagedObjectNotFound = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.ManagedObjectNotFound;
 
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService
    {

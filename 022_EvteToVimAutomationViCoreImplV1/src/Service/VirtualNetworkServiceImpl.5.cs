@@ -5,7 +5,6 @@ using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
@@ -16,11 +15,9 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Util10;
 using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
-using EvteTo.VimAutomation.ViCore.Util10.VersionAdapters;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
-using VvmClientProxyFactory = EvteTo.VimAutomation.ViCore.Impl.V1.Util.VvmClientProxyFactory;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

@@ -11,7 +11,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic;

@@ -16,7 +16,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
-using EvteTo.VimAutomation.ViCore.Types.V1.Service;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
 using Vim = EvteTo.Vim;

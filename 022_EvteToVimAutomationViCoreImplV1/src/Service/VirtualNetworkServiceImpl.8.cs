@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
@@ -10,7 +9,6 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.ViCore.Impl.Utils;
 using EvteToVersion = EvteTo.Vim.EvteToVersion;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;

@@ -8,7 +8,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
    using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
-   using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking.Nic;
    using EvteTo.VimAutomation.ViCore.Impl.Resources;
    using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic;
@@ -24,6 +23,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using ViCore.Util10;
    using MoHelper = ViCore.Util10.MoHelper;
    using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
+   using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService
    {

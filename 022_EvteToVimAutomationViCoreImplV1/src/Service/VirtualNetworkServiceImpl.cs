@@ -19,6 +19,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    using EvteTo.Vim;
    using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
    using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+   using ManagedObjectNotFound = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.ManagedObjectNotFound;
 
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService
    {
@@ -28,9 +29,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       #region Constructors
 
-      private readonly VimClient _client;
+      private readonly Impl.V1.VimClient _client;
 
-      public VirtualNetworkServiceImpl(VimClient client)
+      public VirtualNetworkServiceImpl(Impl.V1.VimClient client)
       {
          _client = client;
       }
@@ -83,47 +84,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return portGroup;
       }
 
-      public IEnumerable<VirtualPortGroupBaseInterop> GetVirtualPortGroup(
-         List<string> simpleIdList,
-         List<VIObjectInterop> containerList,
-         bool standard,
-         bool distributed)
-      {
-         // This is an iterator, so nothing is queried until enumeration. containerList must not be
-         // null. A null entry gives no standard groups and an unscoped distributed query.
-         foreach (var container in containerList)
-         {
-            IEnumerable<VirtualPortGroupBaseInterop> stream;
-
-            if (standard)
-            {
-               stream = GetStandardPortGroup(container);
-               stream = FilterStreamByIdName(stream, null, simpleIdList, null);
-
-               if (stream != null)
-               {
-                  foreach (var item in stream)
-                  {
-                     yield return item;
-                  }
-               }
-            }
-
-            if (distributed)
-            {
-               stream = GetDistributedPortgroup(container);
-               stream = FilterStreamByIdName(stream, null, simpleIdList, null);
-
-               if (stream != null)
-               {
-                  foreach (var item in stream)
-                  {
-                     yield return item;
-                  }
-               }
-            }
-         }
-      }
 
       private IEnumerable<VirtualPortGroupInterop> GetStandardPortGroup(VIObjectInterop container)
       {
@@ -243,33 +203,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return true;
       }
 
-      /// <summary>
-      /// Each host of the VM is queried for all its port groups, and only those whose VM id list
-      /// contains this VM are kept.
-      /// </summary>
-      public IEnumerable<VirtualPortGroupInterop> GetVirtualPortGroup(VirtualMachineInterop vm)
-      {
-         var hostStream = _client.InventoryService.GetInventoryService<VirtualMachineImpl>().GetGenericList<VMHostInterop>(vm);
-         foreach (var host in hostStream)
-         {
-            var networkSystemId = GetNetworkSystemIdByHostId(host.Id);
-            var portGroupList = GetHostPortGroupList(host.Id);
-
-            var stream = HostPortGroupListToVirtualPortGroupList(
-               host.Id,
-               networkSystemId,
-               portGroupList);
-
-            // Filter in memory by virtualMachineId
-            foreach (var resultPortGroup in stream)
-            {
-               if (resultPortGroup.VirtualMachineIdList.Contains(vm.Id))
-               {
-                  yield return resultPortGroup;
-               }
-            }
-         }
-      }
 
       public IEnumerable<VirtualPortGroupInterop> GetVirtualPortGroup(VMHostInterop vmHost)
       {
@@ -756,7 +689,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       #endregion
 
       #region private helpers
-      internal DistributedPortGroupPortBinding GetPortBindingFromDistributedPortGroupType(
+      public DistributedPortGroupPortBinding GetPortBindingFromDistributedPortGroupType(
          DistributedVirtualPortgroupPortgroupType portgroupType)
       {
          switch (portgroupType)

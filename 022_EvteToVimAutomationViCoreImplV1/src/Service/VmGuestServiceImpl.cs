@@ -11,8 +11,6 @@ using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Impl.Resources;
-using EvteTo.VimAutomation.ViCore.Impl.V1.OSCustomization;
-using EvteTo.VimAutomation.ViCore.Impl.V1.VM.Guest;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.OSCustomization;
@@ -25,6 +23,7 @@ using CustomizationAdapterMapping = EvteTo.VimAutomation.ViCore.Types.V1.OSCusto
 using CustomizationIPSettings = EvteTo.VimAutomation.ViCore.Impl.V1.OSCustomization.OSCustomizationNicMappingImpl;
 using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

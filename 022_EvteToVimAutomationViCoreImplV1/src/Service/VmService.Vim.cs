@@ -5,22 +5,16 @@ using EvteTo.Vim;
 
 using EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Permissions;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service.Vm;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Task;
 using EvteTo.VimAutomation.ViCore.Impl.Resources;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Folder;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.OSCustomization;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Permissions;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Utils;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VApp;
-using EvteTo.VimAutomation.ViCore.Type.Utils;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Cluster;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
@@ -28,14 +22,16 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.OSCustomization;
-using EvteTo.VimAutomation.ViCore.Types.V1.Permissions;
 using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;
 using EvteTo.VimAutomation.ViCore.Types.V1.VM;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
-using EvteTo.Binding.Ls2;
+using VirtualMachine = EvteTo.Vim.VirtualMachine;
+using VirtualDevice = EvteTo.Vim.VirtualDevice;
+using Folder = EvteTo.Vim.Folder;
+using InvalidArgument = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.InvalidArgument;
 
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Srm.Views.Utils;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
 {
@@ -13,13 +12,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
    using System.Security;
 
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-   using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
    using EvteTo.VimAutomation.ViCore.Interop.V1;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Srm;
-   using EvteTo.VimAutomation.ViCore.Interop.V1.Util;
    using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
-   using EvteTo.VimAutomation.Srm.Views;
-   using EvteTo.VimAutomation.Srm.Views.Utils;
 
    /// <summary>
    /// Implementation of RelatedSrmService.

@@ -1,5 +1,3 @@
-using EvteTo.VimAutomation.Srm.Views;
-using EvteTo.VimAutomation.Srm.Views.CommonServiceInstanceContent;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
 {

@@ -8,8 +8,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
 {  
    using System.Diagnostics;
 
-   using EvteTo.VimAutomation.Srm.Views;
-   using EvteTo.VimAutomation.Srm.Views.CommonServiceInstanceContent;
 
 /// <summary>
    /// SRM client implementation.

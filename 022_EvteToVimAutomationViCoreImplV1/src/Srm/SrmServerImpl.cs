@@ -3,7 +3,6 @@ using System.Security;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Srm;
-using EvteTo.VimAutomation.Srm.Views;
 using EvteTo.VimAutomation.ViCore.Util10;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm

@@ -29,7 +29,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Tagging
       private bool _initialized;
 
       internal TagCategoryImpl(string id, string qsId, string name, string description, Cardinality cardinality,
-         string[] entityType, InventoryService.QName[] entityTypeFromServer, Interop.VIAutomation client)
+         string[] entityType, InventoryService.QName[] entityTypeFromServer, Interop.V1.VIAutomation client)
          : base(id, name, "TagCategory", client) {
          _qsId = qsId;
          _description = description;
@@ -42,7 +42,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Tagging
       /// <summary>
       /// Lightweight form carrying only identity; details stay unset until Initialize runs.
       /// </summary>
-      internal TagCategoryImpl(string id, string qsId, string name, Interop.VIAutomation client)
+      internal TagCategoryImpl(string id, string qsId, string name, Interop.V1.VIAutomation client)
          : base(id, name, "TagCategory", client) {
          _qsId = qsId;
          _initialized = false;
@@ -131,9 +131,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Tagging
       private readonly string _uid;
       private readonly string _connectionId;
       private readonly Tag _tag;
-      private readonly Interop.VIObjectCoreInterop _entity;
+      private readonly Interop.V1.VIObjectCoreInterop _entity;
 
-      internal TagAssignmentImpl(TagInterop tag, Interop.VIObjectCoreInterop entity) {
+      internal TagAssignmentImpl(TagInterop tag, Interop.V1.VIObjectCoreInterop entity) {
          _tag = tag;
          _entity = entity;
          // The entity and tag must be VIObjectCore and VIObject respectively, or the casts throw.
@@ -156,13 +156,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Tagging
          get { return _uid; }
       }
 
-      Interop.VIAutomation Interop.VIObjectCoreInterop.Client {
+      Interop.V1.VIAutomation Interop.V1.VIObjectCoreInterop.Client {
          get {
             // Every read of this obsolete property emits a warning before resolving the client
             // from the connection part of the uid.
             Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteObsoleteWarning(
                String.Format(EvteTo.VimAutomation.ViCore.Impl.Resources.Strings.ViCore_ClientPropertyNotSupported), true);
-            return Interop.ViCoreServiceFactory.ViCoreService.ClientManager.GetClientByConnectionId(_connectionId);
+            return Interop.V1.ViCoreServiceFactory.ViCoreService.ClientManager.GetClientByConnectionId(_connectionId);
          }
       }
 

@@ -5,22 +5,17 @@ using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VIObject;
 using EvteTo.VimAutomation.ViCore.Types.V1;
-using EvteTo.VimAutomation.Client20;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Services.Impl;
-using EvteTo.VimAutomation.Types;
 using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Task
 {
-   public class TaskImpl : VIObjectImpl, EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop, EvteTo.VimAutomation.Client20.TaskImpl, EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData
+   public class TaskImpl : VIObjectImpl, EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop, EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData
    {
       private DateTime? _finishTime; // NOTE: nullable
       private readonly bool _isCancelable;

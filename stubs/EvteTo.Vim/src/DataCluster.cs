@@ -36,6 +36,8 @@ namespace EvteTo.Vim
       public ClusterDrsConfigInfo DrsConfig { get; set; }
       public VsanClusterConfigInfo VsanConfigInfo { get; set; }
       public ClusterRuleInfo[] Rule { get; set; }
+      public ClusterDasVmConfigInfo[] DasVmConfig { get; set; }
+      public ClusterDrsVmConfigInfo[] DrsVmConfig { get; set; }
    }
 
    /// <summary>Data object <c>ComputeResourceConfigSpec</c>.</summary>
@@ -52,6 +54,42 @@ namespace EvteTo.Vim
       public ClusterDasConfigInfo DasConfig { get; set; }
       public ClusterDpmConfigInfo DpmConfig { get; set; }
       public ClusterDrsConfigInfo DrsConfig { get; set; }
+      public ClusterDasVmConfigSpec[] DasVmConfigSpec { get; set; }
+      public ClusterDrsVmConfigSpec[] DrsVmConfigSpec { get; set; }
+   }
+
+   /// <summary>Data object <c>ClusterDasVmConfigInfo</c>: the HA settings of one virtual machine.</summary>
+   public class ClusterDasVmConfigInfo
+   {
+      public ManagedObjectReference Key { get; set; }
+      public ClusterDasVmSettings DasSettings { get; set; }
+   }
+
+   /// <summary>Data object <c>ClusterDrsVmConfigInfo</c>: the DRS settings of one virtual machine.</summary>
+   public class ClusterDrsVmConfigInfo
+   {
+      public ManagedObjectReference Key { get; set; }
+      public bool? Enabled { get; set; }
+      public DrsBehavior? Behavior { get; set; }
+   }
+
+   /// <summary>Data object <c>ArrayUpdateSpec</c>: how an entry of a settings array changes.</summary>
+   public class ArrayUpdateSpec
+   {
+      public ArrayUpdateOperation Operation { get; set; }
+      public object RemoveKey { get; set; }
+   }
+
+   /// <summary>Data object <c>ClusterDasVmConfigSpec</c>.</summary>
+   public class ClusterDasVmConfigSpec : ArrayUpdateSpec
+   {
+      public ClusterDasVmConfigInfo Info { get; set; }
+   }
+
+   /// <summary>Data object <c>ClusterDrsVmConfigSpec</c>.</summary>
+   public class ClusterDrsVmConfigSpec : ArrayUpdateSpec
+   {
+      public ClusterDrsVmConfigInfo Info { get; set; }
    }
 
    /// <summary>Data object <c>ClusterDpmConfigInfo</c>.</summary>

@@ -48,6 +48,14 @@ namespace EvteTo.Vim
       automated
    }
 
+   /// <summary>Enumeration <c>ArrayUpdateOperation</c>.</summary>
+   public enum ArrayUpdateOperation
+   {
+      add,
+      remove,
+      edit
+   }
+
    /// <summary>Enumeration <c>DrsBehavior</c>.</summary>
    public enum DrsBehavior
    {

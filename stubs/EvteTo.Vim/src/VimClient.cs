@@ -42,6 +42,16 @@ namespace EvteTo.Vim
          return ServiceContent;
       }
 
+      /// <summary>
+      /// Like <see cref="Connect"/>, for a session that already exists on the server: the session
+      /// key is sent as the session cookie.
+      /// </summary>
+      public ServiceContent LoadSession(string serviceUrl, string sessionKey)
+      {
+         VimService.CookieContainer.Add(new Uri(serviceUrl), new System.Net.Cookie(Server.VimServer.SessionCookieName, sessionKey, "/"));
+         return Connect(serviceUrl);
+      }
+
       /// <summary>Ends the session on the server, if any, and forgets the service content.</summary>
       public void Disconnect()
       {

@@ -1,5 +1,4 @@
 using System;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging.Interop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging
 {

@@ -135,7 +135,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Tagging
       private readonly string _description;
 
       internal TagImpl(string id, string qsId, string name, string description, TagCategory category,
-         Interop.VIAutomation client)
+         Interop.V1.VIAutomation client)
          : base(id, name, "Tag", client) {
          _qsId = qsId;
          _category = category;

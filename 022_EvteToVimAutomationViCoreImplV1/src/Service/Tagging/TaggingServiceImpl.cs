@@ -24,6 +24,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Util10;
+using ResourceHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ResourceHelper;
 using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 

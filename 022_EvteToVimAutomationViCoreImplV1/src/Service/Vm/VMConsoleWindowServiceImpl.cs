@@ -4,6 +4,7 @@ using System.Web;
 using EvteTo.VimAutomation.ViCore.Interop.V1.VM;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Util10;
+using ResourceHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ResourceHelper;
 using Util10Ps = EvteTo.VimAutomation.Sdk.Util10Ps;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 

@@ -13,7 +13,6 @@ using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
-using PropertyKey = EvteTo.VimAutomation.ViCore.Interop.V1.PropertyKey;
 using resources = EvteTo.VimAutomation.ViCore.Impl.Resources.Strings;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.Vim;

@@ -248,7 +248,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Tagging
    /// <summary>
    /// A tag attached to an object.
    /// </summary>
-   public interface TagAssignmentInterop : VIObjectCore, VersionedObjectInterop
+   public interface TagAssignmentInterop : VIObjectCoreInterop
    {
       VIObjectCore Entity { get; }
 

@@ -77,4 +77,19 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Inventory
    public interface Template : VIObject, ExtensionData
    {
    }
+
+   /// <summary>
+   /// A property the user added to an object type: its name, the type it is declared on, the type
+   /// whose objects it is read from and the value (a path or a script).
+   /// </summary>
+   public interface VIProperty
+   {
+      string Name { get; }
+
+      string DeclaringType { get; }
+
+      string RetrievingType { get; }
+
+      string Value { get; }
+   }
 }

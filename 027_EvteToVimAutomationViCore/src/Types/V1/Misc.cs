@@ -90,6 +90,27 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.OSCustomization
       NonPersistent
    }
 
+   /// <summary>
+   /// How the computer name of a customized Windows guest is made.
+   /// </summary>
+   public enum NamingScheme
+   {
+      Custom,
+      Fixed,
+      Prefix,
+      Vm
+   }
+
+   /// <summary>
+   /// The Windows server license mode of a customized guest.
+   /// </summary>
+   public enum LicenseMode
+   {
+      NotSpecified,
+      PerSeat,
+      PerServer
+   }
+
    public enum OSCustomizationIPMode
    {
       UseDhcp,

@@ -1,0 +1,24 @@
+using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
+
+namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
+{
+   /// <summary>
+   /// The result of a script run in a guest: the virtual machine, the exit code of the process
+   /// and the id the run was made with.
+   /// </summary>
+   public class VMScriptResultImpl
+   {
+      public VMScriptResultImpl(VirtualMachineInterop vm, int exitCode, string vixUuid)
+      {
+         VM = vm;
+         ExitCode = exitCode;
+         VixUuid = vixUuid;
+      }
+
+      public VirtualMachineInterop VM { get; private set; }
+
+      public int ExitCode { get; private set; }
+
+      public string VixUuid { get; private set; }
+   }
+}
