@@ -87,6 +87,24 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Cluster
          }
       }
 
+      /// <summary>
+      /// A rule is not a managed object of its own; the server identifies it by its key within the
+      /// cluster.
+      /// </summary>
+      public string Id
+      {
+         [System.Diagnostics.DebuggerStepThrough]
+         get
+         {
+            return _key.ToString(System.Globalization.CultureInfo.InvariantCulture);
+         }
+      }
+
+      /// <summary>
+      /// Each rule kind builds its Uid under the Uid of its cluster.
+      /// </summary>
+      public abstract string Uid { get; }
+
       #endregion
 
       #region ExtensionData implementation
@@ -181,7 +199,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Cluster
          }
       }
 
-      public string Uid
+      public override string Uid
       {
          [System.Diagnostics.DebuggerStepThrough]
          get

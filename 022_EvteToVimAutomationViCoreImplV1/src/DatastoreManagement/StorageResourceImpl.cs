@@ -66,6 +66,18 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement
       }
       #endregion
 
+      /// <summary>
+      /// A base instance carries no extension data, so there is nothing for a lock to suspend;
+      /// subclasses that fetch extension data implement the lock themselves.
+      /// </summary>
+      void Types.ExtensionData.LockUpdates()
+      {
+      }
+
+      void Types.ExtensionData.UnlockUpdates()
+      {
+      }
+
       #region Protected methods
 
       /// <summary>

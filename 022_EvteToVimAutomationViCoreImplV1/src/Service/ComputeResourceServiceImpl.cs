@@ -429,6 +429,215 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
          return task;
       }
+
+      public TaskInterop MoveCluster(ClusterInterop cluster, VIContainerInterop destination, bool isRequestedAsync)
+      {
+         _client.ConnectivityService.TryVerifyIsConnected();
+
+         // Clusters live in the host folder of a datacenter, so a datacenter destination stands
+         // for its host folder.
+         if (destination is Datacenter)
+         {
+            var moveType = new Dictionary<Type, ManagedClassInfo>();
+            moveType.Add(FolderImpl.ClassInfo.Type, FolderImpl.ClassInfo);
+
+            destination = new ContainerGetter<FolderInterop>()
+               .Get(_client, new List<VIObjectInterop>(new VIObjectInterop[] { destination }), false, null, new[] { "host" }, moveType)
+               .CollectStreamToList()[0];
+         }
+
+         var folder = new Vim.Folder(_client.ConnectivityService.ViNetClient, destination.Id.ConvertToMoRef());
+         TaskInterop task;
+         try
+         {
+            ManagedObjectReference moveTask = folder.MoveIntoFolder_Task(new[] { cluster.Id.ConvertToMoRef() });
+            task = _client.TaskService.GetTaskById(_client.MoService.MoRefToUid(moveTask, "Task"),
+               task1 => new CmdletTaskInfoImpl(CmdletTaskNameListViCore.MOVE_CLUSTER, isRequestedAsync));
+         }
+         catch (Exception e)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_MoveCluster_ViError", e);
+         }
+
+         // Once the move completes, the result is the cluster re-read at its new place.
+         return ClientSideTaskImpl.Run(null, task, null,
+            (info, arg) => _client.MoService.GetMoById<ClusterInterop>(cluster.Id));
+      }
+
+      public TaskInterop MoveResourcePool(ResourcePoolInterop resourcePool, VIContainerInterop destination, bool isRequestedAsync)
+      {
+         _client.ConnectivityService.TryVerifyIsConnected();
+
+         // A cluster or a standalone host stands for its root resource pool.
+         if (!(destination is ResourcePoolInterop))
+         {
+            VIObjectInterop computeResource = destination;
+            if (destination is VMHostInterop)
+            {
+               computeResource = ((InventoryItemImpl)destination).GetNearestParentOfType<ComputeResourceImpl>("ComputeResource");
+            }
+            destination = GetRootResourcePool(computeResource);
+         }
+
+         var targetPool = new Vim.ResourcePool(_client.ConnectivityService.ViNetClient, destination.Id.ConvertToMoRef());
+
+         // The server moves resource pools synchronously, so the move runs inside a client side
+         // task, whose result is the resource pool re-read at its new place.
+         return ClientSideTaskImpl.Run(
+            CmdletTaskNameListViCore.MOVE_RESOURCE_POOL.ToString(),
+            null,
+            null,
+            (info, arg) =>
+            {
+               try
+               {
+                  targetPool.MoveIntoResourcePool(new[] { resourcePool.Id.ConvertToMoRef() });
+               }
+               catch (Exception e)
+               {
+                  throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_MoveResourcePool_ViError", e);
+               }
+               return _client.MoService.GetMoById<ResourcePoolInterop>(resourcePool.Id);
+            });
+      }
+
+      public TaskInterop RemoveCluster(ClusterInterop cluster, bool isRequestedAsync)
+      {
+         return _client.MoService.Remove(cluster,
+            cmdletTaskInfoProvider: task => new CmdletTaskInfoImpl(
+               CmdletTaskNameListViCore.REMOVE_CLUSTER, isRequestedAsync));
+      }
+
+      public TaskInterop RemoveResourcePool(ResourcePoolInterop resourcePool, bool isRequestedAsync)
+      {
+         return _client.MoService.Remove(resourcePool,
+            cmdletTaskInfoProvider: task => new CmdletTaskInfoImpl(
+               CmdletTaskNameListViCore.REMOVE_RESOURCE_POOL, isRequestedAsync));
+      }
+
+      public TaskInterop RemoveVmHost(VMHostInterop host, bool isRequestedAsync)
+      {
+         // A standalone host sits inside its own compute resource, and it is that parent which
+         // has to be removed; a host in a cluster is removed by itself.
+         VIObjectInterop toRemove = host;
+         var ccr = ((InventoryItemImpl)host).GetNearestParentOfType<ComputeResourceImpl>("ComputeResource");
+         if (ccr != null)
+         {
+            toRemove = ccr;
+         }
+
+         return _client.MoService.Remove(toRemove,
+            cmdletTaskInfoProvider: task => new CmdletTaskInfoImpl(
+               CmdletTaskNameListViCore.REMOVE_VM_HOST, isRequestedAsync));
+      }
+      #endregion
+
+      #region Environment browser
+
+      /// <summary>
+      /// The root resource pool of the cluster or standalone compute resource computeResource.
+      /// </summary>
+      public ResourcePoolInterop GetRootResourcePool(VIObjectInterop computeResource)
+      {
+         var view = new Vim.ComputeResource(_client.ConnectivityService.ViNetClient, computeResource.Id.ConvertToMoRef());
+         try
+         {
+            view.UpdateViewData("resourcePool");
+         }
+         catch (Exception e)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_GetRootResourcePool_ViError", e);
+         }
+         return MoServiceImpl.CreateSmartLazyMo<ResourcePoolInterop>(_client.MoService.GetUid(view.ResourcePool));
+      }
+
+      public ConfigTarget TryGetConfigTarget(VIObjectInterop computeResource, VMHostInterop host)
+      {
+         ConfigTarget configTarget;
+         try
+         {
+            configTarget = GetEnvironmentBrowser(computeResource.Id.ConvertToMoRef())
+               .QueryConfigTarget(host == null ? null : host.Id.ConvertToMoRef());
+         }
+         catch (Exception e)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_TryGetConfigTarget_ViError", e);
+         }
+         if (configTarget == null)
+         {
+            throw ExceptionHelper.CreateClientSideException(
+               "Client20_ComputeResourceServiceImpl_TryGetConfigTarget_NotFound",
+               ErrorCategory.ResourceUnavailable, computeResource, null, typeof(VimException),
+               ResourceHelper.ResourceService, _client.ConnectionId, computeResource.Name);
+         }
+         return configTarget;
+      }
+
+      public VirtualMachineConfigOption TryGetVirtualMachineConfigOption(VIObjectInterop computeResource, VMHostInterop host)
+      {
+         try
+         {
+            // A null key asks for the default config option of the environment.
+            return GetEnvironmentBrowser(computeResource.Id.ConvertToMoRef())
+               .QueryConfigOption(null, host == null ? null : host.Id.ConvertToMoRef());
+         }
+         catch (Exception e)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_TryGetVirtualMachineConfigOption_ViError", e);
+         }
+      }
+
+      public ConfigTarget TryGetViNetHostConfigTarget(string hostId)
+      {
+         ManagedObjectReference hostMoRef = hostId.ConvertToMoRef();
+         ConfigTarget configTarget;
+         try
+         {
+            configTarget = GetEnvironmentBrowser(GetHostComputeResource(hostMoRef)).QueryConfigTarget(hostMoRef);
+         }
+         catch (Exception e)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_TryGetConfigTarget_ViError", e);
+         }
+         if (configTarget == null)
+         {
+            throw ExceptionHelper.CreateClientSideException(
+               "Client20_ComputeResourceServiceImpl_TryGetConfigTarget_NotFound",
+               ErrorCategory.ResourceUnavailable, null, null, typeof(VimException),
+               ResourceHelper.ResourceService, _client.ConnectionId, hostId);
+         }
+         return configTarget;
+      }
+
+      public VirtualMachineConfigOption TryGetHostConfigOption(string hostId)
+      {
+         ManagedObjectReference hostMoRef = hostId.ConvertToMoRef();
+         try
+         {
+            return GetEnvironmentBrowser(GetHostComputeResource(hostMoRef)).QueryConfigOption(null, hostMoRef);
+         }
+         catch (Exception e)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_TryGetVirtualMachineConfigOption_ViError", e);
+         }
+      }
+
+      /// <summary>
+      /// The compute resource (cluster or standalone) the host belongs to.
+      /// </summary>
+      private ManagedObjectReference GetHostComputeResource(ManagedObjectReference hostMoRef)
+      {
+         var hostView = new HostSystem(_client.ConnectivityService.ViNetClient, hostMoRef);
+         hostView.UpdateViewData("parent");
+         return hostView.Parent;
+      }
+
+      private EnvironmentBrowser GetEnvironmentBrowser(ManagedObjectReference computeResourceMoRef)
+      {
+         var view = new Vim.ComputeResource(_client.ConnectivityService.ViNetClient, computeResourceMoRef);
+         view.UpdateViewData("environmentBrowser");
+         return new EnvironmentBrowser(_client.ConnectivityService.ViNetClient, view.EnvironmentBrowser);
+      }
       #endregion
    }
 

@@ -29,6 +29,7 @@ using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using System.Net.NetworkInformation;
 using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {

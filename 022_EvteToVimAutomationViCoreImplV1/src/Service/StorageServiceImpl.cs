@@ -176,6 +176,29 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       #endregion
 
+      /// <summary>
+      /// The datastores named datastoreName (exact, as the server compares names) under the object
+      /// viObjectId of type viObjectType that belong to the datacenter datacenterId.
+      /// </summary>
+      public IList<DatastoreInterop> GetDatastoreOfViObject(string viObjectId, string viObjectType, string datacenterId, string datastoreName)
+      {
+         var rootIdTypeList = new Dictionary<string, string> { { viObjectId, viObjectType } };
+         var result = new List<DatastoreInterop>();
+         foreach (var datastore in GetDatastoreList(rootIdTypeList, null, null))
+         {
+            if (!string.Equals(datastore.Name, datastoreName, StringComparison.Ordinal))
+            {
+               continue;
+            }
+            var datacenter = InteropHelper.GetAncestorBySpecificParentType(_client, datastore.Id, VimType.DataCenter);
+            if (datacenterId == null || (datacenter != null && datacenter.Id == datacenterId))
+            {
+               result.Add(datastore);
+            }
+         }
+         return result;
+      }
+
       #region RefreshDatastore
 
       private IEnumerable<DatastoreInterop> RefreshDatastoreStream(IEnumerable<DatastoreInterop> datastoreList, IList<VIObjectCoreInterop> objectList, IList<string> nameList)

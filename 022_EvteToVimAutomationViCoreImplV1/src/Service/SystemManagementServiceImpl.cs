@@ -391,6 +391,173 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
          return new Vim.HostFirewallSystem(client, hostSystem.ConfigManager.FirewallSystem);
       }
+      /// <summary>
+      /// The option manager of the advanced settings of the host hostId.
+      /// </summary>
+      private Vim.OptionManager GetHostOptionManager(string hostId)
+      {
+         Vim.VimClient client = _client.ConnectivityService.ViNetClient;
+         var hostSystem = new Vim.HostSystem(client, InteropHelper.ConvertToMoRef(hostId));
+
+         try
+         {
+            hostSystem.UpdateViewData("configManager.advancedOption");
+         }
+         catch (Exception ex)
+         {
+            throw _client.ErrorService.ConvertRawServerException(
+               "Client20_SystemManagementServiceImpl_GetHostOptionManager_UpdateViewData", ex);
+         }
+
+         return new Vim.OptionManager(client, hostSystem.ConfigManager.AdvancedOption);
+      }
+
+      /// <summary>
+      /// The values of the advanced settings names of the host hostId, by setting name. A name the
+      /// host does not know is passed to the error service and left out of the result, so callers
+      /// may collect that error and check the result for the key.
+      /// </summary>
+      public Hashtable GetVmHostAdvancedConfiguration(string hostId, params string[] names)
+      {
+         Vim.OptionManager optionManager = GetHostOptionManager(hostId);
+         var result = new Hashtable();
+         foreach (string name in names)
+         {
+            Vim.OptionValue[] options;
+            try
+            {
+               options = optionManager.QueryOptions(name);
+            }
+            catch (Exception ex)
+            {
+               EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory.CoreService.ErrorService.ProcessError(
+                  _client.ErrorService.ConvertRawServerException(
+                     "Client20_SystemManagementServiceImpl_ConvertToHashtable_OptionNotFound", ex));
+               continue;
+            }
+
+            if (options == null)
+            {
+               continue;
+            }
+            foreach (Vim.OptionValue option in options)
+            {
+               result[option.Key] = option.Value;
+            }
+         }
+         return result;
+      }
+
+      /// <summary>
+      /// Sets the advanced setting name of the host hostId to value.
+      /// </summary>
+      private void SetVmHostAdvancedConfiguration(string hostId, string name, object value)
+      {
+         Vim.OptionManager optionManager = GetHostOptionManager(hostId);
+         try
+         {
+            optionManager.UpdateOptions(new[] { new Vim.OptionValue { Key = name, Value = value } });
+         }
+         catch (Exception ex)
+         {
+            throw _client.ErrorService.ConvertRawServerException(
+               "Client20_SystemManagementServiceImpl_SetVmHostAdvancedConfiguration_UpdateOptions", ex);
+         }
+      }
+
+      /// <summary>
+      /// The advanced settings names of the server, read from the setting manager of its
+      /// connection.
+      /// </summary>
+      public Vim.OptionValue[] GetAdvancedSetting(VIServerInterop server, string[] names)
+      {
+         Vim.VimClient client = ((VIObjectCoreInterop)server).Client.ConnectivityService.ViNetClient;
+         var optionManager = new Vim.OptionManager(client, client.ServiceContent.Setting);
+         var result = new List<Vim.OptionValue>();
+         foreach (string name in names)
+         {
+            try
+            {
+               Vim.OptionValue[] options = optionManager.QueryOptions(name);
+               if (options != null)
+               {
+                  result.AddRange(options);
+               }
+            }
+            catch (Exception ex)
+            {
+               throw _client.ErrorService.ConvertRawServerException(
+                  "Client20_SystemManagementServiceImpl_GetAdvancedSetting_QueryOptions", ex);
+            }
+         }
+         return result.ToArray();
+      }
+
+      /// <summary>
+      /// The host whose configuration manager holds the authentication manager authenticationManager.
+      /// </summary>
+      public VMHostInterop GetHostByAuthenticationManager(Vim.ManagedObjectReference authenticationManager)
+      {
+         List<Vim.EntityViewBase> hosts;
+         try
+         {
+            hosts = _client.ConnectivityService.ViNetClient.FindEntityViews(
+               typeof(Vim.HostSystem), null, null, new[] { "configManager.authenticationManager" });
+         }
+         catch (Exception ex)
+         {
+            throw _client.ErrorService.ConvertRawServerException(
+               "Client20_SystemManagementServiceImpl_GetHostByAuthenticationManager_FindEntityViews", ex);
+         }
+
+         if (hosts != null)
+         {
+            foreach (Vim.HostSystem host in hosts)
+            {
+               if (host.ConfigManager != null && authenticationManager.Equals(host.ConfigManager.AuthenticationManager))
+               {
+                  return MoServiceImpl.CreateSmartLazyMo<VMHostInterop>(_client.MoService.GetUid(host.MoRef));
+               }
+            }
+         }
+         return null;
+      }
+
+      /// <summary>
+      /// The authentication object of a host from the info of its authentication manager: the
+      /// domain, trusted domains and membership status come from the directory store the host is
+      /// joined through, and stay empty when the host is joined to no domain. A null hostUid makes
+      /// the object find its host through the server when the host is first read.
+      /// </summary>
+      public Interop.V1.Host.VMHostAuthenticationInterop CreateVMHostAuthenticationFromInfo(Vim.HostAuthenticationManager authenticationManager, string hostUid)
+      {
+         string domain = null;
+         string[] trustedDomains = null;
+         DomainMembershipStatus? membershipStatus = null;
+
+         if (authenticationManager.Info != null && authenticationManager.Info.AuthConfig != null)
+         {
+            foreach (Vim.HostAuthenticationStoreInfo storeInfo in authenticationManager.Info.AuthConfig)
+            {
+               var directoryInfo = storeInfo as Vim.HostActiveDirectoryInfo;
+               if (directoryInfo != null && directoryInfo.Enabled)
+               {
+                  domain = directoryInfo.JoinedDomain;
+                  trustedDomains = directoryInfo.TrustedDomain;
+                  if (directoryInfo.DomainMembershipStatus != null)
+                  {
+                     membershipStatus = EvteTo.VimAutomation.Sdk.Util10.CommonUtil.ConvertEnumNameBased<DomainMembershipStatus>(
+                        directoryInfo.DomainMembershipStatus);
+                  }
+                  break;
+               }
+            }
+         }
+
+         return new VMHostAuthenticationImpl(hostUid, domain, trustedDomains, membershipStatus,
+            authenticationManager, authenticationManager.MoRef, _client);
+      }
+
       #region SysLog methods
 
       /// <summary>

@@ -35,6 +35,80 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
     public partial class VirtualDeviceServiceImpl : VirtualDeviceService
     {
+        #region Device ids
+
+        /// <summary>
+        /// The Uid of the device with key deviceKey of the virtual machine vmId: the device key is
+        /// unique within its machine only, so the device Uid nests under the machine Uid.
+        /// </summary>
+        public string GetDeviceId(string vmId, string deviceKey)
+        {
+            string vmUid = DistinguishedName.AppendRdn(_client.ConnectionId, "VirtualMachine", vmId);
+            return DistinguishedName.AppendRdn(vmUid, "VirtualDevice", deviceKey);
+        }
+
+        /// <summary>
+        /// Reconnects the network adapter to the port group: a distributed port group backs the
+        /// adapter with a port of its switch, a standard port group with the network of its name.
+        /// The machine of the adapter is reconfigured with this one device edit.
+        /// </summary>
+        public TaskInterop AttachNetworkAdapter(ViCore.Interop.V1.Host.Networking.VirtualPortGroupBaseInterop portgroup, NetworkAdapterInterop adapter)
+        {
+            _client.ConnectivityService.TryVerifyIsConnected();
+            var viNetClient = _client.ConnectivityService.ViNetClient;
+            var card = (VimType.VirtualEthernetCard)adapter.ExtensionData;
+
+            try
+            {
+                if (portgroup is ViCore.Interop.V1.Host.Networking.DistributedPortGroupInterop)
+                {
+                    var portgroupView = new VimType.DistributedVirtualPortgroup(viNetClient, InteropHelper.ConvertToMoRef(portgroup.Id));
+                    portgroupView.UpdateViewData("key", "config.distributedVirtualSwitch");
+                    var switchView = new VimType.DistributedVirtualSwitch(viNetClient, portgroupView.Config.DistributedVirtualSwitch);
+                    switchView.UpdateViewData("uuid");
+                    card.Backing = new VimType.VirtualEthernetCardDistributedVirtualPortBackingInfo
+                    {
+                        Port = new VimType.DistributedVirtualSwitchPortConnection
+                        {
+                            PortgroupKey = portgroupView.Key,
+                            SwitchUuid = switchView.Uuid
+                        }
+                    };
+                }
+                else
+                {
+                    card.Backing = new VimType.VirtualEthernetCardNetworkBackingInfo { DeviceName = portgroup.Name };
+                }
+            }
+            catch (Exception e)
+            {
+                throw _client.ErrorService.ConvertRawServerException("Client20_VirtualDeviceServiceImpl_AttachNetworkAdapter_ViError", e);
+            }
+
+            var deviceChange = new VimType.VirtualDeviceConfigSpec();
+            deviceChange.Operation = VimType.VirtualDeviceConfigSpecOperation.edit;
+            deviceChange.Device = card;
+            var vmConfigSpec = new VimType.VirtualMachineConfigSpec();
+            vmConfigSpec.DeviceChange = new[] { deviceChange };
+
+            var vmView = new VimType.VirtualMachine(viNetClient, InteropHelper.ConvertToMoRef(adapter.ParentId));
+            VimTypes25.ManagedObjectReference taskMoRef;
+            try
+            {
+                taskMoRef = vmView.ReconfigVM_Task(vmConfigSpec);
+            }
+            catch (Exception e)
+            {
+                throw _client.ErrorService.ConvertRawServerException("Client20_VirtualDeviceServiceImpl_AttachNetworkAdapter_ViError", e);
+            }
+
+            return _client.TaskService.GetTaskById(DistinguishedName.AppendRdn(_client.ConnectionId,
+                "Task",
+                InteropHelper.ConvertToStringId(taskMoRef)), (CmdletTaskInfoProvider)null);
+        }
+
+        #endregion
+
         #region SCSI Controller
 
         /// <summary> Add SCSI controller to the virtual machine. </summary>

@@ -549,5 +549,105 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       
       #endregion
 
+      #region Remove and move
+
+      /// <summary>
+      /// The guest OS descriptor with the id guestOsId (case-insensitive) among those the host of
+      /// vm supports, or null when the host does not know the id.
+      /// </summary>
+      public GuestOsDescriptor GetVmGuestOsDescriptor(VirtualMachineInterop vm, string guestOsId)
+      {
+         VirtualMachineConfigOption configOption = _client.ComputeResourceService.TryGetHostConfigOption(vm.VMHostId);
+         if (configOption == null || configOption.GuestOSDescriptor == null)
+         {
+            return null;
+         }
+         foreach (GuestOsDescriptor descriptor in configOption.GuestOSDescriptor)
+         {
+            if (string.Equals(descriptor.Id, guestOsId, StringComparison.OrdinalIgnoreCase))
+            {
+               return descriptor;
+            }
+         }
+         return null;
+      }
+
+      public TaskInterop RemoveVM(VirtualMachineInterop vm, bool deletePermanently, bool isRequestedAsync)
+      {
+         return RemoveVmOrTemplate(vm, deletePermanently, CmdletTaskNameListViCore.REMOVE_VM, isRequestedAsync);
+      }
+
+      public TaskInterop RemoveTemplate(TemplateInterop template, bool deletePermanently, bool isRequestedAsync)
+      {
+         return RemoveVmOrTemplate(template, deletePermanently, CmdletTaskNameListViCore.REMOVE_TEMPLATE, isRequestedAsync);
+      }
+
+      /// <summary>
+      /// Deleting permanently destroys the machine with its files on the server; otherwise the
+      /// machine is only unregistered from the inventory and its files stay on the datastore.
+      /// </summary>
+      private TaskInterop RemoveVmOrTemplate(EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop item, bool deletePermanently, EvteTo.VimAutomation.Sdk.Interop.V1.Task.CmdletTaskName taskName, bool isRequestedAsync)
+      {
+         _client.ConnectivityService.TryVerifyIsConnected();
+         if (deletePermanently)
+         {
+            return _client.MoService.Remove(item,
+               cmdletTaskInfoProvider: task => new CmdletTaskInfoImpl(taskName, isRequestedAsync));
+         }
+
+         var view = new EvteTo.Vim.VirtualMachine(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(item.Id));
+         // Unregistering is synchronous on the server, so it runs inside a client side task.
+         return ClientSideTaskImpl.Run(taskName.ToString(), null,
+            (clientTask, taskResult) =>
+            {
+               try
+               {
+                  view.UnregisterVM();
+               }
+               catch (Exception ex)
+               {
+                  throw _client.ErrorService.ConvertRawServerException("Client20_VMServiceImpl_RemoveVM_ViError", ex);
+               }
+               _client.MoCacheService.InvalidateCacheByType(new Type[] { item.GetType() });
+               return null;
+            });
+      }
+
+      public TaskInterop MoveTemplate(TemplateInterop template, VIContainerInterop destination, bool isRequestedAsync)
+      {
+         _client.ConnectivityService.TryVerifyIsConnected();
+
+         // Templates live in the virtual machine folder of a datacenter, so a datacenter
+         // destination stands for that folder.
+         if (destination is EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Datacenter)
+         {
+            var moveType = new Dictionary<Type, ManagedClassInfo>();
+            moveType.Add(FolderImpl.ClassInfo.Type, FolderImpl.ClassInfo);
+
+            destination = new ContainerGetter<FolderInterop>()
+               .Get(_client, new List<EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop>(new EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop[] { destination }), false, null, new[] { "vm" }, moveType)
+               .CollectStreamToList()[0];
+         }
+
+         var folder = new EvteTo.Vim.Folder(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(destination.Id));
+         TaskInterop task;
+         try
+         {
+            ManagedObjectReference moveTask = folder.MoveIntoFolder_Task(new[] { InteropHelper.ConvertToMoRef(template.Id) });
+            task = _client.TaskService.GetTaskById(_client.MoService.MoRefToUid(moveTask, "Task"),
+               cmdletTaskInfoProvider: t => new CmdletTaskInfoImpl(CmdletTaskNameListViCore.MOVE_TEMPLATE, isRequestedAsync));
+         }
+         catch (Exception ex)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_VMServiceImpl_MoveTemplate_ViError", ex);
+         }
+
+         // Once the move completes, the result is the template re-read at its new place.
+         return ClientSideTaskImpl.Run(null, task, null,
+            (clientTask, taskResult) => _client.MoService.GetMoById<TemplateInterop>(template.Id));
+      }
+
+      #endregion
+
    }
 }

@@ -17,6 +17,14 @@ namespace EvteTo.Vim
       public bool Enabled { get; set; }
    }
 
+   /// <summary>Data object <c>HostActiveDirectoryInfo</c>: the directory domain a host is joined to.</summary>
+   public class HostActiveDirectoryInfo : HostAuthenticationStoreInfo
+   {
+      public string JoinedDomain { get; set; }
+      public string[] TrustedDomain { get; set; }
+      public string DomainMembershipStatus { get; set; }
+   }
+
    /// <summary>Data object <c>HostAutoStartManagerConfig</c>.</summary>
    public class HostAutoStartManagerConfig
    {

@@ -897,6 +897,11 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference[] Vm { get; set; }
 
+      public void MoveIntoResourcePool(ManagedObjectReference[] list)
+      {
+         InvokeMethod("MoveIntoResourcePool", new object[] { list });
+      }
+
       public ManagedObjectReference CreateChildVM_Task(VirtualMachineConfigSpec config, ManagedObjectReference host)
       {
          return (ManagedObjectReference)InvokeMethod("CreateChildVM_Task", new object[] { config, host });
@@ -1119,6 +1124,11 @@ namespace EvteTo.Vim
       public ManagedObjectReference CreateSnapshot_Task(string name, string description, bool memory, bool quiesce)
       {
          return (ManagedObjectReference)InvokeMethod("CreateSnapshot_Task", new object[] { name, description, memory, quiesce });
+      }
+
+      public void UnregisterVM()
+      {
+         InvokeMethod("UnregisterVM");
       }
 
       public void MarkAsTemplate()

@@ -107,6 +107,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking
          }
       }
 
+      /// <summary>
+      /// An adapter on a distributed port group is backed by the port group key, so the key is the
+      /// label adapters are matched against.
+      /// </summary>
+      public string IdLabel {
+         [DebuggerStepThrough]
+         get {
+            return Key;
+         }
+      }
+
       public string Notes {
          [DebuggerStepThrough]
          get {

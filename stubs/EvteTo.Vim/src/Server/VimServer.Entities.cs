@@ -165,6 +165,38 @@ namespace EvteTo.Vim.Server
          host.Get<HostRuntimeInfo>("runtime").ConnectionState = connected ? HostSystemConnectionState.connected : HostSystemConnectionState.disconnected;
       }
 
+      private object ResourcePool_MoveIntoResourcePool(MoObject self, ManagedObjectReference[] list)
+      {
+         ManagedObjectReference owner = self.Get<ManagedObjectReference>("owner");
+         foreach (ManagedObjectReference moved in list ?? new ManagedObjectReference[0])
+         {
+            MoObject entity = Find(moved);
+            if (entity.IsA("ResourcePool"))
+            {
+               if (!Equals(entity.Get<ManagedObjectReference>("owner"), owner))
+               {
+                  throw Fault(new InvalidArgument { InvalidProperty = "list" }, "A resource pool cannot be moved to another compute resource.");
+               }
+               if (Subtree(entity).Contains(self))
+               {
+                  throw Fault(new InvalidArgument { InvalidProperty = "list" }, "A resource pool cannot be moved into itself.");
+               }
+               CheckUniqueName(self, entity.Name, entity);
+               entity.Parent = self.Ref;
+            }
+            else if (entity.IsA("VirtualMachine"))
+            {
+               entity.Props["resourcePool"] = self.Ref;
+            }
+            else
+            {
+               throw Fault(new InvalidArgument { InvalidProperty = "list" }, entity.Name + " cannot be moved into a resource pool.");
+            }
+            LogEvent("Moved " + entity.Name + " to " + self.Name);
+         }
+         return null;
+      }
+
       private MoObject CreatePool(MoObject owner)
       {
          MoObject pool = Add("ResourcePool", null, "resgroup");

@@ -517,6 +517,18 @@ namespace EvteTo.Vim.Server
          }
       }
 
+      private object VirtualMachine_UnregisterVM(MoObject self)
+      {
+         // The machine leaves the inventory; its disk files stay on the datastore.
+         foreach (MoObject snapshot in Referring("VirtualMachineSnapshot", "vm", self).ToList())
+         {
+            Remove(snapshot);
+         }
+         Remove(self);
+         LogEvent("Unregistered " + self.Name);
+         return null;
+      }
+
       private object VirtualMachine_MarkAsTemplate(MoObject self)
       {
          var runtime = self.Get<VirtualMachineRuntimeInfo>("runtime");
