@@ -49,7 +49,7 @@ namespace EvteTo.OMServer.StandIn
       /// <param name="dataFile">The data file; null for the sample data beside the assembly.</param>
       public OMServerStandIn(string dataFile = null)
       {
-         State = new OMServerState(dataFile ?? Path.Combine(AppContext.BaseDirectory, DataFileName));
+         State = new OMServerState(dataFile ?? Path.Combine(Path.GetDirectoryName(typeof(OMServerStandIn).Assembly.Location), DataFileName));
          _certificate = CreateCertificate();
          string setting = Environment.GetEnvironmentVariable(PortSetting);
          int port = string.IsNullOrEmpty(setting) ? 0 : int.Parse(setting, CultureInfo.InvariantCulture);

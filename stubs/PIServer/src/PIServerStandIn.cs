@@ -45,7 +45,7 @@ namespace EvteTo.PIServer.StandIn
       /// <param name="dataFile">The data file; null for the sample data beside the assembly.</param>
       public PIServerStandIn(string dataFile = null)
       {
-         State = new PIServerState(dataFile ?? Path.Combine(AppContext.BaseDirectory, DataFileName));
+         State = new PIServerState(dataFile ?? Path.Combine(Path.GetDirectoryName(typeof(PIServerStandIn).Assembly.Location), DataFileName));
          Port = ListenerPort();
          _listener.Prefixes.Add(Url + "/");
          _listener.Start();
