@@ -70,6 +70,17 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       Type GetClientType(float apiVersion);
 
       Type GetLeastClientType();
+
+      /// <summary>
+      /// Logs in to each server (user/password, or the session id to reuse) and returns the connected servers.
+      /// </summary>
+      List<VIServerInterop> ConnectViServer(IList<string> server, int? port, string protocol, string user, string password, string sessionId,
+         IViServerCertificateValidationManager certificateValidator, CredentialPromptCallback credentialPromptCallback, ServerConnectedCallback callback);
+
+      /// <summary>
+      /// The name of the session variable that holds the default server.
+      /// </summary>
+      string DefaultVIServerVariableName { get; }
    }
 
    /// <summary>
