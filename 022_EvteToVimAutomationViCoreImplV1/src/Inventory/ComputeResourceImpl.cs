@@ -96,13 +96,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
       #region Constructors
       static ComputeResourceImpl()
       {
-         // Registers the server properties to retrieve. The -1 cast is passed as the version of
-         // every listed property.
+         // Registers the server properties to retrieve, each read whatever the server version.
          s_classInfo = new ManagedClassInfo("ComputeResource", typeof(ComputeResourceImpl), "ComputeResource", new Dictionary<string, EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion>());
-         s_classInfo.Properties.Add("environmentBrowser", (EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion)(-1));
-         s_classInfo.Properties.Add("resourcePool", (EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion)(-1));
-         s_classInfo.Properties.Add("host", (EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion)(-1));
-         s_classInfo.Properties.Add("parent", (EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion)(-1));
+         s_classInfo.Properties.Add("environmentBrowser", EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Unknown);
+         s_classInfo.Properties.Add("resourcePool", EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Unknown);
+         s_classInfo.Properties.Add("host", EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Unknown);
+         s_classInfo.Properties.Add("parent", EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Unknown);
       }
 
       /// <summary>

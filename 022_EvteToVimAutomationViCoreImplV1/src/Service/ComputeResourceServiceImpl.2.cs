@@ -641,6 +641,55 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       #endregion
 
+      #region Conversions and checks
+
+      private static readonly string[] s_isolationResponseApiNames = { "powerOff", "none", "shutdown", "clusterIsolationResponse" };
+      private static readonly string[] s_swapfilePolicyApiNames = { "hostLocal", "vmDirectory", "inherit" };
+
+      /// <summary>
+      /// The HA isolation response for its server name; null for a name the server did not set.
+      /// </summary>
+      internal static HAIsolationResponse? HAIsolationResponseFromApiType(string value)
+      {
+         int index = Array.IndexOf(s_isolationResponseApiNames, value);
+         return index < 0 ? (HAIsolationResponse?)null : (HAIsolationResponse)index;
+      }
+
+      internal static string HAIsolationResponseToApiType(HAIsolationResponse value)
+      {
+         return s_isolationResponseApiNames[(int)value];
+      }
+
+      /// <summary>
+      /// The swap file policy for its server name; null for a name the server did not set.
+      /// </summary>
+      internal static VMSwapfilePolicy? VMSwapfilePolicyFromApiType(string value)
+      {
+         int index = Array.IndexOf(s_swapfilePolicyApiNames, value);
+         return index < 0 ? (VMSwapfilePolicy?)null : (VMSwapfilePolicy)index;
+      }
+
+      internal static string VMSwapfilePolicyToApiType(VMSwapfilePolicy value)
+      {
+         return s_swapfilePolicyApiNames[(int)value];
+      }
+
+      /// <summary>
+      /// HA tolerates the failure of 1 to 4 hosts.
+      /// </summary>
+      private void TryValidateHaFailoverLevel(int haFailoverLevel)
+      {
+         if (haFailoverLevel < 1 || haFailoverLevel > 4)
+         {
+            throw Sdk.Util10.ErrorHandling.ExceptionHelper.CreateClientSideException(
+               "Client20_ComputeResourceServiceImpl_TryValidateHaFailoverLevel_OutOfRange", VimException.ErrorCategory.InvalidArgument,
+               haFailoverLevel, null, typeof(InvalidArgument), Sdk.Util10.ErrorHandling.ResourceHelper.ResourceService, _client.ConnectionId,
+               new object[] { haFailoverLevel });
+         }
+      }
+
+      #endregion
+
       #endregion
    }
 }

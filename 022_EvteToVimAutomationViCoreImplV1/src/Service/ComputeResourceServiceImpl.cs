@@ -353,7 +353,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
 
          TaskInterop task;
-         if (destination is Cluster)
+         if (destination is ClusterInterop)
          {
             var previousParent = ((InventoryItemImpl) hostToMove).GetNearestParentOfType<ClusterInterop>("ClusterComputeResource");
             // Moving a host into the cluster it already belongs to returns null instead of a task,

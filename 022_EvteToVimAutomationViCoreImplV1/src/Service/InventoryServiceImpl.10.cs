@@ -8,6 +8,8 @@ using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Impl.V1.AnnotationManagement;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
+using EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement;
+using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.AnnotationManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
@@ -37,7 +39,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          if (clusters == null)
          {
             // Get the Stream of HA enabled clusters at first
-            NameValueCollection requiredProperties = new NameValueCollection();
+            var requiredProperties = new Dictionary<string, string>();
             // The server-side filter keeps only HA-enabled clusters, so the recursive call below
             // never hits the HA check.
             requiredProperties.Add("configuration.dasConfig.enabled", "true");
@@ -54,7 +56,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                   // The cast picks the overload that takes a single cluster, not this array
                   // overload.
-                  foreach (var host in GetHAPrimaryVMHostStream((ClusterInterop)cluster)) 
+                  foreach (var host in GetClusterPrimaryHosts(cluster)) 
                   {
                      yield return host;
                   }
@@ -71,7 +73,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                // returns rather than the caller's instance.
                var cluster = _client.MoService.GetMoById<ClusterInterop>(((VIObject)c).Id);
 
-               if (((Cluster)cluster).HAEnabled != true)
+               if (((Types.V1.Inventory.Cluster)cluster).HAEnabled != true)
                {
                   VimException e = ExceptionHelper.CreateClientSideException(
                      "Client20_InventoryServiceImpl_GetHAPrimaryVMHost_HAClusterRequired",
@@ -88,7 +90,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                   continue; // Skip this cluster as the argument condition was not met
                }
 
-               foreach (var h in GetHAPrimaryVMHostStream(cluster)) 
+               foreach (var h in GetClusterPrimaryHosts(cluster)) 
                {
                   yield return h;
                }
@@ -192,6 +194,24 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                }
             }
          }
+      }
+
+      /// <summary>
+      /// The objects of type vimType (datacenters or datastores) under the containers of
+      /// objectList (the whole inventory when it has none) whose ids match idList or whose names
+      /// match nameList; objectList itself when neither list is given.
+      /// </summary>
+      public IList<ViCore.Interop.V1.VIObjectCoreInterop> GetEntityList(VimType vimType, IList<ViCore.Interop.V1.VIObjectCoreInterop> objectList, IList<string> nameList, string[] idList, ViObjectPropertyReference propertyReference)
+      {
+         if ((nameList == null || nameList.Count == 0) && (idList == null || idList.Length == 0))
+         {
+            return objectList;
+         }
+         var classInfo = vimType == VimType.DataCenter ? DatacenterImpl.ClassInfo : DatastoreImpl.ClassInfo;
+         var containers = objectList == null ? null : objectList.OfType<VIObjectInterop>().ToList();
+         return new ContainerGetter<VIObjectInterop>().Get(_client, containers, true, idList, nameList,
+            new Dictionary<Type, ManagedClassInfo> { { classInfo.Type, classInfo } })
+            .Cast<ViCore.Interop.V1.VIObjectCoreInterop>().ToList();
       }
 
       /// <summary>

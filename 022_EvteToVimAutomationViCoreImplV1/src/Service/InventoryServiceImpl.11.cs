@@ -65,7 +65,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                                                      null, // ids
                                                      new VIContainerInterop[] { cluster }, // containers
                                                      true,
-                                                     null, // storage
+                                                     (IList<Interop.V1.DatastoreManagement.StorageResourceInterop>)null, // storage
                                                      null, // states
                                                      null, // resource pools
                                                      null)) // vms

@@ -52,7 +52,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                         { FolderImpl.ClassInfo.Type, FolderImpl.ClassInfo }
                     };
                     var ids = new List<VIContainerInterop> { parentContainer };
-                    parentContainer = getter.Get(_client, CommonUtil.UpcastList(ids), false, null, new[] { "host" }, classInfo).CollectStreamToList()[0];
+                    parentContainer = getter.Get(_client, CommonUtil.UpcastList<VIContainerInterop, VIObjectInterop>(ids), false, null, new[] { "host" }, classInfo).CollectStreamToList()[0];
                 }
 
                 // The name is encoded before it is sent to the server. Rename in SetFolder applies
@@ -268,7 +268,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             var getter = new ContainerGetter<ResourcePoolInterop>();
 
             IEnumerable<ResourcePoolInterop> resourcePools = getter.Get(_client,
-                                                                      CommonUtil.UpcastList(containers),
+                                                                      CommonUtil.UpcastList<VIContainerInterop, VIObjectInterop>(containers),
                                                                       recurse,
                                                                       id,
                                                                       name,
@@ -320,7 +320,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             var getter = new ContainerGetter<VAppInterop>();
 
             IEnumerable<VAppInterop> vapps = getter.Get(_client,
-                                                       CommonUtil.UpcastList(containers),
+                                                       CommonUtil.UpcastList<VIContainerInterop, VIObjectInterop>(containers),
                                                        recurse, id, name,
                                                        vappClassInfo);
             return vapps;
@@ -360,7 +360,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
         public List<VirtualMachineInterop> GetVM(string[] id, string[] persistentIdList, string[] name, List<VIContainerInterop> containers, bool recurse, DatastoreInterop[] datastoreList, List<DistributedSwitchInterop> distributedSwitchList)
         {
-            List<VIObjectInterop> containersToUse = CommonUtil.UpcastList(containers);
+            List<VIObjectInterop> containersToUse = CommonUtil.UpcastList<VIContainerInterop, VIObjectInterop>(containers);
 
             // Datastores and distributed switches are appended as extra containers. This lets a
             // single container query return VMs related to any of them.
@@ -453,6 +453,39 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             }
 
             return TaggingService.FilterStreamByTag(vmList, tagList);
+        }
+
+        /// <summary>
+        /// The virtual machines in the hosts or clusters (Parent) or on the datastores (Datastore)
+        /// of containerList that carry the tags.
+        /// </summary>
+        private IEnumerable<VirtualMachineInterop> GetVMStreamByContainerAndTag(List<VIObjectInterop> containerList,
+            IList<TagInterop> tagList, VMContainerType containerType)
+        {
+            IEnumerable<VIObjectInterop> vmList;
+            if (containerType == VMContainerType.Parent)
+            {
+                vmList = _client.MoService.GetMoListRelatedObjects(VirtualMachineImpl.ClassInfo.MoPath,
+                    CommonUtil.CloneList(containerList.CastStream<VIContainerInterop>()), false);
+            }
+            else
+            {
+                var idList = new List<string>();
+                foreach (var datastore in containerList)
+                {
+                    var vmMoRefs = (ManagedObjectReference[])_client.MoService.GetMoSingleProperty(datastore.Id, "vm");
+                    idList.AddRange((vmMoRefs ?? new ManagedObjectReference[0]).Select(InteropHelper.ConvertToStringId));
+                }
+                vmList = GetVMStream(idList);
+            }
+
+            foreach (VirtualMachineInterop vm in vmList)
+            {
+                if (TaggingService.IsObjectTaggedBy(vm, tagList))
+                {
+                    yield return vm;
+                }
+            }
         }
         #endregion
     }

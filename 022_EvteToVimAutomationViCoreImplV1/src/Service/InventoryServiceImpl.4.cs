@@ -431,7 +431,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             else if (item is FolderInterop)
             {
                 // Folders are removed without force.
-                task = RemoveFolder((FolderInterop)item, force: false, isRequestedAsync: isRequestedAsync);
+                task = RemoveFolder((FolderInterop)item, deleteFromDisk: false, isRequestedAsync: isRequestedAsync);
             }
             else if (item is ResourcePoolInterop)
             {

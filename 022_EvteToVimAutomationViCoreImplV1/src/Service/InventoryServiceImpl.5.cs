@@ -211,7 +211,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <param name="entity">Entity (inventory item) for whom Custom Attributes are searched.</param>
       private IEnumerable<AnnotationInterop> GetAnnotationValue(InventoryItemInterop entity)
       {
-         return GetAnnotationValueStateMachine.Run(_client, entity);
+         return GetAnnotationInteropStream(entity);
       }
 
       /// <summary>

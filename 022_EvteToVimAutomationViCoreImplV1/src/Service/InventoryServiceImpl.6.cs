@@ -7,6 +7,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
+using EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement;
@@ -689,7 +690,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
         {
             // The name is checked before any server call, so a duplicate name fails without
             // changing the server.
-            TryValidateUniqueRoleName(name);
+            TryValidateUniqueRoleName(name, null);
 
             var authorizationManager = GetAuthorizationManager();
             var privileges = GetPrivilegeIdList(privilegeList);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Inventory;
+using EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement;
@@ -17,6 +18,7 @@ using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
 
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using ExceptionHelper = EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ExceptionHelper;
@@ -670,7 +672,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       public EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VMHost[] GetHAPrimaryVMHost(EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Cluster cluster)
       {
-          return CommonUtil.CollectStreamToArray(GetHAPrimaryVMHostStream((ClusterInterop)cluster));
+          return CommonUtil.CollectStreamToArray(GetClusterPrimaryHosts((ClusterInterop)cluster));
       }
 
       #endregion HA management

@@ -454,7 +454,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             List<VIContainerInterop> containers, bool recurse)
         {
             // A null type filter passes folders of every type.
-            return GetFolder(id, name, containers, recurse, null);
+            return GetFolder(id, name, containers, recurse, null).CollectStreamToList();
         }
 
 
@@ -465,8 +465,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
         {
             // The type filter runs after the id, name and container query, on the streamed
             // results.
-            foreach (FolderInterop folder in GetInventory(new[] {typeof (FolderInterop)}, id, name, containers, recurse)
-                .CastStream<FolderInterop>().FilterFolderByType(folderTypeFilter))
+            foreach (FolderInterop folder in GetFolder(id, name, containers, recurse, folderTypeFilter))
                 yield return folder;
         }
 

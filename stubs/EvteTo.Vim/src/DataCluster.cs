@@ -56,6 +56,7 @@ namespace EvteTo.Vim
       public ClusterDrsConfigInfo DrsConfig { get; set; }
       public ClusterDasVmConfigSpec[] DasVmConfigSpec { get; set; }
       public ClusterDrsVmConfigSpec[] DrsVmConfigSpec { get; set; }
+      public VsanClusterConfigInfo VsanConfig { get; set; }
    }
 
    /// <summary>Data object <c>ClusterDasVmConfigInfo</c>: the HA settings of one virtual machine.</summary>

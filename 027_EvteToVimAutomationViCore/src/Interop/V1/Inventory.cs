@@ -6,7 +6,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Inventory
    /// <summary>
    /// The interop side of <see cref="VIContainer"/>.
    /// </summary>
-   public interface VIContainerInterop : VIObjectInterop, VIContainer
+   public interface VIContainerInterop : InventoryItemInterop, VIContainer
    {
       new string Name { get; }
 

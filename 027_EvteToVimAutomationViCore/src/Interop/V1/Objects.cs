@@ -41,29 +41,29 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement
       bool Propagate { get; }
    }
 
-   public interface PrivilegeItemInterop : VIObjectCore
+   public interface PrivilegeInterop : VIObjectCore
    {
       string Id { get; }
 
       string Name { get; }
+   }
 
+   public interface PrivilegeItemInterop : PrivilegeInterop
+   {
       string ParentGroupId { get; }
    }
 
-   public interface PrivilegeInterop : PrivilegeItemInterop
+   public interface PrivilegeGroupInterop : PrivilegeInterop
    {
+      /// <summary>
+      /// The ids of the privileges of the group.
+      /// </summary>
+      string[] PrivilegeList { get; }
    }
 
-   public interface PrivilegeGroupInterop : PrivilegeItemInterop
+   public interface RoleInterop : VIObjectCore, NamedObject
    {
-      PrivilegeItemInterop[] PrivilegeList { get; }
-   }
-
-   public interface RoleInterop : VIObjectCore
-   {
-      string Id { get; }
-
-      string Name { get; }
+      int Id { get; }
 
       /// <summary>
       /// The ids of the privileges of the role.

@@ -260,4 +260,23 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling
       {
       }
    }
+
+   /// <summary>
+   /// The hosts of a cluster cannot take the EVC mode asked for it.
+   /// </summary>
+   public class EVCAdmissionFailedCPUModelForMode : MethodFault
+   {
+      public EVCAdmissionFailedCPUModelForMode(string errorId, ErrorCategory errorCategory, string message, VimExceptionSeverity severity,
+         object targetObject, Exception innerException, string recommendedAction, string connectionId,
+         Exception faultCause, string[] faultMessage, object host, string hostName, Exception[] faults, string currentEVCModeKey)
+         : base(errorId, errorCategory, message, severity, targetObject, innerException, recommendedAction, connectionId, faultCause, faultMessage)
+      {
+         CurrentEVCModeKey = currentEVCModeKey;
+      }
+
+      /// <summary>
+      /// The EVC mode that was asked.
+      /// </summary>
+      public string CurrentEVCModeKey { get; private set; }
+   }
 }

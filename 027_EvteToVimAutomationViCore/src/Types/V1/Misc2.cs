@@ -11,6 +11,9 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1
    /// </summary>
    public enum VMSwapfilePolicy
    {
+      InHostDatastore,
+      WithVM,
+      Inherit
    }
 
    /// <summary>
@@ -115,11 +118,10 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Cluster
    }
 
    /// <summary>
-   /// The changes to apply to a cluster.
+   /// A change to apply to the configuration spec of a cluster, given the cluster view before
+   /// the change.
    /// </summary>
-   public class ClusterConfigUpdate
-   {
-   }
+   public delegate void ClusterConfigUpdate(EvteTo.Vim.ClusterConfigSpecEx spec, EvteTo.Vim.ClusterComputeResource initialState);
 }
 
 namespace EvteTo.VimAutomation.ViCore.Types.V1.ComputeResource

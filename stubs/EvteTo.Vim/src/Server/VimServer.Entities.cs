@@ -269,6 +269,7 @@ namespace EvteTo.Vim.Server
                clusterInfo.DasConfig = MergeOrSet(clusterInfo.DasConfig, clusterSpec.DasConfig);
                clusterInfo.DrsConfig = MergeOrSet(clusterInfo.DrsConfig, clusterSpec.DrsConfig);
                clusterInfo.DpmConfigInfo = MergeOrSet(clusterInfo.DpmConfigInfo, clusterSpec.DpmConfig);
+               clusterInfo.VsanConfigInfo = MergeOrSet(clusterInfo.VsanConfigInfo, clusterSpec.VsanConfig);
                ClusterDasConfigInfo das = clusterInfo.DasConfig;
                if (das?.Enabled == true && das.AdmissionControlEnabled == true && das.AdmissionControlPolicy is ClusterFailoverLevelAdmissionControlPolicy failover
                   && failover.FailoverLevel >= Math.Max(1, HostsOf(self).Count()))
