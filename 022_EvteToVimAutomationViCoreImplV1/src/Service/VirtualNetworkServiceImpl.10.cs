@@ -60,7 +60,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                      // the bridge only when NICs remain.
                      var hostVirSwitchConfig = new HostVirtualSwitchConfig
                      {
-                        ChangeOperation = ConfigChangeOperation.edit.ToString(),
+                        ChangeOperation = HostConfigChangeOperation.edit.ToString(),
                         Name = hostVirtualSwitch.Name,
                         Spec = new HostVirtualSwitchSpec
                         {
@@ -115,7 +115,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                   {
                      var newProxySwitchConfig = new HostProxySwitchConfig
                      {
-                        ChangeOperation = ConfigChangeOperation.edit.ToString(),
+                        ChangeOperation = HostConfigChangeOperation.edit.ToString(),
                         Uuid = hostProxySwitch.DvsUuid,
                         Spec = new HostProxySwitchSpec
                         {
@@ -322,7 +322,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             config.Vswitch = new HostVirtualSwitchConfig[1];
             var vswitch = new HostVirtualSwitchConfig();
             config.Vswitch[0] = vswitch;
-            vswitch.ChangeOperation = ConfigChangeOperation.edit.ToString();
+            vswitch.ChangeOperation = HostConfigChangeOperation.edit.ToString();
             vswitch.Name = virtualSwitch.Name;
             vswitch.Spec = new HostVirtualSwitchSpec();
             vswitch.Spec.NumPorts = virtualSwitch.Spec.NumPorts;
@@ -420,9 +420,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          foreach (var eachAdapter in networkAdapters)
          {
             HostPortGroup hostPortGroup = null;
-            if (((VirtualDeviceInterop) eachAdapter).Backing is EvteTo.Vim.VirtualEthernetCardNetworkBackingInfo)
+            if (((Vim.VirtualDevice)eachAdapter.ExtensionData).Backing is EvteTo.Vim.VirtualEthernetCardNetworkBackingInfo)
             {
-               VirtualEthernetCardNetworkBackingInfo networkBacking = (VirtualEthernetCardNetworkBackingInfo)eachAdapter.Backing;
+               VirtualEthernetCardNetworkBackingInfo networkBacking = (VirtualEthernetCardNetworkBackingInfo)((Vim.VirtualDevice)eachAdapter.ExtensionData).Backing;
                name = networkBacking.DeviceName;
                if (hostPort != null)
                {

@@ -53,7 +53,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                {
                   // Adapters with a non-standard backing, such as a distributed port, leave this
                   // null and yield nothing.
-                  var networkPortGroup = networkAdapter.ExtensionData.Backing
+                  var networkPortGroup = ((Vim.VirtualDevice)networkAdapter.ExtensionData).Backing
                         as VirtualEthernetCardNetworkBackingInfo;
 
                   // In the Key, the PortGroup (Managed Object reference) ends with the Network Name
@@ -109,61 +109,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       public IEnumerable<DistributedPortGroupInterop> GetDistributedPortGroupList(DatacenterInterop datacenter)
       {
-         PropertyFilterSpec propertyFilterSpec = getDistributedPortGroupFilterSpec(datacenter != null ? datacenter.Id : null);
+         PropertyFilterSpec propertyFilterSpec = GetDvNetworkFilterSpec(datacenter != null ? InteropHelper.ConvertToMoRef(datacenter.Id) : null, true);
          // Datacenter data is looked up per port group only when no datacenter was given; with a
          // datacenter the scope is already known.
          bool extractDatacenterData = datacenter != null ? false : true;
-         return GetDistributedPortGroupList(propertyFilterSpec, extractDatacenterData);
+         return GetDistributedPortgroup(propertyFilterSpec, extractDatacenterData);
       }
-
-      /// <summary>
-      /// Retrieves the distributed port groups matched by the property filter spec
-      /// </summary>
-      /// <param name="propertyFilterSpec">Filter spec selecting the distributed port groups</param>
-      /// <param name="extractDatacenterData">Whether to look up the datacenter of each port group</param>
-      /// <returns>The distributed port groups</returns>
-      private IEnumerable<DistributedPortGroupInterop> GetDistributedPortGroupList(PropertyFilterSpec propertyFilterSpec,
-         bool extractDatacenterData)
-      {
-         // Create datacenter id and object reference opbject for caching results           
-         var dvpgMap = new Dictionary<string, DistributedPortGroupInterop>();
-         VimClient viclient = _client;
-         // The stream is enumerated more than once: by PopulateNetKeys, by the loop below and by
-         // getExtendedDataforDVPortGroup.
-         IEnumerable<ObjectContent> propCollList = viclient.QueryService.RetrievePropertiesStream(propertyFilterSpec);
-         // Create a map of netkey vs. network id to cache the vlan ids per network per distributed switch
-         var netkeyMap = PopulateNetKeys(propCollList);
-         if (null != propCollList)
-         {
-            // Populate the dvp list in dvpgMap
-            foreach (ObjectContent oc in propCollList)
-            {
-               Dictionary<string, object> dict = MoGetterHelper.ExtractProperties(oc.PropSet);
-               // Add throws on a duplicate id, so every returned object is assumed to appear once
-               // in the stream.
-               dvpgMap.Add(oc.Obj.ToString(), createDistributedPortGroupInterop(oc, netkeyMap));
-            }
-
-            // Get extended data for the dvp  
-            getExtendedDataforDVPortGroup(dvpgMap, propCollList);
-            // Extract the datacenter for each dvp  
-            if (extractDatacenterData)
-            {
-               // Runs after every port group is in the map, so the lookup sees the whole set at
-               // once.
-               getDatacenterForDVPort(dvpgMap);
-            }
-
-            // Emitting the dvp list
-            foreach (DistributedPortGroupInterop dvp in dvpgMap.Values)
-            {
-               // Results are emitted only after the full stream is read, unlike the lazy per-host
-               // emission in GetVirtualPortGroupList.
-               yield return dvp;
-            }
-         }
-      }
-
 
       #region Helpers
       internal IEnumerable<VirtualPortGroupInterop> GetVirtualPortGroupByVirtualSwitch(string virtualSwitchKey,

@@ -162,7 +162,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                IEnumerable<DistributedSwitchInterop> distributedSwitches =
                   container == null && advancedFilterFeatures ?
-                  GetDistributedSwitchByIdList(simpleIdList.ToArray()) : GetDistributedSwitch(containerMoRef);
+                  GetDistributedSwitchById(simpleIdList.ToArray()) : GetDistributedSwitch(containerMoRef);
 
                // Upcast stream
                stream = CommonUtil.UpcastStream<DistributedSwitchInterop, VirtualSwitchBaseInterop>(distributedSwitches);
@@ -199,7 +199,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                // Distributed switches come before standard ones. When only standard is requested,
                // the stream is the standard stream alone, which may be null.
-               stream = stream != null ? CommonUtil.ConcatenateIterators(stream, standardSwitches) :
+               stream = stream != null ? stream.Concat(standardSwitches ?? Enumerable.Empty<VirtualSwitchBaseInterop>()) :
                   standardSwitches;
             }
 
@@ -227,14 +227,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
 
          // Check whether the container is write-valid      
-         if (!CommonUtil.IsLocationOfType<VMHostInterop>(container) ||
-             CommonUtil.IsInvalidLocation(container))
+         if (!(container is VIContainerInterop || container is VirtualMachineInterop))
          {
             var errorMessage = String.Format(
                Resources.Strings.Client20_VirtualNetworkServiceImpl_GetVirtualSwitch_AllowedTypes, container.ExtensionData.GetType().Name);
             var exception = new ArgumentException(errorMessage);
-            var innerException = new ParameterBindingException(
-               exception, "", "", "", "", "Location", "");
+            var innerException = new ParameterBindingException(errorMessage, exception);
             CoreServiceFactory.CoreService.ErrorService.ProcessError(innerException);
 
             return false;
@@ -291,12 +289,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                      var parentContainerNotFoundException = ExceptionHelper.CreateServerWrapperException(
                          "Client20_VirtualNetworkServiceImpl_GetVirtualSwitch_ContainerNotFound",
                          Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.Fault,
-                         exceptionForDataContainer: null,
+                         targetObject: null,
                          innerException: ex,
-                         nativeExceptionType: typeof(VimException),
+                         exceptionType: typeof(VimException),
                          resourceService: ResourceHelper.ResourceService,
                          connectionId: _client.ConnectionId,
-                         exceptionArgs: new object[] { ((VIObject)container).Name });
+                         msgArgs: new object[] { ((VIObject)container).Name });
 
                      CoreServiceFactory.CoreService.ErrorService.ProcessError(parentContainerNotFoundException);
                   }
@@ -348,59 +346,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public IEnumerable<DistributedSwitchInterop>
          GetDistributedSwitch(ManagedObjectReference containerMoRef)
       {
-         PropertyFilterSpec spec = _client.SearchService.BuildSearchSpec(
-                null, // MoRef
-                null, // lvl
-                new[] { typeof(EvtetoDistributedVirtualSwitch).Name }.ToList(),
-                DistributedSwitchImpl.PropList,
-                containerMoRef);
-
-         IEnumerable<ObjectContent> results = _client.QueryService.RetrievePropertiesStream(new[] { spec });
-
-         if (results != null)
-         {
-            foreach (var objectContent in results)
-            {
-               var propertyEntryValues = MoGetterHelper.ExtractProperties(objectContent.PropSet);
-
-               // The product spec is cast without a presence check, so the property list must
-               // include the version property.
-               var vdsProductInfo = (EvteTo.Vim.DistributedVirtualSwitchProductSpec)propertyEntryValues[DistributedSwitchImpl.vdsProductInfoProp];
-
-               Type vdsInteropType = typeof(DistributedSwitchInterop);
-               string productVersion = vdsProductInfo.Version;
-
-               // The ranges are checked from the newest down. Example: version "6.7.0" fails the
-               // 7.x check and selects Dvs55. Versions of 8.0.0 or above match no branch and keep
-               // the base interop type.
-               if (CommonUtil.IsHigherOrEqualVersion(productVersion, "7.0.0") &&
-                CommonUtil.IsLowerVersion(productVersion, "8.0.0"))
-               {
-                  vdsInteropType = typeof(EvteTo.Vds.Dvs60.DistributedSwitchInterop);
-               }
-               else if (CommonUtil.IsHigherOrEqualVersion(productVersion, "6.5.0") &&
-                CommonUtil.IsLowerVersion(productVersion, "7.0.0"))
-               {
-                  vdsInteropType = typeof(EvteTo.Vds.Dvs55.DistributedSwitchInterop);
-               }
-               else if (CommonUtil.IsHigherOrEqualVersion(productVersion, "6.0.0") &&
-                 CommonUtil.IsLowerVersion(productVersion, "6.5.0"))
-               {
-                  vdsInteropType = typeof(EvteTo.Vds.Dvs51.DistributedSwitchInterop);
-               }
-               else if (CommonUtil.IsLowerVersion(productVersion, "6.0.0"))
-               {
-                  vdsInteropType = typeof(EvteTo.Vds.Dvs50.DistributedSwitchInterop);
-               }
-
-               DistributedSwitchImpl dsImpl = new DistributedSwitchImpl((EvtetoDistributedVirtualSwitch)objectContent.Obj, propertyEntryValues, vdsInteropType);
-
-               // The connection is attached before the switch is yielded, so callers always
-               // receive an object bound to the current connection.
-               dsImpl.AttachToConnection(_client.ConnectionId);
-               yield return dsImpl;
-            }
-         }
+         // Each switch is yielded once, with the datacenter its port groups belong to.
+         return InitDistributedSwitchList(containerMoRef);
       }
 
       /// <summary>
@@ -420,34 +367,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
       }
 
-      /// <summary>
-      /// Get a distributed virtual switch by a specified id.
-      /// </summary>
-      /// 
-      /// <returns>
-      /// An Distributed virtual switch object that represents the virtual switch.
-      /// </returns>  
-      internal IEnumerable<DistributedSwitchInterop> GetDistributedSwitchByIdList(params string[] idList)
-      {
-         PropertyFilterSpec spec = GetVirtualSwitchFilterSpec();
-
-         IEnumerable<ObjectContent> results = _client.QueryService.RetrievePropertiesStream(new[] { spec });
-
-         if (results != null)
-         {
-            foreach (var objectContent in results)
-            {
-               var propertyEntryValues = MoGetterHelper.ExtractProperties(objectContent.PropSet);
-
-               // Ids are matched against the switch name rather than the object reference, and all
-               // switches are retrieved and then filtered on the client.
-               if (!idList.Contains(propertyEntryValues["summary.dvsName"]))
-                  continue;
-
-               yield return new DistributedSwitchImpl((EvtetoDistributedVirtualSwitch)objectContent.Obj, propertyEntryValues);
-            }
-         }
-      }
       #endregion
    }
 }

@@ -68,7 +68,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       private IEnumerable<EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.DistributedSwitchInterop> InitDistributedSwitchList(ManagedObjectReference containerMoRef)
       {
          _client.ConnectivityService.TryValidateApiVersionSupported(4, 0);
-         VimClient viNetClient = _client.ConnectivityService.ViNetClient;
+         var viNetClient = _client.ConnectivityService.ViNetClient;
          var propertyStream = _client.QueryService.RetrievePropertiesStream(new PropertyFilterSpec[] { GetDvNetworkFilterSpec(containerMoRef, false) });
          // True only for a non-null container whose type is not Datacenter.
          bool isContainerDatacenter = (containerMoRef != null && containerMoRef.Type != DatacenterImpl.ClassInfo.TypeName);

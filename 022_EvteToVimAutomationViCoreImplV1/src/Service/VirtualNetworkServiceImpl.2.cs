@@ -453,7 +453,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// </summary>
       public IEnumerable<VirtualMachineInterop> GetVirtualMachineByStandardPortgroup(VirtualPortGroupInterop portgroup)
       {
-         var portGroup = new Network(_client.ConnectivityService.ViNetClient, MoHelper.ConvertToViNetMoRef(portgroup.Id));
+         var portGroup = new Network(_client.ConnectivityService.ViNetClient, GetNetworkRef(portgroup));
          try
          {
             portGroup.UpdateViewData(new[] { "vm" });

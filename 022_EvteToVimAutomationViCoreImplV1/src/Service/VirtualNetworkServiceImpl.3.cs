@@ -446,7 +446,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          var nicList = new List<HostNicInterop>();
          Dictionary<string, DistributedPortGroupImpl> distributedPortGroups;
-         var networkSystem = _client.QueryService.GetVMHostNetworkInfo(InteropHelper.ConvertToMoRef(hostId), out distributedPortGroups);
+         var networkSystem = GetVMHostNetworkInfo(InteropHelper.ConvertToMoRef(hostId), out distributedPortGroups);
          string networkSystemId = InteropHelper.ConvertToStringId(networkSystem.MoRef);
          var networkInfo = networkSystem.NetworkInfo;
 

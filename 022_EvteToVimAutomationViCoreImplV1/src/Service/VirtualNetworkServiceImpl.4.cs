@@ -136,7 +136,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // A single query returns both the host systems and their network systems for this switch;
          // dvSwitchPorts comes back through the out parameter and is handed to every virtual NIC
          // built below.
-         List<ViewBase> vmhostsData = _client.QueryService.GetVMHostNetworkInfoByDistributedSwitch(distributedSwitch.Id, out dvSwitchPorts);
+         List<ViewBase> vmhostsData = GetVMHostNetworkInfoByDistributedSwitch(distributedSwitch.Id, out dvSwitchPorts);
 
          // Classify vmhosts and network configuration data
          var hostNetworkSystemsData = new Dictionary<string, HostNetworkSystem>();

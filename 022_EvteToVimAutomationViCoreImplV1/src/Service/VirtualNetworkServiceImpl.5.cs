@@ -93,7 +93,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             if (matchedPorts.Length == 0)
             {
                // port group does not exist, create it on the specified vswitch
-               CreatePortGroup(virtualSwitch as VirtualSwitchInterop, portGroupName);
+               CreatePortGroup(virtualSwitch as VirtualSwitchInterop, portGroupName, null);
                newPortGroupCreated = true;
             }
          }

@@ -253,7 +253,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          HostVirtualNicInterop virtualNic = null;
          Dictionary<string, DistributedPortGroupImpl> pgToDvPg;
-         var hostNetworkSystem = _client.QueryService.GetVMHostNetworkInfo(
+         var hostNetworkSystem = GetVMHostNetworkInfo(
             InteropHelper.ConvertToMoRef(hostId), out pgToDvPg);
 
          foreach (var nic in hostNetworkSystem.NetworkInfo.Vnic)
@@ -567,7 +567,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       private VMHostNetworkInfoInterop GetVmHostNetwork(string hostId)
       {
          Dictionary<string, DistributedPortGroupImpl> pgToDvPg;
-         Vim.HostNetworkSystem hostNetworkSystem = _client.QueryService.GetVMHostNetworkInfo(
+         Vim.HostNetworkSystem hostNetworkSystem = GetVMHostNetworkInfo(
             InteropHelper.ConvertToMoRef(hostId), out pgToDvPg);
 
          VMHostNetworkInfoInterop vmHostNetworkInfo = null;

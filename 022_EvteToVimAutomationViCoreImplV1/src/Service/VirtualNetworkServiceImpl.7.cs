@@ -220,7 +220,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // with that key.
             if (policy is NicTeamingVirtualSwitchPolicyImpl)
             {
-                var hosts = _client.InventoryService.GetVMHost(new[] { policy.VmHostId }, null, null, true);
+                var hosts = _client.InventoryService.GetVMHost(new[] { policy.VmHostId }, null, null, true, null, null, null, null);
                 if (hosts != null && hosts.Count == 1)
                 {
                     host = hosts[0];
@@ -229,7 +229,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             else
             {
                 List<VMHostInterop> hosts =
-                    _client.InventoryService.GetVMHost(null, null, null, true);
+                    _client.InventoryService.GetVMHost(null, null, null, true, null, null, null, null);
 
                 // The flag turns false once the switch is found and is used to leave the outer
                 // host loop too. The first host holding a switch with that key wins.
@@ -238,9 +238,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 foreach (var viHost in hosts)
                 {
                     var virtualSwitchList = GetVirtualSwitch(viHost);
-                    foreach (var virtualSwitch in virtualSwitchList)
+                    foreach (var viSwitch in virtualSwitchList)
                     {
-                        if (virtualSwitch.Key == policy.VirtualSwitchId)
+                        if (viSwitch.Key == policy.VirtualSwitchId)
                         {
                             host = viHost;
                             hostFound = false;
@@ -327,7 +327,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 VMHostInterop host = null;
                 if (policy is NicTeamingVirtualPortGroupPolicyImpl)
                 {
-                    var hosts = _client.InventoryService.GetVMHost(new[] { policy.VmHostId }, null, null, true);
+                    var hosts = _client.InventoryService.GetVMHost(new[] { policy.VmHostId }, null, null, true, null, null, null, null);
                     if (hosts != null && hosts.Count == 1)
                     {
                         host = hosts[0];
@@ -337,7 +337,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 {
                     // The policy carries only a port group key here, so every host is scanned. The
                     // first host with a port group of that key is used.
-                    var hosts = _client.InventoryService.GetVMHost(null, null, null, true);
+                    var hosts = _client.InventoryService.GetVMHost(null, null, null, true, null, null, null, null);
 
                     bool hostFound = true;
 

@@ -219,7 +219,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
 
          // Retrieve all vmHosts.
-         var hostList = _client.InventoryService.GetInventoryService<DatacenterImpl>().GetGenericList<VMHostInterop>(datacenter);
+         var hostList = _client.InventoryService.GetVMHost(null, null, new VIContainerInterop[] { datacenter }, true, null, null, null, null);
          foreach (var host in hostList)
          {
             var stream = GetVirtualPortGroup(host);
@@ -472,7 +472,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          var propertyFilterSpec = GetDistributedPortgroupByIdFilterSpec(id);
          // Datacenter data is requested so the result carries its datacenter uid. Only the first
          // match is returned, and no match gives null.
-         var dpgArray = GetDistributedPortgroupByFilterSpec(propertyFilterSpec, true).CollectStreamToArray();
+         var dpgArray = GetDistributedPortgroup(propertyFilterSpec, true).CollectStreamToArray();
          if (dpgArray != null && dpgArray.Length > 0)
          {
             result = dpgArray[0];
@@ -571,87 +571,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // Datacenter uids are resolved only for a non-null container that is not a datacenter. A
          // null container or a datacenter container yields groups with a null datacenter uid.
          var extractDatacenterData = container != null && !(container is DatacenterInterop);
-         return GetDistributedPortgroupByFilterSpec(propertyFilterSpec, extractDatacenterData);
-      }
-
-      private IEnumerable<DistributedPortGroupInterop> GetDistributedPortgroupByFilterSpec(PropertyFilterSpec propertyFilterSpec, bool extractDatacenterData)
-      {
-         // This runs only on first enumeration, because the method is an iterator.
-         var portgroupContentList = _client.QueryService.RetrieveProperties(propertyFilterSpec);
-
-         Dictionary<string, string> datacenterNetworkList = null;
-         if (extractDatacenterData)
-         {
-            // Get Datacenter list
-            var datacenterFilterSpec = new PropertyFilterSpec
-            {
-               ObjectSet = new[]
-               {
-                  new ObjectSpec
-                  {
-                     Skip = false,
-                     Obj = new ManagedObjectReference
-                     {
-                        Type = "Folder",
-                        Value = "group-d1"
-                     }
-                  }
-               },
-               PropSet = new [] {
-                  new PropertySpec
-                  {
-                     // Only each datacenter's "network" list is fetched, which is enough to map
-                     // networks back to datacenters.
-                     Type = DatacenterImpl.ClassInfo.TypeName,
-                     All = false,
-                     PathSet = new[]
-                     {
-                        "network"
-                     }
-                  }
-               }
-            };
-
-            var datacenterContentList = _client.QueryService.RetrieveProperties(datacenterFilterSpec);
-            // Generate the network-datacenter list
-            datacenterNetworkList = ExtractDatacenterNetworkFromContentList(datacenterContentList);
-         }
-
-         foreach (var pgMo in portgroupContentList)
-         {
-            var propertiesDictionary = MoGetterHelper.ExtractProperties(pgMo.PropSet);
-
-            // Generate the network system id
-            var networkSystemId = InteropHelper.ConvertToStringId((ManagedObjectReference)propertiesDictionary["networkSystem"]);
-
-            // Generate the datacenter uid
-            string datacenterUid = null;
-            if (datacenterNetworkList == null)
-            {
-               datacenterUid = null;
-            }
-            else
-            {
-               string datacenterId;
-               // The lookup key is the port group's moref string. It must match the
-               // network.ToString() format used when the map is filled. Groups that no datacenter
-               // lists as a network get a null datacenter uid.
-               if (datacenterNetworkList.TryGetValue(pgMo.Obj.ToString(), out datacenterId))
-               {
-                  datacenterUid = DistinguishedName.AppendRdn(_client.ConnectionId, DatacenterImpl.ClassInfo.RdnType, datacenterId);
-               }
-            }
-
-            // The entity info is expected to be a DistributedPortgroupQuerySpec, and its Tag
-            // becomes the group's id.
-            var portGroup = new DistributedPortGroupImpl(((DistributedPortgroupQuerySpec)pgMo.ManagedEntityInfo).Tag,
-               propertiesDictionary["name"] as string,
-               (DistributedVirtualPortgroupPortgroupType)propertiesDictionary["config.type"],
-               networkSystemId,
-               datacenterUid,
-               _client);
-            yield return portGroup;
-         }
+         return GetDistributedPortgroup(propertyFilterSpec, extractDatacenterData);
       }
 
       private Dictionary<string, string> ExtractDatacenterNetworkFromContentList(IEnumerable<ObjectContent> contentList)
