@@ -157,7 +157,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Host
 
             // No host uid is passed, so the host is later found by asking the server with this
             // manager's reference.
-            return client.SystemManagementService.CreateVMHostAuthenticationFromInfo(impl, null);
+            return (VMHostAuthenticationImpl)client.SystemManagementService.CreateVMHostAuthenticationFromInfo(impl, null);
         }
 
         #region Private helpers

@@ -598,7 +598,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
             // The download runs inside a client-side task, so the caller gets a TaskInterop to
             // track, while any error is raised from inside the task delegate.
-            return Task.ClientSideTaskImpl.Run(null, taskDescription,
+            return Task.ClientSideTaskImpl.Run(taskDescription, null,
             delegate(ClientSideTask task, object taskResult)
             {
                 bool operationCompleted = false;

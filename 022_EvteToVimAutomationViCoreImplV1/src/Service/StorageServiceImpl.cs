@@ -27,6 +27,7 @@ using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.VimAutomation.ViCore.Util10.Task;
 using Strings = EvteTo.VimAutomation.ViCore.Impl.Resources.Strings;
 using VmfsDatastoreImpl = EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement.VmfsDatastoreImpl;
+using ScsiLunImpl = EvteTo.VimAutomation.ViCore.Impl.V1.Host.Storage.ScsiLunImpl;
 using VimType = EvteTo.VimAutomation.ViCore.Interop.V1.VimType;
 using Datastore = EvteTo.Vim.Datastore;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
@@ -140,7 +141,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                // Extent data is gathered only for datastores that have fetched options and report
                // type VMFS.
                if (uniqueVmfsExtentionData.TryGetValue(new ManagedObjectReference(datastore.Id).Value, out vmfsDatastoreInfo)
-                  && datastore.Type == DatastoreType.VMFS.ToString())
+                  && datastore.Type == "VMFS")
                {
                   vmfsDatastoreExtents = GetVmfsDatastoreExtent(datastore, vmfsDatastoreExtents, ref hostStorageAccessTable, vmfsDatastoreInfo);
                }
@@ -290,7 +291,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          VIObjectInterop datacenter;
          // TryGetValue leaves datacenter null on a miss, and datacenter.Id then throws. Callers
          // must ensure the datastore id is in the map.
-         datacenterList.TryGetValue(InteropHelper.ConvertToStringId(content.Obj), out datacenter);
+         if (datacenterList == null || !datacenterList.TryGetValue(InteropHelper.ConvertToStringId(content.Obj), out datacenter))
+            datacenter = InteropHelper.GetAncestorBySpecificParentType(_client, InteropHelper.ConvertToStringId(content.Obj), VimType.DataCenter);
          return global::EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreManagement.DatastoreImpl.Create(
             content.Obj, _client, contentPropertyList, extentionData, datacenter.Id);
       }
@@ -495,7 +497,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                   foreach (var fault in vmFault.Fault)
                   {
                      var vimException =
-                        _client.ErrorService.CreateException("Client20_StorageServiceImpl_DatastoreEnterMaintenanceMode_VmDrsFault", ErrorCategory.ServerError, fault);
+                        _client.ErrorService.CreateException("Client20_StorageServiceImpl_DatastoreEnterMaintenanceMode_VmDrsFault", ErrorCategory.ServerError, fault.Fault);
                      CoreServiceFactory.CoreService.ErrorService.ProcessError(vimException);
                      faultsReported = true;
                   }

@@ -34,7 +34,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
          // The host is looked up only so it can be passed to GetVMHostFirewallExceptions at the
          // end. A missing host fails before anything on the server is changed.
-         List<VMHostInterop> vmhost = _client.InventoryService.GetVMHost(new string[] { firewallException.VMHostId });
+         List<VMHostInterop> vmhost = _client.InventoryService.GetVMHostStream(new string[] { firewallException.VMHostId }).ToList();
 
          VMHostInterop host;
          if (vmhost != null && vmhost.Count > 0)
@@ -103,7 +103,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             }
             catch (Exception ex)
             {
-               Sdk.ViError ve = _client.ErrorService.ConvertRawServerException(
+               var ve = _client.ErrorService.ConvertRawServerException(
                   "Client20_SystemManagementServiceImpl_SetVMHostFirewallException_EnableRulesetError", ex);
                // An InvalidRequest fault from the server is swallowed here, so the method carries
                // on and returns the ruleset as re-read from the host. Any other converted fault is
@@ -122,7 +122,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             }
             catch (Exception ex)
             {
-               Sdk.ViError ve = _client.ErrorService.ConvertRawServerException(
+               var ve = _client.ErrorService.ConvertRawServerException(
                   "Client20_SystemManagementServiceImpl_SetVMHostFirewallException_DisableRulesetError", ex);
                // Same handling as the enable branch. InvalidRequest is ignored and every other
                // fault is rethrown.

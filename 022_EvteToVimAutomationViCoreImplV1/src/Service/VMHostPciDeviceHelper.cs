@@ -104,8 +104,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 return devices;
             }
 
-            // The true flag is passed to the matcher factory for every name pattern.
-            var matchers = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil.CreateMatcher(names, true);
+            var matchers = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil.CreateMatcher(names);
             return new List<VMHostPciDeviceInterop>(devices.Where(device => EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil.MatchAny(matchers, device.Name)));
         }
 

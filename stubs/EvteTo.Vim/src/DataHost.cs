@@ -81,6 +81,7 @@ namespace EvteTo.Vim
       public AboutInfo Product { get; set; }
       public HostVirtualNicManagerInfo VirtualNicManagerInfo { get; set; }
       public ManagedObjectReference Host { get; set; }
+      public HostServiceInfo Service { get; set; }
    }
 
    /// <summary>Data object <c>HostConfigManager</c>.</summary>

@@ -705,6 +705,8 @@ namespace EvteTo.Vim
 
       public string Name { get; set; }
 
+      public string Annotation { get; set; }
+
       public ManagedObjectReference ReferenceHost { get; set; }
 
       public ManagedObjectReference[] Entity { get; set; }
@@ -734,6 +736,11 @@ namespace EvteTo.Vim
       }
 
       public ManagedObjectReference[] Profile { get; set; }
+
+      public ManagedObjectReference[] FindAssociatedProfile(ManagedObjectReference entity)
+      {
+         return (ManagedObjectReference[])InvokeMethod("FindAssociatedProfile", new object[] { entity });
+      }
 
       public ManagedObjectReference CreateProfile(ProfileCreateSpec createSpec)
       {
@@ -984,6 +991,23 @@ namespace EvteTo.Vim
       public ManagedObjectReference ApplyStorageDrsRecommendation_Task(string[] key)
       {
          return (ManagedObjectReference)InvokeMethod("ApplyStorageDrsRecommendation_Task", new object[] { key });
+      }
+
+      /// <summary>Runs <c>ApplyStorageDrsRecommendation_Task</c> and waits for its task.</summary>
+      public void ApplyStorageDrsRecommendation(string[] key)
+      {
+         Client.WaitForTask(ApplyStorageDrsRecommendation_Task(key));
+      }
+
+      public ManagedObjectReference ConfigureDatastoreIORM_Task(ManagedObjectReference datastore, StorageIORMConfigSpec spec)
+      {
+         return (ManagedObjectReference)InvokeMethod("ConfigureDatastoreIORM_Task", new object[] { datastore, spec });
+      }
+
+      /// <summary>Runs <c>ConfigureDatastoreIORM_Task</c> and waits for its task.</summary>
+      public void ConfigureDatastoreIORM(ManagedObjectReference datastore, StorageIORMConfigSpec spec)
+      {
+         Client.WaitForTask(ConfigureDatastoreIORM_Task(datastore, spec));
       }
 
       public StoragePlacementResult RecommendDatastores(StoragePlacementSpec storageSpec)

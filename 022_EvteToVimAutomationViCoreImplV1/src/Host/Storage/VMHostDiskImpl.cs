@@ -9,6 +9,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage.Scsi;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
+using ScsiLun = EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage.Scsi.ScsiLun;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Host.Storage
 {

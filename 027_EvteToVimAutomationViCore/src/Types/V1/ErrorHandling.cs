@@ -260,4 +260,42 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling
       {
       }
    }
+
+   /// <summary>
+   /// The request is not valid for the object in its current configuration.
+   /// </summary>
+   public class InvalidRequest : MethodFault
+   {
+      public InvalidRequest(string errorId, ErrorCategory errorCategory, string message, VimExceptionSeverity severity = VimExceptionSeverity.Error,
+         object targetObject = null, Exception innerException = null, string recommendedAction = null, string connectionId = null)
+         : base(errorId, errorCategory, message, severity, targetObject, innerException, recommendedAction, connectionId)
+      {
+      }
+
+      public InvalidRequest(string errorId, ErrorCategory errorCategory, string message, VimExceptionSeverity severity,
+         object targetObject, Exception innerException, string recommendedAction, string connectionId,
+         Exception faultCause, string[] faultMessage = null)
+         : base(errorId, errorCategory, message, severity, targetObject, innerException, recommendedAction, connectionId, faultCause, faultMessage)
+      {
+      }
+   }
+
+   /// <summary>
+   /// A name (of a setting or an object) is not known to the server.
+   /// </summary>
+   public class InvalidName : MethodFault
+   {
+      public InvalidName(string errorId, ErrorCategory errorCategory, string message, VimExceptionSeverity severity = VimExceptionSeverity.Error,
+         object targetObject = null, Exception innerException = null, string recommendedAction = null, string connectionId = null)
+         : base(errorId, errorCategory, message, severity, targetObject, innerException, recommendedAction, connectionId)
+      {
+      }
+
+      public InvalidName(string errorId, ErrorCategory errorCategory, string message, VimExceptionSeverity severity,
+         object targetObject, Exception innerException, string recommendedAction, string connectionId,
+         Exception faultCause, string[] faultMessage = null)
+         : base(errorId, errorCategory, message, severity, targetObject, innerException, recommendedAction, connectionId, faultCause, faultMessage)
+      {
+      }
+   }
 }

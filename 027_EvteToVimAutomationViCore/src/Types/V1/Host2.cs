@@ -17,10 +17,28 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Host
    }
 
    /// <summary>
-   /// The kinds of PCI devices of a host.
+   /// The kinds of PCI devices of a host, in the order of their PCI base class codes.
    /// </summary>
    public enum PciDeviceClass
    {
+      Unclassified,
+      MassStorageController,
+      NetworkController,
+      DisplayController,
+      MultimediaDevice,
+      MemoryController,
+      Bridge,
+      CommunicationController,
+      BaseSystemPeripheral,
+      InputDevice,
+      DockingStation,
+      Processor,
+      SerialBusController,
+      WirelessController,
+      IntelligentController,
+      SatelliteCommunicationController,
+      EncryptionController,
+      SignalProcessingController
    }
 
    /// <summary>
