@@ -88,6 +88,54 @@ namespace EvteTo.Vim.Server
    internal sealed partial class VimServer
    {
       /// <summary>
+      /// The method executer of the host, made on first use.
+      /// </summary>
+      private object HostSystem_RetrieveManagedMethodExecuter(MoObject self)
+      {
+         var executer = self.Get<ManagedObjectReference>("managedMethodExecuter");
+         if (executer == null)
+         {
+            MoObject created = Add("ManagedMethodExecuter", null, "ha-managed-method-executer");
+            created.Props["host"] = self.Ref;
+            executer = created.Ref;
+            self.Props["managedMethodExecuter"] = executer;
+         }
+         return executer;
+      }
+
+      /// <summary>
+      /// Runs an esxcli method of the host; the syslog configuration (get, set) is kept on the
+      /// host as its remote log hosts.
+      /// </summary>
+      private object ManagedMethodExecuter_ExecuteSoap(MoObject self, string moid, string version, string method, ReflectManagedMethodExecuterSoapArgument[] argument)
+      {
+         MoObject host = Find(self.Get<ManagedObjectReference>("host"));
+         var args = (argument ?? new ReflectManagedMethodExecuterSoapArgument[0]).ToDictionary(a => a.Name, a => System.Xml.Linq.XElement.Parse(a.Val).Value);
+         switch (method)
+         {
+            case "vim.EsxCLI.system.syslog.config.get":
+               var loghost = (string)(host.Props.TryGetValue("syslogLoghost", out object value) ? value : null);
+               return new ReflectManagedMethodExecuterSoapResult
+               {
+                  Response = new System.Xml.Linq.XElement("obj", new System.Xml.Linq.XElement("RemoteHost", string.IsNullOrEmpty(loghost) ? "<none>" : loghost)).ToString()
+               };
+            case "vim.EsxCLI.system.syslog.config.set":
+               if (args.TryGetValue("reset", out string reset) && reset == "loghost")
+               {
+                  host.Props.Remove("syslogLoghost");
+               }
+               else if (args.TryGetValue("loghost", out string newLoghost))
+               {
+                  host.Props["syslogLoghost"] = newLoghost;
+               }
+               LogEvent("Configured syslog of " + host.Name);
+               return new ReflectManagedMethodExecuterSoapResult { Response = new System.Xml.Linq.XElement("obj", "true").ToString() };
+            default:
+               throw Fault(new NotSupported(), "The esxcli method " + method + " is not supported.");
+         }
+      }
+
+      /// <summary>
       /// Sets the storage I/O control of the datastore (kept in its <c>iormConfiguration</c>).
       /// </summary>
       private object StorageResourceManager_ConfigureDatastoreIORM_Task(MoObject self, ManagedObjectReference datastore, StorageIORMConfigSpec spec)
@@ -136,6 +184,33 @@ namespace EvteTo.Vim.Server
 
 namespace EvteTo.Vim
 {
+   /// <summary>View of a managed object of type <c>ManagedMethodExecuter</c>.</summary>
+   public class ManagedMethodExecuter : ViewBase
+   {
+      public ManagedMethodExecuter(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public ReflectManagedMethodExecuterSoapResult ExecuteSoap(string moid, string version, string method, ReflectManagedMethodExecuterSoapArgument[] argument)
+      {
+         return (ReflectManagedMethodExecuterSoapResult)InvokeMethod("ExecuteSoap", new object[] { moid, version, method, argument });
+      }
+   }
+
+   /// <summary>Data object <c>ReflectManagedMethodExecuterSoapArgument</c>.</summary>
+   public class ReflectManagedMethodExecuterSoapArgument
+   {
+      public string Name { get; set; }
+      public string Val { get; set; }
+   }
+
+   /// <summary>Data object <c>ReflectManagedMethodExecuterSoapResult</c>.</summary>
+   public class ReflectManagedMethodExecuterSoapResult
+   {
+      public string Response { get; set; }
+   }
+
    /// <summary>Data object <c>StorageIORMInfo</c>.</summary>
    public class StorageIORMInfo
    {

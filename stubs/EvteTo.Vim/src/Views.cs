@@ -756,6 +756,11 @@ namespace EvteTo.Vim
       {
       }
 
+      public ManagedObjectReference RetrieveManagedMethodExecuter()
+      {
+         return (ManagedObjectReference)InvokeMethod("RetrieveManagedMethodExecuter");
+      }
+
       public HostConfigInfo Config { get; set; }
 
       public HostConfigManager ConfigManager { get; set; }
