@@ -705,6 +705,8 @@ namespace EvteTo.Vim
 
       public string Name { get; set; }
 
+      public string Annotation { get; set; }
+
       public ManagedObjectReference ReferenceHost { get; set; }
 
       public ManagedObjectReference[] Entity { get; set; }
@@ -735,6 +737,11 @@ namespace EvteTo.Vim
 
       public ManagedObjectReference[] Profile { get; set; }
 
+      public ManagedObjectReference[] FindAssociatedProfile(ManagedObjectReference entity)
+      {
+         return (ManagedObjectReference[])InvokeMethod("FindAssociatedProfile", new object[] { entity });
+      }
+
       public ManagedObjectReference CreateProfile(ProfileCreateSpec createSpec)
       {
          return (ManagedObjectReference)InvokeMethod("CreateProfile", new object[] { createSpec });
@@ -747,6 +754,11 @@ namespace EvteTo.Vim
       public HostSystem(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
       {
+      }
+
+      public ManagedObjectReference RetrieveManagedMethodExecuter()
+      {
+         return (ManagedObjectReference)InvokeMethod("RetrieveManagedMethodExecuter");
       }
 
       public HostConfigInfo Config { get; set; }
@@ -984,6 +996,23 @@ namespace EvteTo.Vim
       public ManagedObjectReference ApplyStorageDrsRecommendation_Task(string[] key)
       {
          return (ManagedObjectReference)InvokeMethod("ApplyStorageDrsRecommendation_Task", new object[] { key });
+      }
+
+      /// <summary>Runs <c>ApplyStorageDrsRecommendation_Task</c> and waits for its task.</summary>
+      public void ApplyStorageDrsRecommendation(string[] key)
+      {
+         Client.WaitForTask(ApplyStorageDrsRecommendation_Task(key));
+      }
+
+      public ManagedObjectReference ConfigureDatastoreIORM_Task(ManagedObjectReference datastore, StorageIORMConfigSpec spec)
+      {
+         return (ManagedObjectReference)InvokeMethod("ConfigureDatastoreIORM_Task", new object[] { datastore, spec });
+      }
+
+      /// <summary>Runs <c>ConfigureDatastoreIORM_Task</c> and waits for its task.</summary>
+      public void ConfigureDatastoreIORM(ManagedObjectReference datastore, StorageIORMConfigSpec spec)
+      {
+         Client.WaitForTask(ConfigureDatastoreIORM_Task(datastore, spec));
       }
 
       public StoragePlacementResult RecommendDatastores(StoragePlacementSpec storageSpec)
