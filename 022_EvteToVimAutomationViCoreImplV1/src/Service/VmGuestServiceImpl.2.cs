@@ -689,7 +689,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       private bool CheckForReportedErrors(StandardErrorCallback errorCallback)
       {
          bool errorsFound = false;
-         if (errorCallback.CollectedErrors.Count > 0)
+         if (errorCallback.CollectedErrors.Count() > 0)
          {
             // Every collected error is cast to VimException. Any critical one counts as a reported
             // error.

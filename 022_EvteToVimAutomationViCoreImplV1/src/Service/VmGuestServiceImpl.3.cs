@@ -261,7 +261,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // old route is gone before the new one is attempted.
          RemoveVmGuestRoute(route, vixLoginInfo);
 
-         var vm = _client.InventoryService.GetVM(new string[] { route.VMId })[0];
+         var vm = _client.InventoryService.GetVMStream(new string[] { route.VMId }).First();
 
          try
          {
@@ -284,7 +284,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <param name="route">Route to be deleted</param>
       public void RemoveVmGuestRoute(VMGuestRouteInterop route, VixLoginInfoInterop vixLoginInfo)
       {
-         var vm = _client.InventoryService.GetVM(new string[] { route.VMId })[0];
+         var vm = _client.InventoryService.GetVMStream(new string[] { route.VMId }).First();
 
          // Removal picks its script per guest ID or family, while listing and creation use
          // GetScriptPath by VM id.

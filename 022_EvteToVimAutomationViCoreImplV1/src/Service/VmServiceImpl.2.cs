@@ -73,7 +73,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             parameters.VMSwapfilePolicy,
             parameters.VMVersion,
             parameters.Options,
-            parameters.Portgroup);
+            parameters.Portgroup == null ? null : new[] { parameters.Portgroup });
       }
 
       string TryGetDatastoreBrowser(ComputeResourceImpl targetComputeResource)
@@ -289,7 +289,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
          // Get the Task ID from the MoRef.
          string taskId = _client.MoService.MoRefToUid(clonedVmMoRef, "Task");
-         TaskInterop task = _client.TaskService.GetTaskById(taskId);
+         TaskInterop task = _client.TaskService.GetTaskById(taskId, (CmdletTaskInfo)null);
 
          // The clone task is wrapped only when at least one HA or DRS setting is given. Otherwise
          // the raw server task is returned as is.
@@ -504,7 +504,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                      null, // no need to validate guestId, because it is already set
                      null,
                      false,
-                     isRequestedAsync);
+                     isRequestedAsync, null, null, null, false, null, null);
                }
 
                // Wait until the reconfigTask completes. If the register failed, this
@@ -521,7 +521,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                // Invalidate the cache to get a precize view - in case the action is changing
                // properties of built-in PropertyCollectors, like the parent folder
                _client.MoCacheService.InvalidateCacheByType(
-                  typeof(VirtualMachineInterop));
+                  new[] { typeof(VirtualMachineInterop) });
 
                return new VirtualMachineImpl(newVm.Uid);
             });

@@ -223,7 +223,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public TaskInterop CreateSnapshot(VirtualMachineInterop vm, string name, string description, bool memory, bool quiesce, bool isRequestedAsync)
       {
          ManagedObjectReference moref = InteropHelper.ConvertToMoRef(vm.Id);
-         CmdletTaskInfoProvider cmdletTaskInfoProvider = (Task task) =>
+         CmdletTaskInfoProvider cmdletTaskInfoProvider = (task) =>
             new CmdletTaskInfoImpl(CmdletTaskNameListViCore.NEW_SNAPSHOT, isRequestedAsync);
          var vImpl = new VirtualMachine(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(vm.Id));
          TaskInterop retVal;
@@ -246,7 +246,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public TaskInterop RemoveSnapshot(SnapshotInterop snapshot, bool removeChildren, bool isRequestedAsync)
       {
          ManagedObjectReference snapshotMoref = InteropHelper.ConvertToMoRef(snapshot.Id);
-         CmdletTaskInfoProvider cmdletTaskInfoProvider = (Task task) =>
+         CmdletTaskInfoProvider cmdletTaskInfoProvider = (task) =>
             new CmdletTaskInfoImpl(CmdletTaskNameListViCore.REMOVE_SNAPSHOT, isRequestedAsync);
          var vImpl = new VirtualMachineSnapshot(_client.ConnectivityService.ViNetClient, snapshotMoref);
          TaskInterop retVal;
@@ -387,7 +387,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // own.
          if (name == null)
          {
-            name = ((VIObjectCoreInterop)updatedSnapShot).Name;
+            name = updatedSnapShot.Name;
          }
 
          if (description == null)
@@ -398,7 +398,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          SnapshotInterop retVal = null;
 
          //If there is nothing to be done then short circuit return
-         if (name == ((VIObjectCoreInterop)updatedSnapShot).Name && description == ((Snapshot)updatedSnapShot).Description)
+         if (name == updatedSnapShot.Name && description == ((Snapshot)updatedSnapShot).Description)
          {
             retVal = updatedSnapShot;
          }

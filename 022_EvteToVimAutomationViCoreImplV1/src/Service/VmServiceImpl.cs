@@ -185,7 +185,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             var vimVirtualMachine = new EvteTo.Vim.VirtualMachine(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(vm.Id));
             // The answer is sent using the id from the caller's question object, not from the
             // re-read result.
-            vimVirtualMachine.AnswerVM(question.QuestionId, option.OptionId);
+            vimVirtualMachine.AnswerVM(question.QuestionId, option.OptionId.ToString());
          }
          catch (Exception ex)
          {

@@ -29,6 +29,7 @@ namespace EvteTo.Vim
    /// <summary>Data object <c>CustomizationAdapterMapping</c>.</summary>
    public class CustomizationAdapterMapping
    {
+      public CustomizationIPSettings Adapter { get; set; }
       public string MacAddress { get; set; }
    }
 

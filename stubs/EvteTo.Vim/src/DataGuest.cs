@@ -75,6 +75,7 @@ namespace EvteTo.Vim
    public class GuestInfo
    {
       public string GuestId { get; set; }
+      public string GuestFamily { get; set; }
       public string GuestFullName { get; set; }
       public VirtualMachineToolsStatus? ToolsStatus { get; set; }
       public string HostName { get; set; }

@@ -180,7 +180,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service.Vm
                }
                // The VM's hardware version changes, so cached VM objects are dropped and later
                // reads fetch the new state.
-               _client.MoCacheService.InvalidateCacheByType(typeof(EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine));
+               _client.MoCacheService.InvalidateCacheByType(new[] { typeof(EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine) });
             }
          }
          else

@@ -201,7 +201,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.VM.Guest
 
       string VMId { get; }
 
-      string[] Ip { get; }
+      string Ip { get; }
 
       string SubnetMask { get; }
 

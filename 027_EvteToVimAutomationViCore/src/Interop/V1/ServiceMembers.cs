@@ -205,9 +205,9 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       TaskInterop RemoveVM(VirtualMachineInterop vm, bool deletePermanently, bool isRequestedAsync);
 
       /// <summary>
-      /// Customizes the guest of the machine of task with customization once task ends.
+      /// Customizes the guest of the machine of task with customization once task ends; returns the machine.
       /// </summary>
-      void VmCustomizationCallback(TaskInterop task, OSCustomization.OSCustomizationSpecInterop customization, bool isRequestedAsync);
+      object VmCustomizationCallback(TaskInterop task, OSCustomization.OSCustomizationSpecInterop customization, bool isRequestedAsync);
 
       /// <summary>
       /// Reports the questions vm asks while task runs.

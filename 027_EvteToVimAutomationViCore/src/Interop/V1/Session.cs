@@ -89,7 +89,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.OSCustomization
    {
       new string Name { get; }
 
-      bool ChangeSid { get; }
+      bool? ChangeSid { get; }
    }
 }
 
