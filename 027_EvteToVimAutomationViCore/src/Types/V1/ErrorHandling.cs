@@ -278,6 +278,9 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling
       /// The EVC mode that was asked.
       /// </summary>
       public string CurrentEVCModeKey { get; private set; }
+   }
+
+   /// <summary>
    /// The request is not valid for the object in its current configuration.
    /// </summary>
    public class InvalidRequest : MethodFault
