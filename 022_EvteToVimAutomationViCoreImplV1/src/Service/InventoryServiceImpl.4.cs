@@ -126,7 +126,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                 // A template is yielded only if one of its plain datastore ids, not a cluster id,
                 // matches an Id in the datastore list.
-                if (vm.DatastoreIdList.Exists(datastore => datastore.ObjectType == EvteTo.VimAutomation.ViCore.Types.V1.Datastore.Datastore.ObjectTypeName && datastores.Exists(d => d.Id == datastore.Value)))
+                if (vm.DatastoreIdList.Any(datastore => datastore.StartsWith("Datastore-") && datastores.Exists(d => d.Id == datastore)))
                     yield return vm;
             }
         }
@@ -300,7 +300,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                         // The callback sees each event as soon as it is added, before later pages
                         // are read.
                         if (dataCallback != null)
-                            dataCallback((object)events[i]);
+                            dataCallback(new[] { events[i] });
                     }
 
                     // Further pages are fetched only while under the limit; an empty array is what
