@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 namespace EvteTo.Vim
 {
    /// <summary>Data object <c>DVSConfigInfo</c>.</summary>
-   public class DVSConfigInfo
+   public partial class DVSConfigInfo
    {
       public string Description { get; set; }
       public string Name { get; set; }
@@ -17,13 +17,13 @@ namespace EvteTo.Vim
    }
 
    /// <summary>Data object <c>EvteToDVSConfigInfo</c>.</summary>
-   public class EvteToDVSConfigInfo : DVSConfigInfo
+   public partial class EvteToDVSConfigInfo : DVSConfigInfo
    {
       public int? MaxMtu { get; set; }
    }
 
    /// <summary>Data object <c>DVPortgroupConfigInfo</c>.</summary>
-   public class DVPortgroupConfigInfo
+   public partial class DVPortgroupConfigInfo
    {
       public string Description { get; set; }
       public ManagedObjectReference DistributedVirtualSwitch { get; set; }
@@ -41,7 +41,7 @@ namespace EvteTo.Vim
    }
 
    /// <summary>Data object <c>DistributedVirtualPort</c>.</summary>
-   public class DistributedVirtualPort
+   public partial class DistributedVirtualPort
    {
       public string Key { get; set; }
       public string PortgroupKey { get; set; }

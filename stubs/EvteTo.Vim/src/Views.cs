@@ -268,7 +268,7 @@ namespace EvteTo.Vim
    }
 
    /// <summary>View of a managed object of type <c>DistributedVirtualPortgroup</c>.</summary>
-   public class DistributedVirtualPortgroup : Network
+   public partial class DistributedVirtualPortgroup : Network
    {
       public DistributedVirtualPortgroup(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
@@ -281,7 +281,7 @@ namespace EvteTo.Vim
    }
 
    /// <summary>View of a managed object of type <c>DistributedVirtualSwitch</c>.</summary>
-   public class DistributedVirtualSwitch : ManagedEntity
+   public partial class DistributedVirtualSwitch : ManagedEntity
    {
       public DistributedVirtualSwitch(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
@@ -318,7 +318,7 @@ namespace EvteTo.Vim
    }
 
    /// <summary>View of a managed object of type <c>DistributedVirtualSwitchManager</c>.</summary>
-   public class DistributedVirtualSwitchManager : ViewBase
+   public partial class DistributedVirtualSwitchManager : ViewBase
    {
       public DistributedVirtualSwitchManager(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
@@ -428,7 +428,7 @@ namespace EvteTo.Vim
    }
 
    /// <summary>View of a managed object of type <c>Folder</c>.</summary>
-   public class Folder : ManagedEntity
+   public partial class Folder : ManagedEntity
    {
       public Folder(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)

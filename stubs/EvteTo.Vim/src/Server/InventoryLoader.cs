@@ -112,7 +112,7 @@ namespace EvteTo.Vim.Server
       }
 
       /// <summary>Reads an element as a value of the declared type.</summary>
-      private static object ReadValue(XElement element, Type declared)
+      internal static object ReadValue(XElement element, Type declared)
       {
          Type type = ClassOf(element) ?? declared;
          if (type.IsArray)

@@ -554,7 +554,7 @@ namespace EvteTo.Vim.Server
                ports = ports.Where(p => uplinks.Contains(p.PortgroupKey) == criteria.UplinkPort.Value);
             }
          }
-         return ports.ToArray();
+         return ports.Select(p => WithPortState(self, p)).ToArray();
       }
 
       private bool IsUplink(MoObject portGroup)
