@@ -29,6 +29,14 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       public Dictionary<string, ApiVersion> Properties { get; private set; }
 
       /// <summary>
+      /// The path by which objects of this kind are found among related objects: the type name.
+      /// </summary>
+      public string MoPath
+      {
+         get { return TypeName; }
+      }
+
+      /// <summary>
       /// The property paths that a server of the given API version has.
       /// </summary>
       public string[] GetPropertiesByApiVersion(ApiVersion serverVersion)

@@ -32,6 +32,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
          VmGuestService = new VmGuestServiceImpl(this);
          SystemManagementService = new SystemManagementServiceImpl(this);
          RelatedSrmService = new RelatedSrmServiceImpl(this);
+         MoService = new MoServiceImpl(this);
+         QueryService = new QueryServiceImpl(this);
       }
 
       /// <summary>
@@ -88,7 +90,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
 
       public MoService MoService { get; internal set; }
 
-      public QueryService QueryService { get; internal set; }
+      public QueryServiceImpl QueryService { get; internal set; }
 
       public TaskService TaskService { get; private set; }
 

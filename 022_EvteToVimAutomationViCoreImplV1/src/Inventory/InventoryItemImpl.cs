@@ -193,7 +193,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
          // the server's FindByInventoryPath method can't return
          // the InventoryItems' root objects - StorageResource, 
          // ComputeResource and VMHost
-         return this.VimClient.InventoryService.
+         return ((Service.InventoryServiceImpl)this.VimClient.InventoryService).
             GetNearestParentOfType<T>(this, typeName, additionalTypeNameList);
       }
 

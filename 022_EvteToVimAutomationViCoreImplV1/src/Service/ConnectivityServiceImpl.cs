@@ -357,23 +357,23 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                if (_client.ConnectivityService.IsApiVersionSupported(2, 5))
                {
-                  _apiVersionSupported |= EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver2_5;
+                  _apiVersionSupported = EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver2_5;
                }
                if (_client.ConnectivityService.IsApiVersionSupported(4, 0))
                {
-                  _apiVersionSupported |= EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver4_0;
+                  _apiVersionSupported = EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver4_0;
                }
                if (_client.ConnectivityService.IsApiVersionSupported(4, 1))
                {
-                  _apiVersionSupported |= EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver4_1;
+                  _apiVersionSupported = EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver4_1;
                }
                if (_client.ConnectivityService.IsApiVersionSupported(5, 0))
                {
-                  _apiVersionSupported |= EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver5_0;
+                  _apiVersionSupported = EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver5_0;
                }
                if (_client.ConnectivityService.IsApiVersionSupported(5, 5))
                {
-                  _apiVersionSupported |= EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver5_5;
+                  _apiVersionSupported = EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.Ver5_5;
                }
             }
 

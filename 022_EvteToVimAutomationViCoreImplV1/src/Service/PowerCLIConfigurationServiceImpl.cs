@@ -91,7 +91,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          {
             // Any scope other than AllUsers reads the user settings; only Session is handled
             // separately above.
-            PowerCLISettings settings = configurationScope == ConfigurationScope.AllUsers
+            ViCoreSettings settings = configurationScope == ConfigurationScope.AllUsers
                ? SettingsManager.AllUsersSettings
                : SettingsManager.UserSettings;
             // The DefaultVIServerMode setting is stored as a bool meaning "allow multiple

@@ -75,7 +75,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                {
                   // The provider runs only for the matched task; a null provider leaves its
                   // existing info unchanged.
-                  t.CmdletTaskInfo = cmdletTaskInfoProvider(t);
+                  ((TaskInterop)t).CmdletTaskInfo = cmdletTaskInfoProvider(t);
                }
                task = t;
                break;

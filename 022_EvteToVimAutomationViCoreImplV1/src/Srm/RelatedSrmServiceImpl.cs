@@ -85,7 +85,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
          // only under basic authentication. Otherwise both stay null and the check below throws.
          if (localPassword == null)
          {
-            if (_client.Config.AuthenticationType == ServerConnectionConfigInterop.AuthenticationTypes.Basic)
+            if (_client.Config.AuthenticationType == EvteTo.VimAutomation.ViCore.Interop.V1.AuthenticationType.Password)
             {
                vcUser = _client.Config.Username;
                vcPassword = _client.Config.SecurePassword;

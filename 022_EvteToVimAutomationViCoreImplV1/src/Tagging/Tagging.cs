@@ -64,7 +64,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Tagging
          if (!_initialized) {
             TagCategoryInterop vmodlTagCat = null;
             try {
-               vmodlTagCat = VimClient.InventoryService.TaggingService.RetrieveCategoryById(Id);
+               vmodlTagCat = ((Service.Tagging.TaggingServiceImpl)VimClient.InventoryService.TaggingService).RetrieveCategoryById(Id);
             }
             catch (ManagedObjectNotFound) { }
 

@@ -33,6 +33,17 @@ namespace EvteTo.VimAutomation.Sdk.Impl
          }
       }
 
+      public void AddTaskProvider(TaskCoreServiceProvider provider)
+      {
+         if (provider == null)
+            throw new ArgumentNullException("provider");
+         lock (_lock)
+         {
+            if (!_providers.Contains(provider))
+               _providers.Add(provider);
+         }
+      }
+
       public IList<TaskInterop> GetTaskList(IEnumerable<string> uids, IEnumerable<string> connectionUids)
       {
          var result = new List<TaskInterop>();

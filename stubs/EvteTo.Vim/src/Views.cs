@@ -1001,6 +1001,11 @@ namespace EvteTo.Vim
       }
 
       public TaskInfo Info { get; set; }
+
+      public void CancelTask()
+      {
+         InvokeMethod("CancelTask");
+      }
    }
 
    /// <summary>View of a managed object of type <c>TaskManager</c>.</summary>

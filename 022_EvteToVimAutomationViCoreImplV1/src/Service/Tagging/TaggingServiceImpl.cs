@@ -1653,7 +1653,7 @@ for $entity in $docs[fn:contains(./xhive:metadata(., 'tags'),$tag)]/{2}
             var vmUid = _client.MoService.MoRefToUid(moRef, "VirtualMachine");
             // Assumes the first additionalInfo node is isTemplate, which holds for the
             // VirtualMachine shape the queries build.
-            var isTemplate = entity.additionalInfo[0].InnerText == "true";
+            var isTemplate = ((System.Xml.XmlNode[])entity.additionalInfo)[0].InnerText == "true";
             if (isTemplate)
             {
                result = new TemplateImpl(vmUid, entityName);
@@ -1707,7 +1707,7 @@ for $entity in $docs[fn:contains(./xhive:metadata(., 'tags'),$tag)]/{2}
          {
             // Network entities carry a portgroup node, and the uid is built from it. The Network
             // is not returned as itself.
-            var portgroupXmlNode = Array.Find(entity.additionalInfo, xmlNode => xmlNode.Name.Equals("portgroup"));
+            var portgroupXmlNode = Array.Find((System.Xml.XmlNode[])entity.additionalInfo, xmlNode => xmlNode.Name.Equals("portgroup"));
             var portgroupXmlNodeStr = XQuerySerilizationHelper.Deserialize<portgroup>(portgroupXmlNode);
             var portGroupUid = GeneratePortGroupUid(portgroupXmlNodeStr);
             result = new VirtualPortGroupImpl(portGroupUid, entityName);
@@ -1801,7 +1801,7 @@ for $entity in $docs[fn:contains(./xhive:metadata(., 'tags'),$tag)]/{2}
       string ConvertToStringId(entity entity)
       {
          var portGroupXmlNode = entity.additionalInfo != null
-                                   ? Array.Find(entity.additionalInfo, xmlNode => xmlNode.Name.Equals("portgroup"))
+                                   ? Array.Find((System.Xml.XmlNode[])entity.additionalInfo, xmlNode => xmlNode.Name.Equals("portgroup"))
                                    : null;
 
          string entityStringId;

@@ -72,7 +72,7 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1
    /// <summary>
    /// Asks the user for credentials for a server.
    /// </summary>
-   public delegate System.Management.Automation.PSCredential CredentialPromptCallback(string server);
+   public delegate void CredentialPromptCallback(string server, ref string user, out System.Security.SecureString password);
 
    /// <summary>
    /// Called when a connection to a server is made.

@@ -12,6 +12,17 @@ namespace EvteTo.Vim.Server
 
       #region Managed entities and folders
 
+      private object Task_CancelTask(MoObject self)
+      {
+         TaskInfo info = self.Get<TaskInfo>("info");
+         if (info.State == TaskInfoState.success || info.State == TaskInfoState.error || !info.Cancelable)
+         {
+            throw Fault(new InvalidState(), "The task " + info.Name + " cannot be cancelled in its state.");
+         }
+         info.Cancelled = true;
+         return null;
+      }
+
       private object ManagedEntity_Rename_Task(MoObject self, string newName)
       {
          return RunTask(self, "ManagedEntity.rename", () =>

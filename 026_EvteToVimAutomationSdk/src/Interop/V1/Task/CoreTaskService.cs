@@ -31,6 +31,11 @@ namespace EvteTo.VimAutomation.Sdk.Interop.V1.Task
       /// From now on the task is polled, cancelled and converted by provider.
       /// </summary>
       void AssociateTaskWithProvider(TaskInterop task, TaskCoreServiceProvider provider);
+
+      /// <summary>
+      /// From now on <see cref="GetTaskList"/> also asks provider for its tasks.
+      /// </summary>
+      void AddTaskProvider(TaskCoreServiceProvider provider);
    }
 
    /// <summary>
