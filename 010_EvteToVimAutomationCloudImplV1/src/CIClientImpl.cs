@@ -18,10 +18,11 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1
         /// </summary>
         /// <param name="connectionId">Cloud connection id</param>
         /// <param name="viewClient">The logged-in REST client of the session</param>
-        public CIClientImpl(string connectionId, CloudClient viewClient)
+        /// <param name="session">The session the login returned</param>
+        public CIClientImpl(string connectionId, CloudClient viewClient, Session session)
         {
             ConnectionId = connectionId;
-            ConnectivityService = new ConnectivityServiceImpl(this, viewClient);
+            ConnectivityService = new ConnectivityServiceImpl(this, viewClient, session);
             QueryService = new QueryServiceImpl(this);
             ViewService = new ViewServiceImpl(this);
             TaskService = new TaskServiceImpl(this);

@@ -6,15 +6,16 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.ComponentManagement;
 namespace EvteTo.VimAutomation.Cloud.Impl.V1
 {
     /// <summary>
-    /// Plugs the cloud object lookup (by name, for the cmdlets' object parameters) into the core
-    /// service when the component is loaded. The cloud core service is reached through
-    /// CIServiceFactory, not as a component service.
+    /// Plugs the cloud object lookup (by name, for the cmdlets' object parameters) and the cloud
+    /// tasks into the core service when the component is loaded. The cloud core service is reached
+    /// through CIServiceFactory, not as a component service.
     /// </summary>
     public class CIComponentImpl : ComponentInterop
     {
         public void Initialize()
         {
             CoreServiceFactory.CoreService.AddObjectInteropProvider(new CICoreObjectInteropCoreServiceProviderImpl());
+            CoreServiceFactory.CoreService.TaskService.RegisterProvider(Tasks.CiTaskServiceProviderImpl.Instance);
         }
 
         public void OnComponentsInitialized(IDictionary<string, ComponentServiceInterop> requiredServiceList)

@@ -20,7 +20,7 @@ namespace EvteTo.VimAutomation.Cloud.Commands.Cmdlets
    public abstract class CIBaseCmdlet : BaseCmdlet
    {
       private const string CLOUD_SERVERS_VAR_NAME = "global:DefaultCIServers";
-      private static readonly SessionStateManager _sessionStateManager = new SessionStateManager(CLOUD_SERVERS_VAR_NAME);
+      internal static readonly SessionStateManager _sessionStateManager = new SessionStateManager(CLOUD_SERVERS_VAR_NAME);
 
       /// <remarks>
       /// Must not return null. Must throw an exception to indicate errors.

@@ -48,6 +48,33 @@ namespace EvteTo.VimAutomation.Cloud.Commands.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Please specify either a Credential object or both Username and Password..
+        /// </summary>
+        internal static string ConnectCIServer_CheckParameters_BothPassAndCredentialPassed {
+            get {
+                return ResourceManager.GetString("ConnectCIServer_CheckParameters_BothPassAndCredentialPassed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No password specified. Specify a password, a Credential or a SessionId in order to connect to the server..
+        /// </summary>
+        internal static string ConnectCIServer_GetPassword_NoPassword {
+            get {
+                return ResourceManager.GetString("ConnectCIServer_GetPassword_NoPassword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No username specified. Specify a username, a Credential or a SessionId in order to connect to the server..
+        /// </summary>
+        internal static string ConnectCIServer_GetUsername_NoUsername {
+            get {
+                return ResourceManager.GetString("ConnectCIServer_GetUsername_NoUsername", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Create new vApp{0}..
         /// </summary>
         internal static string Core_NewCIVApp_Action {

@@ -18,12 +18,26 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
       private string _connectedOrgId;
 
-      public ConnectivityServiceImpl(CIClientImpl client, CloudClient viewClient) : base(client)
+      public ConnectivityServiceImpl(CIClientImpl client, CloudClient viewClient, Session session) : base(client)
       {
          ViewClient = viewClient;
+         Session = session;
       }
 
       public CloudClient ViewClient { get; private set; }
+
+      /// <summary>
+      /// The session the login returned (the client keeps none of its own).
+      /// </summary>
+      public Session Session { get; private set; }
+
+      /// <summary>
+      /// A login by session key leaves the client's own flag unset, so the session key tells.
+      /// </summary>
+      public bool IsConnected
+      {
+         get { return ViewClient.RestClient != null && ViewClient.SessionKey != null; }
+      }
 
       public Uri ServiceUri
       {
@@ -32,7 +46,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
       public string Org
       {
-         get { return ViewClient.Session.Org; }
+         get { return Session.Org; }
       }
 
       public string ConnectedOrgId
@@ -61,7 +75,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
       {
          get
          {
-            foreach (Link link in ViewClient.Session.Link ?? new Link[0])
+            foreach (Link link in Session.Link ?? new Link[0])
             {
                if (link.Type != null && link.Type.EndsWith(".orgList+xml", StringComparison.OrdinalIgnoreCase))
                {
@@ -102,7 +116,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
       public void AssertIsConnected()
       {
-         if (!ViewClient.IsConnected)
+         if (!IsConnected)
          {
             throw new CIException(
                "CloudImpl_ConnectivityServiceImpl_AssertIsConnected_NotConnected",

@@ -33,6 +33,17 @@ namespace EvteTo.VimAutomation.Sdk.Impl
          }
       }
 
+      public void RegisterProvider(TaskCoreServiceProvider provider)
+      {
+         if (provider == null)
+            throw new ArgumentNullException("provider");
+         lock (_lock)
+         {
+            if (!_providers.Contains(provider))
+               _providers.Add(provider);
+         }
+      }
+
       public IList<TaskInterop> GetTaskList(IEnumerable<string> uids, IEnumerable<string> connectionUids)
       {
          var result = new List<TaskInterop>();
@@ -45,7 +56,12 @@ namespace EvteTo.VimAutomation.Sdk.Impl
             foreach (TaskInterop task in tasks)
             {
                if (task != null && seen.Add(task.Uid))
+               {
+                  // A task found through a provider stays with it for polls and results.
+                  lock (_lock)
+                     _providerByTaskUid[task.Uid] = provider;
                   result.Add(task);
+               }
             }
          }
          return result;

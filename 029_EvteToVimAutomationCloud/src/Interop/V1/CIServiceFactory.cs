@@ -44,5 +44,12 @@ namespace EvteTo.VimAutomation.Cloud.Interop.V1
       /// Returns the client of the connection, or null when none is registered under that id.
       /// </summary>
       CIClient GetClientByConnectionId(string connectionId);
+
+      /// <summary>
+      /// Logs in to the server (with the user's password, or with the key of an open session when
+      /// sessionId is given), registers the new client and returns the server object.
+      /// </summary>
+      CIServerInterop ConnectCIServer(string server, int port, string org, string user, string password, string sessionId,
+                                      System.Net.Security.RemoteCertificateValidationCallback certificateValidationCallback);
    }
 }

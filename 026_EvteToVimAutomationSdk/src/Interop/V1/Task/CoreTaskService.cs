@@ -31,6 +31,11 @@ namespace EvteTo.VimAutomation.Sdk.Interop.V1.Task
       /// From now on the task is polled, cancelled and converted by provider.
       /// </summary>
       void AssociateTaskWithProvider(TaskInterop task, TaskCoreServiceProvider provider);
+
+      /// <summary>
+      /// Makes the provider's tasks found by GetTaskList before any task of it is associated.
+      /// </summary>
+      void RegisterProvider(TaskCoreServiceProvider provider);
    }
 
    /// <summary>
