@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Cloud.Impl.V1.Service;
+using EvteTo.VimAutomation.Cloud.Types.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.ComponentManagement;
 
@@ -16,6 +17,10 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1
         {
             CoreServiceFactory.CoreService.AddObjectInteropProvider(new CICoreObjectInteropCoreServiceProviderImpl());
             CoreServiceFactory.CoreService.TaskService.RegisterProvider(Tasks.CiTaskServiceProviderImpl.Instance);
+            // Names given for these parameters are looked up on the cmdlet's own servers.
+            CoreServiceFactory.CoreService.RegisterWrapperType(typeof(OrgVdc), typeof(StringWrapperOrgVdc));
+            CoreServiceFactory.CoreService.RegisterWrapperType(typeof(CIVApp), typeof(StringWrapperCIVApp));
+            CoreServiceFactory.CoreService.RegisterWrapperType(typeof(CIVAppTemplate), typeof(StringWrapperCIVAppTemplate));
         }
 
         public void OnComponentsInitialized(IDictionary<string, ComponentServiceInterop> requiredServiceList)

@@ -57,7 +57,16 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
             {
                // The org list of an org user holds the own organization; a provider
                // administrator sees all of them, so the match is by name.
-               OrgList orgList = ViewClient.GetView<OrgList>(OrgListLink.Href);
+               OrgList orgList;
+               try
+               {
+                  orgList = ViewClient.GetView<OrgList>(OrgListLink.Href);
+               }
+               catch (Exception e)
+               {
+                  // A server that cannot be reached is reported as a cloud error of the connection.
+                  throw ExceptionUtil.ConvertException(e, "CloudImpl_ConnectivityServiceImpl_ConnectedOrgId", Client.ConnectionId);
+               }
                foreach (Reference orgRef in orgList.Org ?? new Reference[0])
                {
                   if (string.Equals(orgRef.Name, Org, StringComparison.OrdinalIgnoreCase))

@@ -111,18 +111,8 @@ namespace EvteTo.VimAutomation.Sdk.Util10
             var connectionIds = new List<string>();
             foreach (VIConnection connection in core.ConnectionService.ConnectionList)
                connectionIds.Add(connection.Uid);
-            // The providers cache their lookups only between CreateObjectCache and DestroyObjectCache.
-            List<ObjectInteropCoreServiceProvider> providers = core.ObjectInteropProviders;
-            providers.ForEach(provider => provider.CreateObjectCache());
-            try
-            {
-               foreach (NamedObjectInterop found in ObnResolver.FindByName(connectionIds, new[] { name }, lookupTypes, null, null))
-                  result.Add(ObnResolver.ConvertToFirstOf(found, _types) ?? found);
-            }
-            finally
-            {
-               providers.ForEach(provider => provider.DestroyObjectCache());
-            }
+            foreach (NamedObjectInterop found in ObnResolver.FindByName(connectionIds, new[] { name }, lookupTypes, null, null))
+               result.Add(ObnResolver.ConvertToFirstOf(found, _types) ?? found);
          }
 
          if (result.Count == 0)

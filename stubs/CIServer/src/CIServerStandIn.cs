@@ -144,7 +144,7 @@ namespace EvteTo.CIServer.StandIn
             {
                status = Handle(context.Request, response, out body);
             }
-            response.StatusCode = (int)status; Console.WriteLine("DBG " + context.Request.HttpMethod + " " + context.Request.Url + " -> " + (int)status + " " + body);
+            response.StatusCode = (int)status;
             if (body != null)
             {
                byte[] bytes = Encoding.UTF8.GetBytes(new XDocument(body).ToString());
@@ -154,9 +154,8 @@ namespace EvteTo.CIServer.StandIn
                response.OutputStream.Write(bytes, 0, bytes.Length);
             }
          }
-         catch (Exception e)
+         catch (Exception)
          {
-            Console.WriteLine("DBG " + e);
             response.StatusCode = (int)HttpStatusCode.InternalServerError;
          }
          finally

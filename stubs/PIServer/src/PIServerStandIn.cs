@@ -1,6 +1,6 @@
 // Stand-in for the PI server (hosted cloud): a loopback HTTP endpoint that answers the REST
 // requests of the PI views (login, session, services, compute data, instances, plans, service
-// groups, logout) on the state loaded from a data file.
+// groups, sessions of the CI server, logout) on the state loaded from a data file.
 using System;
 using System.Globalization;
 using System.IO;
@@ -54,6 +54,15 @@ namespace EvteTo.PIServer.StandIn
       }
 
       public PIServerState State { get; private set; }
+
+      /// <summary>
+      /// The environment variable with the base address of the CI server (e.g. the CI stand-in's
+      /// http://127.0.0.1:5001) whose sessions the data centers and compute instances hand out.
+      /// </summary>
+      public const string CIServerUrlSetting = "EVTETO_PI_CI_URL";
+
+      /// <summary>The base address of the CI server; by default from <see cref="CIServerUrlSetting"/>.</summary>
+      public string CIServerUrl { get; set; } = Environment.GetEnvironmentVariable(CIServerUrlSetting);
 
       public int Port { get; private set; }
 
@@ -166,6 +175,10 @@ namespace EvteTo.PIServer.StandIn
             }
             return method == "GET" ? reply.Set(new XElement(Vchs + "Session")) : HttpStatusCode.MethodNotAllowed;
          }
+         if (method == "POST" && segments.Length == 7 && segments[2] == "compute" && segments[6] == "vcloudsession")
+         {
+            return VCloudSession(session, segments[3], segments[5], reply);
+         }
          if (method != "GET")
          {
             return HttpStatusCode.MethodNotAllowed;
@@ -209,10 +222,14 @@ namespace EvteTo.PIServer.StandIn
             }
             if (path == "/api/sc/instances")
             {
+               // The session address of an instance on the CI server, in its JSON attributes.
                return reply.Set(new XElement(Vchs + "InstanceList",
                   State.VisibleTo(session, State.Instances, "serviceGroupId").Select(i => new XElement(Vchs + "instances",
                      Child("id", i), Child("name", i), Child("planId", i), Child("description", i),
-                     Child("instanceVersion", i), Child("region", i), Child("serviceGroupId", i))).ToArray()));
+                     Child("instanceVersion", i), Child("region", i), Child("serviceGroupId", i),
+                     i.Attribute("ciOrg") == null ? null : new XElement(Vchs + "instanceAttributes", string.Format(
+                        "{{\"orgName\":\"{0}\",\"sessionUri\":\"{1}/api/sessions\",\"apiVersionUri\":\"{1}/api/versions\"}}",
+                        (string)i.Attribute("ciOrg"), CIServerUrl)))).ToArray()));
             }
             if (path == "/api/sc/plans")
             {
@@ -255,6 +272,36 @@ namespace EvteTo.PIServer.StandIn
          response.Headers[onDemand ? OnDemandTokenHeader : SubscriptionTokenHeader] = session.Token;
          reply.Set(new XElement(Vchs + "Session"));
          return HttpStatusCode.Created;
+      }
+
+      /// <summary>
+      /// Opens a session of the user on the CI server, in the organization of the data center, and
+      /// answers with its key and the data center's address there.
+      /// </summary>
+      private HttpStatusCode VCloudSession(PIServerState.Session session, string serviceId, string vdcId, Reply reply)
+      {
+         XElement vdc = State.VisibleTo(session, State.Services, "serviceGroupId").Where(s => (string)s.Attribute("id") == serviceId)
+            .Elements("Vdc").FirstOrDefault(v => (string)v.Attribute("id") == vdcId);
+         if (vdc == null || vdc.Attribute("ciOrg") == null || CIServerUrl == null)
+         {
+            return HttpStatusCode.NotFound;
+         }
+         string password = (string)State.Users.First(u => (string)u.Attribute("name") == session.User).Attribute("password");
+         using (var client = new System.Net.Http.HttpClient())
+         using (var login = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, CIServerUrl + "/api/sessions"))
+         {
+            login.Headers.Add("Accept", "application/*+xml;version=5.6");
+            login.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(session.User + "@" + (string)vdc.Attribute("ciOrg") + ":" + password)));
+            System.Net.Http.HttpResponseMessage answer = client.Send(login);
+            System.Collections.Generic.IEnumerable<string> key;
+            if (!answer.IsSuccessStatusCode || !answer.Headers.TryGetValues("x-vcloud-authorization", out key))
+            {
+               return HttpStatusCode.BadGateway;
+            }
+            return reply.Set(new XElement(Vchs + "VCloudSession", new XElement(Vchs + "VdcLink",
+               new XAttribute("href", CIServerUrl + "/api/org/"), new XAttribute("name", (string)vdc.Attribute("name")),
+               new XAttribute("authorizationToken", key.First()))));
+         }
       }
 
       /// <summary>
