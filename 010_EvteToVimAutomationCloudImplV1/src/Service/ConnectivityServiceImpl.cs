@@ -18,12 +18,26 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
       private string _connectedOrgId;
 
-      public ConnectivityServiceImpl(CIClientImpl client, CloudClient viewClient) : base(client)
+      public ConnectivityServiceImpl(CIClientImpl client, CloudClient viewClient, Session session) : base(client)
       {
          ViewClient = viewClient;
+         Session = session;
       }
 
       public CloudClient ViewClient { get; private set; }
+
+      /// <summary>
+      /// The session the login returned (the client keeps none of its own).
+      /// </summary>
+      public Session Session { get; private set; }
+
+      /// <summary>
+      /// A login by session key leaves the client's own flag unset, so the session key tells.
+      /// </summary>
+      public bool IsConnected
+      {
+         get { return ViewClient.RestClient != null && ViewClient.SessionKey != null; }
+      }
 
       public Uri ServiceUri
       {
@@ -32,7 +46,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
       public string Org
       {
-         get { return ViewClient.Session.Org; }
+         get { return Session.Org; }
       }
 
       public string ConnectedOrgId
@@ -43,7 +57,16 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
             {
                // The org list of an org user holds the own organization; a provider
                // administrator sees all of them, so the match is by name.
-               OrgList orgList = ViewClient.GetView<OrgList>(OrgListLink.Href);
+               OrgList orgList;
+               try
+               {
+                  orgList = ViewClient.GetView<OrgList>(OrgListLink.Href);
+               }
+               catch (Exception e)
+               {
+                  // A server that cannot be reached is reported as a cloud error of the connection.
+                  throw ExceptionUtil.ConvertException(e, "CloudImpl_ConnectivityServiceImpl_ConnectedOrgId", Client.ConnectionId);
+               }
                foreach (Reference orgRef in orgList.Org ?? new Reference[0])
                {
                   if (string.Equals(orgRef.Name, Org, StringComparison.OrdinalIgnoreCase))
@@ -61,7 +84,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
       {
          get
          {
-            foreach (Link link in ViewClient.Session.Link ?? new Link[0])
+            foreach (Link link in Session.Link ?? new Link[0])
             {
                if (link.Type != null && link.Type.EndsWith(".orgList+xml", StringComparison.OrdinalIgnoreCase))
                {
@@ -102,7 +125,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
       public void AssertIsConnected()
       {
-         if (!ViewClient.IsConnected)
+         if (!IsConnected)
          {
             throw new CIException(
                "CloudImpl_ConnectivityServiceImpl_AssertIsConnected_NotConnected",
