@@ -33,7 +33,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl
          }
       }
 
-      public void AddTaskProvider(TaskCoreServiceProvider provider)
+      public void RegisterProvider(TaskCoreServiceProvider provider)
       {
          if (provider == null)
             throw new ArgumentNullException("provider");
@@ -56,7 +56,12 @@ namespace EvteTo.VimAutomation.Sdk.Impl
             foreach (TaskInterop task in tasks)
             {
                if (task != null && seen.Add(task.Uid))
+               {
+                  // A task found through a provider stays with it for polls and results.
+                  lock (_lock)
+                     _providerByTaskUid[task.Uid] = provider;
                   result.Add(task);
+               }
             }
          }
          return result;

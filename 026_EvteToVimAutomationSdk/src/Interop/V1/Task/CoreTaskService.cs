@@ -33,9 +33,9 @@ namespace EvteTo.VimAutomation.Sdk.Interop.V1.Task
       void AssociateTaskWithProvider(TaskInterop task, TaskCoreServiceProvider provider);
 
       /// <summary>
-      /// From now on <see cref="GetTaskList"/> also asks provider for its tasks.
+      /// Makes the provider's tasks found by GetTaskList before any task of it is associated.
       /// </summary>
-      void AddTaskProvider(TaskCoreServiceProvider provider);
+      void RegisterProvider(TaskCoreServiceProvider provider);
    }
 
    /// <summary>
