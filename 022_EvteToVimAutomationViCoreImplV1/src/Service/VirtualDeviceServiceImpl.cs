@@ -215,7 +215,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          {
             GetHardDiskDatastoreId(hardDisk, out sourceDatacenter, out sourceDatastoreId);
             List<DatastoreVMDiskFileImpl> hardDiskFileInfos =
-               _client.DatastoreService.GetDatastoreVMDiskFile(sourceDatastoreId, hardDisk.Filename, true, false);
+               GetDatastoreVMDiskFile(sourceDatastoreId, hardDisk.Filename, true);
             if (hardDiskFileInfos == null || hardDiskFileInfos.Count == 0)
             {
                throw ExceptionHelper.CreateClientSideException(

@@ -60,6 +60,7 @@ namespace EvteTo.Vim
       public string Id { get; set; }
       public string FullName { get; set; }
       public string RecommendedSCSIController { get; set; }
+      public string RecommendedEthernetCard { get; set; }
       public string[] SupportedDiskControllerList { get; set; }
    }
 

@@ -142,6 +142,8 @@ namespace EvteTo.Vim
    public class VmPodConfigForPlacement
    {
       public ManagedObjectReference StoragePod { get; set; }
+      public PodDiskLocator[] Disk { get; set; }
+      public StorageDrsVmConfigInfo VmConfig { get; set; }
    }
 
    /// <summary>Data object <c>StorageIORMConfigSpec</c>.</summary>

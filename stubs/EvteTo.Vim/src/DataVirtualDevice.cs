@@ -36,6 +36,7 @@ namespace EvteTo.Vim
    {
       public string DiskMode { get; set; }
       public bool? ThinProvisioned { get; set; }
+      public bool? EagerlyScrub { get; set; }
       public string Uuid { get; set; }
    }
 

@@ -107,6 +107,7 @@ namespace EvteTo.Vim
       public ManagedObjectReference Datastore { get; set; }
       public int DiskId { get; set; }
       public string DiskMoveType { get; set; }
+      public VirtualDeviceBackingInfo DiskBackingInfo { get; set; }
    }
 
    /// <summary>Data object <c>VirtualMachineRuntimeInfo</c>.</summary>

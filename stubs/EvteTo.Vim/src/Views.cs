@@ -1121,6 +1121,11 @@ namespace EvteTo.Vim
          return (ManagedObjectReference)InvokeMethod("CloneVM_Task", new object[] { folder, name, spec });
       }
 
+      public ManagedObjectReference RelocateVM_Task(VirtualMachineRelocateSpec spec)
+      {
+         return (ManagedObjectReference)InvokeMethod("RelocateVM_Task", new object[] { spec });
+      }
+
       public ManagedObjectReference CreateSnapshot_Task(string name, string description, bool memory, bool quiesce)
       {
          return (ManagedObjectReference)InvokeMethod("CreateSnapshot_Task", new object[] { name, description, memory, quiesce });

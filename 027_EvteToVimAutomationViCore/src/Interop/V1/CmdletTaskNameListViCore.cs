@@ -16,6 +16,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Task
       public static readonly CmdletTaskName MOVE_FOLDER = new CmdletTaskName("MoveFolder");
       public static readonly CmdletTaskName MOVE_RESOURCE_POOL = new CmdletTaskName("MoveResourcePool");
       public static readonly CmdletTaskName MOVE_TEMPLATE = new CmdletTaskName("MoveTemplate");
+      public static readonly CmdletTaskName MOVE_VM = new CmdletTaskName("MoveVm");
       public static readonly CmdletTaskName MOVE_VM_HOST_STANDALONE = new CmdletTaskName("MoveVmHostStandalone");
       public static readonly CmdletTaskName MOVE_VM_HOST_TO_CLUSTER = new CmdletTaskName("MoveVmHostToCluster");
       public static readonly CmdletTaskName NEW_SCSI_CONTROLLER = new CmdletTaskName("NewScsiController");

@@ -163,6 +163,8 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking
    /// </summary>
    public enum VirtualNetworkAdapterType
    {
+      e1000,
+      Vmxnet3
    }
 
    /// <summary>

@@ -22,6 +22,7 @@ namespace EvteTo.Vim.Server
          yield return ("Network", "host", o => Refs(Referring("HostSystem", "network", o)));
          yield return ("Datastore", "vm", o => Refs(Referring("VirtualMachine", "datastore", o)));
          yield return ("Datastore", "host", o => Refs(Referring("HostSystem", "datastore", o)));
+         yield return ("Datastore", "browser", o => DatastoreBrowserOf(o));
          yield return ("Datacenter", "datastore", o => Refs(InFolder(o, "datastoreFolder", "Datastore")));
          yield return ("Datacenter", "network", o => Refs(InFolder(o, "networkFolder", "Network")));
          yield return ("HostNetworkSystem", "networkInfo", o => OwnerHost(o, "networkSystem")?.Get<HostConfigInfo>("config")?.Network);

@@ -873,6 +873,7 @@ namespace EvteTo.Vim.Server
                Id = id,
                FullName = GuestFullName(id),
                RecommendedSCSIController = id.StartsWith("win", StringComparison.Ordinal) ? "VirtualLsiLogicSASController" : "VirtualLsiLogicController",
+               RecommendedEthernetCard = id.StartsWith("win", StringComparison.Ordinal) ? "VirtualE1000" : "VirtualVmxnet3",
                SupportedDiskControllerList = new[] { "VirtualIDEController", "VirtualBusLogicController", "VirtualLsiLogicController", "VirtualLsiLogicSASController", "ParaVirtualSCSIController" }
             }).ToArray()
          };
