@@ -8,21 +8,21 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
    /// Compares inventory objects with the given equality; every object hashes alike, so any
    /// equality can be used.
    /// </summary>
-   internal class EqualityComparer : IEqualityComparer<VIObjectCoreInterop>
+   internal class EqualityComparer : IEqualityComparer<VIObjectInterop>
    {
-      private readonly Func<VIObjectCoreInterop, VIObjectCoreInterop, bool> _equals;
+      private readonly Func<VIObjectInterop, VIObjectInterop, bool> _equals;
 
-      public EqualityComparer(Func<VIObjectCoreInterop, VIObjectCoreInterop, bool> equals)
+      public EqualityComparer(Func<VIObjectInterop, VIObjectInterop, bool> equals)
       {
          _equals = equals;
       }
 
-      public bool Equals(VIObjectCoreInterop x, VIObjectCoreInterop y)
+      public bool Equals(VIObjectInterop x, VIObjectInterop y)
       {
          return _equals(x, y);
       }
 
-      public int GetHashCode(VIObjectCoreInterop obj)
+      public int GetHashCode(VIObjectInterop obj)
       {
          return 0;
       }

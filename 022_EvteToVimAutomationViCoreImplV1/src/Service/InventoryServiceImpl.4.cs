@@ -189,7 +189,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                          idFilter: id,
                          nameFilter: name,
                          typeMapping: typeMapping)
-                     .Intersect(datastoreTemplates, new EqualityComparer((i1, i2) => i1.Id == i2.Id)))
+                     .Intersect<TemplateInterop>(datastoreTemplates, new EqualityComparer((i1, i2) => i1.Id == i2.Id)))
             {
                 yield return template;
             }
