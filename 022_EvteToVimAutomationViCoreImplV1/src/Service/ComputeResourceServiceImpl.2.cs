@@ -675,6 +675,20 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
       /// <summary>
+      /// The EVC mode must be one the server supports.
+      /// </summary>
+      private void TryValidateEvcMode(string evcMode)
+      {
+         if (Array.IndexOf(SupportedEvcModes, evcMode) < 0)
+         {
+            throw Sdk.Util10.ErrorHandling.ExceptionHelper.CreateClientSideException(
+               "Client20_ComputeResourceServiceImpl_TryValidateEvcMode_NotSupported", VimException.ErrorCategory.InvalidArgument,
+               evcMode, null, typeof(InvalidArgument), Sdk.Util10.ErrorHandling.ResourceHelper.ResourceService, _client.ConnectionId,
+               evcMode, string.Join(", ", SupportedEvcModes));
+         }
+      }
+
+      /// <summary>
       /// HA tolerates the failure of 1 to 4 hosts.
       /// </summary>
       private void TryValidateHaFailoverLevel(int haFailoverLevel)

@@ -632,6 +632,56 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return hostView.Parent;
       }
 
+      /// <summary>
+      /// The keys of the EVC modes the server supports, from the capability of its service instance.
+      /// </summary>
+      private string[] GetEvcModesSupportedByVc()
+      {
+         var serviceInstance = new ServiceInstance(_client.ConnectivityService.ViNetClient,
+            new ManagedObjectReference { Type = "ServiceInstance", Value = "ServiceInstance" });
+         try
+         {
+            serviceInstance.UpdateViewData("capability.supportedEVCMode");
+         }
+         catch (Vim.VimException e)
+         {
+            throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_GetEvcModesSupportedByVc_ViError", e);
+         }
+         var modes = serviceInstance.Capability == null ? null : serviceInstance.Capability.SupportedEVCMode;
+         return modes == null ? new string[0] : Array.ConvertAll(modes, mode => mode.Key);
+      }
+
+      /// <summary>
+      /// Asks the server whether it can connect the host; returns the SSL thumbprint for the
+      /// connect spec: null for a trusted certificate, else the certificate's thumbprint, which
+      /// is only accepted with force.
+      /// </summary>
+      private string TryValidateVMHostConnectionInfo(string hostName, string userName, string password, bool force,
+         Vim.Datacenter managedFolder, int port)
+      {
+         try
+         {
+            managedFolder.QueryConnectionInfo(hostName, port, userName, password, null);
+            return null;
+         }
+         catch (Vim.VimException e)
+         {
+            var sslFault = e.MethodFault as SSLVerifyFault;
+            if (sslFault == null)
+            {
+               throw _client.ErrorService.ConvertRawServerException("Client20_ComputeResourceServiceImpl_TryValidateVMHostConnectionInfo_ViError", e);
+            }
+            if (!force)
+            {
+               throw ExceptionHelper.CreateClientSideException(
+                  "Client20_ComputeResourceServiceImpl_TryValidateVMHostConnectionInfo_CertificateNotTrusted",
+                  ErrorCategory.SecurityError, hostName, e, typeof(ViError),
+                  ResourceHelper.ResourceService, _client.ConnectionId, hostName, sslFault.Thumbprint);
+            }
+            return sslFault.Thumbprint;
+         }
+      }
+
       private EnvironmentBrowser GetEnvironmentBrowser(ManagedObjectReference computeResourceMoRef)
       {
          var view = new Vim.ComputeResource(_client.ConnectivityService.ViNetClient, computeResourceMoRef);

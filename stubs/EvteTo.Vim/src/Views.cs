@@ -219,6 +219,11 @@ namespace EvteTo.Vim
       public ManagedObjectReference[] Datastore { get; set; }
 
       public ManagedObjectReference[] Network { get; set; }
+
+      public HostConnectInfo QueryConnectionInfo(string hostname, int port, string username, string password, string sslThumbprint)
+      {
+         return (HostConnectInfo)InvokeMethod("QueryConnectionInfo", new object[] { hostname, port, username, password, sslThumbprint });
+      }
    }
 
    /// <summary>View of a managed object of type <c>Datastore</c>.</summary>
@@ -938,6 +943,8 @@ namespace EvteTo.Vim
       }
 
       public ServiceContent Content { get; set; }
+
+      public Capability Capability { get; set; }
 
       public DateTime ServerClock { get; set; }
 

@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace EvteTo.Vim.Server
 {
@@ -158,6 +160,29 @@ namespace EvteTo.Vim.Server
             LogEvent("Added host " + spec.HostName);
             return computeResource.Ref;
          });
+      }
+
+      /// <summary>
+      /// Checks that a host can be added: the login, and its SSL certificate (the stand-in's
+      /// certificate of a host has the SHA-1 of its name as thumbprint), trusted only when the
+      /// caller names that thumbprint.
+      /// </summary>
+      private object Datacenter_QueryConnectionInfo(MoObject self, string hostname, int port, string username, string password, string sslThumbprint)
+      {
+         if (string.IsNullOrEmpty(hostname) || port == 0 || port > 65535)
+         {
+            throw Fault(new InvalidArgument { InvalidProperty = string.IsNullOrEmpty(hostname) ? "hostname" : "port" }, "A host name and a valid port are required.");
+         }
+         if (string.IsNullOrEmpty(username) || password == null)
+         {
+            throw Fault(new InvalidLogin(), "Cannot log in to the host " + hostname + ".");
+         }
+         string thumbprint = BitConverter.ToString(SHA1.HashData(Encoding.UTF8.GetBytes(hostname.ToLowerInvariant()))).Replace('-', ':');
+         if (!string.Equals(sslThumbprint, thumbprint, StringComparison.OrdinalIgnoreCase))
+         {
+            throw Fault(new SSLVerifyFault { SelfSigned = true, Thumbprint = thumbprint }, "The SSL certificate of the host " + hostname + " is not trusted.");
+         }
+         return new HostConnectInfo();
       }
 
       private void SetConnection(MoObject host, bool connected)
