@@ -36,12 +36,16 @@ namespace EvteTo.Vim
    /// <summary>Data object <c>CustomizationSpec</c>.</summary>
    public class CustomizationSpec
    {
+      public CustomizationOptions Options { get; set; }
+      public CustomizationIdentitySettings Identity { get; set; }
+      public CustomizationGlobalIPSettings GlobalIPSettings { get; set; }
       public CustomizationAdapterMapping[] NicSettingMap { get; set; }
    }
 
    /// <summary>Data object <c>CustomizationSpecItem</c>.</summary>
    public class CustomizationSpecItem
    {
+      public CustomizationSpecInfo Info { get; set; }
       public CustomizationSpec Spec { get; set; }
    }
 }

@@ -72,6 +72,7 @@ namespace EvteTo.Vim
       public AboutInfo About { get; set; }
       public ManagedObjectReference AuthorizationManager { get; set; }
       public ManagedObjectReference CustomFieldsManager { get; set; }
+      public ManagedObjectReference CustomizationSpecManager { get; set; }
       public ManagedObjectReference DvSwitchManager { get; set; }
       public ManagedObjectReference EventManager { get; set; }
       public ManagedObjectReference ExtensionManager { get; set; }

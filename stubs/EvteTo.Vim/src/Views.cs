@@ -500,6 +500,16 @@ namespace EvteTo.Vim
       {
          return (GuestAuthentication)InvokeMethod("AcquireCredentialsInGuest", new object[] { vm, requestedAuth, sessionID });
       }
+
+      public void ValidateCredentialsInGuest(ManagedObjectReference vm, GuestAuthentication auth)
+      {
+         InvokeMethod("ValidateCredentialsInGuest", vm, auth);
+      }
+
+      public void ReleaseCredentialsInGuest(ManagedObjectReference vm, GuestAuthentication auth)
+      {
+         InvokeMethod("ReleaseCredentialsInGuest", vm, auth);
+      }
    }
 
    /// <summary>View of a managed object of type <c>GuestFileManager</c>.</summary>
@@ -508,6 +518,36 @@ namespace EvteTo.Vim
       public GuestFileManager(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
       {
+      }
+
+      public string CreateTemporaryFileInGuest(ManagedObjectReference vm, GuestAuthentication auth, string prefix, string suffix, string directoryPath)
+      {
+         return (string)InvokeMethod("CreateTemporaryFileInGuest", vm, auth, prefix, suffix, directoryPath);
+      }
+
+      public void DeleteFileInGuest(ManagedObjectReference vm, GuestAuthentication auth, string filePath)
+      {
+         InvokeMethod("DeleteFileInGuest", vm, auth, filePath);
+      }
+
+      public void MakeDirectoryInGuest(ManagedObjectReference vm, GuestAuthentication auth, string directoryPath, bool createParentDirectories)
+      {
+         InvokeMethod("MakeDirectoryInGuest", vm, auth, directoryPath, createParentDirectories);
+      }
+
+      public GuestListFileInfo ListFilesInGuest(ManagedObjectReference vm, GuestAuthentication auth, string filePath, int? index, int? maxResults, string matchPattern)
+      {
+         return (GuestListFileInfo)InvokeMethod("ListFilesInGuest", vm, auth, filePath, index, maxResults, matchPattern);
+      }
+
+      public string InitiateFileTransferToGuest(ManagedObjectReference vm, GuestAuthentication auth, string guestFilePath, GuestFileAttributes fileAttributes, long fileSize, bool overwrite)
+      {
+         return (string)InvokeMethod("InitiateFileTransferToGuest", vm, auth, guestFilePath, fileAttributes, fileSize, overwrite);
+      }
+
+      public FileTransferInformation InitiateFileTransferFromGuest(ManagedObjectReference vm, GuestAuthentication auth, string guestFilePath)
+      {
+         return (FileTransferInformation)InvokeMethod("InitiateFileTransferFromGuest", vm, auth, guestFilePath);
       }
    }
 
@@ -532,6 +572,16 @@ namespace EvteTo.Vim
       public GuestProcessManager(VimClient client, ManagedObjectReference moRef)
          : base(client, moRef)
       {
+      }
+
+      public long StartProgramInGuest(ManagedObjectReference vm, GuestAuthentication auth, GuestProgramSpec spec)
+      {
+         return (long)InvokeMethod("StartProgramInGuest", vm, auth, spec);
+      }
+
+      public GuestProcessInfo[] ListProcessesInGuest(ManagedObjectReference vm, GuestAuthentication auth, long[] pids)
+      {
+         return (GuestProcessInfo[])InvokeMethod("ListProcessesInGuest", vm, auth, pids);
       }
    }
 
@@ -1139,6 +1189,11 @@ namespace EvteTo.Vim
       public ManagedObjectReference ReconfigVM_Task(VirtualMachineConfigSpec spec)
       {
          return (ManagedObjectReference)InvokeMethod("ReconfigVM_Task", new object[] { spec });
+      }
+
+      public ManagedObjectReference CustomizeVM_Task(CustomizationSpec spec)
+      {
+         return (ManagedObjectReference)InvokeMethod("CustomizeVM_Task", new object[] { spec });
       }
 
       public ManagedObjectReference UpgradeVM_Task(string version)
