@@ -110,6 +110,11 @@ namespace EvteTo.Vim.Server
          try
          {
             HttpListenerRequest request = context.Request;
+            if (request.Url.AbsolutePath == "/guestFile")
+            {
+               AnswerGuestFile(context);
+               return;
+            }
             if (request.HttpMethod == "GET" && request.Url.AbsolutePath.EndsWith("/login", StringComparison.Ordinal))
             {
                AnswerInventoryServiceLogin(context);

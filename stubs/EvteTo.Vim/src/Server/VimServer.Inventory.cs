@@ -26,6 +26,7 @@ namespace EvteTo.Vim.Server
          _content.PropertyCollector = Service("PropertyCollector", "propertyCollector");
          _content.SessionManager = Service("SessionManager", "SessionManager");
          _content.CustomFieldsManager = Service("CustomFieldsManager", "CustomFieldsManager");
+         _content.CustomizationSpecManager = Service("CustomizationSpecManager", "CustomizationSpecManager");
          _content.AuthorizationManager = Service("AuthorizationManager", "AuthorizationManager");
          _content.EventManager = Service("EventManager", "EventManager");
          _content.TaskManager = Service("TaskManager", "TaskManager");

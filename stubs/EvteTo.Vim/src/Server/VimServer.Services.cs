@@ -625,7 +625,9 @@ namespace EvteTo.Vim.Server
             throw Fault(new InvalidGuestLogin(), "The guest authentication failed.");
          }
          _guestChallenges.Remove(sessionID.Value);
-         return new TicketedSessionAuthentication { Ticket = Guid.NewGuid().ToString("N"), InteractiveSession = sspi.InteractiveSession };
+         var ticket = new TicketedSessionAuthentication { Ticket = Guid.NewGuid().ToString("N"), InteractiveSession = sspi.InteractiveSession };
+         _guestTickets.Add(ticket.Ticket);
+         return ticket;
       }
 
       #endregion
