@@ -114,7 +114,8 @@ namespace EvteTo.Vim.Server
             }
             var name = (spec.Identity as CustomizationLinuxPrep)?.HostName ?? (spec.Identity as CustomizationSysprep)?.UserData?.ComputerName;
             var guest = self.Get<GuestInfo>("guest") ?? new GuestInfo();
-            guest.HostName = (name as CustomizationFixedName)?.Name ?? ((name as CustomizationPrefixName)?.Base + (name is CustomizationPrefixName ? "-" + _nextId++ : null)) ?? self.Name;
+            guest.HostName = name is CustomizationFixedName fixedName ? fixedName.Name
+               : name is CustomizationPrefixName prefix ? prefix.Base + "-" + _nextId++ : self.Name;
             self.Props["guest"] = guest;
             return null;
          });
