@@ -115,5 +115,39 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             return value;
          }
       }
+
+      /// <summary>
+      /// Reads the name of a name-filter item (a string, or an object with a name).
+      /// </summary>
+      public static readonly Func<object, string> FilterFieldName =
+         item => item as string ?? (item as Sdk.Types.V1.VIObject)?.Name;
+
+      /// <summary>
+      /// Reads the field of a filter item that the reference names: the id of an object (or the
+      /// id string itself), else the item's text.
+      /// </summary>
+      public static Func<object, string> GetFilterField(Types.V1.ViObjectPropertyReference reference)
+      {
+         if (reference == Types.V1.ViObjectPropertyReference.Id)
+         {
+            return item => item as string ?? (item as Sdk.Types.V1.VIObject)?.Id;
+         }
+         return item => item?.ToString();
+      }
+
+      /// <summary>
+      /// The nearest ancestor (along "parent") of the object with this id that is of the given
+      /// type; null when there is none.
+      /// </summary>
+      public static Interop.V1.VIObjectInterop GetAncestorBySpecificParentType(VimClient client, string id, Interop.V1.VimType type)
+      {
+         string typeName = type == Interop.V1.VimType.DataCenter ? "Datacenter" : type.ToString();
+         var parent = client.MoService.GetMoSingleProperty(id, "parent") as Vim.ManagedObjectReference;
+         while (parent != null && parent.Type != typeName)
+         {
+            parent = client.MoService.GetMoSingleProperty(parent, "parent") as Vim.ManagedObjectReference;
+         }
+         return parent == null ? null : client.MoService.GetMoById(ConvertToStringId(parent));
+      }
    }
 }

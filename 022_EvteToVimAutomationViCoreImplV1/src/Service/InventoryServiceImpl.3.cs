@@ -54,7 +54,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             foreach (VirtualSwitchInterop virtualSwitch in virtualSwitchFilter)
             {
                // Preload vmHost. It will be used if it is not specified in virtualSwitch instance
-               _client.VirtualNetworkService.GetVirtualSwitch(virtualSwitch.Id, virtualSwitch.VMHostId,
+               ((VirtualNetworkServiceImpl)_client.VirtualNetworkService).GetVirtualSwitch(virtualSwitch.Id, virtualSwitch.VMHostId,
                    InteropHelper.ConvertToStringId(((HostSystem)((ExtensionData)virtualSwitch.VMHost).ExtensionData).ConfigManager.NetworkSystem));
             }
 

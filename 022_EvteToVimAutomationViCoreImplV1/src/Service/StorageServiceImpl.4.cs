@@ -129,6 +129,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
       /// <summary>
+      /// True when the virtual machine (or template) uses a datastore of the datastore cluster.
+      /// </summary>
+      internal static bool MatchVM(StoragePod pod, string vmId)
+      {
+         var vm = new VirtualMachine(pod.Client, InteropHelper.ConvertToMoRef(vmId));
+         vm.UpdateViewData("Datastore");
+         var podDatastores = (pod.ChildEntity ?? new ManagedObjectReference[0]).Select(InteropHelper.ConvertToStringId);
+         return (vm.Datastore ?? new ManagedObjectReference[0]).Select(InteropHelper.ConvertToStringId).Intersect(podDatastores).Any();
+      }
+
+      /// <summary>
       /// A datastore name as the server keeps it: '%', '/' and '\' are escaped.
       /// </summary>
       internal static string EncodeDatastoreName(string name)

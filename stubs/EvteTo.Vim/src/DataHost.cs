@@ -96,6 +96,7 @@ namespace EvteTo.Vim
       public ManagedObjectReference AuthenticationManager { get; set; }
       public ManagedObjectReference AutoStartManager { get; set; }
       public ManagedObjectReference StorageSystem { get; set; }
+      public ManagedObjectReference DatastoreSystem { get; set; }
       public ManagedObjectReference AdvancedOption { get; set; }
       [XmlIgnore]
       public HostConfigManager_LinkedView LinkedView { get; set; }

@@ -1352,6 +1352,20 @@ for $doc in $docs
          return ViCore.Util10Ps.CommonUtil.FilterStream(entityStream, "Id", tagIdList, false);
       }
 
+      /// <summary>
+      /// True when the entity carries any of the tags, or when no tags are given.
+      /// </summary>
+      public bool IsObjectTaggedBy(VIObjectCoreInterop entity, IList<TagInterop> tagList)
+      {
+         if (CommonUtil.IsEmpty(tagList))
+         {
+            return true;
+         }
+
+         var tagIds = new HashSet<string>(tagList.Select(t => t.Id));
+         return GetTagAssignment(new[] { entity }, null).Any(a => a.Tag != null && tagIds.Contains(a.Tag.Id));
+      }
+
       public IEnumerable<string[]> GetVMIdListByParentAndTag(IList<VIObjectInterop> parentList, IList<TagInterop> tagList)
       {
          var xQueryFilterTemplate =

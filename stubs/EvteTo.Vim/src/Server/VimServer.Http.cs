@@ -115,6 +115,11 @@ namespace EvteTo.Vim.Server
                AnswerInventoryServiceLogin(context);
                return;
             }
+            if (request.HttpMethod == "GET" && request.Url.AbsolutePath == LookupServicePath)
+            {
+               AnswerLookupService(context);
+               return;
+            }
             if (request.HttpMethod != "POST")
             {
                WriteText(context, 405, "The VI server stand-in answers SOAP calls (POST) and inventory service logins.");

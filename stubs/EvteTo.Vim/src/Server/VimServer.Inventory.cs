@@ -111,6 +111,7 @@ namespace EvteTo.Vim.Server
          configManager.PatchManager = HostManager(configManager.PatchManager, "HostPatchManager", "patchManager", host);
          configManager.AuthenticationManager = HostManager(configManager.AuthenticationManager, "HostAuthenticationManager", "authenticationManager", host);
          configManager.AutoStartManager = HostManager(configManager.AutoStartManager, "HostAutoStartManager", "autoStartManager", host);
+         configManager.DatastoreSystem = HostManager(configManager.DatastoreSystem, "HostDatastoreSystem", "datastoreSystem", host);
 
          var config = host.Get<HostConfigInfo>("config");
          if (config == null)

@@ -53,6 +53,7 @@ namespace EvteTo.Vim.Server
       {
          Address = address;
          InventoryLoader.Load(this, InventoryPath());
+         AddAddressSettings();
          StartListener(port);
       }
 
