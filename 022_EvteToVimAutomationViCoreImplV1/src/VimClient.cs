@@ -19,6 +19,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
 
       public VimClient()
       {
+         ErrorService = new ErrorServiceImpl(this);
+         DatastoreService = new DatastoreServiceImpl(this);
          ConnectivityService = new ConnectivityServiceImpl(this);
          MoCacheService = new MoCacheServiceImpl(this);
          StaticDataService = new StaticDataServiceImpl(this);
@@ -34,6 +36,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
          RelatedSrmService = new RelatedSrmServiceImpl(this);
          MoService = new MoServiceImpl(this);
          QueryService = new QueryServiceImpl(this);
+         ViCoreServiceFactory.ViCoreService.RegisterClientService(this, typeof(DynamicTypeManagerService), new Host.DynamicTypeManagerServiceImpl(this));
       }
 
       /// <summary>

@@ -1,12 +1,14 @@
 // Plain stand-in for the VI server binding (EvteTo.Vim): the datastore system of a host, which
 // reports the VMFS layout of the datastores the host mounts; and the lookup service of the
 // server with its client: GET {lookup path}?vcHostName=… or ?inventoryNodeId=… on the server's
-// loopback port answers the registrations found as XML.
+// loopback port answers the registrations found as XML; the file manager that makes datastore
+// folders, and the folders in datastore browser results.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using EvteTo.Vim.Server;
 
@@ -24,6 +26,30 @@ namespace EvteTo.Vim
       {
          return (VmfsDatastoreOption[])InvokeMethod("QueryVmfsDatastoreExpandOptions", datastore);
       }
+   }
+
+   /// <summary>View of a managed object of type <c>FileManager</c>.</summary>
+   public class FileManager : ViewBase
+   {
+      public FileManager(VimClient client, ManagedObjectReference moRef)
+         : base(client, moRef)
+      {
+      }
+
+      public void MakeDirectory(string name, ManagedObjectReference datacenter, bool? createParentDirectories)
+      {
+         InvokeMethod("MakeDirectory", name, datacenter, createParentDirectories);
+      }
+   }
+
+   /// <summary>Data object <c>FolderFileQuery</c>.</summary>
+   public class FolderFileQuery : FileQuery
+   {
+   }
+
+   /// <summary>Data object <c>FolderFileInfo</c>.</summary>
+   public class FolderFileInfo : FileInfo
+   {
    }
 
    /// <summary>
@@ -88,6 +114,69 @@ namespace EvteTo.Vim.Server
 {
    internal sealed partial class VimServer
    {
+      // Datastore folders made with the file manager ("[datastore] a/b"); the folders of the disk
+      // files exist as well.
+      private readonly HashSet<string> _madeFolders = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+      /// <summary>Every datastore folder: those made, and those that hold disk files.</summary>
+      private HashSet<string> DatastoreFolders()
+      {
+         var result = new HashSet<string>(_madeFolders, StringComparer.OrdinalIgnoreCase);
+         foreach (string file in _diskFiles.Keys)
+         {
+            for (int i = file.IndexOf('/'); i > 0; i = file.IndexOf('/', i + 1))
+            {
+               result.Add(file.Substring(0, i));
+            }
+         }
+         return result;
+      }
+
+      /// <summary>
+      /// The disk files of a search result, and the folders directly in the searched folder whose
+      /// names match, as the queries of the spec ask (all kinds when it has none).
+      /// </summary>
+      private FileInfo[] WithFolders(FileInfo[] disks, string prefix, List<Regex> patterns, HostDatastoreBrowserSearchSpec spec)
+      {
+         bool folders = spec?.Query == null || spec.Query.Any(q => q is FolderFileQuery);
+         bool files = spec?.Query == null || spec.Query.Any(q => !(q is FolderFileQuery));
+         var found = DatastoreFolders().Where(f => f.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) && f.IndexOf('/', prefix.Length) < 0)
+            .Select(f => f.Substring(prefix.Length)).Where(n => folders && patterns.Any(p => p.IsMatch(n)))
+            .Select(n => (FileInfo)new FolderFileInfo { Path = n });
+         return (files ? disks : new FileInfo[0]).Concat(found).ToArray();
+      }
+
+      /// <summary>
+      /// Makes the datastore folder name ("[datastore] a/b"), and with createParentDirectories
+      /// the folders above it that are missing.
+      /// </summary>
+      private object FileManager_MakeDirectory(MoObject self, string name, ManagedObjectReference datacenter, bool? createParentDirectories)
+      {
+         MoObject dc = datacenter == null ? null : Find(datacenter);
+         if (DatastoreOfPath(name, dc) == null)
+         {
+            throw Fault(new InvalidArgument { InvalidProperty = "name" }, "The datastore of " + name + " was not found.");
+         }
+         string folder = name.TrimEnd('/', ' ');
+         HashSet<string> existing = DatastoreFolders();
+         if (existing.Contains(folder))
+         {
+            throw Fault(new FileAlreadyExists { File = folder }, "The folder " + folder + " already exists.");
+         }
+         int slash = folder.LastIndexOf('/');
+         if (slash > 0 && !existing.Contains(folder.Substring(0, slash)) && createParentDirectories != true)
+         {
+            throw Fault(new FileNotFound { File = folder.Substring(0, slash) }, "The folder " + folder.Substring(0, slash) + " does not exist.");
+         }
+         for (int i = folder.IndexOf('/'); i > 0; i = folder.IndexOf('/', i + 1))
+         {
+            _madeFolders.Add(folder.Substring(0, i));
+         }
+         _madeFolders.Add(folder);
+         LogEvent("Created the folder " + folder);
+         return null;
+      }
+
       /// <summary>The path of the lookup service on the loopback port.</summary>
       public const string LookupServicePath = "/lookupservice/sdk";
 

@@ -36,6 +36,7 @@ namespace EvteTo.Vim.Server
          _content.Setting = Service("OptionManager", "VpxSettings");
          _content.DvSwitchManager = Service("DistributedVirtualSwitchManager", "DVSManager");
          _content.VirtualDiskManager = Service("VirtualDiskManager", "virtualDiskManager");
+         _content.FileManager = Service("FileManager", "FileManager");
          _content.GuestOperationsManager = Service("GuestOperationsManager", "guestOperationsManager");
          Service("ServiceInstance", "ServiceInstance");
 

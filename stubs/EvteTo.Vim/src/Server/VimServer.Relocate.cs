@@ -105,7 +105,7 @@ namespace EvteTo.Vim.Server
                      ControllerType = controller?.GetType().Name
                   };
                }).ToArray();
-            return new HostDatastoreBrowserSearchResults { FolderPath = folder, File = files };
+            return new HostDatastoreBrowserSearchResults { FolderPath = folder, File = WithFolders(files, prefix, patterns, searchSpec) };
          });
       }
 
