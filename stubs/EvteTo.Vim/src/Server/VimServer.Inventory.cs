@@ -37,6 +37,7 @@ namespace EvteTo.Vim.Server
          _content.Setting = Service("OptionManager", "VpxSettings");
          _content.DvSwitchManager = Service("DistributedVirtualSwitchManager", "DVSManager");
          _content.VirtualDiskManager = Service("VirtualDiskManager", "virtualDiskManager");
+         _content.FileManager = Service("FileManager", "FileManager");
          _content.GuestOperationsManager = Service("GuestOperationsManager", "guestOperationsManager");
          Service("ServiceInstance", "ServiceInstance");
 
@@ -112,6 +113,7 @@ namespace EvteTo.Vim.Server
          configManager.PatchManager = HostManager(configManager.PatchManager, "HostPatchManager", "patchManager", host);
          configManager.AuthenticationManager = HostManager(configManager.AuthenticationManager, "HostAuthenticationManager", "authenticationManager", host);
          configManager.AutoStartManager = HostManager(configManager.AutoStartManager, "HostAutoStartManager", "autoStartManager", host);
+         configManager.DatastoreSystem = HostManager(configManager.DatastoreSystem, "HostDatastoreSystem", "datastoreSystem", host);
 
          var config = host.Get<HostConfigInfo>("config");
          if (config == null)
