@@ -73,7 +73,8 @@ namespace EvteTo.Vim.Server
 
       /// <summary>
       /// The server stand-in for the host and port of the URL, created (and its listener started)
-      /// on first use. A loopback URL on the port of a server's listener names that server.
+      /// on first use. A loopback URL on the port of a server's listener names that server; a
+      /// loopback URL on another port starts a server listening on that port.
       /// </summary>
       public static VimServer ForUrl(Uri url)
       {
@@ -87,7 +88,7 @@ namespace EvteTo.Vim.Server
             }
             if (!_servers.TryGetValue(address, out server))
             {
-               server = new VimServer(address, ListenerPort());
+               server = new VimServer(address, url.IsLoopback ? url.Port : ListenerPort());
                _servers.Add(address, server);
                _listening.Add(server.Port, server);
             }
