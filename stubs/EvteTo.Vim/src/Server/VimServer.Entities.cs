@@ -307,8 +307,12 @@ namespace EvteTo.Vim.Server
                clusterInfo.DpmConfigInfo = MergeOrSet(clusterInfo.DpmConfigInfo, clusterSpec.DpmConfig);
                clusterInfo.VsanConfigInfo = MergeOrSet(clusterInfo.VsanConfigInfo, clusterSpec.VsanConfig);
                ClusterDasConfigInfo das = clusterInfo.DasConfig;
-               if (das?.Enabled == true && das.AdmissionControlEnabled == true && das.AdmissionControlPolicy is ClusterFailoverLevelAdmissionControlPolicy failover
-                  && failover.FailoverLevel >= Math.Max(1, HostsOf(self).Count()))
+               var failover = das?.AdmissionControlPolicy as ClusterFailoverLevelAdmissionControlPolicy;
+               if (failover != null)
+               {
+                  das.FailoverLevel = failover.FailoverLevel;
+               }
+               if (das?.Enabled == true && das.AdmissionControlEnabled == true && failover?.FailoverLevel >= Math.Max(1, HostsOf(self).Count()))
                {
                   throw Fault(new InvalidArgument { InvalidProperty = "dasConfig.admissionControlPolicy.failoverLevel" }, "The failover level must be less than the number of hosts in the cluster.");
                }

@@ -13,6 +13,7 @@ namespace EvteTo.Vim.Server
       {
          yield return ("Folder", "childEntity", o => Refs(_order.Where(c => c.Parent != null && c.Parent.Value == o.Value)));
          yield return ("ComputeResource", "host", o => Refs(_order.Where(c => c.IsA("HostSystem") && c.Parent != null && c.Parent.Value == o.Value)));
+         yield return ("ClusterComputeResource", "configuration", o => o.Get<ClusterConfigInfoEx>("configurationEx"));
          yield return ("ComputeResource", "datastore", o => Refs(HostsOf(o).SelectMany(h => Targets(h, "datastore")).Distinct()));
          yield return ("ComputeResource", "network", o => Refs(HostsOf(o).SelectMany(h => Targets(h, "network")).Distinct()));
          yield return ("ResourcePool", "resourcePool", o => Refs(_order.Where(c => c.IsA("ResourcePool") && c.Parent != null && c.Parent.Value == o.Value)));
