@@ -260,6 +260,14 @@ namespace EvteTo.VimAutomation.ViCore.Impl.Resources
          }
       }
 
+      internal static string Client20_VmHostServiceImpl_CheckClusterHaFeatures_InvalidHaState
+      {
+         get
+         {
+            return ResourceManager.GetString("Client20_VmHostServiceImpl_CheckClusterHaFeatures_InvalidHaState", resourceCulture);
+         }
+      }
+
       internal static string Client20_VmHostServiceImpl_CheckClusterDrsFeatures_InvalidDrsState
       {
          get

@@ -492,7 +492,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          {
             if (haEnabled == false)
             {
-               throw new InvalidArgument("Client20_VmHostServiceImpl_CheckClusterHaFeatures_InvalidHaState", VimException.ErrorCategory.InvalidArgument, null, VimException.VimExceptionSeverity.Error, null, null, null, client.ConnectionId, null, null, null);
+               throw new InvalidArgument("Client20_VmHostServiceImpl_CheckClusterHaFeatures_InvalidHaState", VimException.ErrorCategory.InvalidArgument, Resources.Strings.Client20_VmHostServiceImpl_CheckClusterHaFeatures_InvalidHaState, VimException.VimExceptionSeverity.Error, null, null, null, client.ConnectionId, null, null, null);
             }
             else
             {
