@@ -28,14 +28,14 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
-      public void ClusterHaDrsSettingsChangeAndKeepSchedulingRules()
+      public void ClusterNameEvcHaDrsSettingsChangeAndKeepSchedulingRules()
       {
          var result = Run(Connect("cl-ha") +
-            "$t = Wait $crs.SetCluster($cl, $null, $true, $false, 2, 'High', 'PowerOff', 'InHostDatastore', $true, 'Manual', $false); " +
-            "$c = $inv.GetCluster($null, @('Cluster-01'), $null, $false, $null, $null)[0]; " +
-            "$t.State; $c.HAAdmissionControlEnabled; $c.HAFailoverLevel; $c.HARestartPriority; $c.HAIsolationResponse; $c.VMSwapfilePolicy; $c.DrsAutomationLevel; " +
+            "$t = Wait $crs.SetCluster($cl, 'Cluster-A', $true, $false, 2, 'High', 'PowerOff', 'InHostDatastore', $true, 'Manual', $null, $null, $true, 'intel-nehalem'); " +
+            "$c = $inv.GetCluster($null, @('Cluster-A'), $null, $false, $null, $null)[0]; " +
+            "$t.State; $c.EVCMode; $c.HAAdmissionControlEnabled; $c.HAFailoverLevel; $c.HARestartPriority; $c.HAIsolationResponse; $c.VMSwapfilePolicy; $c.DrsAutomationLevel; " +
             "$c.ExtensionData.ConfigurationEx.Rule.Name");
-         Assert.Equal(new[] { "Success", "False", "2", "High", "PowerOff", "InHostDatastore", "Manual", "web-db-apart" },
+         Assert.Equal(new[] { "Success", "intel-nehalem", "False", "2", "High", "PowerOff", "InHostDatastore", "Manual", "web-db-apart" },
             result.Select(r => r.ToString()));
       }
 
