@@ -10,6 +10,9 @@ namespace EvteTo.VimAutomation.Tests
    /// </summary>
    public class VIComputeTests
    {
+      /// <summary>A user account (the module has no account lookup the services could give).</summary>
+      private const string Account = "Invoke-Expression 'class Account : EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement.VIAccountInterop { [string] $Name }'; ";
+
       private static string Connect(string server)
       {
          return "$server = Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1; " +
@@ -74,7 +77,7 @@ namespace EvteTo.VimAutomation.Tests
       public void RoleIsMadeChangedGrantedAndRemoved()
       {
          var result = Run(Connect("cl-role") +
-            "Invoke-Expression 'class Account : EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement.VIAccountInterop { [string] $Name }'; " +
+            Account +
             "$role = $inv.NewRole('Operators', $inv.GetPrivilege($false, $true, $null, @('Folder.Create'))); " +
             "$role = $inv.SetRole($role, 'FolderOps', $inv.GetPrivilege($false, $true, $null, @('Folder.Delete')), $null); $role.PrivilegeList -join ','; " +
             "$dc = $inv.GetDatacenter($null, @('DC-Lab'), $null, $false, $null, $null, $null)[0]; " +
@@ -104,7 +107,7 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
-      public void RoleAndAttributeErrorsNameWhatIsMissing()
+      public void RoleAttributeAndPermissionErrorsNameTheCause()
       {
          var result = Run(Connect("cl-perr") +
             "try { $inv.NewRole('Admin', $null) } catch { $_.Exception.InnerException.Message }; " +
@@ -112,13 +115,16 @@ namespace EvteTo.VimAutomation.Tests
             "try { $inv.GetPrivilege($role, $null, $null) } catch { $_.Exception.InnerException.Message }; " +
             "try { $inv.SetRole($role, 'Other', $null, $null) } catch { $_.Exception.InnerException.Message }; " +
             "$vm = $inv.GetVM($null, $null, @('web-01'), $null, $false, $null)[0]; " +
-            "try { $inv.SetAnnotationValue($vm, 'NoSuchAttr', 'x') } catch { $_.Exception.InnerException.Message }");
+            "try { $inv.SetAnnotationValue($vm, 'NoSuchAttr', 'x') } catch { $_.Exception.InnerException.Message }; " +
+            Account +
+            "try { $inv.NewPermission($crs.GetRootResourcePool($cl), [Account]@{ Name = 'operator' }, $inv.GetRole(@('ReadOnly'), $null)[0], $true) } catch { $_.Exception.InnerException.Message }");
          Assert.Equal(new[]
          {
             "A role named Admin already exists on https://cl-perr/sdk.",
             "The role VMOperator does not exist.",
             "The role with id 1001 was not found.",
-            "The annotation NoSuchAttr was not found."
+            "The annotation NoSuchAttr was not found.",
+            "The root resource pool Resources cannot be used here."
          }, result.Select(r => r.ToString()));
       }
    }
