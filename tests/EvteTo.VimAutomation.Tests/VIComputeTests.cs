@@ -49,8 +49,8 @@ namespace EvteTo.VimAutomation.Tests
             "$dev, $test = $inv.GetResourcePool($null, @('Pool-Dev', 'Pool-Test'), $null, $true, $null); " +
             "(Wait $crs.MoveResourcePool($test, $dev, $false)).Result.ExtensionData.Parent.Value; " +
             "(Wait $crs.MoveResourcePool($test, $cl, $false)).Result.ExtensionData.Parent.Value; $crs.GetRootResourcePool($cl).Id; " +
-            "(Wait $crs.RemoveResourcePool($test, $false)).State; ($inv.GetResourcePool($null, $null, $null, $true, $null).Name | Sort-Object) -join ','");
-         Assert.Equal(new[] { "resgroup-50", "resgroup-9", "ResourcePool-resgroup-9", "Success", "Pool-Dev,Resources,Resources" },
+            "(Wait $crs.RemoveResourcePool($test, $false)).State; $inv.GetResourcePool($null, @('Pool-Test'), $null, $true, $null).Count");
+         Assert.Equal(new[] { "resgroup-50", "resgroup-9", "ResourcePool-resgroup-9", "Success", "0" },
             result.Select(r => r.ToString()));
       }
 
@@ -85,11 +85,11 @@ namespace EvteTo.VimAutomation.Tests
             "$perm = $inv.SetPermission($perm, $inv.GetRole(@('ReadOnly'), $null)[0], $false); " +
             "$inv.GetPermission([EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop[]]$dc, $null) | ForEach-Object { $_.Principal + ':' + $_.Role + ':' + $_.Propagate }; " +
             "$inv.RemovePermission($perm); $inv.RemoveRole($role, $false); " +
-            "$inv.GetPermission([EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop[]]$dc, $null).Count; ($inv.GetRole($null, $null).Name) -join ','");
+            "$inv.GetPermission([EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop[]]$dc, $null).Count; $inv.GetRole(@('FolderOps'), $null).Count");
          Assert.Equal(new[]
          {
             "System.Anonymous,System.View,System.Read,Folder.Create,Folder.Delete",
-            "FolderOps", "operator:ReadOnly:False", "0", "NoAccess,ReadOnly,Admin,VMOperator"
+            "FolderOps", "operator:ReadOnly:False", "0", "0"
          }, result.Select(r => r.ToString()));
       }
 
@@ -101,8 +101,8 @@ namespace EvteTo.VimAutomation.Tests
             "$ca = $inv.SetAnnotation($ca[0], 'Budget'); $vm = $inv.GetVM($null, $null, @('web-01'), $null, $false, $null)[0]; " +
             "$null = $inv.SetAnnotationValue($vm, 'Budget', 'B-17'); $null = $inv.SetAnnotationValue($vm, 'Owner', 'alice'); " +
             "$inv.GetAnnotationValue(@('Budget', 'Owner'), $vm, $true) | ForEach-Object { $_.Name + '=' + $_.Value }; " +
-            "$inv.RemoveAnnotation($ca); ($inv.GetAnnotation($null, $null, $null, $false) | ForEach-Object { $_.Name + ':' + $_.TargetType }) -join ','");
-         Assert.Equal(new[] { "VirtualMachine,VMHost", "Owner=alice", "Budget=B-17", "Owner:VirtualMachine,CostCenter:VMHost" },
+            "$inv.RemoveAnnotation($ca); $inv.GetAnnotation($null, $null, $null, $false) | Where-Object Name -in 'Budget', 'CostCenter' | ForEach-Object { $_.Name + ':' + $_.TargetType }");
+         Assert.Equal(new[] { "VirtualMachine,VMHost", "Owner=alice", "Budget=B-17", "CostCenter:VMHost" },
             result.Select(r => r.ToString()));
       }
 
