@@ -38,6 +38,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       {
          CoreServiceFactory.CoreService.AddObjectInteropProvider(ObjectInteropProvider);
          CoreServiceFactory.CoreService.AddObjectInteropProvider(new SrmObjectInteropCoreServiceProvider());
+         CoreServiceFactory.CoreService.AddObjectInteropProvider(new Vds.VDObjectInteropCoreServiceProvider());
          CoreServiceFactory.CoreService.TaskService.RegisterProvider(TaskProvider);
          ((ViCoreServiceImpl)ViCoreServiceFactory.ViCoreService).TaskProvider = TaskProvider;
       }

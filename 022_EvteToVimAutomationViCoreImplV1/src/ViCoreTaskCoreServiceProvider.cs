@@ -74,6 +74,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             else if (serverTask.State == TaskState.Success || serverTask.State == TaskState.Error)
             {
                completedTaskList.Add(task);
+               // The task read again converts its result as the cmdlet's task asked.
+               ((ViCore.Interop.V1.Task.TaskInterop)serverTask).CmdletTaskInfo = ((ViCore.Interop.V1.Task.TaskInterop)task).CmdletTaskInfo;
                progressCallback(serverTask, ConvertResult(serverTask, null), true);
             }
             else

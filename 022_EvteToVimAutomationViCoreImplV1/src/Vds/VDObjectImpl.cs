@@ -91,6 +91,18 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Vds
       {
          get { return VDHelper.Vlan(_config.DefaultPortConfig?.Vlan, this); }
       }
+
+      /// <summary>
+      /// The entries of the switch's private VLAN map, for Remove-VDSwitchPrivateVlan.
+      /// </summary>
+      public VDSwitchPrivateVlan[] PrivateVlan
+      {
+         get
+         {
+            return (_config.PvlanConfig ?? new Vim.EvteToDVSPvlanMapEntry[0])
+               .Select(e => (VDSwitchPrivateVlan)new VDSwitchPrivateVlanImpl(this, e.PrimaryVlanId, e.SecondaryVlanId, VDHelper.ParseEnum(e.PvlanType, PrivateVlanType.Unknown))).ToArray();
+         }
+      }
    }
 
    /// <summary>

@@ -20,12 +20,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Host.Networking
          VMHostId = vmHostId;
          HostName = hostName;
          NetworkSystemId = networkSystemId;
+         PhysicalNic = physicalNic;
          ExtensionData = extensionData;
       }
 
       public string VMHostId { get; private set; }
 
       public string HostName { get; private set; }
+
+      public PhysicalNicInterop[] PhysicalNic { get; private set; }
 
       /// <summary>
       /// The id of the host network system.

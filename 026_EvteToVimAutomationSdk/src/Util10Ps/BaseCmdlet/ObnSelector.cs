@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Management.Automation;
 using System.Reflection;
 using EvteTo.VimAutomation.Sdk.Impl;
@@ -102,7 +103,8 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
          bool cacheCreated = false;
          try
          {
-            foreach (KeyValuePair<PropertyInfo, ObnArgumentTransformationAttribute> parameter in _obnParameters)
+            // Parameters found in the context of another are resolved first.
+            foreach (KeyValuePair<PropertyInfo, ObnArgumentTransformationAttribute> parameter in _obnParameters.OrderBy(p => p.Value.ContextPrincipalName != null))
             {
                if (IsConnectionParameter(parameter.Value) || !HasWrapper(parameter.Key.GetValue(_cmdlet, null)))
                   continue;

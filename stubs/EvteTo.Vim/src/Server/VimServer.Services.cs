@@ -480,7 +480,7 @@ namespace EvteTo.Vim.Server
       #region Distributed switches
 
       /// <summary>
-      /// The ports of a switch: each port group's ports in turn, keyed by a running number; a
+      /// The ports of a switch: each port group's ports in turn, keyed by a running number kept per port; a
       /// port is connected when a virtual machine NIC or a host NIC is bound to its key.
       /// </summary>
       private List<DistributedVirtualPort> Ports(MoObject dvs)
@@ -510,13 +510,20 @@ namespace EvteTo.Vim.Server
             }
          }
          var ports = new List<DistributedVirtualPort>();
-         int next = 0;
+         int next = dvs.Props.TryGetValue("nextPortKey", out object n) ? (int)n : 0;
          foreach (MoObject portGroup in OfType("DistributedVirtualPortgroup").Where(p => p.Get<DVPortgroupConfigInfo>("config")?.DistributedVirtualSwitch?.Value == dvs.Value))
          {
+            // A port keeps its key: a port group's keys only grow (new numbers) or shrink.
             var config = portGroup.Get<DVPortgroupConfigInfo>("config");
-            for (int i = 0; i < config.NumPorts; i++, next++)
+            var keys = new List<string>(portGroup.Get<string[]>("portKeys") ?? new string[0]);
+            while (keys.Count < config.NumPorts)
             {
-               string key = next.ToString();
+               keys.Add((next++).ToString());
+            }
+            keys.RemoveRange(config.NumPorts, keys.Count - config.NumPorts);
+            portGroup.Props["portKeys"] = keys.ToArray();
+            foreach (string key in keys)
+            {
                ports.Add(new DistributedVirtualPort
                {
                   Key = key,
@@ -526,6 +533,7 @@ namespace EvteTo.Vim.Server
                });
             }
          }
+         dvs.Props["nextPortKey"] = next;
          return ports;
       }
 
