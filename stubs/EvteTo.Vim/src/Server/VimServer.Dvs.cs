@@ -459,6 +459,17 @@ namespace EvteTo.Vim.Server
             bool original = importType == "createEntityWithOriginalIdentifier";
             var result = new DistributedVirtualSwitchManagerImportResult { DistributedVirtualSwitch = new ManagedObjectReference[0], DistributedVirtualPortgroup = new ManagedObjectReference[0] };
             var switches = new Dictionary<string, MoObject>(StringComparer.Ordinal);
+            // The port group names are checked first, so a failed import leaves nothing behind.
+            EntityBackupConfig dvsBackup = (entityBackup ?? new EntityBackupConfig[0]).FirstOrDefault(b => b.EntityType == "distributedVirtualSwitch");
+            foreach (EntityBackupConfig pg in (entityBackup ?? new EntityBackupConfig[0]).Where(b => b != dvsBackup))
+            {
+               ManagedObjectReference folder = dvsBackup?.Container ?? Find(pg.Container).Parent;
+               MoObject same = OfType("Network").FirstOrDefault(n => n.Parent?.Value == folder.Value && string.Equals(n.Name, pg.Name, StringComparison.OrdinalIgnoreCase));
+               if (same != null)
+               {
+                  throw Fault(new DuplicateName { Name = pg.Name, Object = same.Ref }, "The name '" + pg.Name + "' already exists.");
+               }
+            }
             foreach (EntityBackupConfig backup in (entityBackup ?? new EntityBackupConfig[0]).OrderBy(b => b.EntityType == "distributedVirtualSwitch" ? 0 : 1))
             {
                if (backup.EntityType == "distributedVirtualSwitch")
