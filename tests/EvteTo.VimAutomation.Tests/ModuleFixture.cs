@@ -4,6 +4,10 @@ using System.IO;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
 
+// The module's services are process-wide (one PowerShell session at a time in real use), so the
+// test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvteTo.VimAutomation.Tests
 {
    /// <summary>

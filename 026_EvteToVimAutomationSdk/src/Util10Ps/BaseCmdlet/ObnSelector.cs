@@ -103,7 +103,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
          bool cacheCreated = false;
          try
          {
-            // Parameters found in the context of another are resolved first.
+            // Parameters with no context principal are resolved first, so those found in their context can use them.
             foreach (KeyValuePair<PropertyInfo, ObnArgumentTransformationAttribute> parameter in _obnParameters.OrderBy(p => p.Value.ContextPrincipalName != null))
             {
                if (IsConnectionParameter(parameter.Value) || !HasWrapper(parameter.Key.GetValue(_cmdlet, null)))
