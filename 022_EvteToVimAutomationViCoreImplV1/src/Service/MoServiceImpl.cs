@@ -282,14 +282,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
       /// <summary>
-      /// The objects of the server type under fromPosition (the whole inventory when null), with the
-      /// properties read; one array per call of the property collector.
+      /// The objects of the server type at and under fromPosition (the whole inventory when null),
+      /// with the properties read; one array per call of the property collector.
       /// </summary>
       public IEnumerable<ObjectContent[]> RetrieveProperty(VimType vimType, string[] properties, ManagedObjectReference fromPosition)
       {
          string typeName = vimType == VimType.DataCenter ? "Datacenter" : vimType.ToString();
          var spec = QueryServiceImpl.CreateInventorySpec(new[] { fromPosition ?? View.ServiceContent.RootFolder }, true,
             new Dictionary<string, string[]> { { typeName, properties } });
+         spec.ObjectSet[0].Skip = false;
          yield return _client.QueryService.RetrieveProperties(spec) ?? new ObjectContent[0];
       }
 

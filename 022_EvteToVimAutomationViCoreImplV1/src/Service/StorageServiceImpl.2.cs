@@ -318,6 +318,45 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
             return hbaLunIds.ToArray();
         }
+
+        /// <summary>
+        /// The host bus adapters of the host, only those of the given type when one is given.
+        /// </summary>
+        public HbaImpl[] GetVMHostHba(EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop host, HbaType? type)
+        {
+            var storageSystem = GetHostStorageSystemByHostId(host.Id);
+            var storageSystemId = InteropHelper.ConvertToStringId(storageSystem.MoRef);
+            storageSystem.UpdateViewData("storageDeviceInfo.hostBusAdapter");
+            var result = new List<HbaImpl>();
+            foreach (var busAdapter in storageSystem.StorageDeviceInfo?.HostBusAdapter ?? new HostHostBusAdapter[0])
+            {
+                var hbaType = GetHbaType(busAdapter);
+                if (type != null && type != hbaType)
+                {
+                    continue;
+                }
+                result.Add(hbaType == HbaType.FibreChannel ? InitFibreChannelHba(host.Id, storageSystemId, busAdapter)
+                    : hbaType == HbaType.IScsi ? InitIScsiHba(host.Id, storageSystemId, busAdapter)
+                    : new HbaImpl(busAdapter.Bus, busAdapter.Device, busAdapter.Driver, busAdapter.Key, busAdapter.Model, busAdapter.Pci, busAdapter.Status,
+                        hbaType, host.Id, storageSystemId, GetScsiLunIdsForHba(busAdapter.Key, host.Id, storageSystemId), _client, busAdapter));
+            }
+            return result.ToArray();
+        }
+
+        /// <summary>
+        /// The SCSI LUNs of the host.
+        /// </summary>
+        public ScsiLunImpl[] GetScsiLun(EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop host)
+        {
+            var storageSystem = GetHostStorageSystemByHostId(host.Id);
+            storageSystem.UpdateViewData("storageDeviceInfo.scsiLun");
+            var result = new List<ScsiLunImpl>();
+            foreach (var lun in storageSystem.StorageDeviceInfo?.ScsiLun ?? new EvteTo.Vim.ScsiLun[0])
+            {
+                result.Add(new ScsiLunImpl(host.Id, InteropHelper.ConvertToStringId(storageSystem.MoRef), lun, _client));
+            }
+            return result.ToArray();
+        }
         #endregion
 
         #region Disk methods

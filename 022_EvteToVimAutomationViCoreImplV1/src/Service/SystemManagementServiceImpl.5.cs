@@ -31,7 +31,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// The firewall exceptions of the host whose names match nameFilters.
       /// </summary>
-      private List<VMHostFirewallException> GetVMHostFirewallExceptions(VMHostInterop host, string[] nameFilters)
+      public List<VMHostFirewallException> GetVMHostFirewallExceptions(VMHostInterop host, string[] nameFilters)
       {
          return GetFirewallExceptions(host, GetFirewallInfo(host.Id), nameFilters, null, null);
       }
@@ -39,7 +39,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// The services (daemons) of the host with their running state.
       /// </summary>
-      private HostServiceInterop[] GetVMHostService(VMHostInterop host)
+      public HostServiceInterop[] GetVMHostService(VMHostInterop host)
       {
          var hostSystem = new Vim.HostSystem(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(host.Id));
          try

@@ -47,7 +47,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                 // Each host view yields one device object per PCI device, so a host with no PCI
                 // devices adds nothing.
-                var pciDevices = hostView.Hardware.PciDevice;
+                var pciDevices = hostView.Hardware?.PciDevice ?? new HostPciDevice[0];
                 foreach(var pciDevice in pciDevices )
                 {
                     result.Add(new VMHostPciDeviceImpl(hostView, pciDevice, _client));

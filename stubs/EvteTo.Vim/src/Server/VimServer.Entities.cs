@@ -40,6 +40,10 @@ namespace EvteTo.Vim.Server
             }
             string old = self.Name;
             self.Name = newName;
+            if (self.Get<DatastoreSummary>("summary") is DatastoreSummary summary)
+            {
+               summary.Name = newName;
+            }
             LogEvent("Renamed " + old + " to " + newName);
             return null;
          });

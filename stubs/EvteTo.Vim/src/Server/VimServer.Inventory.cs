@@ -114,6 +114,7 @@ namespace EvteTo.Vim.Server
          configManager.AuthenticationManager = HostManager(configManager.AuthenticationManager, "HostAuthenticationManager", "authenticationManager", host);
          configManager.AutoStartManager = HostManager(configManager.AutoStartManager, "HostAutoStartManager", "autoStartManager", host);
          configManager.DatastoreSystem = HostManager(configManager.DatastoreSystem, "HostDatastoreSystem", "datastoreSystem", host);
+         configManager.StorageSystem = HostManager(configManager.StorageSystem, "HostStorageSystem", "storageSystem", host);
 
          var config = host.Get<HostConfigInfo>("config");
          if (config == null)
