@@ -71,7 +71,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// Installs the updates at the given locations on the host, one after the other; the result
       /// is the status of each as a scan after the install reports it.
       /// </summary>
-      private EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop InstallVMHostPatch40(VMHostInterop host, IEnumerable<string> updateLocationList)
+      public EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop InstallVMHostPatch40(VMHostInterop host, IEnumerable<string> updateLocationList)
       {
          return ClientSideTaskImpl.Run(null, null, (ClientSideTask task, object taskResult) =>
          {

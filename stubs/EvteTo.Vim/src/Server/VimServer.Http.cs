@@ -115,6 +115,11 @@ namespace EvteTo.Vim.Server
                AnswerGuestFile(context);
                return;
             }
+            if (request.Url.AbsolutePath.StartsWith("/folder/", StringComparison.Ordinal))
+            {
+               AnswerDatastoreFile(context);
+               return;
+            }
             if (request.HttpMethod == "GET" && request.Url.AbsolutePath.EndsWith("/login", StringComparison.Ordinal))
             {
                AnswerInventoryServiceLogin(context);

@@ -115,6 +115,7 @@ namespace EvteTo.Vim.Server
          configManager.AutoStartManager = HostManager(configManager.AutoStartManager, "HostAutoStartManager", "autoStartManager", host);
          configManager.DatastoreSystem = HostManager(configManager.DatastoreSystem, "HostDatastoreSystem", "datastoreSystem", host);
          configManager.StorageSystem = HostManager(configManager.StorageSystem, "HostStorageSystem", "storageSystem", host);
+         configManager.AdvancedOption = HostManager(configManager.AdvancedOption, "OptionManager", "advancedOption", host);
 
          var config = host.Get<HostConfigInfo>("config");
          if (config == null)

@@ -96,7 +96,7 @@ namespace EvteTo.Vim.Server
                .Select(f =>
                {
                   VirtualDisk disk = DiskOfFile(f.Path, out VirtualDevice controller);
-                  return (FileInfo)new VmDiskFileInfo
+                  return !f.Name.EndsWith(".vmdk", StringComparison.OrdinalIgnoreCase) ? new FileInfo { Path = f.Name, FileSize = f.Size * 1024 } : new VmDiskFileInfo
                   {
                      Path = f.Name,
                      FileSize = f.Size * 1024,

@@ -1,0 +1,43 @@
+// Plain stand-in for the VI server (EvteTo.Vim): files put on a datastore through its loopback port.
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+
+namespace EvteTo.Vim.Server
+{
+   internal sealed partial class VimServer
+   {
+      /// <summary>
+      /// Answers a PUT of "/folder/&lt;path&gt;?dsName=&lt;datastore&gt;" by a user of the server
+      /// (basic authentication): the file is added to the files of the datastore.
+      /// </summary>
+      private void AnswerDatastoreFile(HttpListenerContext context)
+      {
+         HttpListenerRequest request = context.Request;
+         string authorization = request.Headers["Authorization"] ?? string.Empty;
+         string[] user = authorization.StartsWith("Basic ", StringComparison.Ordinal)
+            ? Encoding.UTF8.GetString(Convert.FromBase64String(authorization.Substring(6))).Split(new[] { ':' }, 2) : new string[0];
+         if (user.Length != 2 || !_users.TryGetValue(user[0], out string password) || password != user[1])
+         {
+            WriteText(context, 401, "Log in as a user of the server.");
+            return;
+         }
+         MoObject datastore = DatastoreOfPath("[" + request.QueryString["dsName"] + "]");
+         if (request.HttpMethod != "PUT" || datastore == null)
+         {
+            WriteText(context, datastore == null ? 404 : 405, "Files are put (PUT) on a datastore named by dsName.");
+            return;
+         }
+         var body = new MemoryStream();
+         request.InputStream.CopyTo(body);
+         string path = "[" + datastore.Name + "] " + Uri.UnescapeDataString(request.Url.AbsolutePath.Substring("/folder/".Length));
+         lock (_lock)
+         {
+            _diskFiles[path] = (body.Length + 1023) / 1024;
+         }
+         LogEvent("Uploaded " + path);
+         WriteText(context, 201, string.Empty);
+      }
+   }
+}
