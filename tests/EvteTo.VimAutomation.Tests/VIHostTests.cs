@@ -66,7 +66,7 @@ namespace EvteTo.VimAutomation.Tests
          string file = Path.GetTempFileName();
          File.WriteAllText(file, "notes");
          var r = Run(Connect("host-sto") + "$sto = $client.StorageService; $ds = $sto.GetDatastore(($h1 -as [EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop[]]), $null, $null, $false); " +
-            "$nas = $sto.SetDatastore($ds[1], 'shared-ds-02', $true, 25); $hba = $sto.GetVMHostHba($h1, $null); $iscsi = $sto.GetVMHostHba($h1, 'IScsi')[0]; $lun = $sto.GetScsiLun($h1); $disk = $sto.GetVMHostDisk($lun[0])[0]; " +
+            "$nas = $sto.SetDatastore($ds[1], 'shared-ds-02', $true, 25); $hba = $sto.GetVMHostHba($h1, $null); $iscsi = $sto.SetVMHostHba($sto.GetVMHostHba($h1, 'IScsi')[0], 'Preferred', 'esx-01-chap', 'Chap-Secret1'); $lun = $sto.GetScsiLun($h1); $disk = $sto.GetVMHostDisk($lun[0])[0]; " +
             "$url = ([uri]$client.ConnectivityService.ViNetClient.VimService.Url).GetLeftPart('Authority') + '/folder/uploads/notes.txt?dsName='; $pw = ConvertTo-SecureString StandIn-Pass1 -AsPlainText -Force; " +
             "$sto.UploadFile('" + file + "', $url + 'shared-ds-02', 'administrator', $pw, $null); $item = $client.DatastoreService.GetDatastoreItem($nas.Id, '[shared-ds-02] uploads/notes.txt'); " +
             "@{ Datastores = ($ds | % { $_.Name + ':' + $_.GetType().Name }) -join ','; Nas = '{0} {1}' -f $nas.Name, $client.MoService.GetMoSingleProperty($nas.Id, 'iormConfiguration').CongestionThreshold; " +
@@ -77,7 +77,7 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("esx-01-local:VmfsDatastoreImpl,shared-ds-01:NasDatastoreImpl", r["Datastores"]);
          Assert.Equal("shared-ds-02 25", r["Nas"]);
          Assert.Equal("vmhba0:Block:0,vmhba1:FibreChannel:1,vmhba33:IScsi:1", r["Hbas"]);
-         Assert.Equal("iqn.1998-01.local.lab:esx-01 Required esx-01", r["Iscsi"]);
+         Assert.Equal("iqn.1998-01.local.lab:esx-01 Preferred esx-01-chap", r["Iscsi"]);
          Assert.Equal("naa.600a0b80001111550000 65270/255/63", r["Disk"]);
          Assert.Equal("[shared-ds-02] uploads/notes.txt File", r["Item"]);
          Assert.Contains("404", (string)r["UnknownDatastore"]);

@@ -357,6 +357,28 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             }
             return result.ToArray();
         }
+
+        /// <summary>
+        /// Sets the CHAP authentication of the iSCSI adapter (name and secret only when given) and
+        /// returns the adapter as the server then reports it.
+        /// </summary>
+        public HbaImpl SetVMHostHba(IScsiHbaImpl hba, ChapType? chapType, string chapName, string chapPassword)
+        {
+            var properties = hba.AuthenticationPropertiesData ?? new HostInternetScsiHbaAuthenticationProperties();
+            properties.ChapAuthenticationType = ConvertChapAuthenticationType(chapType) ?? properties.ChapAuthenticationType;
+            properties.ChapAuthEnabled = properties.ChapAuthenticationType != "chapProhibited";
+            properties.ChapName = chapName ?? properties.ChapName;
+            properties.ChapSecret = chapPassword ?? properties.ChapSecret;
+            try
+            {
+                GetHostStorageSystem(hba.HostStorageSystemId).UpdateInternetScsiAuthenticationProperties(hba.Device, properties);
+            }
+            catch (Exception e)
+            {
+                throw _client.ErrorService.ConvertRawServerException("Client20_StorageServiceImpl_SetVMHostHba_ViError", e);
+            }
+            return Array.Find(GetVMHostHba(_client.MoService.GetMoById<EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop>(hba.VMHostId), HbaType.IScsi), h => h.Key == hba.Key);
+        }
         #endregion
 
         #region Disk methods

@@ -19,6 +19,11 @@ namespace EvteTo.Vim
       {
          return (HostDiskPartitionInfo[])InvokeMethod("RetrieveDiskPartitionInfo", new object[] { devicePath });
       }
+
+      public void UpdateInternetScsiAuthenticationProperties(string iScsiHbaDevice, HostInternetScsiHbaAuthenticationProperties authenticationProperties)
+      {
+         InvokeMethod("UpdateInternetScsiAuthenticationProperties", new object[] { iScsiHbaDevice, authenticationProperties });
+      }
    }
 
    /// <summary>Data object <c>HostStorageDeviceInfo</c>.</summary>

@@ -1,6 +1,7 @@
 // Plain stand-in for the VI server (EvteTo.Vim): files put on a datastore through its loopback port.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 
@@ -38,6 +39,26 @@ namespace EvteTo.Vim.Server
          }
          LogEvent("Uploaded " + path);
          WriteText(context, 201, string.Empty);
+      }
+
+      /// <summary>
+      /// Sets the authentication of the iSCSI adapter device; CHAP only where the adapter allows it.
+      /// </summary>
+      private object HostStorageSystem_UpdateInternetScsiAuthenticationProperties(MoObject self, string iScsiHbaDevice, HostInternetScsiHbaAuthenticationProperties authenticationProperties)
+      {
+         var adapter = (self.Get<HostStorageDeviceInfo>("storageDeviceInfo")?.HostBusAdapter ?? new HostHostBusAdapter[0])
+            .OfType<HostInternetScsiHba>().FirstOrDefault(a => a.Device == iScsiHbaDevice);
+         if (adapter == null)
+         {
+            throw Fault(new NotFound(), "The iSCSI adapter " + iScsiHbaDevice + " was not found.");
+         }
+         if (authenticationProperties.ChapAuthEnabled && adapter.AuthenticationCapabilities?.ChapAuthSettable != true)
+         {
+            throw Fault(new NotSupported(), "The adapter " + iScsiHbaDevice + " does not support CHAP.");
+         }
+         adapter.AuthenticationProperties = authenticationProperties;
+         LogEvent("Updated the authentication of " + iScsiHbaDevice);
+         return null;
       }
    }
 }
