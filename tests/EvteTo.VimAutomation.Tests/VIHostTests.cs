@@ -36,15 +36,18 @@ namespace EvteTo.VimAutomation.Tests
             "$pnic = $net.GetVMHostNetworkAdapter($h1, $true, $false, $false, $null, $null); $list = 'Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic.PhysicalNicInterop]'; " +
             "$team = $net.SetNicTeamingVirtualSwitchPolicy($net.GetNicTeamingPolicy(@($net.GetVirtualSwitch($h1))[0]), 'ExplicitFailover', 'BeaconProbing', 5, $false, $true, " +
             "   ($pnic[1] -as $list), ($pnic[0] -as $list), $null).ExtensionData; " +
+            "$pgTeam = $net.SetNicTeamingVirtualPortGroupPolicy($net.GetNicTeamingPolicy(@($net.GetVirtualPortGroup($h1))[1]), 'LoadBalanceIP', $null, $null, $null, ($pnic[0] -as $list), $null, $null, $null, $null, $null, $null, $null).ExtensionData; " +
             "$vmk = $net.NewVMHostNetworkAdapter($h1, 'vMotion', $null, $sw, $null, $null, $null, $null, $false, $true, $null, $null, $null, $null, $null); " +
             "$vnics = @($net.GetVMHostNetworkAdapter($h1, $false, $true, $true, $null, $null)).Name; $net.RemoveVmHostNetworkAdapter($vmk); $net.RemoveVirtualPortGroup($pg); " +
             "@{ Switch = '{0} {1} {2}' -f $sw.Name, ($sw.Nic -join ','), $sw.Mtu; PortGroup = '{0} {1}' -f $pg.Name, $pg.VLanId; Pnics = $pnic.Count; " +
             "   Teaming = '{0} {1}/{2} {3}' -f $team.Policy, ($team.NicOrder.ActiveNic -join ','), ($team.NicOrder.StandbyNic -join ','), $team.FailureCriteria.CheckBeacon; " +
+            "   PortGroupTeaming = '{0} {1}/{2}' -f $pgTeam.Policy, ($pgTeam.NicOrder.ActiveNic -join ','), ($pgTeam.NicOrder.StandbyNic -join ','); " +
             "   Vnics = $vnics -join ','; VmkDhcp = $vmk.ExtensionData.Spec.Ip.Dhcp; PortGroups = @($net.GetVirtualPortGroup($h1)).Name -join ',' }");
          Assert.Equal("vSwitch1 vmnic3 9000", r["Switch"]);
          Assert.Equal("PG-B 30", r["PortGroup"]);
          Assert.Equal(4, r["Pnics"]);
          Assert.Equal("failover_explicit vmnic1/vmnic0 True", r["Teaming"]);
+         Assert.Equal("loadbalance_ip vmnic0/", r["PortGroupTeaming"]);
          Assert.Equal("vmk0,vmk1", r["Vnics"]);
          Assert.Equal(true, r["VmkDhcp"]);
          Assert.Equal("Management Network,VM Network,vMotion", r["PortGroups"]);

@@ -127,6 +127,11 @@ namespace EvteTo.Vim.Server
          {
             config.Network = new HostNetworkInfo();
          }
+         foreach (HostPortGroup portGroup in config.Network.Portgroup ?? new HostPortGroup[0])
+         {
+            HostVirtualSwitch vswitch = config.Network.Vswitch?.FirstOrDefault(s => s.Key == portGroup.Vswitch);
+            portGroup.ComputedPolicy = portGroup.ComputedPolicy ?? ComputePolicy(vswitch?.Spec?.Policy, portGroup.Spec?.Policy);
+         }
          if (config.VirtualNicManagerInfo == null)
          {
             config.VirtualNicManagerInfo = new HostVirtualNicManagerInfo();

@@ -124,7 +124,7 @@ namespace EvteTo.Vim.Server
             }
             object current = targetProperty.GetValue(target);
             Type type = value.GetType();
-            bool nested = current != null && !type.IsValueType && !(value is string) && !type.IsArray
+            bool nested = current != null && !type.IsValueType && !(value is string) && !type.IsArray && !(value is HostNicOrderPolicy)
                && !(value is ManagedObjectReference) && current.GetType() == type;
             if (nested)
             {
