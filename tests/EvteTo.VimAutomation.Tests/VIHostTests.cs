@@ -38,11 +38,13 @@ namespace EvteTo.VimAutomation.Tests
             "   ($pnic[1] -as $list), ($pnic[0] -as $list), $null).ExtensionData; " +
             "$pgTeam = $net.SetNicTeamingVirtualPortGroupPolicy($net.GetNicTeamingPolicy(@($net.GetVirtualPortGroup($h1))[1]), 'LoadBalanceIP', $null, $null, $null, ($pnic[0] -as $list), $null, $null, $null, $null, $null, $null, $null).ExtensionData; " +
             "$vmk = $net.NewVMHostNetworkAdapter($h1, 'vMotion', $null, $sw, $null, $null, $null, $null, $false, $true, $null, $null, $null, $null, $null); " +
+            "$dns = $net.SetVmHostNetwork($net.GetVmHostNetwork($h1), $null, $null, $null, $null, 'corp.local', 'esx-01a', $false, $null, [string[]]'dns1.corp.local', $null, $null, $null, $null, $null, $null).ExtensionData.DnsConfig; " +
             "$vnics = @($net.GetVMHostNetworkAdapter($h1, $false, $true, $true, $null, $null)).Name; $net.RemoveVmHostNetworkAdapter($vmk); $net.RemoveVirtualPortGroup($pg); " +
             "@{ Switch = '{0} {1} {2}' -f $sw.Name, ($sw.Nic -join ','), $sw.Mtu; PortGroup = '{0} {1}' -f $pg.Name, $pg.VLanId; Pnics = $pnic.Count; " +
             "   Teaming = '{0} {1}/{2} {3}' -f $team.Policy, ($team.NicOrder.ActiveNic -join ','), ($team.NicOrder.StandbyNic -join ','), $team.FailureCriteria.CheckBeacon; " +
             "   PortGroupTeaming = '{0} {1}/{2}' -f $pgTeam.Policy, ($pgTeam.NicOrder.ActiveNic -join ','), ($pgTeam.NicOrder.StandbyNic -join ','); " +
-            "   Vnics = $vnics -join ','; VmkDhcp = $vmk.ExtensionData.Spec.Ip.Dhcp; PortGroups = @($net.GetVirtualPortGroup($h1)).Name -join ',' }");
+            "   Vnics = $vnics -join ','; VmkDhcp = $vmk.ExtensionData.Spec.Ip.Dhcp; PortGroups = @($net.GetVirtualPortGroup($h1)).Name -join ','; " +
+            "   Dns = '{0}.{1} {2} {3}' -f $dns.HostName, $dns.DomainName, ($dns.Address -join ','), $dns.Dhcp }");
          Assert.Equal("vSwitch1 vmnic3 9000", r["Switch"]);
          Assert.Equal("PG-B 30", r["PortGroup"]);
          Assert.Equal(4, r["Pnics"]);
@@ -51,6 +53,7 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("vmk0,vmk1", r["Vnics"]);
          Assert.Equal(true, r["VmkDhcp"]);
          Assert.Equal("Management Network,VM Network,vMotion", r["PortGroups"]);
+         Assert.Equal("esx-01a.corp.local dns1.corp.local False", r["Dns"]);
       }
 
       [Fact]

@@ -421,7 +421,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             throw _client.ErrorService.ConvertRawServerException(ErrorId, ex);
          }
 
-         var hostVirtualSwitches = hostSystem.Config.Network.VSwitch;
+         var hostVirtualSwitches = hostSystem.Config.Network.Vswitch;
          // VSwitch may be null on a host with no switches, in which case nothing is yielded.
          if (hostVirtualSwitches != null)
          {

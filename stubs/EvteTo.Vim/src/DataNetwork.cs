@@ -80,12 +80,6 @@ namespace EvteTo.Vim
       public HostProxySwitch[] ProxySwitch { get; set; }
       public HostVirtualNic[] Vnic { get; set; }
       public HostVirtualSwitch[] Vswitch { get; set; }
-
-      /// <summary>The standard switches, as <see cref="Vswitch"/>.</summary>
-      public HostVirtualSwitch[] VSwitch
-      {
-         get { return Vswitch; }
-      }
    }
 
    /// <summary>Data object <c>HostNetworkPolicy</c>.</summary>

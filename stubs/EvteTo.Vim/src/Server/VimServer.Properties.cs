@@ -26,6 +26,7 @@ namespace EvteTo.Vim.Server
          yield return ("Datacenter", "datastore", o => Refs(InFolder(o, "datastoreFolder", "Datastore")));
          yield return ("Datacenter", "network", o => Refs(InFolder(o, "networkFolder", "Network")));
          yield return ("HostNetworkSystem", "networkInfo", o => OwnerHost(o, "networkSystem")?.Get<HostConfigInfo>("config")?.Network);
+         yield return ("HostNetworkSystem", "dnsConfig", o => OwnerHost(o, "networkSystem")?.Get<HostConfigInfo>("config")?.Network?.DnsConfig);
          yield return ("HostVirtualNicManager", "info", o => OwnerHost(o, "virtualNicManager")?.Get<HostConfigInfo>("config")?.VirtualNicManagerInfo);
          yield return ("DistributedVirtualSwitch", "portgroup", o => Refs(OfType("DistributedVirtualPortgroup").Where(p => p.Get<DVPortgroupConfigInfo>("config")?.DistributedVirtualSwitch?.Value == o.Value)));
          yield return ("DistributedVirtualPortgroup", "key", o => o.Get<DVPortgroupConfigInfo>("config")?.Key ?? o.Value);
