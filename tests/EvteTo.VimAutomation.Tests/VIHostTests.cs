@@ -33,21 +33,21 @@ namespace EvteTo.VimAutomation.Tests
          var r = Run(Connect("host-net") + "$net = $client.VirtualNetworkService; " +
             "$sw = $net.NewVirtualSwitch($h1, 'vSwitch1', [Nullable[int]]64, [string[]]'vmnic3', [Nullable[int]]9000); " +
             "$pg = $net.SetVirtualPortGroup($net.NewVirtualPortGroup($sw, 'PG-A', 20), 'PG-B', 30); " +
-            "$pnic = $net.GetVMHostNetworkAdapter($h1, $true, $false, $false, $null, $null); $list = 'Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic.PhysicalNicInterop]'; " +
+            "$pnic = $net.GetVMHostNetworkAdapter($h1, $true, $false, $false, $null, $null); $link = $net.SetVMHostNetworkAdapter($pnic[1], $true, 100).ExtensionData.LinkSpeed; $list = 'Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic.PhysicalNicInterop]'; " +
             "$team = $net.SetNicTeamingVirtualSwitchPolicy($net.GetNicTeamingPolicy(@($net.GetVirtualSwitch($h1))[0]), 'ExplicitFailover', 'BeaconProbing', 5, $false, $true, " +
             "   ($pnic[1] -as $list), ($pnic[0] -as $list), $null).ExtensionData; " +
             "$pgTeam = $net.SetNicTeamingVirtualPortGroupPolicy($net.GetNicTeamingPolicy(@($net.GetVirtualPortGroup($h1))[1]), 'LoadBalanceIP', $null, $null, $null, ($pnic[0] -as $list), $null, $null, $null, $null, $null, $null, $null).ExtensionData; " +
             "$vmk = $net.NewVMHostNetworkAdapter($h1, 'vMotion', $null, $sw, $null, $null, $null, $null, $false, $true, $null, $null, $null, $null, $null); " +
             "$dns = $net.SetVmHostNetwork($net.GetVmHostNetwork($h1), $null, $null, $null, $null, 'corp.local', 'esx-01a', $false, $null, [string[]]'dns1.corp.local', $null, $null, $null, $null, $null, $null).ExtensionData.DnsConfig; " +
             "$vnics = @($net.GetVMHostNetworkAdapter($h1, $false, $true, $true, $null, $null)).Name; $net.RemoveVmHostNetworkAdapter($vmk); $net.RemoveVirtualPortGroup($pg); " +
-            "@{ Switch = '{0} {1} {2}' -f $sw.Name, ($sw.Nic -join ','), $sw.Mtu; PortGroup = '{0} {1}' -f $pg.Name, $pg.VLanId; Pnics = $pnic.Count; " +
+            "@{ Switch = '{0} {1} {2}' -f $sw.Name, ($sw.Nic -join ','), $sw.Mtu; PortGroup = '{0} {1}' -f $pg.Name, $pg.VLanId; Pnics = '{0} {1}' -f $pnic.Count, $link.SpeedMb; " +
             "   Teaming = '{0} {1}/{2} {3}' -f $team.Policy, ($team.NicOrder.ActiveNic -join ','), ($team.NicOrder.StandbyNic -join ','), $team.FailureCriteria.CheckBeacon; " +
             "   PortGroupTeaming = '{0} {1}/{2}' -f $pgTeam.Policy, ($pgTeam.NicOrder.ActiveNic -join ','), ($pgTeam.NicOrder.StandbyNic -join ','); " +
             "   Vnics = $vnics -join ','; VmkDhcp = $vmk.ExtensionData.Spec.Ip.Dhcp; PortGroups = @($net.GetVirtualPortGroup($h1)).Name -join ','; " +
             "   Dns = '{0}.{1} {2} {3}' -f $dns.HostName, $dns.DomainName, ($dns.Address -join ','), $dns.Dhcp }");
          Assert.Equal("vSwitch1 vmnic3 9000", r["Switch"]);
          Assert.Equal("PG-B 30", r["PortGroup"]);
-         Assert.Equal(4, r["Pnics"]);
+         Assert.Equal("4 100", r["Pnics"]);
          Assert.Equal("failover_explicit vmnic1/vmnic0 True", r["Teaming"]);
          Assert.Equal("loadbalance_ip vmnic0/", r["PortGroupTeaming"]);
          Assert.Equal("vmk0,vmk1", r["Vnics"]);
