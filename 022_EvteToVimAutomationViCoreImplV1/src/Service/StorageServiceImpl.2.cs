@@ -318,6 +318,67 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
             return hbaLunIds.ToArray();
         }
+
+        /// <summary>
+        /// The host bus adapters of the host, only those of the given type when one is given.
+        /// </summary>
+        public HbaImpl[] GetVMHostHba(EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop host, HbaType? type)
+        {
+            var storageSystem = GetHostStorageSystemByHostId(host.Id);
+            var storageSystemId = InteropHelper.ConvertToStringId(storageSystem.MoRef);
+            storageSystem.UpdateViewData("storageDeviceInfo.hostBusAdapter");
+            var result = new List<HbaImpl>();
+            foreach (var busAdapter in storageSystem.StorageDeviceInfo?.HostBusAdapter ?? new HostHostBusAdapter[0])
+            {
+                var hbaType = GetHbaType(busAdapter);
+                if (type != null && type != hbaType)
+                {
+                    continue;
+                }
+                result.Add(hbaType == HbaType.FibreChannel ? InitFibreChannelHba(host.Id, storageSystemId, busAdapter)
+                    : hbaType == HbaType.IScsi ? InitIScsiHba(host.Id, storageSystemId, busAdapter)
+                    : new HbaImpl(busAdapter.Bus, busAdapter.Device, busAdapter.Driver, busAdapter.Key, busAdapter.Model, busAdapter.Pci, busAdapter.Status,
+                        hbaType, host.Id, storageSystemId, GetScsiLunIdsForHba(busAdapter.Key, host.Id, storageSystemId), _client, busAdapter));
+            }
+            return result.ToArray();
+        }
+
+        /// <summary>
+        /// The SCSI LUNs of the host.
+        /// </summary>
+        public ScsiLunImpl[] GetScsiLun(EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop host)
+        {
+            var storageSystem = GetHostStorageSystemByHostId(host.Id);
+            storageSystem.UpdateViewData("storageDeviceInfo.scsiLun");
+            var result = new List<ScsiLunImpl>();
+            foreach (var lun in storageSystem.StorageDeviceInfo?.ScsiLun ?? new EvteTo.Vim.ScsiLun[0])
+            {
+                result.Add(new ScsiLunImpl(host.Id, InteropHelper.ConvertToStringId(storageSystem.MoRef), lun, _client));
+            }
+            return result.ToArray();
+        }
+
+        /// <summary>
+        /// Sets the CHAP authentication of the iSCSI adapter (name and secret only when given) and
+        /// returns the adapter as the server then reports it.
+        /// </summary>
+        public HbaImpl SetVMHostHba(IScsiHbaImpl hba, ChapType? chapType, string chapName, string chapPassword)
+        {
+            var properties = hba.AuthenticationPropertiesData ?? new HostInternetScsiHbaAuthenticationProperties();
+            properties.ChapAuthenticationType = ConvertChapAuthenticationType(chapType) ?? properties.ChapAuthenticationType;
+            properties.ChapAuthEnabled = properties.ChapAuthenticationType != "chapProhibited";
+            properties.ChapName = chapName ?? properties.ChapName;
+            properties.ChapSecret = chapPassword ?? properties.ChapSecret;
+            try
+            {
+                GetHostStorageSystem(hba.HostStorageSystemId).UpdateInternetScsiAuthenticationProperties(hba.Device, properties);
+            }
+            catch (Exception e)
+            {
+                throw _client.ErrorService.ConvertRawServerException("Client20_StorageServiceImpl_SetVMHostHba_ViError", e);
+            }
+            return Array.Find(GetVMHostHba(_client.MoService.GetMoById<EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop>(hba.VMHostId), HbaType.IScsi), h => h.Key == hba.Key);
+        }
         #endregion
 
         #region Disk methods

@@ -114,6 +114,8 @@ namespace EvteTo.Vim.Server
          configManager.AuthenticationManager = HostManager(configManager.AuthenticationManager, "HostAuthenticationManager", "authenticationManager", host);
          configManager.AutoStartManager = HostManager(configManager.AutoStartManager, "HostAutoStartManager", "autoStartManager", host);
          configManager.DatastoreSystem = HostManager(configManager.DatastoreSystem, "HostDatastoreSystem", "datastoreSystem", host);
+         configManager.StorageSystem = HostManager(configManager.StorageSystem, "HostStorageSystem", "storageSystem", host);
+         configManager.AdvancedOption = HostManager(configManager.AdvancedOption, "OptionManager", "advancedOption", host);
 
          var config = host.Get<HostConfigInfo>("config");
          if (config == null)
@@ -124,6 +126,11 @@ namespace EvteTo.Vim.Server
          if (config.Network == null)
          {
             config.Network = new HostNetworkInfo();
+         }
+         foreach (HostPortGroup portGroup in config.Network.Portgroup ?? new HostPortGroup[0])
+         {
+            HostVirtualSwitch vswitch = config.Network.Vswitch?.FirstOrDefault(s => s.Key == portGroup.Vswitch);
+            portGroup.ComputedPolicy = portGroup.ComputedPolicy ?? ComputePolicy(vswitch?.Spec?.Policy, portGroup.Spec?.Policy);
          }
          if (config.VirtualNicManagerInfo == null)
          {
