@@ -187,7 +187,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public IEnumerable<VIObjectInterop> CollectList(Dictionary<Type, ManagedClassInfo> typeMapping, IList<VIObjectInterop> containerList, bool recurse, ICollection<string> idList, ICollection<string> nameList)
       {
          bool noContainer = containerList == null || containerList.Count == 0;
-         ObjectContent[] contents = RetrieveProperties(CreateInventorySpec(GetStartList(containerList), recurse || noContainer, GetPathsByType(typeMapping)));
+         PropertyFilterSpec spec = CreateInventorySpec(GetStartList(containerList), recurse || noContainer, GetPathsByType(typeMapping));
+         // the whole inventory includes its root folder
+         spec.ObjectSet[0].Skip = !noContainer;
+         ObjectContent[] contents = RetrieveProperties(spec);
          return CreateObjects(contents, typeMapping, idList, nameList);
       }
 
@@ -343,7 +346,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          bool isTemplate = IsTemplate(content);
          var candidates = typeMapping.Values.Where(c => ViewBase.GetViewType(c.TypeName).IsAssignableFrom(viewType)
             && (c.TypeName != "VirtualMachine" || typeof(TemplateInterop).IsAssignableFrom(c.Type) == isTemplate)).ToList();
-         return candidates.FirstOrDefault(c => c.TypeName == content.Obj.Type) ?? candidates.FirstOrDefault();
+         ManagedClassInfo found = candidates.FirstOrDefault(c => c.TypeName == content.Obj.Type) ?? candidates.FirstOrDefault();
+         // a subtype with a kind of its own that needs no more properties (a vApp among pools) is made as that kind
+         return found == null || found.TypeName == content.Obj.Type ? found : MoServiceImpl.ClassInfoList.FirstOrDefault(c => c.TypeName == content.Obj.Type
+            && found.Type.IsAssignableFrom(c.Type) && c.Properties.Keys.All(found.Properties.ContainsKey)) ?? found;
       }
 
       private static bool IsTemplate(ObjectContent content)

@@ -1,6 +1,6 @@
 // Stand-in for the OM server: a loopback HTTPS endpoint (self-signed certificate made at start)
 // that answers the REST requests of the OM views (token acquire/release, current version,
-// resources, resource stats and stat keys, alert types, alert definitions, recommendations,
+// adapter instances, resources, resource properties, stats and stat keys, alert types, alert definitions, recommendations,
 // alerts and alert actions, users)
 // on the state loaded from a data file.
 using System;
@@ -207,6 +207,10 @@ namespace EvteTo.OMServer.StandIn
             case "GET /api/resources":
                body = new XElement(Ops + "resourceDtoList", Page(request, FilterResources(request)).Select(ResourceXml));
                return HttpStatusCode.OK;
+            case "GET /api/adapters":
+               body = new XElement(Ops + "adapterInstancesInfoDto", Having(request, "adapterKindKey", State.Resources.Where(r => (string)r.Attribute("isAdapterInstance") == "true"), "adapterKind")
+                  .Select(r => new XElement(Ops + "adapterinstance", ResourceXml(r).Element(Ops + "resourceKey"), new XElement(Ops + "id", (string)r.Attribute("id")))));
+               return HttpStatusCode.OK;
             case "GET /api/adapterkinds":
                body = new XElement(Ops + "adapterKinds", State.AdapterKinds.Select(a => new XElement(Ops + "adapterkind",
                   new XElement(Ops + "name", (string)a.Attribute("name")),
@@ -242,15 +246,20 @@ namespace EvteTo.OMServer.StandIn
          }
 
          string[] segments = path.Split('/');
-         if (request.Method == "GET" && segments.Length == 5 && path.StartsWith("/api/resources/", StringComparison.Ordinal) && segments[4] == "statkeys")
+         XElement resource = request.Method == "GET" && segments.Length == 5 && path.StartsWith("/api/resources/", StringComparison.Ordinal)
+            ? State.Resources.FirstOrDefault(r => (string)r.Attribute("id") == segments[3])
+            : null;
+         if (resource != null && segments[4] == "statkeys")
          {
-            XElement resource = State.Resources.FirstOrDefault(r => (string)r.Attribute("id") == segments[3]);
-            if (resource != null)
-            {
-               body = new XElement(Ops + "statKeyList", resource.Elements("stat").Select(stat =>
-                  new XElement(Ops + "statkey", new XElement(Ops + "key", (string)stat.Attribute("key")))));
-               return HttpStatusCode.OK;
-            }
+            body = new XElement(Ops + "statKeyList", resource.Elements("stat").Select(stat =>
+               new XElement(Ops + "statkey", new XElement(Ops + "key", (string)stat.Attribute("key")))));
+            return HttpStatusCode.OK;
+         }
+         if (resource != null && segments[4] == "properties")
+         {
+            body = new XElement(Ops + "resourceProperties", new XElement(Ops + "resourceId", segments[3]), resource.Elements("property").Select(p =>
+               new XElement(Ops + "property", new XElement(Ops + "name", (string)p.Attribute("name")), new XElement(Ops + "value", (string)p.Attribute("value")))));
+            return HttpStatusCode.OK;
          }
 
          XElement adapterKind = segments.Length >= 5 && segments[2] == "adapterkinds" && segments[4] == "resourcekinds"
@@ -343,9 +352,12 @@ namespace EvteTo.OMServer.StandIn
                new XElement(Ops + "resourceKindKey", (string)resource.Attribute("resourceKind")),
                new XElement(Ops + "resourceIdentifiers",
                   new XElement(Ops + "identifierType", new XElement(Ops + "name", "Name")),
-                  new XElement(Ops + "value", (string)resource.Attribute("name")))),
+                  new XElement(Ops + "value", (string)resource.Attribute("name"))),
+               resource.Attribute("entityId") == null ? null : new XElement(Ops + "resourceIdentifiers",
+                  new XElement(Ops + "identifierType", new XElement(Ops + "name", "VMEntityObjectID")),
+                  new XElement(Ops + "value", (string)resource.Attribute("entityId")))),
             new XElement(Ops + "resourceStatusStates",
-               new XElement(Ops + "adapterInstanceId", "adapter-" + (string)resource.Attribute("adapterKind")),
+               new XElement(Ops + "adapterInstanceId", (string)resource.Attribute("adapterInstance") ?? "adapter-" + (string)resource.Attribute("adapterKind")),
                new XElement(Ops + "resourceStatus", (string)resource.Attribute("status")),
                new XElement(Ops + "resourceState", (string)resource.Attribute("state"))),
             new XElement(Ops + "resourceHealth", (string)resource.Attribute("health")),
