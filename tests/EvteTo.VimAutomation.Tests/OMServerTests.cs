@@ -8,8 +8,8 @@ namespace EvteTo.VimAutomation.Tests
    /// <summary>
    /// The OM server jobs against the OM server stand-in with its sample data (admin: password
    /// "admin-pass"; adapter kind VMWARE; resources web01 and db01 (VirtualMachine) and esx01
-   /// (HostSystem); alerts a-1 on db01 and a-2 on esx01). The stand-in's certificate is
-   /// self-signed, so connects use -Force.
+   /// (HostSystem), adapter instances lab-adapter and remote-adapter; alerts a-1 on db01 and a-2
+   /// on esx01). The stand-in's certificate is self-signed, so connects use -Force.
    /// </summary>
    public class OMServerTests
    {
@@ -41,7 +41,7 @@ namespace EvteTo.VimAutomation.Tests
             PowerShell shell;
             var names = ModuleHost.Run(Connect(server) + "(Get-OMResource).Name", out shell);
             Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
-            Assert.Equal(new[] { "db01", "esx01", "web01" }, names.Select(n => n.ToString()).OrderBy(n => n));
+            Assert.Equal(new[] { "db01", "esx01", "lab-adapter", "remote-adapter", "web01" }, names.Select(n => n.ToString()).OrderBy(n => n));
          }
       }
 

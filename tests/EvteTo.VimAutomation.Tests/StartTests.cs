@@ -16,6 +16,8 @@ namespace EvteTo.VimAutomation.Tests
          // the cmdlets of the command assemblies present are exported by the module
          Assert.Contains(ModuleHost.Run("(Get-Command -Module EvteTo.VimAutomation).Name", out shell),
             name => name.ToString() == "New-VDSwitch");
+         // the ViCore component was started at import: it gave the ViCore service its task provider
+         Assert.Equal(true, Assert.Single(ModuleHost.Run("$null -ne [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.TaskProvider", out shell)).BaseObject);
       }
    }
 }
