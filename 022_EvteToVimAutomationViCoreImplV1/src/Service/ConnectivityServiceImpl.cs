@@ -39,7 +39,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       private VimClientConnection _connection;
       private string _serverAddress = "";
-      private ApiVersion _apiVersionSupported;
+      private ApiVersion _apiVersionSupported = EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.None;
 
       // Used to cache wildcard searches: key is expression, value is match status.
       private Dictionary<string, bool> _wildcardToApiVersionSupportedMap = new Dictionary<string, bool>();

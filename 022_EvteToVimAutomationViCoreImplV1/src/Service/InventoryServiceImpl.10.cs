@@ -197,9 +197,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
       /// <summary>
-      /// The objects of type vimType (datacenters or datastores) under the containers of
-      /// objectList (the whole inventory when it has none) whose ids match idList or whose names
-      /// match nameList; objectList itself when neither list is given.
+      /// The datastores of the inventory, searched from its root (vimType DataCenter: through the
+      /// datacenters), whose ids match idList or whose names match nameList; objectList itself
+      /// when neither list is given. The caller keeps those of the objects of objectList.
       /// </summary>
       public IList<ViCore.Interop.V1.VIObjectCoreInterop> GetEntityList(VimType vimType, IList<ViCore.Interop.V1.VIObjectCoreInterop> objectList, IList<string> nameList, string[] idList, ViObjectPropertyReference propertyReference)
       {
@@ -207,10 +207,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          {
             return objectList;
          }
-         var classInfo = vimType == VimType.DataCenter ? DatacenterImpl.ClassInfo : DatastoreImpl.ClassInfo;
-         var containers = objectList == null ? null : objectList.OfType<VIObjectInterop>().ToList();
-         return new ContainerGetter<VIObjectInterop>().Get(_client, containers, true, idList, nameList,
-            new Dictionary<Type, ManagedClassInfo> { { classInfo.Type, classInfo } })
+         return new ContainerGetter<VIObjectInterop>().Get(_client, null, true, idList, nameList,
+            new Dictionary<Type, ManagedClassInfo> { { DatastoreImpl.ClassInfo.Type, DatastoreImpl.ClassInfo } })
             .Cast<ViCore.Interop.V1.VIObjectCoreInterop>().ToList();
       }
 

@@ -90,6 +90,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          else
          {
             filterEntityList = _client.InventoryService.GetEntityList(VimType.DataCenter, objectList, nameList, idList, ViObjectPropertyReference.Get);
+            // only the datastores with the names or ids
+            var selectedIds = new HashSet<string>(filterEntityList.OfType<VIObject>().Select(e => e.Id));
+            datastoreList = datastoreList.Where(d => selectedIds.Contains(d.Id));
          }
          
          #endregion
