@@ -17,8 +17,8 @@ namespace EvteTo.VimAutomation.Tests
 
       private static string Connect(string server, string variable = "inv")
       {
-         return "$" + variable + " = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId(" +
-            "(Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1).Id).InventoryService; ";
+         return "$" + variable + "Client = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId(" +
+            "(Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1).Id); $" + variable + " = $" + variable + "Client.InventoryService; ";
       }
 
       [Fact]
@@ -60,10 +60,11 @@ namespace EvteTo.VimAutomation.Tests
             "[EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop[]]@($task), [EvteTo.VimAutomation.Sdk.Interop.V1.Task.ProgressCallback]{ param($t, $r, $done) if ($done) { $script:out = $r } }); $script:out } " +
             "$vm = $inv.GetFolder($null, 'vm', $null, $true)[0]; $archive = $inv.NewFolder($vm, 'Archive'); " +
             "(Wait $inv.MoveFolder($inv.GetFolder($null, 'Production', $null, $true)[0], $archive, $true)).Name; " +
-            "$inv.GetFolder($null, $null, " + Containers + "@($archive), $false).Name; (Wait $inv.MoveFolder($vm, $archive, $true)).Message", out shell);
-         Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
-         // the moved folder read again after the server task, then the error of a failed server task
+            "$inv.GetFolder($null, $null, " + Containers + "@($archive), $false).Name; (Wait $inv.MoveFolder($vm, $archive, $true)).Message; " +
+            "$invClient.TaskService.WaitForTaskTerminating($inv.MoveFolder($vm, $archive, $true), $null)", out shell);
+         // the moved folder read again after the server task, then the error of a failed server task as its result and thrown
          Assert.Equal(new[] { "Production", "Production", "A folder cannot be moved into itself." }, result.Select(r => r.ToString()));
+         Assert.Contains("A folder cannot be moved into itself.", Assert.Single(shell.Streams.Error).ToString());
       }
 
       [Fact]

@@ -151,7 +151,14 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // ignored.
          using (var errorScope = ErrorCallbackScope.CreateTerminatingScope())
          {
-            _client.TaskService.WaitForTask(task, progressCallback);
+            _client.TaskService.WaitForTask(task, (waitedTask, result, isCompleted) =>
+            {
+               if (progressCallback != null)
+                  progressCallback(waitedTask, result, isCompleted);
+               // the error of the task goes to the error service, which throws it in this scope
+               if (isCompleted && result is Exception)
+                  CoreServiceFactory.CoreService.ErrorService.ProcessError((Exception)result);
+            });
          }
       }
 
