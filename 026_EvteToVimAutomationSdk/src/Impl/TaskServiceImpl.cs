@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
+using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -48,6 +50,8 @@ namespace EvteTo.VimAutomation.Sdk.Impl
       {
          var result = new List<TaskInterop>();
          var seen = new HashSet<string>();
+         // no connections given: the connected ones of every component
+         connectionUids = connectionUids ?? CoreServiceFactory.CoreService.ConnectionService.ConnectionList.Where(c => c.IsConnected).Select(c => c.Uid).ToList();
          foreach (TaskCoreServiceProvider provider in GetProviders())
          {
             IEnumerable<TaskInterop> tasks = provider.GetTaskList(uids, connectionUids);
