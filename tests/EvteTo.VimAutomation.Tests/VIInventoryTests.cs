@@ -33,10 +33,11 @@ namespace EvteTo.VimAutomation.Tests
             "($inv.GetResourcePoolStream($null, $null, $cluster, $false, $null) | ForEach-Object { $_.GetType().Name + ':' + $_.Name }) -join ','; " +
             "$inv.GetTemplate($null, $null, $null, $true).Name; $inv.GetVMHost($null, [string[]]'esx-0[12]*', $null, $true, $null, $null, $null, $null).Name -join ','; " +
             "$vm = " + Containers + "@($inv.GetFolder($null, 'vm', $null, $true)); " +
-            "$inv.GetVM($null, $null, $null, $vm, $true, $null).Name -join ','; $inv.GetVM($null, $null, $null, $vm, $false, $null).Name -join ','", out shell);
+            "$inv.GetVM($null, $null, $null, $vm, $true, $null).Name -join ','; $inv.GetVM($null, $null, $null, $vm, $false, $null).Name -join ','; " +
+            "$inv.GetVM($null, $null, $null, $null, $true, $invClient.StorageService.GetDatastore($null, [string[]]'shared-ds-01', $null, $false)).Name -join ','", out shell);
          Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
          Assert.Equal(new[] { "DC-Lab", "Datacenters", "Cluster-01", "ResourcePoolImpl:Resources,VAppImpl:vApp-01", "template-rhel7",
-            "esx-01.lab.local,esx-02.lab.local", "web-01,db-01,test-01", "test-01" }, result.Select(r => r.ToString()));
+            "esx-01.lab.local,esx-02.lab.local", "web-01,db-01,test-01", "test-01", "web-01,db-01" }, result.Select(r => r.ToString()));
       }
 
       [Fact]

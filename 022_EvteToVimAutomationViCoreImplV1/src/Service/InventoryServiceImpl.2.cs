@@ -360,7 +360,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
         public List<VirtualMachineInterop> GetVM(string[] id, string[] persistentIdList, string[] name, List<VIContainerInterop> containers, bool recurse, DatastoreInterop[] datastoreList, List<DistributedSwitchInterop> distributedSwitchList)
         {
-            List<VIObjectInterop> containersToUse = CommonUtil.UpcastList<VIContainerInterop, VIObjectInterop>(containers);
+            List<VIObjectInterop> containersToUse = CommonUtil.UpcastList<VIContainerInterop, VIObjectInterop>(containers) ?? new List<VIObjectInterop>();
 
             // Datastores and distributed switches are appended as extra containers. This lets a
             // single container query return VMs related to any of them.

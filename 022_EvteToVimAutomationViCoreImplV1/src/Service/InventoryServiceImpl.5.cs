@@ -305,7 +305,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // its datastore id. The break stops after the first match.
             foreach (
                var storageResource in
-                  storageResourcesList.Where(storageResource => dsUser.DatastoreId == storageResource.Id))
+                  storageResourcesList.Where(storageResource => (dsUser.DatastoreIdList ?? new[] { dsUser.DatastoreId }).Contains(storageResource.Id)))
             {
                yield return dsUser;
                break;
