@@ -176,6 +176,8 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
    {
       TaggingService TaggingService { get; }
 
+      // The implementation takes noRecursion as "recurse": true searches every level below
+      // parent, false only its children; with no parent the whole inventory is searched.
       List<ClusterInterop> GetCluster(string[] id, string[] name, List<VIContainerInterop> parent, bool noRecursion, VMHostInterop[] vmhost, VirtualMachineInterop[] virtualmachine);
 
       List<DatacenterInterop> GetDatacenter(string[] dcId, string[] name, List<VIContainerInterop> parent, bool noRecursion, ClusterInterop[] cluster, VirtualMachineInterop[] virtualmachine, VMHostInterop[] vmhost);
