@@ -323,6 +323,7 @@ namespace EvteTo.OMServer.StandIn
             names.Any(n => ((string)r.Attribute("name")).IndexOf(n, StringComparison.OrdinalIgnoreCase) >= 0));
          resources = Having(request, "resourceKind", resources, "resourceKind");
          resources = Having(request, "adapterKind", resources, "adapterKind");
+         resources = Having(request, "adapterInstanceId", resources, "adapterInstance");
          return Having(request, "resourceId", resources, "id");
       }
 
