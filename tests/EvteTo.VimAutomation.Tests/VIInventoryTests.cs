@@ -61,7 +61,7 @@ namespace EvteTo.VimAutomation.Tests
             "[EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop[]]@($task), [EvteTo.VimAutomation.Sdk.Interop.V1.Task.ProgressCallback]{ param($t, $r, $done) if ($done) { $script:out = $r } }); $script:out } " +
             "$vm = $inv.GetFolder($null, 'vm', $null, $true)[0]; $archive = $inv.NewFolder($vm, 'Archive'); " +
             "(Wait $inv.MoveFolder($inv.GetFolder($null, 'Production', $null, $true)[0], $archive, $true)).Name; " +
-            "@([EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.GetTaskList($null, $null) | Where-Object Uid -like '*@inv-task:443/Task=*').Count; " +
+            "@([EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.GetTaskList($null, [string[]]$invClient.ConnectionId) | Where-Object Uid -like '*/Task=*').Count; " +
             "$inv.GetFolder($null, $null, " + Containers + "@($archive), $false).Name; (Wait $inv.MoveFolder($vm, $archive, $true)).Message; " +
             "$invClient.TaskService.WaitForTaskTerminating($inv.MoveFolder($vm, $archive, $true), $null)", out shell);
          // the moved folder read again after the server task, which the core lists; then the error of a
