@@ -73,6 +73,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             }
             else if (serverTask.State == TaskState.Success || serverTask.State == TaskState.Error)
             {
+               // the server's view of the task keeps what the cmdlet that started it attached
+               ((ViCore.Interop.V1.Task.TaskInterop)serverTask).CmdletTaskInfo = ((ViCore.Interop.V1.Task.TaskInterop)task).CmdletTaskInfo;
                completedTaskList.Add(task);
                progressCallback(serverTask, ConvertResult(serverTask, null), true);
             }

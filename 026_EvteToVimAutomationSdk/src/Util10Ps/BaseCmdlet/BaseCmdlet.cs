@@ -388,7 +388,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
                activityId = activityIds.Count + 1;
                activityIds.Add(task.Uid, activityId);
             }
-            var progress = new ProgressRecord(activityId, task.Description ?? task.Name ?? task.Uid,
+            var progress = new ProgressRecord(activityId, !string.IsNullOrEmpty(task.Description) ? task.Description : !string.IsNullOrEmpty(task.Name) ? task.Name : task.Uid,
                string.Format("{0}%", (int)task.PercentComplete));
             progress.PercentComplete = Math.Max(0, Math.Min(100, (int)task.PercentComplete));
 
