@@ -59,14 +59,14 @@ namespace EvteTo.VimAutomation.Tests
          var result = ModuleHost.Run(Connect("inv-task") +
             "function Wait($task) { $script:out = $null; [EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.WaitForTask(" +
             "[EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop[]]@($task), [EvteTo.VimAutomation.Sdk.Interop.V1.Task.ProgressCallback]{ param($t, $r, $done) if ($done) { $script:out = $r } }); $script:out } " +
+            "(Wait (New-VDSwitch -Name sw-task -Location DC-Lab -RunAsync)).Name; " +
             "$vm = $inv.GetFolder($null, 'vm', $null, $true)[0]; $archive = $inv.NewFolder($vm, 'Archive'); " +
-            "(Wait $inv.MoveFolder($inv.GetFolder($null, 'Production', $null, $true)[0], $archive, $true)).Name; " +
+            "(Wait $inv.MoveFolder($inv.GetFolder($null, 'Production', $null, $true)[0], $archive, $true)).ExtensionData.Parent.Value -eq $archive.MoRef.Value; " +
             "@([EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.GetTaskList($null, [string[]]$invClient.ConnectionId) | Where-Object Uid -like '*/Task=*').Count; " +
-            "$inv.GetFolder($null, $null, " + Containers + "@($archive), $false).Name; (Wait $inv.MoveFolder($vm, $archive, $true)).Message; " +
-            "$invClient.TaskService.WaitForTaskTerminating($inv.MoveFolder($vm, $archive, $true), $null)", out shell);
-         // the moved folder read again after the server task, which the core lists; then the error of a
-         // failed server task as its result and thrown
-         Assert.Equal(new[] { "Production", "1", "Production", "A folder cannot be moved into itself." }, result.Select(r => r.ToString()));
+            "(Wait $inv.MoveFolder($vm, $archive, $true)).Message; $invClient.TaskService.WaitForTaskTerminating($inv.MoveFolder($vm, $archive, $true), $null)", out shell);
+         // the new switch, the moved folder read again after its server task, the server tasks the core
+         // lists; then the error of a failed server task as its result and thrown
+         Assert.Equal(new[] { "sw-task", "True", "2", "A folder cannot be moved into itself." }, result.Select(r => r.ToString()));
          Assert.Contains("A folder cannot be moved into itself.", Assert.Single(shell.Streams.Error).ToString());
       }
 
