@@ -36,7 +36,7 @@ namespace EvteTo.VimAutomation.Tests
             "$inv.GetVM($null, $null, $null, $vm, $true, $null).Name -join ','; $inv.GetVM($null, $null, $null, $vm, $false, $null).Name -join ','; " +
             "$inv.GetVM($null, $null, $null, $null, $true, $invClient.StorageService.GetDatastore($null, [string[]]'shared-ds-01', $null, $false)).Name -join ','", out shell);
          Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
-         Assert.Equal(new[] { "DC-Lab", "Datacenters", "Cluster-01", "ResourcePoolImpl:Resources,VAppImpl:vApp-01", "template-rhel7",
+         Assert.Equal(new[] { "DC-Lab", "Datacenters", "Cluster-01", "ResourcePoolImpl:Resources,ResourcePoolImpl:Pool-Dev,ResourcePoolImpl:Pool-Test,VAppImpl:vApp-01", "template-rhel7",
             "esx-01.lab.local,esx-02.lab.local", "web-01,db-01,test-01", "test-01", "web-01,db-01" }, result.Select(r => r.ToString()));
       }
 
@@ -59,7 +59,7 @@ namespace EvteTo.VimAutomation.Tests
          var result = ModuleHost.Run(Connect("inv-task") +
             "function Wait($task) { $script:out = $null; [EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.WaitForTask(" +
             "[EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop[]]@($task), [EvteTo.VimAutomation.Sdk.Interop.V1.Task.ProgressCallback]{ param($t, $r, $done) if ($done) { $script:out = $r } }); $script:out } " +
-            "(Wait (New-VDSwitch -Name sw-task -Location DC-Lab -RunAsync)).Name; " +
+            "(Wait (New-VDSwitch -Name sw-task -Location $invClient.MoService.GetMoById('Datacenter-datacenter-2') -RunAsync)).Name; " +
             "$vm = $inv.GetFolder($null, 'vm', $null, $true)[0]; $archive = $inv.NewFolder($vm, 'Archive'); " +
             "(Wait $inv.MoveFolder($inv.GetFolder($null, 'Production', $null, $true)[0], $archive, $true)).ExtensionData.Parent.Value -eq $archive.MoRef.Value; " +
             "@([EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.GetTaskList($null, [string[]]$invClient.ConnectionId) | Where-Object Uid -like '*/Task=*').Count; " +
