@@ -1238,8 +1238,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public Uri GetLookupServiceUri()
       {
          // The lookup service is assumed to run on the same host as the STS, over https on port
-         // 443 at /lookupservice/sdk. A null STS Uri makes the Host access throw.
+         // 443 at /lookupservice/sdk; null when the STS Uri is not set.
          Uri stsUri = GetSecurityTokenServiceUri();
+         if (stsUri == null) return null;
          string host = stsUri.Host;
 
          UriBuilder sdkUrl = new UriBuilder("https",

@@ -52,6 +52,12 @@ namespace EvteTo.Vim
    {
    }
 
+}
+
+namespace EvteTo.Binding.Ls2
+{
+   using EvteTo.Binding.Ls2.Contract;
+
    /// <summary>
    /// Client of the lookup service of a server: the URL names the server (as the service URL of
    /// a client does); the calls go to the server's loopback port.
@@ -96,6 +102,10 @@ namespace EvteTo.Vim
       }
    }
 
+}
+
+namespace EvteTo.Binding.Ls2.Contract
+{
    /// <summary>A service registration of the lookup service.</summary>
    public class LookupServiceRegistrationInfo
    {

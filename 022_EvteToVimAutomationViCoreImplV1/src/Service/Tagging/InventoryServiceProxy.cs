@@ -7,6 +7,7 @@ using System.Text;
 using System.Web.Services.Protocols;
 using InternalVimApi_60;
 using InventoryService_55;
+using EvteTo.Binding.Ls2;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;

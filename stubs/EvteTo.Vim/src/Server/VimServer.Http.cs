@@ -120,6 +120,11 @@ namespace EvteTo.Vim.Server
                AnswerInventoryServiceLogin(context);
                return;
             }
+            if (request.HttpMethod == "POST" && request.Url.AbsolutePath.EndsWith("/secure/query", StringComparison.Ordinal))
+            {
+               AnswerInventoryQuery(context);
+               return;
+            }
             if (request.HttpMethod == "GET" && request.Url.AbsolutePath == LookupServicePath)
             {
                AnswerLookupService(context);
