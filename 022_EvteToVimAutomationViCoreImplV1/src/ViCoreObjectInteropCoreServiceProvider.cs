@@ -47,7 +47,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
                mapping[classInfo.Type] = classInfo;
             }
          }
-         if (mapping.Count == 0)
+         // Tags are objects of the inventory service, found by the tagging service.
+         bool tags = (objectInterfaceTypeList ?? new Type[0]).Any(t => t.IsAssignableFrom(typeof(Tagging.TagImpl)));
+         if (mapping.Count == 0 && !tags)
          {
             return result;
          }
@@ -60,7 +62,14 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             {
                continue;
             }
-            result.AddRange(client.QueryService.CollectList(mapping, containers, true, null, objectNameList).Cast<NamedObjectInterop>());
+            if (tags)
+            {
+               result.AddRange(((Service.Tagging.TaggingServiceImpl)client.InventoryService.TaggingService).GetTag(objectNameList?.ToArray(), null));
+            }
+            if (mapping.Count > 0)
+            {
+               result.AddRange(client.QueryService.CollectList(mapping, containers, true, null, objectNameList).Cast<NamedObjectInterop>());
+            }
          }
          return result;
       }

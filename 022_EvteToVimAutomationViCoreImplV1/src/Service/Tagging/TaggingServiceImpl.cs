@@ -1349,7 +1349,8 @@ for $doc in $docs
          var tagIdList = !CommonUtil.IsEmpty(tagList) ? GetObjectIdListByTag<T>(tagList) : new string[] {};
          // Keeps the entities whose Id is in tagIdList. The final false argument is passed through
          // as shown and is not interpreted here.
-         return ViCore.Util10Ps.CommonUtil.FilterStream(entityStream, "Id", tagIdList, false);
+         // No ids (no valid tag, or no object carries one) means no object passes.
+         return tagIdList.Length == 0 ? Enumerable.Empty<T>() : ViCore.Util10Ps.CommonUtil.FilterStream(entityStream, "Id", tagIdList, false);
       }
 
       /// <summary>
