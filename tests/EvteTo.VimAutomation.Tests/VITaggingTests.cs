@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Management.Automation;
+using Xunit;
+
+namespace EvteTo.VimAutomation.Tests
+{
+   /// <summary>
+   /// Tags of a VI server (its inventory service, found through the lookup service, read back
+   /// through the XQuery endpoint), the port groups that carry a tag, and the SRM servers
+   /// registered with the VI server, driven as a script would against the VI stand-in.
+   /// </summary>
+   public class VITaggingTests
+   {
+      private static string Connect(string server)
+      {
+         return "$null = Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1; " +
+                "$client = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id); " +
+                "$ts = $client.InventoryService.TaggingService; ";
+      }
+
+      [Fact]
+      public void TagIsCreatedAssignedToAVmReadBackAndRemoved()
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(Connect("tagging-1") +
+            "$cat = $ts.NewCategory('Owner', 'who owns it', 'Single', [string[]]@('VirtualMachine')); " +
+            "$tag = $ts.NewTag($cat, 'Ops', 'operations'); " +
+            "$vm = $client.InventoryService.GetVMStream([string[]]@('web-01'), $null, $true, $null) | Select-Object -First 1; " +
+            "$a = $ts.NewTagAssignment($vm, $tag); " +
+            "$read = @($ts.GetTagAssignment(@($vm), $null) | ForEach-Object { '' + $_.Tag + '@' + $_.Entity.Name }); " +
+            "$ts.RemoveTagAssignment($a); $after = @($ts.GetTagAssignment(@($vm), $null)).Count; " +
+            "$ts.RemoveTag($tag); $ts.RemoveTagCategory($cat); " +
+            "@{ Category = '' + $cat.Cardinality + ':' + ($cat.EntityType -join ','); Tags = @($ts.GetTag($null, @($cat)) | ForEach-Object Name); Read = $read; After = $after; Left = @($ts.GetCategory($null)).Count }", out shell);
+         Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
+         var table = (System.Collections.Hashtable)Assert.Single(result).BaseObject;
+         Assert.Equal("Single:VirtualMachine", table["Category"]);
+         Assert.Equal(new[] { "Owner/Ops@web-01" }, ((object[])table["Read"]).Cast<string>());
+         Assert.Equal(0, table["After"]);
+         Assert.Empty((object[])table["Tags"]);
+         Assert.Equal(0, table["Left"]);
+      }
+
+      [Fact]
+      public void GetVDPortgroupByTagReturnsTheTaggedPortgroupsAndReportsARemovedTag()
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(Connect("tagging-2") +
+            "$tag = $ts.NewTag($ts.NewCategory('Net', $null, 'Multiple', $null), 'Prod', $null); " +
+            "$null = $ts.NewTagAssignment((Get-VDPortgroup dvPG-Test), $tag); " +
+            "Get-VDPortgroup -Tag Prod | ForEach-Object Name; " +
+            "$ts.RemoveTag($tag); Get-VDPortgroup -Tag $tag", out shell);
+         Assert.Equal("dvPG-Test", Assert.Single(result).BaseObject);
+         Assert.Contains("The tag Net/Prod was not found.", Assert.Single(shell.Streams.Error).ToString());
+      }
+
+      [Fact]
+      public void UnknownTagNameAndMissingLookupAddressAreErrors()
+      {
+         PowerShell shell, lookup;
+         ModuleHost.Run(Connect("tagging-3") + "Get-VDPortgroup -Tag Nope", out shell);
+         ModuleHost.Run(Connect("tagging-4") +
+            "$vim = $client.ConnectivityService.ViNetClient; " +
+            "([EvteTo.Vim.OptionManager]::new($vim, $vim.ServiceContent.Setting)).UpdateOptions(@([EvteTo.Vim.OptionValue]@{ Key = 'config.vpxd.sso.sts.uri'; Value = '' })); " +
+            "$ts.GetCategory($null)", out lookup);
+         string errors = string.Join("\n", shell.Streams.Error.Concat(lookup.Streams.Error));
+         Assert.Contains("Could not find Tag with name 'Nope'.", errors);
+         Assert.Contains("No lookup service URI was found.", errors);
+      }
+   }
+}
