@@ -66,5 +66,41 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Contains("Could not find Tag with name 'Nope'.", errors);
          Assert.Contains("No lookup service URI was found.", errors);
       }
+
+      private static string ConnectSrm(string server)
+      {
+         return Connect(server) +
+                "$srm = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.SrmComponent.GetRelatedSrmService($client); " +
+                "$port = ([uri]@($client.ConnectivityService.FindExtensionsByKeyFilter({ param($k) $k -like 'com.evteto.vcDr*' }))[0].ServersInfo[0].Url).Port; " +
+                "$pw = { param($p) ConvertTo-SecureString $p -AsPlainText -Force }; ";
+      }
+
+      [Fact]
+      public void SrmServersOfTheViServerAreConnectedMatchedAndDisconnected()
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(ConnectSrm("srm-1") +
+            "$s = @($srm.ConnectSrmServers($port, 'http'))[0]; " +
+            "$sites = @($srm.ConnectSrmServers($port, 'http', 'operator', (& $pw 'StandIn-Pass2'), 'administrator', (& $pw 'StandIn-Pass1'), [NullString]::Value))[0]; " +
+            "$matches = @($srm.IsAssociatedWithSrm('127.0.0.1', $port, 'administrator'), $srm.IsAssociatedWithSrm('127.0.0.1', $port, 'operator')); " +
+            "[EvteTo.VimAutomation.ViCore.Interop.V1.Srm.SrmServerInterop].GetMethod('GetClient').Invoke($s, $null).ConnectivityService.Disconnect(); " +
+            "@{ Users = @($s.User, $sites.User); Version = $s.Version; Matches = $matches; Connected = @($s.IsConnected, $sites.IsConnected) }", out shell);
+         Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
+         var table = (System.Collections.Hashtable)Assert.Single(result).BaseObject;
+         Assert.Equal(new[] { "administrator", "operator" }, ((object[])table["Users"]).Cast<string>());
+         Assert.Equal("6.1.0", table["Version"]);
+         Assert.Equal(new[] { true, false }, ((object[])table["Matches"]).Cast<bool>());
+         Assert.Equal(new[] { false, true }, ((object[])table["Connected"]).Cast<bool>());
+      }
+
+      [Fact]
+      public void SrmLoginWithAWrongPasswordIsRefused()
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(ConnectSrm("srm-2") +
+            "$srm.ConnectSrmServers($port, 'http', 'operator', (& $pw 'wrong'), [NullString]::Value, $null, [NullString]::Value)", out shell);
+         Assert.Empty(result);
+         Assert.Contains("incorrect user name or password", Assert.Single(shell.Streams.Error).ToString());
+      }
    }
 }

@@ -154,6 +154,10 @@ namespace EvteTo.Vim.Server
             {
                AnswerInventoryService(context, operation);
             }
+            else if (ns == SrmNamespace)
+            {
+               AnswerSrm(context, operation);
+            }
             else
             {
                WriteSoap(context, 500, SoapXml.Fault(true, "The VI server stand-in does not answer operations of '" + ns + "' over HTTP.", null, null, null));

@@ -55,6 +55,7 @@ namespace EvteTo.Vim.Server
          InventoryLoader.Load(this, InventoryPath());
          AddAddressSettings();
          StartListener(port);
+         AddSrmExtension();
       }
 
       /// <summary>The host name and port the server answers for.</summary>
