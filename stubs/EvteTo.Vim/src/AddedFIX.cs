@@ -1,7 +1,8 @@
 // Plain stand-in for the VI server binding (EvteTo.Vim): the datastore system of a host, which
 // reports the VMFS layout of the datastores the host mounts; and the lookup service of the
-// server with its client: GET {lookup path}?vcHostName=… or ?inventoryNodeId=… on the server's
-// loopback port answers the registrations found as XML; the file manager that makes datastore
+// server with its client (namespace EvteTo.Binding.Ls2, types in .Contract): GET {lookup
+// path}?vcHostName=… or ?inventoryNodeId=… on the server's loopback port answers the
+// registrations found as XML; the file manager that makes datastore
 // folders, and the folders in datastore browser results.
 using System;
 using System.Collections.Generic;
@@ -51,7 +52,6 @@ namespace EvteTo.Vim
    public class FolderFileInfo : FileInfo
    {
    }
-
 }
 
 namespace EvteTo.Binding.Ls2
@@ -101,7 +101,6 @@ namespace EvteTo.Binding.Ls2
          };
       }
    }
-
 }
 
 namespace EvteTo.Binding.Ls2.Contract

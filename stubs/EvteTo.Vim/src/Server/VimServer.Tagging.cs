@@ -83,6 +83,10 @@ namespace EvteTo.Vim.Server
                   new XElement("entityTypes", (c.Value.AssociableEntityType ?? new QName[0]).Select(q => new XElement("entityType",
                      new XElement(XNamespace.Get(InventoryServiceNamespace) + "namespaceURI", q.NamespaceURI), new XElement(XNamespace.Get(InventoryServiceNamespace) + "localPart", q.LocalPart))))));
          }
+         if (!query.Contains("<tag id="))
+         {
+            return Enumerable.Empty<XElement>();
+         }
          // Tags: the listed ones, those of one category, or all.
          Match category = Regex.Match(query, @"/is:InventoryServiceCategory\[@qs:id = '([^']*)'\]");
          return _tags.Keys.Where(t => query.Contains("$tagsIdList") ? tagIds.Contains(t)
