@@ -27,16 +27,17 @@ namespace EvteTo.VimAutomation.Tests
             "$tag = $ts.NewTag($cat, 'Ops', 'operations'); " +
             "$vm = $client.InventoryService.GetVMStream([string[]]@('web-01'), $null, $true, $null) | Select-Object -First 1; " +
             "$a = $ts.NewTagAssignment($vm, $tag); " +
+            "$got = @($ts.GetCategory('Own*') | ForEach-Object { '' + $_.Cardinality + ':' + ($_.EntityType -join ',') }); $tags = @($ts.GetTag('Op*', @($cat)) | ForEach-Object { '' + $_.Name }); " +
             "$read = @($ts.GetTagAssignment(@($vm), $null) | ForEach-Object { '' + $_.Tag + '@' + $_.Entity.Name }); " +
             "$ts.RemoveTagAssignment($a); $after = @($ts.GetTagAssignment(@($vm), $null)).Count; " +
             "$ts.RemoveTag($tag); $ts.RemoveTagCategory($cat); " +
-            "@{ Category = '' + $cat.Cardinality + ':' + ($cat.EntityType -join ','); Tags = @($ts.GetTag($null, @($cat)) | ForEach-Object Name); Read = $read; After = $after; Left = @($ts.GetCategory($null)).Count }", out shell);
+            "@{ Category = $got; Tags = $tags; Read = $read; After = $after; Left = @($ts.GetCategory($null)).Count }", out shell);
          Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
          var table = (System.Collections.Hashtable)Assert.Single(result).BaseObject;
-         Assert.Equal("Single:VirtualMachine", table["Category"]);
+         Assert.Equal(new[] { "Single:VirtualMachine" }, ((object[])table["Category"]).Cast<string>());
+         Assert.Equal(new[] { "Ops" }, ((object[])table["Tags"]).Cast<string>());
          Assert.Equal(new[] { "Owner/Ops@web-01" }, ((object[])table["Read"]).Cast<string>());
          Assert.Equal(0, table["After"]);
-         Assert.Empty((object[])table["Tags"]);
          Assert.Equal(0, table["Left"]);
       }
 
