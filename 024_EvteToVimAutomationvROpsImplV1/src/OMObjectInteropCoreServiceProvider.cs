@@ -19,8 +19,8 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
     class OMObjectInteropCoreServiceProvider : ObjectInteropCoreServiceProvider, ObjectInteropCoreServiceProvider2
     {
         /// <summary>
-        /// Set only between CreateObjectCache and DestroyObjectCache; GetObjectsByName locks on it,
-        /// so it must exist whenever a lookup runs.
+        /// Set only between CreateObjectCache and DestroyObjectCache; a lookup without it uses a
+        /// cache of its own.
         /// </summary>
         private Service.ObnCache _obnCache;
 
@@ -63,7 +63,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
               var client = OMServiceFactory.OmCoreComponentService.ClientManager.GetClientByConnectionId(connectionId);
               if (client != null)
                {
-                  doWorkMethod = () => GetObjectsByName(client, objectNameList.AsReadOnly(), objectInterfaceTypeList.AsReadOnly(), contextList.AsReadOnly());
+                  doWorkMethod = () => GetObjectsByName(client, objectNameList.AsReadOnly(), objectInterfaceTypeList.AsReadOnly(), contextList?.AsReadOnly());
                   var objectListWorker = new BasicThreadWorker<List<NamedObjectInterop>>(doWorkMethod, string.Format("OBN for connection id: {0}", connectionId));
                   objectListWorkers.Add(objectListWorker);
                   objectListWorker.Start();
@@ -98,6 +98,8 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
             // A null name list gives a null filter, which is handed unchanged to the server query
             // and the cache key.
             var nameFilter = nameList == null ? null : new List<string>(nameList).ToArray();
+            // The cache of this lookup; one of its own when no cache is made (or another thread ends it).
+            var obnCache = _obnCache ?? new Service.ObnCache();
             foreach (var interfaceType in interfaceTypeList)
             {
                 if (contextList == null)
@@ -107,17 +109,17 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
                     contextList = GetDefaultContextByType(client, interfaceType);
                 }
                 // Add lock
-                lock (_obnCache)
+                lock (obnCache)
                 {
                     foreach (var context in contextList)
                     {
                         List<NamedObjectInterop> objectList;
                         // The cache key includes the filter, so a different set of names goes back
                         // to the server.
-                        if (!_obnCache.TryGetObjectList(client, interfaceType, context, nameFilter, out objectList))
+                        if (!obnCache.TryGetObjectList(client, interfaceType, context, nameFilter, out objectList))
                         {
                             objectList = GetObjectListFromServer(nameFilter, client, interfaceType, context);
-                            _obnCache.InsertObjectList(client, interfaceType, context, nameFilter, objectList);
+                            obnCache.InsertObjectList(client, interfaceType, context, nameFilter, objectList);
                         }
                         result.AddRange(objectList);
                     }

@@ -62,7 +62,7 @@ namespace EvteTo.VimAutomation.Tests
          ModuleHost.Run(Connect("tagging-4") +
             "$vim = $client.ConnectivityService.ViNetClient; " +
             "([EvteTo.Vim.OptionManager]::new($vim, $vim.ServiceContent.Setting)).UpdateOptions(@([EvteTo.Vim.OptionValue]@{ Key = 'config.vpxd.sso.sts.uri'; Value = '' })); " +
-            "$ts.GetCategory($null)", out lookup);
+            "$ts.GetCategory($null); Disconnect-VIServer -Force -Confirm:$false", out lookup);
          string errors = string.Join("\n", shell.Streams.Error.Concat(lookup.Streams.Error));
          Assert.Contains("Could not find Tag with name 'Nope'.", errors);
          Assert.Contains("No lookup service URI was found.", errors);

@@ -52,8 +52,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
       }
 
       /// <summary>
-      /// With no lock and no null check at the use sites, any lookup after this and before
-      /// CreateObjectCache fails in the lock on _obnCache.
+      /// A lookup after this and before CreateObjectCache uses a cache of its own.
       /// </summary>
       public void DestroyObjectCache()
       {
@@ -255,6 +254,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
          // A null nameList stays null and is passed to the services and used as part of the cache
          // key. The same nameList also drives the final wildcard filter.
          string[] nameFilter = nameList == null ? null : new List<string>(nameList).ToArray();
+         // The cache of this lookup; one of its own when no cache is made (or another thread ends it).
+         ObnCache obnCache = _obnCache ?? new ObnCache();
 
          // General error handler that will ignore CIInvalidSystemOperation exceptions
          // thrown by CloudServer due to the fact that an Org admin does not
@@ -291,16 +292,16 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                      // The cache is shared by all connection threads, so the lookup and the later
                      // insert must be atomic. That also serialises server fetches across
                      // connections.
-                     lock (_obnCache)
+                     lock (obnCache)
                      {
-                        if (!_obnCache.TryGetObjectList(client, type, context,
+                        if (!obnCache.TryGetObjectList(client, type, context,
                                                         nameFilter, out collection))
                         {
                            // A miss goes to the server and the result is cached even when it is
                            // empty, so a later identical query will not repeat the request.
                            collection = GetObjectListFromServer(nameFilter, client,
                               type, context, contextRelationName);
-                           _obnCache.InsertObjectList(client, type, context, nameFilter,
+                           obnCache.InsertObjectList(client, type, context, nameFilter,
                                                       collection);
                         }
 
