@@ -1,7 +1,8 @@
 // Plain stand-in for the VI server binding (EvteTo.Vim): the datastore system of a host, which
 // reports the VMFS layout of the datastores the host mounts; and the lookup service of the
-// server with its client: GET {lookup path}?vcHostName=… or ?inventoryNodeId=… on the server's
-// loopback port answers the registrations found as XML; the file manager that makes datastore
+// server with its client (namespace EvteTo.Binding.Ls2, types in .Contract): GET {lookup
+// path}?vcHostName=… or ?inventoryNodeId=… on the server's loopback port answers the
+// registrations found as XML; the file manager that makes datastore
 // folders, and the folders in datastore browser results.
 using System;
 using System.Collections.Generic;
@@ -51,6 +52,11 @@ namespace EvteTo.Vim
    public class FolderFileInfo : FileInfo
    {
    }
+}
+
+namespace EvteTo.Binding.Ls2
+{
+   using EvteTo.Binding.Ls2.Contract;
 
    /// <summary>
    /// Client of the lookup service of a server: the URL names the server (as the service URL of
@@ -95,7 +101,10 @@ namespace EvteTo.Vim
          };
       }
    }
+}
 
+namespace EvteTo.Binding.Ls2.Contract
+{
    /// <summary>A service registration of the lookup service.</summary>
    public class LookupServiceRegistrationInfo
    {

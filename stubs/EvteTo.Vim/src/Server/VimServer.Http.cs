@@ -125,6 +125,11 @@ namespace EvteTo.Vim.Server
                AnswerInventoryServiceLogin(context);
                return;
             }
+            if (request.HttpMethod == "POST" && request.Url.AbsolutePath.EndsWith("/secure/query", StringComparison.Ordinal))
+            {
+               AnswerInventoryQuery(context);
+               return;
+            }
             if (request.HttpMethod == "GET" && request.Url.AbsolutePath == LookupServicePath)
             {
                AnswerLookupService(context);
@@ -153,6 +158,10 @@ namespace EvteTo.Vim.Server
             else if (ns == InventoryServiceNamespace)
             {
                AnswerInventoryService(context, operation);
+            }
+            else if (ns == SrmNamespace)
+            {
+               AnswerSrm(context, operation);
             }
             else
             {
