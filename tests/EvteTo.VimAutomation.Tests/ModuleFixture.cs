@@ -32,7 +32,10 @@ namespace EvteTo.VimAutomation.Tests
       {
          var iss = InitialSessionState.CreateDefault2();
          shell = PowerShell.Create(iss);
-         shell.AddScript("Import-Module '" + Path.Combine(ModuleFolder, "EvteTo.VimAutomation.psd1") + "' -ErrorAction Stop").Invoke();
+         // Each test is a new session: the connections that earlier tests left in the process are forgotten.
+         shell.AddScript("Import-Module '" + Path.Combine(ModuleFolder, "EvteTo.VimAutomation.psd1") + "' -ErrorAction Stop; " +
+            "$connections = [EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.ConnectionService; " +
+            "@($connections.ConnectionList) | ForEach-Object { $connections.UnregisterConnection($_.Uid) }").Invoke();
          shell.Commands.Clear();
          return shell.AddScript(script).Invoke();
       }
