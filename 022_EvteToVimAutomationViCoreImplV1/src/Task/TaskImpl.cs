@@ -15,7 +15,7 @@ using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreI
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Task
 {
-   public class TaskImpl : VIObjectImpl, EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop, EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData
+   public class TaskImpl : VIObjectImpl, EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop, EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop, EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData
    {
       private DateTime? _finishTime; // NOTE: nullable
       private readonly bool _isCancelable;

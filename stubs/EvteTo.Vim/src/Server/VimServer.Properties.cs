@@ -15,6 +15,7 @@ namespace EvteTo.Vim.Server
          yield return ("ComputeResource", "host", o => Refs(_order.Where(c => c.IsA("HostSystem") && c.Parent != null && c.Parent.Value == o.Value)));
          yield return ("ComputeResource", "datastore", o => Refs(HostsOf(o).SelectMany(h => Targets(h, "datastore")).Distinct()));
          yield return ("ComputeResource", "network", o => Refs(HostsOf(o).SelectMany(h => Targets(h, "network")).Distinct()));
+         yield return ("ComputeResource", "environmentBrowser", o => HostsOf(o).Select(h => EnvironmentBrowserOf(h).Ref).FirstOrDefault());
          yield return ("ResourcePool", "resourcePool", o => Refs(_order.Where(c => c.IsA("ResourcePool") && c.Parent != null && c.Parent.Value == o.Value)));
          yield return ("ResourcePool", "vm", o => Refs(Referring("VirtualMachine", "resourcePool", o)));
          yield return ("HostSystem", "vm", o => Refs(OfType("VirtualMachine").Where(v => v.Get<VirtualMachineRuntimeInfo>("runtime")?.Host?.Value == o.Value)));
