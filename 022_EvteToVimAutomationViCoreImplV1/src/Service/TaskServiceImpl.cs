@@ -1,5 +1,6 @@
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
+   using System.Linq;
    using EvteTo.VimAutomation.ViCore.Impl.V1.Task;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Host;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
@@ -125,8 +126,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
 
          List<TaskImpl> taskList = new List<TaskImpl>();
-         // The foreach casts each task to TaskImpl, so any other TaskInterop type throws here.
-         foreach (TaskImpl t in tasks)
+         // Only the server tasks; the client-side tasks of the connection are left out.
+         foreach (TaskImpl t in tasks.OfType<TaskImpl>())
          {
             if(!state.HasValue || state.Value == t.State)
                taskList.Add(t);

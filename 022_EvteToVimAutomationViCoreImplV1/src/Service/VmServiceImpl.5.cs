@@ -59,7 +59,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          do
          {
             vimVm.UpdateViewData("runtime.question");
-            VirtualMachineQuestionInfo question = vimVm.Runtime.Question;
+            VirtualMachineQuestionInfo question = vimVm.Runtime == null ? null : vimVm.Runtime.Question;
             if (question != null && reported.Add(question.Id))
             {
                ExceptionHelper.WriteWarning("ViCore_VmServiceImpl_WatchForVmQuestions", vm.Name + ": " + question.Text);

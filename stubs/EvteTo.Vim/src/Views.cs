@@ -1207,6 +1207,26 @@ namespace EvteTo.Vim
          InvokeMethod("AnswerVM", new object[] { questionId, answerChoice });
       }
 
+      public ManagedObjectReference PowerOnVM_Task(ManagedObjectReference host)
+      {
+         return (ManagedObjectReference)InvokeMethod("PowerOnVM_Task", new object[] { host });
+      }
+
+      public ManagedObjectReference PowerOffVM_Task()
+      {
+         return (ManagedObjectReference)InvokeMethod("PowerOffVM_Task");
+      }
+
+      public ManagedObjectReference SuspendVM_Task()
+      {
+         return (ManagedObjectReference)InvokeMethod("SuspendVM_Task");
+      }
+
+      public ManagedObjectReference ResetVM_Task()
+      {
+         return (ManagedObjectReference)InvokeMethod("ResetVM_Task");
+      }
+
       public ManagedObjectReference CloneVM_Task(ManagedObjectReference folder, string name, VirtualMachineCloneSpec spec)
       {
          return (ManagedObjectReference)InvokeMethod("CloneVM_Task", new object[] { folder, name, spec });

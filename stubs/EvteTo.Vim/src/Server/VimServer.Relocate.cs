@@ -22,6 +22,10 @@ namespace EvteTo.Vim.Server
             MoObject host = TryFind(spec.Host);
             MoObject pool = TryFind(spec.Pool);
             MoObject datastore = TryFind(spec.Datastore);
+            if (host != null && pool == null && !config.Template && Ancestor(TryFind(self.Get<ManagedObjectReference>("resourcePool")), "ComputeResource") != TryFind(host.Parent))
+            {
+               throw Fault(new InvalidArgument { InvalidProperty = "spec.pool" }, "A resource pool of the compute resource of " + host.Name + " is required.");
+            }
             if (host != null)
             {
                runtime.Host = host.Ref;

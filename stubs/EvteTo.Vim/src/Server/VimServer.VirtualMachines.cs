@@ -56,6 +56,7 @@ namespace EvteTo.Vim.Server
             }
             MoObject vm = CreateVm(self, config, TryFind(pool), TryFind(host));
             vm.Get<VirtualMachineConfigInfo>("config").Template = asTemplate;
+            vm.Props["powerOnQuestion"] = asTemplate ? null : MovedOrCopiedQuestion(vm.Name);
             return vm.Ref;
          });
       }
@@ -583,6 +584,7 @@ namespace EvteTo.Vim.Server
          }
          runtime.Question = null;
          LogEvent("Answered question " + questionId + " on " + self.Name + " with " + answerChoice);
+         EndPendingPowerOn(self, answerChoice);
          return null;
       }
 

@@ -1,0 +1,95 @@
+using System.Collections;
+using System.Linq;
+using System.Management.Automation;
+using Xunit;
+
+namespace EvteTo.VimAutomation.Tests
+{
+   /// <summary>
+   /// The VM, guest and device services of a connected VI server (the VI stand-in with its sample
+   /// inventory), reached through the client of the connection as a script would.
+   /// </summary>
+   public class VIVmTests
+   {
+      private static Hashtable Run(string server, string script)
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(
+            "$s = Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1; " +
+            "$client = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId($s.Id); " +
+            "function Wait($t) { [EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.WaitForTask([EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop[]]@($t), $null); if ($t.Error) { throw $t.Error }; $t.Result }; " +
+            "function VM($n) { $client.InventoryService.GetVM($null, $null, [string[]]@($n), $null, $true, $null)[0] }; " +
+            "function Failure($block) { try { & $block; 'no error' } catch { $e = $_.Exception; while ($e.InnerException -and $e -is [System.Management.Automation.MethodInvocationException]) { $e = $e.InnerException }; $e.GetType().Name + ': ' + $e.Message } }; " +
+            script, out shell);
+         Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
+         return (Hashtable)Assert.Single(result).BaseObject;
+      }
+
+      [Fact]
+      public void VmLifecycleRunsOnTheServer()
+      {
+         var r = Run("vmlife", @"
+            $p = [EvteTo.VimAutomation.ViCore.Interop.V1.Service.Parameters.NewVmParameters]::new()
+            $p.Name = 'new-01'; $p.ResourceContainer = $client.MoService.GetMoById('HostSystem-host-14'); $p.DiskSizes = [long[]]@(1048576)
+            $p.MemorySize = 512; $p.CpuCount = 1; $p.GuestId = 'otherGuest64'
+            $new = Wait $client.VmService.NewVM($p)
+            $name = $new.Name
+            $on = Wait $client.VmService.StartVM($new, $false)
+            $snap = Wait $client.VmService.CreateSnapshot($new, 'running', 'with memory', $true, $false, $false)
+            $suspended = (Wait $client.VmService.SuspendVM($new, $false)).PowerState
+            $off = (Wait $client.VmService.StopVM($new, $false)).PowerState
+            $restartOff = Failure { Wait $client.VmService.RestartVM($new, $false) }
+            $snaps = $client.VmService.GetSnapshot($new, $null, $null, $null)
+            Wait $client.VmService.UpdateVm($snaps[0], $false) | Out-Null
+            $reverted = (VM 'new-01').PowerState
+            $restarted = (Wait $client.VmService.RestartVM($new, $false)).PowerState
+            Wait $client.VmService.RemoveSnapshot($snaps[0], $false, $false) | Out-Null
+            $left = @($client.VmService.GetSnapshot($new, $null, $null, $null)).Count
+            $web = Wait $client.VmService.MoveVM((VM 'web-01'), $client.MoService.GetMoById('HostSystem-host-13'), $null, $null, $null, $false, $null)
+            $otherCluster = Failure { Wait $client.VmService.MoveVM($new, $client.MoService.GetMoById('HostSystem-host-12'), $null, $null, $null, $false, $null) }
+            $moved = Wait $client.VmService.MoveVM($new, $client.MoService.GetMoById('ResourcePool-resgroup-9'), $client.MoService.GetMoById('HostSystem-host-12'), $null, $null, $false, $null)
+            $pool = $client.MoService.GetMoSingleProperty($moved.Id, 'resourcePool').Value
+            $moved = Wait $client.VmService.MoveVM($moved, $client.MoService.GetMoById('Folder-group-v7'), $null, $null, $null, $false, $null)
+            $folder = $client.MoService.GetMoSingleProperty($moved.Id, 'parent').Value
+            Wait $client.VmService.RemoveVM($moved, $true, $false) | Out-Null
+            @{ New = $name; On = $on.PowerState.ToString(); Snaps = @($snaps.Name); Suspended = $suspended.ToString(); Off = $off.ToString()
+               RestartOff = $restartOff; Reverted = $reverted.ToString(); Restarted = $restarted.ToString(); Left = $left
+               WebHost = $web.VMHostId; OtherCluster = $otherCluster; Host = $moved.VMHostId; Pool = $pool; Folder = $folder; Removed = $null -eq (VM 'new-01') }");
+         Assert.Equal("new-01", r["New"]);
+         Assert.Equal("PoweredOn", r["On"]);
+         Assert.Equal(new object[] { "running" }, (object[])r["Snaps"]);
+         Assert.Equal("Suspended", r["Suspended"]);
+         Assert.Equal("PoweredOff", r["Off"]);
+         Assert.Contains("current power state (poweredOff)", (string)r["RestartOff"]);
+         Assert.Equal("PoweredOn", r["Reverted"]);
+         Assert.Equal("PoweredOn", r["Restarted"]);
+         Assert.Equal(0, r["Left"]);
+         Assert.Equal("HostSystem-host-13", r["WebHost"]);
+         Assert.Contains("resource pool of the compute resource", (string)r["OtherCluster"]);
+         Assert.Equal("HostSystem-host-12", r["Host"]);
+         Assert.Equal("resgroup-9", r["Pool"]);
+         Assert.Equal("group-v7", r["Folder"]);
+         Assert.Equal(true, r["Removed"]);
+      }
+
+      [Fact]
+      public void PowerOnWaitsForTheQuestionOfARegisteredVm()
+      {
+         var r = Run("vmquestion", @"
+            class Answer : EvteTo.VimAutomation.ViCore.Interop.V1.VM.VMQuestionOptionInterop { [int] $OptionId = 2 }
+            $folder = $client.MoService.GetMoById('Folder-group-v3')
+            $vm = Wait $client.VmService.RegisterVM('[esx-03-local] copied/copied.vmx', 'copied', $null, $folder, $client.MoService.GetMoById('HostSystem-host-14'), $null, $null, $null, $null, $false)
+            $start = $client.VmService.StartVM($vm, $true)
+            while (-not ($question = $client.VmService.GetVMQuestion($vm, '*moved*', [NullString]::Value))) { Start-Sleep -Milliseconds 100 }
+            $waiting = (VM 'copied').PowerState
+            $client.VmService.SetVMQuestion($question[0], [Answer]::new())
+            $answered = (Wait $start).PowerState
+            @{ Waiting = $waiting.ToString(); Answered = $answered.ToString(); Pending = $client.VmService.GetVMQuestion($vm, [NullString]::Value, [NullString]::Value).Count
+               Again = Failure { $client.VmService.SetVMQuestion($question[0], [Answer]::new()) } }");
+         Assert.Equal("PoweredOff", r["Waiting"]);
+         Assert.Equal("PoweredOn", r["Answered"]);
+         Assert.Equal(0, r["Pending"]);
+         Assert.StartsWith("ManagedObjectNotFound", (string)r["Again"]);
+      }
+   }
+}
