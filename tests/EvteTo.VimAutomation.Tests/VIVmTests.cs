@@ -91,5 +91,44 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal(0, r["Pending"]);
          Assert.StartsWith("ManagedObjectNotFound", (string)r["Again"]);
       }
+
+      [Fact]
+      public void GuestInfoScriptsAndCustomizationSpecs()
+      {
+         var r = Run("vmguest", @"
+            $db = VM 'db-01'
+            $guest = $client.VmGuestService.GetVmGuest($db.Uid)
+            $snaps = $client.VmService.GetSnapshot($db, $null, $null, $null)
+            $cred = ConvertTo-SecureString 'StandIn-Guest1' -AsPlainText -Force
+            $run = Wait $client.VmGuestService.RunScriptInGuest((VM 'web-01'), 'echo hello from web', [NullString]::Value, $null, 'root', $cred, 20, 'Bash')
+            $badLogin = Failure { Wait $client.VmGuestService.RunScriptInGuest((VM 'web-01'), 'echo hi', [NullString]::Value, $null, 'root', (ConvertTo-SecureString 'wrong' -AsPlainText -Force), 20, 'Bash') }
+            $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
+            $specs = @{}
+            foreach ($type in 'NonPersistent', 'Persistent') {
+               $spec = $vc.NewCustomizationSpec($null, $null, $false, $false, 'lab', $null, $null, 'lab.local', $null, $null, $null, $null, ""spec-$type"", $null, 'Vm', $null, 'Linux', $null, $null, $null, $null, $null, $type, $client)
+               $vc.NewOSCustomizationNicMapping($spec, $null, $null, 'UseStaticIP', $null, '10.0.0.5', '255.255.255.0', '10.0.0.1', $null, $null, $null) | Out-Null
+               $found = $vc.GetOSCustomizationSpec($null, [string[]]@(""spec-$type""), $type, $client)
+               $specs[$type] = @($found.Name) + @($vc.GetOSCustomizationNicMapping($spec) | % { $_.Mapping.Adapter.Ip.IpAddress })
+               if ($type -eq 'NonPersistent') { $sessionSpec = $spec }
+               $task = $vc.RemoveCustomizationSpec($spec)
+               if ($task) { Wait $task | Out-Null }
+               $specs[$type + 'Left'] = @($vc.GetOSCustomizationSpec($null, [string[]]@(""spec-$type""), $type, $client)).Count
+            }
+            @{ Guest = '{0} {1} {2}' -f $guest.HostName, $guest.IPAddress, $guest.GuestFamily; Snaps = @($snaps | % { '{0}<{1}>{2}' -f $_.Name, $_.Parent, $_.IsCurrent })
+               Output = $run.ScriptOutput.Trim(); ExitCode = $run.ExitCode; BadLogin = $badLogin; Specs = $specs
+               Again = Failure { $vc.RemoveCustomizationSpec($sessionSpec) } }");
+         Assert.Equal("db-01 10.0.10.21 windowsGuest", r["Guest"]);
+         Assert.Equal(new object[] { "installed<>False", "before-patch<installed>True" }, (object[])r["Snaps"]);
+         Assert.Equal("hello from web", r["Output"]);
+         Assert.Equal(0, r["ExitCode"]);
+         Assert.Contains("guest authentication", (string)r["BadLogin"]);
+         var specs = (Hashtable)r["Specs"];
+         foreach (string type in new[] { "NonPersistent", "Persistent" })
+         {
+            Assert.Equal(new object[] { "spec-" + type, "10.0.0.5" }, (object[])specs[type]);
+            Assert.Equal(0, specs[type + "Left"]);
+         }
+         Assert.StartsWith("ViError", (string)r["Again"]);
+      }
    }
 }

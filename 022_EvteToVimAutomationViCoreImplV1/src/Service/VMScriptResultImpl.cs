@@ -4,21 +4,21 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 {
    /// <summary>
    /// The result of a script run in a guest: the virtual machine, the exit code of the process
-   /// and the id the run was made with.
+   /// and what the script wrote.
    /// </summary>
    public class VMScriptResultImpl
    {
-      public VMScriptResultImpl(VirtualMachineInterop vm, int exitCode, string vixUuid)
+      public VMScriptResultImpl(VirtualMachineInterop vm, int exitCode, string scriptOutput)
       {
          VM = vm;
          ExitCode = exitCode;
-         VixUuid = vixUuid;
+         ScriptOutput = scriptOutput;
       }
 
       public VirtualMachineInterop VM { get; private set; }
 
       public int ExitCode { get; private set; }
 
-      public string VixUuid { get; private set; }
+      public string ScriptOutput { get; private set; }
    }
 }

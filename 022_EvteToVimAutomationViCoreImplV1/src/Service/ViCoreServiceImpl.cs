@@ -741,15 +741,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// </returns>
       public TaskInterop RemoveCustomizationSpec(OSCustomizationSpecInterop spec)
       {
-         // Persistent specs live only in the client-side registry. They are removed immediately,
+         // Non-persistent specs live only in the client-side registry. They are removed immediately,
          // and null is returned because no server task exists. Other specs are removed through the
          // guest service of their client, which returns a task.
          TaskInterop task;
          // The casts throw InvalidCastException if spec is not also an OSCustomizationSpec and a
          // VIObject.
-         if (((OSCustomizationSpec)spec).Type == OSCustomizationSpecType.Persistent)
+         if (((OSCustomizationSpec)spec).Type == OSCustomizationSpecType.NonPersistent)
          {
-            // The registry is keyed by spec name, so a persistent spec whose name is not present
+            // The registry is keyed by spec name, so a non-persistent spec whose name is not present
             // is reported as a client-side InvalidArgument error that carries that name.
             if (ClientSideOSCustomizationSpecRegistry.OSCustomizationSpecList.ContainsKey(((VIObject)spec).Name))
             {
@@ -790,9 +790,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public OSCustomizationNicMapping[] GetOSCustomizationNicMapping(OSCustomizationSpecInterop spec)
       {
          OSCustomizationNicMapping[] nicMappingImplArray;
-         // Persistent specs are read from the client-side copy without contacting a server. Other
+         // Non-persistent specs are read from the client-side copy without contacting a server. Other
          // specs are asked of the guest service of their own client.
-         if (((OSCustomizationSpec)spec).Type == OSCustomizationSpecType.Persistent)
+         if (((OSCustomizationSpec)spec).Type == OSCustomizationSpecType.NonPersistent)
          {
             nicMappingImplArray = VmGuestServiceImpl.GetOSCustomizationNicMappingFromClienSideSpec(spec);
          }

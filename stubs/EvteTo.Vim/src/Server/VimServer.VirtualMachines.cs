@@ -731,7 +731,7 @@ namespace EvteTo.Vim.Server
          var (vm, info, node, parent) = SnapshotNode(self);
          return RunTask(vm, "VirtualMachineSnapshot.revert", () =>
          {
-            var config = (VirtualMachineConfigInfo)Reflect.Clone(self.Get<VirtualMachineConfigInfo>("config"));
+            var config = (VirtualMachineConfigInfo)Reflect.Clone(self.Get<VirtualMachineConfigInfo>("config") ?? vm.Get<VirtualMachineConfigInfo>("config"));
             config.Name = vm.Name;
             vm.Props["config"] = config;
             var runtime = vm.Get<VirtualMachineRuntimeInfo>("runtime");
