@@ -69,6 +69,7 @@ namespace EvteTo.Vim.Server
          }
          foreach (MoObject vm in OfType("VirtualMachine").ToList())
          {
+            LabelDevices(vm.Get<VirtualMachineConfigInfo>("config")?.Hardware?.Device);
             foreach (VirtualDisk disk in vm.Get<VirtualMachineConfigInfo>("config")?.Hardware?.Device?.OfType<VirtualDisk>() ?? Enumerable.Empty<VirtualDisk>())
             {
                if (disk.Backing is VirtualDeviceFileBackingInfo file && file.FileName != null)

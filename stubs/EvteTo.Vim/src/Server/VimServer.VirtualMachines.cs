@@ -132,6 +132,7 @@ namespace EvteTo.Vim.Server
       {
          return new VirtualDevice[]
          {
+            new VirtualPCIController { Key = 100, BusNumber = 0, Device = new int[0] },
             new VirtualIDEController { Key = 200, BusNumber = 0, Device = new int[0], DeviceInfo = new Description { Label = "IDE 0", Summary = "IDE 0" } },
             new VirtualIDEController { Key = 201, BusNumber = 1, Device = new int[0], DeviceInfo = new Description { Label = "IDE 1", Summary = "IDE 1" } }
          };
@@ -311,6 +312,17 @@ namespace EvteTo.Vim.Server
          {
             ApplyDeviceChange(vm, config, devices, change, poweredOn);
          }
+         // Once all changes are made, each device's controller must exist; controllers list their devices.
+         VirtualDevice orphan = devices.FirstOrDefault(d => d.ControllerKey.HasValue && !devices.Any(c => c is VirtualController && c.Key == d.ControllerKey));
+         if (orphan != null)
+         {
+            throw Fault(new InvalidArgument { InvalidProperty = "deviceChange.device" }, "The controller " + orphan.ControllerKey + " of device " + orphan.Key + " does not exist.");
+         }
+         foreach (VirtualController controller in devices.OfType<VirtualController>())
+         {
+            controller.Device = devices.Where(d => d.ControllerKey == controller.Key).Select(d => d.Key).ToArray();
+         }
+         LabelDevices(devices);
          config.Hardware.Device = devices.ToArray();
          UpdateVmReferences(vm);
       }
@@ -404,10 +416,6 @@ namespace EvteTo.Vim.Server
                   if (existing == null)
                   {
                      throw Fault(new InvalidArgument { InvalidProperty = "deviceChange.device.key" }, "The device " + device.Key + " does not exist.");
-                  }
-                  if (existing is VirtualController controller && devices.Any(d => d.ControllerKey == controller.Key))
-                  {
-                     throw Fault(new InvalidArgument { InvalidProperty = "deviceChange.device" }, "The controller " + controller.Key + " still has devices.");
                   }
                   devices.Remove(existing);
                   foreach (VirtualController c in devices.OfType<VirtualController>())
