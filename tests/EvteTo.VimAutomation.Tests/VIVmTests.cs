@@ -17,7 +17,7 @@ namespace EvteTo.VimAutomation.Tests
          var result = ModuleHost.Run(
             "$s = Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1; " +
             "$client = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId($s.Id); " +
-            "function Wait($t) { [EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.WaitForTask([EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop[]]@($t), $null); if ($t.Error) { throw $t.Error }; $t.Result }; " +
+            "function Wait($t) { [EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.TaskService.WaitForTask([EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop[]]@($t), $null); if ([string]$t.State -eq 'Error') { throw ($t.Error ?? $t.ExtensionData.Info.Error.LocalizedMessage) }; $t.Result }; " +
             "function VM($n) { $client.InventoryService.GetVM($null, $null, [string[]]@($n), $null, $true, $null)[0] }; " +
             "function Failure($block) { try { & $block; 'no error' } catch { $e = $_.Exception; while ($e.InnerException -and $e -is [System.Management.Automation.MethodInvocationException]) { $e = $e.InnerException }; $e.GetType().Name + ': ' + $e.Message } }; " +
             script, out shell);
@@ -129,6 +129,39 @@ namespace EvteTo.VimAutomation.Tests
             Assert.Equal(0, specs[type + "Left"]);
          }
          Assert.StartsWith("ViError", (string)r["Again"]);
+      }
+
+      [Fact]
+      public void DevicesAreListedAddedAndChanged()
+      {
+         var r = Run("vmdevices", @"
+            $ds = $client.VirtualDeviceService
+            function Disks($vm) { @($ds.GetVirtualDevice[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.HardDiskInterop]([string[]]@($vm.Id), $null, $null, $null)) }
+            function Controllers($vm) { @($ds.GetVirtualDevice[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.ScsiControllerInterop]([string[]]@($vm.Id), $null, $null, $null)) }
+            $db = VM 'db-01'; $test = VM 'test-01'
+            $list = (Disks $db | % { '{0}={1}' -f $_.Name, $_.CapacityKB }) + @($ds.GetVirtualNetworkAdapter([string[]]@($db.Id, (VM 'web-01').Id), [string[]]@('Network*'), $null, $null) | % { '{0}={1}' -f $_.Name, $_.NetworkName })
+            $disks = [System.Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.HardDiskInterop]](Disks $test)
+            Wait $ds.NewScsiController($test, $disks, 'ParaVirtual', 'NoSharing', $false, $null) | Out-Null
+            $added = Controllers $test | % { '{0}:{1}:{2}' -f $_.Name, $_.ExtensionData.GetType().Name, ((Disks $test)[0].ExtensionData.ControllerKey -eq $_.Key) }
+            Wait $ds.SetScsiController((Controllers $test)[0], 'VirtualLsiLogicSAS', 'Physical', $false) | Out-Null
+            $changed = Controllers $test | % { '{0}:{1}' -f $_.ExtensionData.GetType().Name, $_.ExtensionData.SharedBus }
+            $grown = Wait $ds.SetVirtualHardDisk((Disks $test)[0], 16777216, $null, $null, $null, $null, $null, $null, $null, 0, $false, $null, $null, $null, $false, $false, $false)
+            $moved = Wait $ds.MoveHardDisk($grown, $client.MoService.GetMoById('Datastore-datastore-15'), $null, $false)
+            $pg = @($client.VirtualNetworkService.GetVirtualPortGroup($client.MoService.GetMoById('HostSystem-host-14'))) | ? Name -eq 'Management Network'
+            Wait $ds.AttachNetworkAdapter($pg, @($ds.GetVirtualNetworkAdapter([string[]]@($test.Id), $null, $null, $null))[0]) | Out-Null
+            @{ List = $list; Added = $added; Changed = $changed; Disk = '{0} {1}' -f $moved.CapacityKB, $moved.Filename
+               Network = @($ds.GetVirtualNetworkAdapter([string[]]@($test.Id), $null, $null, $null))[0].NetworkName
+               NoDisks = Failure { $ds.NewScsiController($test, [System.Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.HardDiskInterop]]::new(), 'ParaVirtual', 'NoSharing', $false, $null) }
+               PoweredOn = Failure { $ds.SetScsiController((Controllers $db)[0], $null, 'Virtual', $false) }
+               Smaller = Failure { Wait $ds.SetVirtualHardDisk($moved, 1024, $null, $null, $null, $null, $null, $null, $null, 0, $false, $null, $null, $null, $false, $false, $false) } }");
+         Assert.Equal(new object[] { "Hard disk 1=41943040", "Hard disk 2=104857600", "Network adapter 1=VM Network", "Network adapter 1=dvportgroup-31" }, (object[])r["List"]);
+         Assert.Equal("SCSI controller 0:ParaVirtualSCSIController:True", r["Added"]);
+         Assert.Equal("VirtualLsiLogicSASController:physicalSharing", r["Changed"]);
+         Assert.Equal("16777216 [esx-01-local] test-01/test-01.vmdk", r["Disk"]);
+         Assert.Equal("Management Network", r["Network"]);
+         Assert.StartsWith("ViError", (string)r["NoDisks"]);
+         Assert.Contains("PoweredOn", (string)r["PoweredOn"]);
+         Assert.Contains("smaller", (string)r["Smaller"]);
       }
    }
 }
