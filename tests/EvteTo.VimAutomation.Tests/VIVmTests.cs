@@ -140,6 +140,7 @@ namespace EvteTo.VimAutomation.Tests
             function Controllers($vm) { @($ds.GetVirtualDevice[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.ScsiControllerInterop]([string[]]@($vm.Id), $null, $null, $null)) }
             $db = VM 'db-01'; $test = VM 'test-01'
             $list = (Disks $db | % { '{0}={1}' -f $_.Name, $_.CapacityKB }) + @($ds.GetVirtualNetworkAdapter([string[]]@($db.Id, (VM 'web-01').Id), [string[]]@('Network*'), $null, $null) | % { '{0}={1}' -f $_.Name, $_.NetworkName })
+            $noController = Failure { $ds.NewHardDisk($test, 1048576, $null, $null, $false) }
             $disks = [System.Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.HardDiskInterop]](Disks $test)
             Wait $ds.NewScsiController($test, $disks, 'ParaVirtual', 'NoSharing', $false, $null) | Out-Null
             $added = Controllers $test | % { '{0}:{1}:{2}' -f $_.Name, $_.ExtensionData.GetType().Name, ((Disks $test)[0].ExtensionData.ControllerKey -eq $_.Key) }
@@ -149,7 +150,14 @@ namespace EvteTo.VimAutomation.Tests
             $moved = Wait $ds.MoveHardDisk($grown, $client.MoService.GetMoById('Datastore-datastore-15'), $null, $false)
             $pg = @($client.VirtualNetworkService.GetVirtualPortGroup($client.MoService.GetMoById('HostSystem-host-14'))) | ? Name -eq 'Management Network'
             Wait $ds.AttachNetworkAdapter($pg, @($ds.GetVirtualNetworkAdapter([string[]]@($test.Id), $null, $null, $null))[0]) | Out-Null
-            @{ List = $list; Added = $added; Changed = $changed; Disk = '{0} {1}' -f $moved.CapacityKB, $moved.Filename
+            Wait $ds.NewHardDisk($db, 2097152, $client.MoService.GetMoById('Datastore-datastore-17'), 'Thin', $false) | Out-Null
+            Wait $ds.NewNetworkAdapter($db, 'Management Network', 'Vmxnet3', $false) | Out-Null
+            $new = (Disks $db)[2].Filename + ' ' + @($ds.GetVirtualNetworkAdapter([string[]]@($db.Id), [string[]]@('Network adapter 2'), $null, $null))[0].NetworkName
+            Wait $ds.RemoveVirtualDevice((Disks $db)[0], $true, $false) | Out-Null
+            Wait $ds.RemoveVirtualDevice(@($ds.GetVirtualNetworkAdapter([string[]]@($db.Id), [string[]]@('Network adapter 2'), $null, $null))[0], $false, $false) | Out-Null
+            $left = @($ds.GetVirtualDevice[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.VirtualDeviceInterop]([string[]]@($db.Id), [string[]]@('Hard*', 'Network*'), $null, $null).Name)
+            $inUse = Failure { Wait $ds.RemoveVirtualDevice((Controllers $db)[0], $false, $false) }
+            @{ List = $list; Added = $added; New = $new; Left = $left; InUse = $inUse; NoController = $noController; Changed = $changed; Disk = '{0} {1}' -f $moved.CapacityKB, $moved.Filename
                Network = @($ds.GetVirtualNetworkAdapter([string[]]@($test.Id), $null, $null, $null))[0].NetworkName
                NoDisks = Failure { $ds.NewScsiController($test, [System.Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.HardDiskInterop]]::new(), 'ParaVirtual', 'NoSharing', $false, $null) }
                PoweredOn = Failure { $ds.SetScsiController((Controllers $db)[0], $null, 'Virtual', $false) }
@@ -159,6 +167,10 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("VirtualLsiLogicSASController:physicalSharing", r["Changed"]);
          Assert.Equal("16777216 [esx-01-local] test-01/test-01.vmdk", r["Disk"]);
          Assert.Equal("Management Network", r["Network"]);
+         Assert.Equal("[shared-ds-01] db-01/db-01_2.vmdk Management Network", r["New"]);
+         Assert.Equal(new object[] { "Hard disk 2", "Network adapter 1", "Hard disk 3" }, (object[])r["Left"]);
+         Assert.Contains("controller 1000", (string)r["InUse"]);
+         Assert.Contains("has no SCSI controller", (string)r["NoController"]);
          Assert.StartsWith("ViError", (string)r["NoDisks"]);
          Assert.Contains("PoweredOn", (string)r["PoweredOn"]);
          Assert.Contains("smaller", (string)r["Smaller"]);
