@@ -113,7 +113,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
          }
          var converting = ((ViCore.Interop.V1.Task.TaskInterop)task).CmdletTaskInfo as ResultConvertingCmdletTaskInfo;
          object result = converting != null && converting.ConvertsOnSuccess ? converting.ConvertResultOnSuccess(task, taskInfo) : ((TaskImpl)task).Result;
-         // A server object the task made (a new machine, a snapshot) is given as the object of the module.
+         // A server object the task made (a new machine) is given as the object of the module.
          var moRef = result as ManagedObjectReference;
          VimClient client = ((TaskImpl)task).VimClient;
          return moRef == null || !MoServiceImpl.GetClassInfoForTypeName(moRef.Type, typeof(ViCore.Interop.V1.VIObjectInterop)).Any() ? result : client.MoService.GetMoById(client.MoService.GetUid(moRef));
