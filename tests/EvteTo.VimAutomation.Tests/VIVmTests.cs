@@ -106,22 +106,29 @@ namespace EvteTo.VimAutomation.Tests
             $specs = @{}
             foreach ($type in 'NonPersistent', 'Persistent') {
                $spec = $vc.NewCustomizationSpec($null, $null, $false, $false, 'lab', $null, $null, 'lab.local', $null, $null, $null, $null, ""spec-$type"", $null, 'Vm', $null, 'Linux', $null, $null, $null, $null, $null, $type, $client)
+               if ($type -eq 'NonPersistent') {
+                  $template = $client.InventoryService.GetTemplate($null, [string[]]@('template-rhel7'), $null, $true)[0]
+                  $clone = { param($name) Wait $client.VmService.NewVM($template, $null, $name, $client.MoService.GetMoById('ResourcePool-resgroup-9'), $null, $null, $null, $null, $spec, $false, $false, 'customized', $null, $null, $null, $null) }
+                  $cloneHost = $client.VmGuestService.GetVmGuest($client.MoService.GetMoById([string](& $clone 'clone-01')).Uid).HostName
+               }
                $vc.NewOSCustomizationNicMapping($spec, $null, $null, 'UseStaticIP', $null, '10.0.0.5', '255.255.255.0', '10.0.0.1', $null, $null, $null) | Out-Null
                $found = $vc.GetOSCustomizationSpec($null, [string[]]@(""spec-$type""), $type, $client)
                $specs[$type] = @($found.Name) + @($vc.GetOSCustomizationNicMapping($spec) | % { $_.Mapping.Adapter.Ip.IpAddress })
-               if ($type -eq 'NonPersistent') { $sessionSpec = $spec }
+               if ($type -eq 'NonPersistent') { $sessionSpec = $spec; $mismatch = Failure { & $clone 'clone-02' } }
                $task = $vc.RemoveCustomizationSpec($spec)
                if ($task) { Wait $task | Out-Null }
                $specs[$type + 'Left'] = @($vc.GetOSCustomizationSpec($null, [string[]]@(""spec-$type""), $type, $client)).Count
             }
             @{ Guest = '{0} {1} {2}' -f $guest.HostName, $guest.IPAddress, $guest.GuestFamily; Snaps = @($snaps | % { '{0}<{1}>{2}' -f $_.Name, $_.Parent, $_.IsCurrent })
-               Output = $run.ScriptOutput.Trim(); ExitCode = $run.ExitCode; BadLogin = $badLogin; Specs = $specs
+               Output = $run.ScriptOutput.Trim(); ExitCode = $run.ExitCode; CloneHost = $cloneHost; Mismatch = $mismatch; BadLogin = $badLogin; Specs = $specs
                Again = Failure { $vc.RemoveCustomizationSpec($sessionSpec) } }");
          Assert.Equal("db-01 10.0.10.21 windowsGuest", r["Guest"]);
          Assert.Equal(new object[] { "installed<>False", "before-patch<installed>True" }, (object[])r["Snaps"]);
          Assert.Equal("hello from web", r["Output"]);
          Assert.Equal(0, r["ExitCode"]);
          Assert.Contains("guest authentication", (string)r["BadLogin"]);
+         Assert.Equal("clone-01", r["CloneHost"]);
+         Assert.Contains("mapping count", (string)r["Mismatch"]);
          var specs = (Hashtable)r["Specs"];
          foreach (string type in new[] { "NonPersistent", "Persistent" })
          {

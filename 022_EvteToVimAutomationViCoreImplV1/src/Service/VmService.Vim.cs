@@ -152,7 +152,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                 return result;
             }
-            if (!string.IsNullOrEmpty(spec.Name))
+            if (!string.IsNullOrEmpty(spec.Name) && spec.Type == OSCustomizationSpecType.Persistent)
             {
                 result = _client.VmGuestService.GetCustomizationSpecItem(spec.Name);
             }

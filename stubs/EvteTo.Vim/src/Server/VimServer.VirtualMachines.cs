@@ -211,6 +211,15 @@ namespace EvteTo.Vim.Server
          {
             UpdateVmReferences(vm);
          }
+         if (spec?.Customization != null)
+         {
+            TaskInfo customized = Find(VirtualMachine_CustomizeVM_Task(vm, spec.Customization)).Get<TaskInfo>("info");
+            if (customized.Error != null)
+            {
+               Remove(vm);
+               throw Fault(customized.Error.Fault, customized.Error.LocalizedMessage);
+            }
+         }
          if (spec?.PowerOn == true && !config.Template)
          {
             vm.Get<VirtualMachineRuntimeInfo>("runtime").PowerState = VirtualMachinePowerState.poweredOn;
