@@ -56,6 +56,7 @@ namespace EvteTo.Vim.Server
             }
             MoObject vm = CreateVm(self, config, TryFind(pool), TryFind(host));
             vm.Get<VirtualMachineConfigInfo>("config").Template = asTemplate;
+            vm.Props["powerOnQuestion"] = asTemplate ? null : MovedOrCopiedQuestion(vm.Name);
             return vm.Ref;
          });
       }
@@ -131,6 +132,7 @@ namespace EvteTo.Vim.Server
       {
          return new VirtualDevice[]
          {
+            new VirtualPCIController { Key = 100, BusNumber = 0, Device = new int[0] },
             new VirtualIDEController { Key = 200, BusNumber = 0, Device = new int[0], DeviceInfo = new Description { Label = "IDE 0", Summary = "IDE 0" } },
             new VirtualIDEController { Key = 201, BusNumber = 1, Device = new int[0], DeviceInfo = new Description { Label = "IDE 1", Summary = "IDE 1" } }
          };
@@ -208,6 +210,15 @@ namespace EvteTo.Vim.Server
          else
          {
             UpdateVmReferences(vm);
+         }
+         if (spec?.Customization != null)
+         {
+            TaskInfo customized = Find(VirtualMachine_CustomizeVM_Task(vm, spec.Customization)).Get<TaskInfo>("info");
+            if (customized.Error != null)
+            {
+               Remove(vm);
+               throw Fault(customized.Error.Fault, customized.Error.LocalizedMessage);
+            }
          }
          if (spec?.PowerOn == true && !config.Template)
          {
@@ -310,6 +321,17 @@ namespace EvteTo.Vim.Server
          {
             ApplyDeviceChange(vm, config, devices, change, poweredOn);
          }
+         // Once all changes are made, each device's controller must exist; controllers list their devices.
+         VirtualDevice orphan = devices.FirstOrDefault(d => d.ControllerKey.HasValue && !devices.Any(c => c is VirtualController && c.Key == d.ControllerKey));
+         if (orphan != null)
+         {
+            throw Fault(new InvalidArgument { InvalidProperty = "deviceChange.device" }, "The controller " + orphan.ControllerKey + " of device " + orphan.Key + " does not exist.");
+         }
+         foreach (VirtualController controller in devices.OfType<VirtualController>())
+         {
+            controller.Device = devices.Where(d => d.ControllerKey == controller.Key).Select(d => d.Key).ToArray();
+         }
+         LabelDevices(devices);
          config.Hardware.Device = devices.ToArray();
          UpdateVmReferences(vm);
       }
@@ -403,10 +425,6 @@ namespace EvteTo.Vim.Server
                   if (existing == null)
                   {
                      throw Fault(new InvalidArgument { InvalidProperty = "deviceChange.device.key" }, "The device " + device.Key + " does not exist.");
-                  }
-                  if (existing is VirtualController controller && devices.Any(d => d.ControllerKey == controller.Key))
-                  {
-                     throw Fault(new InvalidArgument { InvalidProperty = "deviceChange.device" }, "The controller " + controller.Key + " still has devices.");
                   }
                   devices.Remove(existing);
                   foreach (VirtualController c in devices.OfType<VirtualController>())
@@ -583,6 +601,7 @@ namespace EvteTo.Vim.Server
          }
          runtime.Question = null;
          LogEvent("Answered question " + questionId + " on " + self.Name + " with " + answerChoice);
+         EndPendingPowerOn(self, answerChoice);
          return null;
       }
 
@@ -729,7 +748,7 @@ namespace EvteTo.Vim.Server
          var (vm, info, node, parent) = SnapshotNode(self);
          return RunTask(vm, "VirtualMachineSnapshot.revert", () =>
          {
-            var config = (VirtualMachineConfigInfo)Reflect.Clone(self.Get<VirtualMachineConfigInfo>("config"));
+            var config = (VirtualMachineConfigInfo)Reflect.Clone(self.Get<VirtualMachineConfigInfo>("config") ?? vm.Get<VirtualMachineConfigInfo>("config"));
             config.Name = vm.Name;
             vm.Props["config"] = config;
             var runtime = vm.Get<VirtualMachineRuntimeInfo>("runtime");
