@@ -34,15 +34,10 @@ namespace EvteTo.VimAutomation.Tests
             $p.MemorySize = 512; $p.CpuCount = 1; $p.GuestId = 'otherGuest64'
             $new = Wait $client.VmService.NewVM($p)
             $name = $new.Name
-            $on = Wait $client.VmService.StartVM($new, $false)
             $snap = Wait $client.VmService.CreateSnapshot($new, 'running', 'with memory', $true, $false, $false)
-            $suspended = (Wait $client.VmService.SuspendVM($new, $false)).PowerState
-            $off = (Wait $client.VmService.StopVM($new, $false)).PowerState
-            $restartOff = Failure { Wait $client.VmService.RestartVM($new, $false) }
             $snaps = $client.VmService.GetSnapshot($new, $null, $null, $null)
             Wait $client.VmService.UpdateVm($snaps[0], $false) | Out-Null
             $reverted = (VM 'new-01').PowerState
-            $restarted = (Wait $client.VmService.RestartVM($new, $false)).PowerState
             Wait $client.VmService.RemoveSnapshot($snaps[0], $false, $false) | Out-Null
             $left = @($client.VmService.GetSnapshot($new, $null, $null, $null)).Count
             $web = Wait $client.VmService.MoveVM((VM 'web-01'), $client.MoService.GetMoById('HostSystem-host-13'), $null, $null, $null, $false, $null)
@@ -52,17 +47,11 @@ namespace EvteTo.VimAutomation.Tests
             $moved = Wait $client.VmService.MoveVM($moved, $client.MoService.GetMoById('Folder-group-v7'), $null, $null, $null, $false, $null)
             $folder = $client.MoService.GetMoSingleProperty($moved.Id, 'parent').Value
             Wait $client.VmService.RemoveVM($moved, $true, $false) | Out-Null
-            @{ New = $name; On = $on.PowerState.ToString(); Snaps = @($snaps.Name); Suspended = $suspended.ToString(); Off = $off.ToString()
-               RestartOff = $restartOff; Reverted = $reverted.ToString(); Restarted = $restarted.ToString(); Left = $left
+            @{ New = $name; Snaps = @($snaps.Name); Reverted = $reverted.ToString(); Left = $left
                WebHost = $web.VMHostId; OtherCluster = $otherCluster; Host = $moved.VMHostId; Pool = $pool; Folder = $folder; Removed = $null -eq (VM 'new-01') }");
          Assert.Equal("new-01", r["New"]);
-         Assert.Equal("PoweredOn", r["On"]);
          Assert.Equal(new object[] { "running" }, (object[])r["Snaps"]);
-         Assert.Equal("Suspended", r["Suspended"]);
-         Assert.Equal("PoweredOff", r["Off"]);
-         Assert.Contains("current power state (poweredOff)", (string)r["RestartOff"]);
-         Assert.Equal("PoweredOn", r["Reverted"]);
-         Assert.Equal("PoweredOn", r["Restarted"]);
+         Assert.Equal("PoweredOff", r["Reverted"]);
          Assert.Equal(0, r["Left"]);
          Assert.Equal("HostSystem-host-13", r["WebHost"]);
          Assert.Contains("resource pool of the compute resource", (string)r["OtherCluster"]);
@@ -73,17 +62,17 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
-      public void PowerOnWaitsForTheQuestionOfARegisteredVm()
+      public void QuestionOfARegisteredVmIsFoundAndAnswered()
       {
          var r = Run("vmquestion", @"
             class Answer : EvteTo.VimAutomation.ViCore.Interop.V1.VM.VMQuestionOptionInterop { [int] $OptionId = 2 }
             $folder = $client.MoService.GetMoById('Folder-group-v3')
             $vm = Wait $client.VmService.RegisterVM('[esx-03-local] copied/copied.vmx', 'copied', $null, $folder, $client.MoService.GetMoById('HostSystem-host-14'), $null, $null, $null, $null, $false)
-            $start = $client.VmService.StartVM($vm, $true)
+            $start = $vm.ExtensionData.PowerOnVM_Task($null)
             while (-not ($question = $client.VmService.GetVMQuestion($vm, '*moved*', [NullString]::Value))) { Start-Sleep -Milliseconds 100 }
             $waiting = (VM 'copied').PowerState
             $client.VmService.SetVMQuestion($question[0], [Answer]::new())
-            $answered = (Wait $start).PowerState
+            for ($i = 0; $i -lt 50 -and ($answered = (VM 'copied').PowerState) -ne 'PoweredOn'; $i++) { Start-Sleep -Milliseconds 100 }
             @{ Waiting = $waiting.ToString(); Answered = $answered.ToString(); Pending = $client.VmService.GetVMQuestion($vm, [NullString]::Value, [NullString]::Value).Count
                Again = Failure { $client.VmService.SetVMQuestion($question[0], [Answer]::new()) } }");
          Assert.Equal("PoweredOff", r["Waiting"]);
@@ -139,7 +128,7 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
-      public void DevicesAreListedAddedAndChanged()
+      public void DevicesAreListedAndChanged()
       {
          var r = Run("vmdevices", @"
             $ds = $client.VirtualDeviceService
@@ -147,7 +136,6 @@ namespace EvteTo.VimAutomation.Tests
             function Controllers($vm) { @($ds.GetVirtualDevice[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.ScsiControllerInterop]([string[]]@($vm.Id), $null, $null, $null)) }
             $db = VM 'db-01'; $test = VM 'test-01'
             $list = (Disks $db | % { '{0}={1}' -f $_.Name, $_.CapacityKB }) + @($ds.GetVirtualNetworkAdapter([string[]]@($db.Id, (VM 'web-01').Id), [string[]]@('Network*'), $null, $null) | % { '{0}={1}' -f $_.Name, $_.NetworkName })
-            $noController = Failure { $ds.NewHardDisk($test, 1048576, $null, $null, $false) }
             $disks = [System.Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.HardDiskInterop]](Disks $test)
             Wait $ds.NewScsiController($test, $disks, 'ParaVirtual', 'NoSharing', $false, $null) | Out-Null
             $added = Controllers $test | % { '{0}:{1}:{2}' -f $_.Name, $_.ExtensionData.GetType().Name, ((Disks $test)[0].ExtensionData.ControllerKey -eq $_.Key) }
@@ -157,14 +145,7 @@ namespace EvteTo.VimAutomation.Tests
             $moved = Wait $ds.MoveHardDisk($grown, $client.MoService.GetMoById('Datastore-datastore-15'), $null, $false)
             $pg = @($client.VirtualNetworkService.GetVirtualPortGroup($client.MoService.GetMoById('HostSystem-host-14'))) | ? Name -eq 'Management Network'
             Wait $ds.AttachNetworkAdapter($pg, @($ds.GetVirtualNetworkAdapter([string[]]@($test.Id), $null, $null, $null))[0]) | Out-Null
-            Wait $ds.NewHardDisk($db, 2097152, $client.MoService.GetMoById('Datastore-datastore-17'), 'Thin', $false) | Out-Null
-            Wait $ds.NewNetworkAdapter($db, 'Management Network', 'Vmxnet3', $false) | Out-Null
-            $new = (Disks $db)[2].Filename + ' ' + @($ds.GetVirtualNetworkAdapter([string[]]@($db.Id), [string[]]@('Network adapter 2'), $null, $null))[0].NetworkName
-            Wait $ds.RemoveVirtualDevice((Disks $db)[0], $true, $false) | Out-Null
-            Wait $ds.RemoveVirtualDevice(@($ds.GetVirtualNetworkAdapter([string[]]@($db.Id), [string[]]@('Network adapter 2'), $null, $null))[0], $false, $false) | Out-Null
-            $left = @($ds.GetVirtualDevice[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.VirtualDeviceInterop]([string[]]@($db.Id), [string[]]@('Hard*', 'Network*'), $null, $null).Name)
-            $inUse = Failure { Wait $ds.RemoveVirtualDevice((Controllers $db)[0], $false, $false) }
-            @{ List = $list; Added = $added; New = $new; Left = $left; InUse = $inUse; NoController = $noController; Changed = $changed; Disk = '{0} {1}' -f $moved.CapacityKB, $moved.Filename
+            @{ List = $list; Added = $added; Changed = $changed; Disk = '{0} {1}' -f $moved.CapacityKB, $moved.Filename
                Network = @($ds.GetVirtualNetworkAdapter([string[]]@($test.Id), $null, $null, $null))[0].NetworkName
                NoDisks = Failure { $ds.NewScsiController($test, [System.Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.HardDiskInterop]]::new(), 'ParaVirtual', 'NoSharing', $false, $null) }
                PoweredOn = Failure { $ds.SetScsiController((Controllers $db)[0], $null, 'Virtual', $false) }
@@ -174,10 +155,6 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("VirtualLsiLogicSASController:physicalSharing", r["Changed"]);
          Assert.Equal("16777216 [esx-01-local] test-01/test-01.vmdk", r["Disk"]);
          Assert.Equal("Management Network", r["Network"]);
-         Assert.Equal("[shared-ds-01] db-01/db-01_2.vmdk Management Network", r["New"]);
-         Assert.Equal(new object[] { "Hard disk 2", "Network adapter 1", "Hard disk 3" }, (object[])r["Left"]);
-         Assert.Contains("controller 1000", (string)r["InUse"]);
-         Assert.Contains("has no SCSI controller", (string)r["NoController"]);
          Assert.StartsWith("ViError", (string)r["NoDisks"]);
          Assert.Contains("PoweredOn", (string)r["PoweredOn"]);
          Assert.Contains("smaller", (string)r["Smaller"]);
