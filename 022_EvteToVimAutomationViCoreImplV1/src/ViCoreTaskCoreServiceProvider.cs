@@ -22,14 +22,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
    public class ViCoreTaskCoreServiceProvider : TaskCoreServiceProvider
    {
       /// <summary>
-      /// The recent tasks of the VI connections (all connected ones when connectionUids is null)
+      /// The recent tasks of the VI connections (the task service gives the connected ones when asked for none)
       /// with the given Uids (all when uids is null).
       /// </summary>
       public IEnumerable<TaskInterop> GetTaskList(IEnumerable<string> uids, IEnumerable<string> connectionUids)
       {
          var result = new List<TaskInterop>();
-         IEnumerable<string> connections = connectionUids ?? ClientManagerImpl.GetServerList().Where(s => s.IsConnected).Select(s => s.Uid).ToList();
-         foreach (string connectionUid in connections.Where(c => DistinguishedName.IsOnConnection(c, "VIServer", null)))
+         foreach (string connectionUid in connectionUids.Where(c => DistinguishedName.IsOnConnection(c, "VIServer", null)))
          {
             var client = (VimClient)ViCoreServiceFactory.ViCoreService.ClientManager.GetClientByConnectionId(connectionUid);
             ManagedObjectReference taskManager = client.ConnectivityService.ViNetClient.ServiceContent.TaskManager;
@@ -39,7 +38,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             var mapping = new Dictionary<Type, ManagedClassInfo> { { typeof(TaskImpl), TaskImpl.ClassInfo } };
             foreach (TaskInterop task in client.QueryService.CollectListByObjectFullId(ids, mapping).Cast<TaskInterop>())
             {
-               CoreServiceFactory.CoreService.TaskService.AssociateTaskWithProvider(task, this);
                result.Add(task);
             }
          }
@@ -73,8 +71,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             }
             else if (serverTask.State == TaskState.Success || serverTask.State == TaskState.Error)
             {
-               // the server's view of the task keeps what the cmdlet that started it attached
-               ((ViCore.Interop.V1.Task.TaskInterop)serverTask).CmdletTaskInfo = ((ViCore.Interop.V1.Task.TaskInterop)task).CmdletTaskInfo;
                completedTaskList.Add(task);
                // The task read again converts its result as the cmdlet's task asked.
                ((ViCore.Interop.V1.Task.TaskInterop)serverTask).CmdletTaskInfo = ((ViCore.Interop.V1.Task.TaskInterop)task).CmdletTaskInfo;

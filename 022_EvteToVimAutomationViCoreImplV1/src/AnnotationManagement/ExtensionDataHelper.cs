@@ -17,10 +17,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.AnnotationManagement
          var result = new Dictionary<string, object>();
          foreach (Vim.ObjectContent content in contentList)
          {
-            var view = (Vim.ViewBase)Activator.CreateInstance(Vim.ViewBase.GetViewType(content.Obj.Type),
-               client.ConnectivityService.ViNetClient, content.Obj);
-            view.SetViewData(content, null);
-            result[InteropHelper.ConvertToStringId(content.Obj)] = view;
+            result[InteropHelper.ConvertToStringId(content.Obj)] = client.ExtractObjectFromContent(Vim.ViewBase.GetViewType(content.Obj.Type), content);
          }
          return result;
       }

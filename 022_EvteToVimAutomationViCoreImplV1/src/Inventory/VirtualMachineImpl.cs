@@ -98,11 +98,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory {
       /// </summary>
       internal static Dictionary<string, object> ReadProperties(VimClient client, EvteTo.Vim.ManagedObjectReference moRef, ManagedClassInfo classInfo) {
          var props = new Dictionary<string, object>();
-         var spec = new EvteTo.Vim.PropertyFilterSpec {
-            ObjectSet = new[] { new EvteTo.Vim.ObjectSpec { Obj = moRef } },
-            PropSet = new[] { new EvteTo.Vim.PropertySpec { Type = classInfo.TypeName, PathSet = classInfo.Properties.Keys.ToArray() } }
-         };
-         foreach (EvteTo.Vim.ObjectContent content in client.QueryService.RetrieveProperties(spec) ?? new EvteTo.Vim.ObjectContent[0]) {
+         foreach (EvteTo.Vim.ObjectContent content in client.MoService.GetMoPropertyList(moRef, classInfo.TypeName, classInfo.Properties.Keys.ToArray()) ?? new EvteTo.Vim.ObjectContent[0]) {
             foreach (EvteTo.Vim.DynamicProperty property in content.PropSet ?? new EvteTo.Vim.DynamicProperty[0]) {
                props[property.Name] = property.Val;
             }

@@ -8,7 +8,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement
    /// </summary>
    public class PermissionImpl : VersionedObjectImpl, PermissionInterop
    {
-      private readonly VimClient _client;
       private readonly Vim.Permission _extensionData;
 
       internal PermissionImpl(string entityId, string entityUid, string role, int roleId, string principal,
@@ -21,7 +20,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.PermissionManagement
          Principal = principal;
          Propagate = propagate;
          IsGroup = isGroup;
-         _client = client;
          _extensionData = extensionData;
       }
 

@@ -134,7 +134,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return ClassInfoList.Where(c => c.TypeName == typeName && type.IsAssignableFrom(c.Type));
       }
 
-      private static string ToId(string id)
+      internal static string ToId(string id)
       {
          return DistinguishedName.IsDistinguishedName(id) ? DistinguishedName.GetRdnValue(id) : id;
       }

@@ -205,7 +205,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          {
             var spec = new PropertyFilterSpec
             {
-               ObjectSet = new[] { new ObjectSpec { Obj = InteropHelper.ConvertToMoRef(DistinguishedNameToId(id)), Skip = false } },
+               ObjectSet = new[] { new ObjectSpec { Obj = InteropHelper.ConvertToMoRef(MoServiceImpl.ToId(id)), Skip = false } },
                PropSet = paths.Select(p => new PropertySpec { Type = p.Key, All = false, PathSet = p.Value }).ToArray()
             };
             try
@@ -247,57 +247,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          var matcher = nameList.CreateMatcher();
          return CollectListByObjectFullId(partialObjectList.OfType<PartialObjectImpl>().Where(p => matcher.MatchAny(p.Name))
             .Select(p => InteropHelper.ConvertToStringId(p.MoRef)).ToList(), typeMapping);
-      }
-
-      #endregion
-
-      #region Host networking
-
-      /// <summary>
-      /// The network system of a host with its network info, and the distributed port groups the
-      /// host is connected to, by port group key.
-      /// </summary>
-      public HostNetworkSystem GetVMHostNetworkInfo(ManagedObjectReference hostMoRef, out Dictionary<string, DistributedPortGroupImpl> distributedPortGroups)
-      {
-         var host = (HostSystem)_client.ConnectivityService.ViNetClient.GetView(hostMoRef, new[] { "configManager.networkSystem", "network" });
-         distributedPortGroups = GetDistributedPortGroups(host.Network);
-         if (host.ConfigManager == null || host.ConfigManager.NetworkSystem == null)
-         {
-            return null;
-         }
-         return (HostNetworkSystem)_client.ConnectivityService.ViNetClient.GetView(host.ConfigManager.NetworkSystem, new[] { "networkInfo" });
-      }
-
-      /// <summary>
-      /// The hosts connected to a distributed switch (through its port groups) and their network
-      /// systems, and the port groups of the switch by key.
-      /// </summary>
-      public List<ViewBase> GetVMHostNetworkInfoByDistributedSwitch(string distributedSwitchId, out Dictionary<string, DistributedPortGroupImpl> distributedPortGroups)
-      {
-         EvteTo.Vim.VimClient view = _client.ConnectivityService.ViNetClient;
-         var dvs = (DistributedVirtualSwitch)view.GetView(InteropHelper.ConvertToMoRef(distributedSwitchId), new[] { "portgroup" });
-         ManagedObjectReference[] portGroups = dvs.Portgroup ?? new ManagedObjectReference[0];
-         distributedPortGroups = GetDistributedPortGroups(portGroups);
-         var hostRefs = portGroups.SelectMany(p => (ManagedObjectReference[])_client.MoService.GetMoSingleProperty(p, "host") ?? new ManagedObjectReference[0])
-            .GroupBy(h => h.ToString()).Select(g => g.First());
-         var result = new List<ViewBase>();
-         foreach (ManagedObjectReference hostRef in hostRefs)
-         {
-            var host = (HostSystem)view.GetView(hostRef, new[] { "name", "configManager.networkSystem" });
-            result.Add(host);
-            if (host.ConfigManager != null && host.ConfigManager.NetworkSystem != null)
-            {
-               result.Add(view.GetView(host.ConfigManager.NetworkSystem, new[] { "networkInfo" }));
-            }
-         }
-         return result;
-      }
-
-      private Dictionary<string, DistributedPortGroupImpl> GetDistributedPortGroups(IEnumerable<ManagedObjectReference> networkList)
-      {
-         var mapping = new Dictionary<Type, ManagedClassInfo> { { DistributedPortGroupImpl.ClassInfo.Type, DistributedPortGroupImpl.ClassInfo } };
-         var ids = (networkList ?? new ManagedObjectReference[0]).Where(n => n.Type == DistributedPortGroupImpl.ClassInfo.TypeName).Select(InteropHelper.ConvertToStringId).ToList();
-         return CollectListByObjectFullId(ids, mapping).Cast<DistributedPortGroupImpl>().ToDictionary(p => p.Key);
       }
 
       #endregion
@@ -363,21 +312,16 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return property == null ? null : property.Val;
       }
 
-      private static string DistinguishedNameToId(string id)
-      {
-         return EvteTo.VimAutomation.Sdk.Types.V1.DistinguishedName.IsDistinguishedName(id) ? EvteTo.VimAutomation.Sdk.Types.V1.DistinguishedName.GetRdnValue(id) : id;
-      }
-
       private IEnumerable<VIObjectInterop> CreateObjects(IEnumerable<ObjectContent> contents, Dictionary<Type, ManagedClassInfo> typeMapping, ICollection<string> idList, ICollection<string> nameList)
       {
-         var idMatcher = idList == null || idList.Count == 0 ? null : idList.Select(DistinguishedNameToId).CreateMatcher();
+         var idMatcher = idList == null || idList.Count == 0 ? null : idList.Select(MoServiceImpl.ToId).CreateMatcher();
          var nameMatcher = nameList == null || nameList.Count == 0 ? null : nameList.CreateMatcher();
          List<CustomFieldDefinition> definitions = null;
          var result = new List<VIObjectInterop>();
          foreach (ObjectContent content in contents ?? new ObjectContent[0])
          {
             ManagedClassInfo classInfo = FindClassInfo(content, typeMapping);
-            var properties = (content.PropSet ?? new DynamicProperty[0]).ToDictionary(p => p.Name, p => p.Name == "name" ? MoServiceImpl.DecodeViName((string)p.Val) : p.Val);
+            var properties = MoGetterHelper.ExtractProperties(content.PropSet);
             object name;
             properties.TryGetValue("name", out name);
             if (classInfo == null || !idMatcher.MatchAny(InteropHelper.ConvertToStringId(content.Obj)) || !nameMatcher.MatchAny((string)name))

@@ -59,26 +59,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// </summary>
       private void InitializeDatacenterList(ref Dictionary<string, VIObjectInterop> datacenterList, Dictionary<string, string> rootIdTypeList)
       {
-         if (datacenterList != null)
+         if (datacenterList == null)
          {
-            return;
-         }
-         datacenterList = new Dictionary<string, VIObjectInterop>();
-         foreach (var contentList in _client.MoService.RetrieveProperty(VimType.DataCenter, new[] { "datastore" }, null))
-         {
-            foreach (var content in contentList)
-            {
-               var datastores = content.PropSet == null ? null : content.PropSet.Select(p => p.Val).OfType<ManagedObjectReference[]>().FirstOrDefault();
-               if (datastores == null || datastores.Length == 0)
-               {
-                  continue;
-               }
-               var datacenter = _client.MoService.GetMoById(InteropHelper.ConvertToStringId(content.Obj));
-               foreach (var datastore in datastores)
-               {
-                  datacenterList[InteropHelper.ConvertToStringId(datastore)] = datacenter;
-               }
-            }
+            datacenterList = _client.DatastoreService.GetDatacenterDatastoreList();
          }
       }
 
@@ -144,7 +127,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// </summary>
       internal static string EncodeDatastoreName(string name)
       {
-         return name == null ? null : name.Replace("%", "%25").Replace("/", "%2f").Replace("\\", "%5c");
+         return MoServiceImpl.EncodeViName(name);
       }
 
       /// <summary>

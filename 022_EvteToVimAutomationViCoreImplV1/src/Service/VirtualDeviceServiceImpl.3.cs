@@ -23,7 +23,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public IEnumerable<T> GetVirtualDevice<T>(string[] parentIdList, string[] nameList = null, VIObjectInterop[] relatedObjectList = null, string[] idList = null) where T : VirtualDeviceInterop
       {
          var parents = (parentIdList ?? new string[0])
-            .Select(p => DistinguishedName.IsDistinguishedName(p) ? DistinguishedName.GetRdnValue(p) : p)
+            .Select(MoServiceImpl.ToId)
             .Concat((relatedObjectList ?? new VIObjectInterop[0]).Select(o => o.Id));
          foreach (string parentId in parents.Distinct())
          {

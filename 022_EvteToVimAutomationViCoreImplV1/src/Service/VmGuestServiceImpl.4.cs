@@ -23,16 +23,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public VMGuestInterop GetVmGuest(string vmUid)
       {
          string vmId = DistinguishedName.GetRdnValue(vmUid);
-         var vm = new EvteTo.Vim.VirtualMachine(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(vmId));
-         try
-         {
-            vm.UpdateViewData("guest");
-         }
-         catch (System.Exception ex)
-         {
-            throw _client.ErrorService.ConvertRawServerException("Client20_VmGuestServiceImpl_GetVmGuest_ViError", ex);
-         }
-         return new VMGuestImpl(vmUid, vmId, vm.Guest ?? new EvteTo.Vim.GuestInfo(), _client);
+         return new VMGuestImpl(vmUid, vmId, GetVMGuestInfo(vmId), _client);
       }
 
       /// <summary>

@@ -26,7 +26,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// </summary>
       private GuestInfo GetVMGuestInfo(VirtualMachineInterop vm)
       {
-         var view = new EvteTo.Vim.VirtualMachine(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(vm.Id));
+         return GetVMGuestInfo(vm.Id);
+      }
+
+      private GuestInfo GetVMGuestInfo(string vmId)
+      {
+         var view = new EvteTo.Vim.VirtualMachine(_client.ConnectivityService.ViNetClient, InteropHelper.ConvertToMoRef(vmId));
          try
          {
             view.UpdateViewData("guest");

@@ -278,13 +278,16 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return CreateSpecImpl(service.GetCustomizationSpecItem(name), type, client);
       }
 
+      /// <summary>The serializer of specification items with the customization types of the binding, made once.</summary>
+      private static readonly Lazy<XmlSerializer> s_specItemSerializer = new Lazy<XmlSerializer>(() => new XmlSerializer(typeof(CustomizationSpecItem),
+         typeof(CustomizationSpec).Assembly.GetExportedTypes()
+            .Where(t => t.Name.StartsWith("Customization", StringComparison.Ordinal) && t.GetConstructor(Type.EmptyTypes) != null && !typeof(ViewBase).IsAssignableFrom(t))
+            .ToArray()));
+
       /// <summary>A deep copy of a specification item, so that session specs share no data.</summary>
       private static CustomizationSpecItem CopySpecItem(CustomizationSpecItem item)
       {
-         var types = typeof(CustomizationSpec).Assembly.GetExportedTypes()
-            .Where(t => t.Name.StartsWith("Customization", StringComparison.Ordinal) && t.GetConstructor(Type.EmptyTypes) != null && !typeof(ViewBase).IsAssignableFrom(t))
-            .ToArray();
-         var serializer = new XmlSerializer(typeof(CustomizationSpecItem), types);
+         var serializer = s_specItemSerializer.Value;
          using (var stream = new MemoryStream())
          {
             serializer.Serialize(stream, item);

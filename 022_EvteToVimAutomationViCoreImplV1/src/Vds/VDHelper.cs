@@ -54,13 +54,16 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Vds
       internal static IEnumerable<VDPortgroupImpl> GetPortgroups(VimClient client, Func<Vim.DistributedVirtualPortgroup, bool> filter)
       {
          var switches = new Dictionary<string, VDSwitchImpl>();
+         Dictionary<string, Vim.DistributedVirtualSwitch> switchViews = null;
          var result = new List<VDPortgroupImpl>();
          foreach (var view in Find<Vim.DistributedVirtualPortgroup>(client).Where(filter))
          {
             string switchId = view.Config.DistributedVirtualSwitch.Value;
             if (!switches.TryGetValue(switchId, out VDSwitchImpl vdSwitch))
             {
-               switches[switchId] = vdSwitch = GetSwitches(client, s => s.MoRef.Value == switchId).First();
+               switchViews = switchViews ?? Find<Vim.DistributedVirtualSwitch>(client).ToDictionary(s => s.MoRef.Value);
+               Vim.DistributedVirtualSwitch switchView = switchViews[switchId];
+               switches[switchId] = vdSwitch = new VDSwitchImpl(client, switchView, DatacenterId(client, switchView.Parent));
             }
             result.Add(new VDPortgroupImpl(client, view, vdSwitch, DatacenterId(client, view.Parent)));
          }

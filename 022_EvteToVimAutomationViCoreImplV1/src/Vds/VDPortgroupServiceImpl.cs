@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Types.V1;
+using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Vds.Interop.V1;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using EvteTo.VimAutomation.Vds.Types.V1;
@@ -56,7 +57,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Vds
       public IEnumerable<VDPortgroupInterop> GetVDPortgroup(string[] names, NetworkAdapterInterop[] networkAdapters, VDSwitchInterop[] vdSwitches,
          HostVirtualNicInterop[] hostVirtualNics, IList<TagInterop> tags)
       {
-         var patterns = (names ?? new string[0]).Select(n => new WildcardPattern(n, WildcardOptions.IgnoreCase)).ToList();
+         var patterns = names?.Length > 0 ? names.CreateMatcher() : null;
          var switchIds = new HashSet<string>((vdSwitches ?? new VDSwitchInterop[0]).Select(s => InteropHelper.ConvertToMoRef(s.Id).Value));
          var keys = new HashSet<string>((networkAdapters ?? new NetworkAdapterInterop[0])
             .Select(a => ((a.ExtensionData as Vim.VirtualDevice)?.Backing as Vim.VirtualEthernetCardDistributedVirtualPortBackingInfo)?.Port?.PortgroupKey)
@@ -64,7 +65,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Vds
             .Where(k => k != null));
          bool byNic = (networkAdapters?.Length ?? 0) + (hostVirtualNics?.Length ?? 0) > 0;
          IEnumerable<VDPortgroupInterop> result = VDHelper.GetPortgroups(_client, p =>
-            (patterns.Count == 0 || patterns.Any(w => w.IsMatch(p.Name)))
+            patterns.MatchAny(p.Name)
             && (switchIds.Count == 0 || switchIds.Contains(p.Config.DistributedVirtualSwitch.Value))
             && (!byNic || keys.Contains(p.Config.Key ?? p.MoRef.Value)));
          return tags == null || tags.Count == 0 ? result : _client.InventoryService.TaggingService.FilterStreamByTag(result, tags);

@@ -28,11 +28,8 @@ namespace EvteTo.VimAutomation.Sdk.Impl
          if (provider == null)
             throw new ArgumentNullException("provider");
          lock (_lock)
-         {
             _providerByTaskUid[task.Uid] = provider;
-            if (!_providers.Contains(provider))
-               _providers.Add(provider);
-         }
+         RegisterProvider(provider);
       }
 
       public void RegisterProvider(TaskCoreServiceProvider provider)

@@ -1,7 +1,6 @@
 #region using
 
 using System.Collections.Generic;
-using System.Linq;
 using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
@@ -85,8 +84,7 @@ namespace EvteTo.VimAutomation.ViCore.Commands.Cmdlets
             var servers = new List<VIServer>(SessionStateManager.GetDefaultVISeversFromPSVariable(SessionState) ?? new VIServer[0]);
             servers.RemoveAll(existing => existing.Id == server.Id);
             servers.Insert(0, server);
-            SessionState.PSVariable.Set(new PSVariable(SessionStateManager.DefaultVIServersVariableName, servers.ToArray(), ScopedItemOptions.AllScope));
-            SessionState.PSVariable.Set(new PSVariable("global:" + ViCoreServiceFactory.ViCoreService.ClientManager.DefaultVIServerVariableName, server, ScopedItemOptions.AllScope));
+            SessionStateManager.SetDefaultVIServers(SessionState, servers.ToArray(), ViCoreServiceFactory.ViCoreService.ClientManager.DefaultVIServerVariableName);
         }
     }
 }

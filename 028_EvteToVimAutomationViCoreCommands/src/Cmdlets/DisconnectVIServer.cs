@@ -55,8 +55,7 @@ namespace EvteTo.VimAutomation.ViCore.Commands.Cmdlets
         {
             var servers = (SessionStateManager.GetDefaultVISeversFromPSVariable(SessionState) ?? new VIServer[0])
                 .Where(existing => existing.Id != server.Id).ToArray();
-            SessionState.PSVariable.Set(SessionStateManager.DefaultVIServersVariableName, servers);
-            SessionState.PSVariable.Set("global:" + defaultServerVariableName, servers.FirstOrDefault());
+            SessionStateManager.SetDefaultVIServers(SessionState, servers, defaultServerVariableName);
         }
     }
 }

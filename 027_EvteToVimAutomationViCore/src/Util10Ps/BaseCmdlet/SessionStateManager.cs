@@ -7,7 +7,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
 {
    /// <summary>
-   /// Reads the default VI servers of a PowerShell session: the session variable
+   /// Reads and sets the default VI servers of a PowerShell session: the session variable
    /// global:DefaultVIServers, most recently connected first.
    /// </summary>
    public static class SessionStateManager
@@ -41,6 +41,15 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
             }
          }
          return servers.Count > 0 ? servers.ToArray() : null;
+      }
+
+      /// <summary>
+      /// Makes servers the default servers of the session, the first of them also the default server.
+      /// </summary>
+      public static void SetDefaultVIServers(SessionState sessionState, VIServer[] servers, string defaultServerVariableName)
+      {
+         sessionState.PSVariable.Set(new PSVariable(DefaultVIServersVariableName, servers, ScopedItemOptions.AllScope));
+         sessionState.PSVariable.Set(new PSVariable("global:" + defaultServerVariableName, servers.Length > 0 ? servers[0] : null, ScopedItemOptions.AllScope));
       }
 
       private static object Unwrap(object value)
