@@ -85,7 +85,7 @@ namespace EvteTo.VimAutomation.Tests
          using (var piServer = new PIServerStandIn { CIServerUrl = ciServer.Url })
          {
             PowerShell shell;
-            var result = ModuleHost.Run("$pi = Connect-PIServer -Server '" + piServer.Url + "' -User ann -Password ann-pass -VCA; " +
+            var result = ModuleHost.Run(PIServerTests.Connect(piServer, "-VCA") +
                "$session = (Get-PIComputeInstance).GetVCDSession(); Connect-CIServer -Server $session.Uri -SessionId $session.SessionId", out shell);
             Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
             var server = Assert.Single(result);

@@ -13,7 +13,7 @@ namespace EvteTo.VimAutomation.Tests
    /// </summary>
    public class OMServerTests
    {
-      private static string Connect(OMServerStandIn server, string password = "admin-pass")
+      internal static string Connect(OMServerStandIn server, string password = "admin-pass")
       {
          return "$server = Connect-OMServer -Server " + server.Server + " -Port " + server.Port +
             " -User admin -Password (ConvertTo-SecureString '" + password + "' -AsPlainText -Force) -Force; ";

@@ -12,7 +12,7 @@ namespace EvteTo.VimAutomation.Tests
    /// </summary>
    public class PIServerTests
    {
-      private static string Connect(PIServerStandIn server, string options = "")
+      internal static string Connect(PIServerStandIn server, string options = "")
       {
          return "$server = Connect-PIServer -Server '" + server.Url + "' -User ann -Password ann-pass " + options + "; ";
       }

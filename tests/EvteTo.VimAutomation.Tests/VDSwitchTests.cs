@@ -80,8 +80,7 @@ namespace EvteTo.VimAutomation.Tests
       public void PhysicalAdapterBecomesUplinkAndIsRemoved()
       {
          PowerShell shell;
-         var result = Run("$client = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id); " +
-            "$nic = $client.VirtualNetworkService.GetVmHostNetwork($client.MoService.GetMoById('HostSystem-host-13')).PhysicalNic | ? DeviceName -eq vmnic1; " +
+         var result = Run("$nic = $client.VirtualNetworkService.GetVmHostNetwork($client.MoService.GetMoById('HostSystem-host-13')).PhysicalNic | ? DeviceName -eq vmnic1; " +
             "$sw = New-VDSwitch -Name sw-3 -Location $dc | Add-VDSwitchVMHost -VMHost $client.MoService.GetMoById('HostSystem-host-13') -Confirm:$false; " +
             "Add-VDSwitchPhysicalNetworkAdapter -VMHostPhysicalNic $nic -DistributedSwitch $sw -Confirm:$false; " +
             "(Get-VDPortgroup -VDSwitch sw-3).VDSwitch.ExtensionData.Config.Host.Backing.PnicSpec.PnicDevice; " +

@@ -78,7 +78,7 @@ namespace EvteTo.VimAutomation.Tests
             PowerShell shell;
             // web01 and esx01 are collected from the VI server stand-in, db01 from a VI server that is not connected
             var result = ModuleHost.Run("Connect-VIServer -Server inv-om -User administrator -Password StandIn-Pass1 | Out-Null; " +
-               "Connect-OMServer -Server " + server.Server + " -Port " + server.Port + " -User admin -Password (ConvertTo-SecureString admin-pass -AsPlainText -Force) -Force | Out-Null; " +
+               OMServerTests.Connect(server) +
                "@((Get-OMResource -Name web01).ToVirtualMachine()) + @((Get-OMResource -Name esx01).ToVMHost()) | Where-Object { $_.Uid -like '*@inv-om:*' } | ForEach-Object { $_.Name + ' ' + $_.Id }; " +
                "$scope = [EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.ErrorCallbackScope]::CreateTerminatingScope(); " +
                "try { (Get-OMResource -Name db01).ToVirtualMachine() } catch { $_.Exception.InnerException.Message } finally { $scope.Dispose() }", out shell);

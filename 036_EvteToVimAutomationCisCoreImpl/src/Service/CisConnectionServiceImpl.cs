@@ -166,9 +166,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1.Service
          }
          catch (Exception ex) when (ex is SocketException || ex is IOException || ex is AuthenticationException)
          {
-            throw new CisException("CisConnectionServiceImpl_ConnectionError", ErrorCategory.ConnectionError,
-                                   string.Format(Strings.CisConnectionServiceImpl_ConnectionError, ServiceUri, ex.Message),
-                                   innerException: ex);
+            throw ConnectionError(ex);
          }
       }
 
@@ -184,6 +182,13 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1.Service
          ConnectionId = DistinguishedName.AppendRdn(DistinguishedName.RootDn, DnKeyListCis.CisServer,
             string.Format("{0}@{1}:{2}", User.ToLower(), ServerName.ToLower(), Port));
          IsConnected = true;
+      }
+
+      private CisException ConnectionError(Exception ex)
+      {
+         return new CisException("CisConnectionServiceImpl_ConnectionError", ErrorCategory.ConnectionError,
+                                 string.Format(Strings.CisConnectionServiceImpl_ConnectionError, ServiceUri, ex.Message),
+                                 innerException: ex, connectionId: ConnectionId);
       }
 
       /// <summary>
@@ -207,9 +212,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1.Service
          }
          catch (HttpRequestException ex)
          {
-            throw new CisException("CisConnectionServiceImpl_ConnectionError", ErrorCategory.ConnectionError,
-                                   string.Format(Strings.CisConnectionServiceImpl_ConnectionError, ServiceUri, ex.Message),
-                                   innerException: ex, connectionId: ConnectionId);
+            throw ConnectionError(ex);
          }
          using (response)
          {

@@ -41,39 +41,30 @@ namespace EvteTo.CIServer.StandIn
       /// <returns>The new session, or null when the login is refused.</returns>
       public Session Login(string user, string org, string password)
       {
-         lock (_syncRoot)
+         XElement account = _root.Elements("Org")
+            .Where(o => string.Equals((string)o.Attribute("name"), org, StringComparison.OrdinalIgnoreCase))
+            .Elements("User").FirstOrDefault(u => string.Equals((string)u.Attribute("name"), user, StringComparison.OrdinalIgnoreCase));
+         if (account == null || (string)account.Attribute("password") != password)
          {
-            XElement account = _root.Elements("Org")
-               .Where(o => string.Equals((string)o.Attribute("name"), org, StringComparison.OrdinalIgnoreCase))
-               .Elements("User").FirstOrDefault(u => string.Equals((string)u.Attribute("name"), user, StringComparison.OrdinalIgnoreCase));
-            if (account == null || (string)account.Attribute("password") != password)
-            {
-               return null;
-            }
-            var session = new Session { Key = Convert.ToBase64String(RandomNumberGenerator.GetBytes(24)), User = (string)account.Attribute("name"), Org = account.Parent };
-            _sessions[session.Key] = session;
-            return session;
+            return null;
          }
+         var session = new Session { Key = Convert.ToBase64String(RandomNumberGenerator.GetBytes(24)), User = (string)account.Attribute("name"), Org = account.Parent };
+         _sessions[session.Key] = session;
+         return session;
       }
 
       /// <summary>The open session of a key; null when there is none.</summary>
       public Session FindSession(string key)
       {
          Session session;
-         lock (_syncRoot)
-         {
-            _sessions.TryGetValue(key ?? "", out session);
-         }
+         _sessions.TryGetValue(key ?? "", out session);
          return session;
       }
 
       /// <summary>Ends a session; its key is refused from then on.</summary>
       public void Logout(Session session)
       {
-         lock (_syncRoot)
-         {
-            _sessions.Remove(session.Key);
-         }
+         _sessions.Remove(session.Key);
       }
 
       /// <summary>The organizations a session sees.</summary>

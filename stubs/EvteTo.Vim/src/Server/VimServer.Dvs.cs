@@ -72,6 +72,16 @@ namespace EvteTo.Vim.Server
          return dvs.Get<EvteToDVSConfigInfo>("config") ?? throw Fault(new NotSupported(), "The switch " + dvs.Name + " has no configuration.");
       }
 
+      /// <summary>Refuses a network name that another network of the folder already has.</summary>
+      private void CheckUniqueNetworkName(ManagedObjectReference folder, string name)
+      {
+         MoObject same = OfType("Network").FirstOrDefault(n => n.Parent?.Value == folder?.Value && string.Equals(n.Name, name, StringComparison.OrdinalIgnoreCase));
+         if (same != null)
+         {
+            throw Fault(new DuplicateName { Name = name, Object = same.Ref }, "The name '" + name + "' already exists.");
+         }
+      }
+
       private IEnumerable<MoObject> PortgroupsOf(MoObject dvs)
       {
          return OfType("DistributedVirtualPortgroup").Where(p => p.Get<DVPortgroupConfigInfo>("config")?.DistributedVirtualSwitch?.Value == dvs.Value).ToList();
@@ -263,11 +273,7 @@ namespace EvteTo.Vim.Server
          {
             throw Fault(new InvalidName { Name = spec.Name, Entity = dvs.Ref }, "The name is empty.");
          }
-         MoObject same = OfType("Network").FirstOrDefault(n => n.Parent?.Value == dvs.Parent?.Value && string.Equals(n.Name, spec.Name, StringComparison.OrdinalIgnoreCase));
-         if (same != null)
-         {
-            throw Fault(new DuplicateName { Name = spec.Name, Object = same.Ref }, "The name '" + spec.Name + "' already exists.");
-         }
+         CheckUniqueNetworkName(dvs.Parent, spec.Name);
          MoObject pg = Add("DistributedVirtualPortgroup", null, "dvportgroup");
          pg.Name = spec.Name;
          pg.Parent = dvs.Parent;
@@ -464,11 +470,7 @@ namespace EvteTo.Vim.Server
             foreach (EntityBackupConfig pg in (entityBackup ?? new EntityBackupConfig[0]).Where(b => b != dvsBackup))
             {
                ManagedObjectReference folder = dvsBackup?.Container ?? Find(pg.Container).Parent;
-               MoObject same = OfType("Network").FirstOrDefault(n => n.Parent?.Value == folder.Value && string.Equals(n.Name, pg.Name, StringComparison.OrdinalIgnoreCase));
-               if (same != null)
-               {
-                  throw Fault(new DuplicateName { Name = pg.Name, Object = same.Ref }, "The name '" + pg.Name + "' already exists.");
-               }
+               CheckUniqueNetworkName(folder, pg.Name);
             }
             foreach (EntityBackupConfig backup in (entityBackup ?? new EntityBackupConfig[0]).OrderBy(b => b.EntityType == "distributedVirtualSwitch" ? 0 : 1))
             {

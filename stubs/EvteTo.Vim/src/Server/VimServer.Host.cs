@@ -19,26 +19,31 @@ namespace EvteTo.Vim.Server
          string authorization = request.Headers["Authorization"] ?? string.Empty;
          string[] user = authorization.StartsWith("Basic ", StringComparison.Ordinal)
             ? Encoding.UTF8.GetString(Convert.FromBase64String(authorization.Substring(6))).Split(new[] { ':' }, 2) : new string[0];
-         if (user.Length != 2 || !_users.TryGetValue(user[0], out string password) || password != user[1])
-         {
-            WriteText(context, 401, "Log in as a user of the server.");
-            return;
-         }
-         MoObject datastore = DatastoreOfPath("[" + request.QueryString["dsName"] + "]");
-         if (request.HttpMethod != "PUT" || datastore == null)
-         {
-            WriteText(context, datastore == null ? 404 : 405, "Files are put (PUT) on a datastore named by dsName.");
-            return;
-         }
          var body = new MemoryStream();
          request.InputStream.CopyTo(body);
-         string path = "[" + datastore.Name + "] " + Uri.UnescapeDataString(request.Url.AbsolutePath.Substring("/folder/".Length));
+         int status = 201;
+         string message = string.Empty;
          lock (_lock)
          {
-            _diskFiles[path] = (body.Length + 1023) / 1024;
+            MoObject datastore = DatastoreOfPath("[" + request.QueryString["dsName"] + "]");
+            if (user.Length != 2 || !IsUser(user[0], user[1]))
+            {
+               status = 401;
+               message = "Log in as a user of the server.";
+            }
+            else if (request.HttpMethod != "PUT" || datastore == null)
+            {
+               status = datastore == null ? 404 : 405;
+               message = "Files are put (PUT) on a datastore named by dsName.";
+            }
+            else
+            {
+               string path = "[" + datastore.Name + "] " + Uri.UnescapeDataString(request.Url.AbsolutePath.Substring("/folder/".Length));
+               _diskFiles[path] = (body.Length + 1023) / 1024;
+               LogEvent("Uploaded " + path);
+            }
          }
-         LogEvent("Uploaded " + path);
-         WriteText(context, 201, string.Empty);
+         WriteText(context, status, message);
       }
 
       /// <summary>

@@ -30,7 +30,7 @@ namespace EvteTo.Vim.Server
          yield return ("HostNetworkSystem", "networkInfo", o => OwnerHost(o, "networkSystem")?.Get<HostConfigInfo>("config")?.Network);
          yield return ("HostNetworkSystem", "dnsConfig", o => OwnerHost(o, "networkSystem")?.Get<HostConfigInfo>("config")?.Network?.DnsConfig);
          yield return ("HostVirtualNicManager", "info", o => OwnerHost(o, "virtualNicManager")?.Get<HostConfigInfo>("config")?.VirtualNicManagerInfo);
-         yield return ("DistributedVirtualSwitch", "portgroup", o => Refs(OfType("DistributedVirtualPortgroup").Where(p => p.Get<DVPortgroupConfigInfo>("config")?.DistributedVirtualSwitch?.Value == o.Value)));
+         yield return ("DistributedVirtualSwitch", "portgroup", o => Refs(PortgroupsOf(o)));
          yield return ("DistributedVirtualPortgroup", "key", o => o.Get<DVPortgroupConfigInfo>("config")?.Key ?? o.Value);
          yield return ("ServiceInstance", "content", o => _content);
          yield return ("ServiceInstance", "serverClock", o => DateTime.UtcNow);

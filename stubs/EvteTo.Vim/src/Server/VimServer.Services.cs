@@ -27,8 +27,7 @@ namespace EvteTo.Vim.Server
 
       private object SessionManager_Login(MoObject self, string userName, string password, string locale)
       {
-         string expected;
-         if (userName == null || !_users.TryGetValue(userName, out expected) || expected != (password ?? string.Empty))
+         if (!IsUser(userName, password))
          {
             throw Fault(new InvalidLogin(), "Cannot complete login due to an incorrect user name or password.");
          }
@@ -511,7 +510,7 @@ namespace EvteTo.Vim.Server
          }
          var ports = new List<DistributedVirtualPort>();
          int next = dvs.Props.TryGetValue("nextPortKey", out object n) ? (int)n : 0;
-         foreach (MoObject portGroup in OfType("DistributedVirtualPortgroup").Where(p => p.Get<DVPortgroupConfigInfo>("config")?.DistributedVirtualSwitch?.Value == dvs.Value))
+         foreach (MoObject portGroup in PortgroupsOf(dvs))
          {
             // A port keeps its key: a port group's keys only grow (new numbers) or shrink.
             var config = portGroup.Get<DVPortgroupConfigInfo>("config");
@@ -539,8 +538,7 @@ namespace EvteTo.Vim.Server
 
       private object DistributedVirtualSwitch_FetchDVPorts(MoObject self, DistributedVirtualSwitchPortCriteria criteria)
       {
-         var uplinks = new HashSet<string>(OfType("DistributedVirtualPortgroup")
-            .Where(p => p.Get<DVPortgroupConfigInfo>("config")?.DistributedVirtualSwitch?.Value == self.Value && IsUplink(p))
+         var uplinks = new HashSet<string>(PortgroupsOf(self).Where(IsUplink)
             .Select(p => p.Get<DVPortgroupConfigInfo>("config").Key ?? p.Value));
          IEnumerable<DistributedVirtualPort> ports = Ports(self);
          if (criteria != null)
@@ -588,8 +586,7 @@ namespace EvteTo.Vim.Server
          return new DVSManagerDvsConfigTarget
          {
             DistributedVirtualSwitch = list.Select(s => new DistributedVirtualSwitchInfo { DistributedVirtualSwitch = s.Ref, SwitchName = s.Name, SwitchUuid = s.Get<string>("uuid") }).ToArray(),
-            DistributedVirtualPortgroup = list.SelectMany(s => OfType("DistributedVirtualPortgroup")
-               .Where(p => p.Get<DVPortgroupConfigInfo>("config")?.DistributedVirtualSwitch?.Value == s.Value)
+            DistributedVirtualPortgroup = list.SelectMany(s => PortgroupsOf(s)
                .Select(p => new DistributedVirtualPortgroupInfo
                {
                   SwitchName = s.Name,

@@ -69,11 +69,6 @@ namespace EvteTo.Vim.Server
             : SoapXml.Envelope(new XElement(ns + (name + "Response"), SoapXml.Write(ns + "returnval", result))));
       }
 
-      private bool IsUser(string name, string password)
-      {
-         return name != null && _users.TryGetValue(name, out string expected) && expected == (password ?? string.Empty);
-      }
-
       /// <summary>Data object <c>SrmServiceInstanceContent</c> of the SRM API.</summary>
       private sealed class SrmContent
       {

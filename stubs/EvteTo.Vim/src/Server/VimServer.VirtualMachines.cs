@@ -367,10 +367,6 @@ namespace EvteTo.Vim.Server
                      nic.MacAddress = NewMac();
                      nic.AddressType = nic.AddressType ?? "generated";
                   }
-                  if (device is VirtualController controller)
-                  {
-                     controller.Device = controller.Device ?? new int[0];
-                  }
                   if (device.ControllerKey.HasValue)
                   {
                      var controllerDevice = devices.OfType<VirtualController>().FirstOrDefault(c => c.Key == device.ControllerKey.Value);
@@ -387,7 +383,6 @@ namespace EvteTo.Vim.Server
                         }
                         device.UnitNumber = unit;
                      }
-                     controllerDevice.Device = (controllerDevice.Device ?? new int[0]).Concat(new[] { device.Key }).ToArray();
                   }
                   if (device is VirtualDisk disk && disk.Backing is VirtualDeviceFileBackingInfo file)
                   {
@@ -427,10 +422,6 @@ namespace EvteTo.Vim.Server
                      throw Fault(new InvalidArgument { InvalidProperty = "deviceChange.device.key" }, "The device " + device.Key + " does not exist.");
                   }
                   devices.Remove(existing);
-                  foreach (VirtualController c in devices.OfType<VirtualController>())
-                  {
-                     c.Device = (c.Device ?? new int[0]).Where(k => k != existing.Key).ToArray();
-                  }
                   if (change.FileOperation == VirtualDeviceConfigSpecFileOperation.destroy && existing.Backing is VirtualDeviceFileBackingInfo removedFile && removedFile.FileName != null)
                   {
                      _diskFiles.Remove(removedFile.FileName);
@@ -459,10 +450,6 @@ namespace EvteTo.Vim.Server
                   }
                   device.ControllerKey = device.ControllerKey ?? existing.ControllerKey;
                   device.UnitNumber = device.UnitNumber ?? existing.UnitNumber;
-                  if (device is VirtualController newController && existing is VirtualController oldController && newController.Device == null)
-                  {
-                     newController.Device = oldController.Device;
-                  }
                   devices[index] = device;
                   break;
                }

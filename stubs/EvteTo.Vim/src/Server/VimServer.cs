@@ -370,6 +370,11 @@ namespace EvteTo.Vim.Server
          _users[name] = password ?? string.Empty;
       }
 
+      private bool IsUser(string name, string password)
+      {
+         return name != null && _users.TryGetValue(name, out string expected) && expected == (password ?? string.Empty);
+      }
+
       private string NewSession(string userName)
       {
          string key = Guid.NewGuid().ToString("N");
