@@ -11,7 +11,7 @@ namespace EvteTo.VimAutomation.Tests
    /// The VD switch cmdlets against the VI stand-in's sample inventory: switch dvSwitch-01 in
    /// datacenter DC-Lab with port groups dvPG-Production (VLAN 100, port 8 used by web-01) and
    /// dvPG-Test, uplinks dvUplink1-4, private VLANs 200/200, 200/201, 200/202 and host
-   /// esx-01.lab.local as member; esx-02.lab.local has the free physical NIC vmnic1.
+   /// esx-01.lab.local as member; esx-02.lab.local and esx-03.lab.local have the free physical NIC vmnic1.
    /// </summary>
    public class VDSwitchTests
    {
@@ -77,17 +77,18 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
-      public void PhysicalAdapterBecomesUplinkAndIsRemoved()
+      public void PhysicalAdaptersOfTwoHostsBecomeUplinksAndOneIsRemoved()
       {
          PowerShell shell;
-         var result = Run("$nic = $client.VirtualNetworkService.GetVmHostNetwork($client.MoService.GetMoById('HostSystem-host-13')).PhysicalNic | ? DeviceName -eq vmnic1; " +
-            "$sw = New-VDSwitch -Name sw-3 -Location $dc | Add-VDSwitchVMHost -VMHost $client.MoService.GetMoById('HostSystem-host-13') -Confirm:$false; " +
+         var result = Run("$hosts = $client.MoService.GetMoById('HostSystem-host-13'), $client.MoService.GetMoById('HostSystem-host-14'); " +
+            "$nic = $hosts | % { $client.VirtualNetworkService.GetVmHostNetwork($_).PhysicalNic | ? DeviceName -eq vmnic1 }; " +
+            "$sw = New-VDSwitch -Name sw-3 -Location $dc | Add-VDSwitchVMHost -VMHost $hosts -Confirm:$false; " +
             "Add-VDSwitchPhysicalNetworkAdapter -VMHostPhysicalNic $nic -DistributedSwitch $sw -Confirm:$false; " +
-            "(Get-VDPortgroup -VDSwitch sw-3).VDSwitch.ExtensionData.Config.Host.Backing.PnicSpec.PnicDevice; " +
-            "Remove-VDSwitchPhysicalNetworkAdapter -VMHostNetworkAdapter $nic -Confirm:$false; " +
+            "(Get-VDPortgroup -VDSwitch sw-3).VDSwitch.ExtensionData.Config.Host | % { '{0} {1}' -f $_.Host.Value, $_.Backing.PnicSpec.PnicDevice }; " +
+            "Remove-VDSwitchPhysicalNetworkAdapter -VMHostNetworkAdapter $nic[0] -Confirm:$false; " +
             "@((Get-VDPortgroup -VDSwitch sw-3).VDSwitch.ExtensionData.Config.Host.Backing.PnicSpec).Count", out shell);
          Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
-         Assert.Equal(new[] { "vmnic1", "0" }, Lines(result));
+         Assert.Equal(new[] { "host-13 vmnic1", "host-14 vmnic1", "1" }, Lines(result));
       }
 
       [Fact]

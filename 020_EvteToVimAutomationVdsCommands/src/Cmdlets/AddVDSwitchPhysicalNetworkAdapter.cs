@@ -24,8 +24,8 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
 {
   /// <summary>
-  /// Adds physical NICs of one host to a distributed switch, optionally moving that host's virtual
-  /// NICs onto port groups of the same switch. High confirm impact makes the call prompt by
+  /// Adds physical NICs of one or more hosts to a distributed switch, optionally moving one host's
+  /// virtual NICs onto port groups of the same switch. High confirm impact makes the call prompt by
   /// default.
   /// </summary>
   [Cmdlet(VerbsCommon.Add, "VDSwitchPhysicalNetworkAdapter", SupportsShouldProcess = true, ConfirmImpact = ConfirmImpact.High)]

@@ -160,19 +160,18 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Vds
          return (proxySwitch?.Spec?.Backing as Vim.DistributedVirtualSwitchHostMemberPnicBacking)?.PnicSpec ?? new Vim.DistributedVirtualSwitchHostMemberPnicSpec[0];
       }
 
-      private void SetUplinks(Vim.ManagedObjectReference dvs, string hostId, bool isMember, IEnumerable<Vim.DistributedVirtualSwitchHostMemberPnicSpec> pnics)
+      private static Vim.DistributedVirtualSwitchHostMemberConfigSpec UplinkSpec(string hostId, bool isMember, IEnumerable<Vim.DistributedVirtualSwitchHostMemberPnicSpec> pnics)
       {
-         var spec = new Vim.DVSConfigSpec
+         return new Vim.DistributedVirtualSwitchHostMemberConfigSpec
          {
-            Host = new[]
-            {
-               new Vim.DistributedVirtualSwitchHostMemberConfigSpec
-               {
-                  Operation = isMember ? "edit" : "add", Host = InteropHelper.ConvertToMoRef(hostId),
-                  Backing = new Vim.DistributedVirtualSwitchHostMemberPnicBacking { PnicSpec = pnics.ToArray() }
-               }
-            }
+            Operation = isMember ? "edit" : "add", Host = InteropHelper.ConvertToMoRef(hostId),
+            Backing = new Vim.DistributedVirtualSwitchHostMemberPnicBacking { PnicSpec = pnics.ToArray() }
          };
+      }
+
+      private void SetUplinks(Vim.ManagedObjectReference dvs, params Vim.DistributedVirtualSwitchHostMemberConfigSpec[] hosts)
+      {
+         var spec = new Vim.DVSConfigSpec { Host = hosts };
          VDHelper.Wait(_client, "VdsImpl_VDSwitchServiceImpl_SetUplinks_ViError", () => new Vim.DistributedVirtualSwitch(ViNet, dvs).ReconfigureDvs_Task(spec));
       }
 
@@ -180,12 +179,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Vds
          IList<VDPortgroupInterop> virtualNicPortgroups, DistributedSwitchInterop distributedSwitch)
       {
          VDSwitchImpl vdSwitch = GetSwitch(InteropHelper.ConvertToMoRef(distributedSwitch.Id));
-         string hostId = physicalNics[0].VMHostId;
-         Vim.HostProxySwitch proxySwitch = ProxySwitches(hostId).FirstOrDefault(p => p.DvsUuid == vdSwitch.Key);
-         var pnics = PnicSpecs(proxySwitch).ToList();
-         pnics.AddRange(physicalNics.Where(n => !pnics.Any(p => p.PnicDevice == n.DeviceName))
-            .Select(n => new Vim.DistributedVirtualSwitchHostMemberPnicSpec { PnicDevice = n.DeviceName }));
-         SetUplinks(vdSwitch.MoRef, hostId, proxySwitch != null, pnics);
+         // Each NIC goes to its own host: one host member spec per host.
+         SetUplinks(vdSwitch.MoRef, physicalNics.GroupBy(n => n.VMHostId).Select(hostNics =>
+         {
+            Vim.HostProxySwitch proxySwitch = ProxySwitches(hostNics.Key).FirstOrDefault(p => p.DvsUuid == vdSwitch.Key);
+            var pnics = PnicSpecs(proxySwitch).ToList();
+            pnics.AddRange(hostNics.Where(n => !pnics.Any(p => p.PnicDevice == n.DeviceName))
+               .Select(n => new Vim.DistributedVirtualSwitchHostMemberPnicSpec { PnicDevice = n.DeviceName }));
+            return UplinkSpec(hostNics.Key, proxySwitch != null, pnics);
+         }).ToArray());
          var networkService = (VirtualNetworkServiceImpl)_client.VirtualNetworkService;
          for (int i = 0; virtualNics != null && i < virtualNics.Count; i++)
          {
@@ -201,7 +203,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Vds
             throw new ArgumentException(string.Format(Strings.ViCore_VirtualNetworkServiceImpl_RemoveVirtualSwitchPhysicalNetworkAdapter_AdapterNotAdded, physicalNic.Name));
          }
          VDSwitchImpl vdSwitch = VDHelper.GetSwitches(_client, s => s.Config.Uuid == proxySwitch.DvsUuid).First();
-         SetUplinks(vdSwitch.MoRef, physicalNic.VMHostId, true, PnicSpecs(proxySwitch).Where(s => s.PnicDevice != physicalNic.DeviceName));
+         SetUplinks(vdSwitch.MoRef, UplinkSpec(physicalNic.VMHostId, true, PnicSpecs(proxySwitch).Where(s => s.PnicDevice != physicalNic.DeviceName)));
       }
 
       public void RemoveVDSwitchPrivateVlan(VDSwitchPrivateVlanInterop privateVlan)
