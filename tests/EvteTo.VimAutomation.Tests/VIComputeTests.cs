@@ -61,6 +61,7 @@ namespace EvteTo.VimAutomation.Tests
             "try { $crs.SetCluster($cl, $null, $null, $null, 7, $null, $null, $null, $null, $null, $false) } catch { $_.Exception.InnerException.Message }; " +
             "(Wait $crs.SetCluster($cl, $null, $false, $true, $null, $null, $null, $null, $null, $null, $false)).Error.Message; " +
             "(Wait $crs.SetCluster($cl, $null, $null, $true, 2, $null, $null, $null, $null, $null, $false)).Error.Message; " +
+            "$inv.GetCluster($null, @('Cluster-01'), $null, $false, $null, $null)[0].HAFailoverLevel; " +
             "$client2 = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId((Connect-VIServer -Server cl-err2 -User administrator -Password StandIn-Pass1).Id); " +
             "$host2 = $client2.InventoryService.GetVMHost([string[]]$null, [string[]]@('esx-03.lab.local'), $null, $true, $null, $null, $null, $null)[0]; " +
             "try { $crs.MoveVMHost($cl, $host2, $false) } catch { $_.Exception.InnerException.Message }");
@@ -69,6 +70,7 @@ namespace EvteTo.VimAutomation.Tests
             "The HA failover level 7 is out of range; it must be from 1 to 4.",
             "HA settings cannot be set while HA is being disabled.",
             "Could not update the cluster Cluster-01.",
+            "1",
             "The host and the destination must be on the same server."
          }, result.Select(r => r.ToString()));
       }

@@ -44,7 +44,8 @@ namespace EvteTo.VimAutomation.Tests
             "   Teaming = '{0} {1}/{2} {3}' -f $team.Policy, ($team.NicOrder.ActiveNic -join ','), ($team.NicOrder.StandbyNic -join ','), $team.FailureCriteria.CheckBeacon; " +
             "   PortGroupTeaming = '{0} {1}/{2}' -f $pgTeam.Policy, ($pgTeam.NicOrder.ActiveNic -join ','), ($pgTeam.NicOrder.StandbyNic -join ','); " +
             "   Vnics = $vnics -join ','; VmkDhcp = $vmk.ExtensionData.Spec.Ip.Dhcp; PortGroups = @($net.GetVirtualPortGroup($h1)).Name -join ','; " +
-            "   Dns = '{0}.{1} {2} {3}' -f $dns.HostName, $dns.DomainName, ($dns.Address -join ','), $dns.Dhcp }");
+            "   Dns = '{0}.{1} {2} {3}' -f $dns.HostName, $dns.DomainName, ($dns.Address -join ','), $dns.Dhcp; " +
+            "   Others = ($client.InventoryService.GetVMHost($null, [string[]]('esx-02.lab.local', 'esx-03.lab.local'), $null, $true, $null, $null, $null, $null) | % { $_.Name + ':' + $net.NewVirtualSwitch($_, 'vSwitch1', $null, $null, $null).Name }) -join ',' }");
          Assert.Equal("vSwitch1 vmnic3 9000", r["Switch"]);
          Assert.Equal("PG-B 30", r["PortGroup"]);
          Assert.Equal("4 100", r["Pnics"]);
@@ -54,6 +55,7 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal(true, r["VmkDhcp"]);
          Assert.Equal("Management Network,VM Network,vMotion", r["PortGroups"]);
          Assert.Equal("esx-01a.corp.local dns1.corp.local False", r["Dns"]);
+         Assert.Equal("esx-02.lab.local:vSwitch1,esx-03.lab.local:vSwitch1", r["Others"]);
       }
 
       [Fact]
@@ -101,7 +103,7 @@ namespace EvteTo.VimAutomation.Tests
             "$prof = $sys.SetVMHostProfile($sys.NewVMHostProfile('prof-1', 'first', $h1, $false), 'prof-2', 'second', $null); $profiles = @($sys.GetVMHostProfile($null, $null, $null, $null, $null)).Name; " +
             "@{ Services = ($sys.GetVMHostService($h1) | % { $_.Key + ':' + $_.Running }) -join ','; Firewall = '{0} {1} {2}' -f $fw.Name, $fw.Enabled, $fw.IncomingPorts; " +
             "   Patch = '{0} {1}' -f $p1.Result[0].Id, $p1.Result[0].Installed; Reinstall = $p2.NonTerminatingErrorList.Count; Pci = ($pci | % { $_.VMHostId + ':' + $_.DeviceClass }) -join ','; " +
-            "   Syslog = '{0}:{1}' -f $sys.GetVmHostSysLogServer($h1).Host, $log.Port; Profile = '{0} {1} {2}' -f $prof.Name, $prof.Description, $prof.ReferenceHostId; Profiles = $profiles -join ',' }");
+            "   Syslog = '{0}:{1}' -f $sys.GetVmHostSysLogServer($h1).Host, $log.Port; Profile = '{0} {1} {2}' -f $prof.Name, $prof.Description, $prof.ReferenceHostId; Profiles = $profiles -join ','; MaxAge = $sys.GetAdvancedSetting($s, 'event.maxAge')[0].Value }");
          Assert.Equal("TSM-SSH:False,ntpd:True", r["Services"]);
          Assert.Equal("SSH Server True 22", r["Firewall"]);
          Assert.Equal("patch-01 True", r["Patch"]);
@@ -110,6 +112,7 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("syslog.lab.local:514", r["Syslog"]);
          Assert.Equal("prof-2 second HostSystem-host-12", r["Profile"]);
          Assert.Equal("prof-2", r["Profiles"]);
+         Assert.Equal(30, r["MaxAge"]);
       }
 
       [Fact]

@@ -295,11 +295,11 @@ namespace EvteTo.Vim.Server
                throw Fault(new InvalidArgument { InvalidProperty = "spec" }, "A config spec is required.");
             }
             bool cluster = self.IsA("ClusterComputeResource");
-            ComputeResourceConfigInfo current = self.Get<ComputeResourceConfigInfo>("configurationEx");
+            // The change is made on a copy, kept only once it is found valid.
+            var current = Reflect.Clone(self.Get<ComputeResourceConfigInfo>("configurationEx")) as ComputeResourceConfigInfo;
             if (current == null || !modify)
             {
                current = cluster ? new ClusterConfigInfoEx() : new ComputeResourceConfigInfo();
-               self.Props["configurationEx"] = current;
             }
             current.VmSwapPlacement = spec.VmSwapPlacement ?? current.VmSwapPlacement;
             current.DefaultHardwareVersionKey = spec.DefaultHardwareVersionKey ?? current.DefaultHardwareVersionKey;
@@ -321,6 +321,7 @@ namespace EvteTo.Vim.Server
                   throw Fault(new InvalidArgument { InvalidProperty = "dasConfig.admissionControlPolicy.failoverLevel" }, "The failover level must be less than the number of hosts in the cluster.");
                }
             }
+            self.Props["configurationEx"] = current;
             LogEvent("Reconfigured " + self.Name);
             return null;
          });

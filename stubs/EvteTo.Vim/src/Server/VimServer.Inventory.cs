@@ -91,8 +91,7 @@ namespace EvteTo.Vim.Server
 
       private ManagedObjectReference Service(string type, string id)
       {
-         MoObject existing = _order.FirstOrDefault(o => o.Type == type);
-         return (existing ?? Add(type, id)).Ref;
+         return (TryFind(new ManagedObjectReference { Type = type, Value = id }) ?? Add(type, id)).Ref;
       }
 
       /// <summary>
