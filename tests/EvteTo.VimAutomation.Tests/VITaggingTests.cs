@@ -13,10 +13,12 @@ namespace EvteTo.VimAutomation.Tests
    {
       private static string Connect(string server)
       {
-         return "$null = Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1; " +
-                "$client = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id); " +
-                "$ts = $client.InventoryService.TaggingService; ";
+         return "$null = Connect-VIServer -Server " + server + " -User administrator -Password StandIn-Pass1; " + Client;
       }
+
+      private const string Client =
+         "$client = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id); " +
+         "$ts = $client.InventoryService.TaggingService; ";
 
       [Fact]
       public void TagIsCreatedAssignedToAVmReadBackAndRemoved()
@@ -42,10 +44,10 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
-      public void GetVDPortgroupByTagReturnsTheTaggedPortgroupsAndReportsARemovedTag()
+      public void GetVDPortgroupByTagAfterAClosedConnectionReturnsTheTaggedPortgroupsAndReportsARemovedTag()
       {
          PowerShell shell;
-         var result = ModuleHost.Run(Connect("tagging-2") +
+         var result = ModuleHost.Run(VIServerTests.Connect() + "Disconnect-VIServer -Confirm:$false; " + VIServerTests.Connect() + Client +
             "$tag = $ts.NewTag($ts.NewCategory('Net', $null, 'Multiple', $null), 'Prod', $null); " +
             "$null = $ts.NewTagAssignment((Get-VDPortgroup dvPG-Test), $tag); " +
             "Get-VDPortgroup -Tag Prod | ForEach-Object Name; " +

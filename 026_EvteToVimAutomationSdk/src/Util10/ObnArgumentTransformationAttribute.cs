@@ -12,7 +12,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
    /// Object-by-name binding: a parameter of an object type also takes names. A name of a
    /// connection becomes the matching open connections; a name of another object becomes a
    /// wrapper (see <see cref="StringWrapper"/>) that the cmdlet resolves on its connections,
-   /// or, when no wrapper type is registered, the objects that the providers find on all
+   /// or, when no wrapper type is registered, the objects that the providers find on all open
    /// connections.
    /// </summary>
    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
@@ -110,7 +110,8 @@ namespace EvteTo.VimAutomation.Sdk.Util10
          {
             var connectionIds = new List<string>();
             foreach (VIConnection connection in core.ConnectionService.ConnectionList)
-               connectionIds.Add(connection.Uid);
+               if (connection.IsConnected)
+                  connectionIds.Add(connection.Uid);
             foreach (NamedObjectInterop found in ObnResolver.FindByName(connectionIds, new[] { name }, lookupTypes, null, null))
                result.Add(ObnResolver.ConvertToFirstOf(found, _types) ?? found);
          }

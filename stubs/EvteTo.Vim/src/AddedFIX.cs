@@ -75,7 +75,7 @@ namespace EvteTo.Binding.Ls2
 
       public static LookupServiceClient Create(Uri uri, int maxMessageSize)
       {
-         return new LookupServiceClient(VimServer.ForUrl(uri).LoopbackUrl(uri), maxMessageSize);
+         return new LookupServiceClient(VimServer.ForLookupUrl(uri).LoopbackUrl(uri), maxMessageSize);
       }
 
       /// <summary>The registration of the VI server of that host name; null when none.</summary>
@@ -188,6 +188,19 @@ namespace EvteTo.Vim.Server
 
       /// <summary>The path of the lookup service on the loopback port.</summary>
       public const string LookupServicePath = "/lookupservice/sdk";
+
+      // The server that last handed out a token service address on a host: the lookup service on
+      // that host is its own (the servers on the ports of a loopback address share its host).
+      private static readonly Dictionary<string, VimServer> _lookupServers = new Dictionary<string, VimServer>(StringComparer.OrdinalIgnoreCase);
+
+      /// <summary>The server whose lookup service the URL names: the one that handed out its host, else the server of the URL.</summary>
+      public static VimServer ForLookupUrl(Uri url)
+      {
+         lock (_servers)
+         {
+            return _lookupServers.TryGetValue(url.Host, out VimServer server) ? server : ForUrl(url);
+         }
+      }
 
       /// <summary>
       /// Adds the settings that name the server by its address (its host name, and the token

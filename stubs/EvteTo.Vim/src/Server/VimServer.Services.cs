@@ -393,6 +393,13 @@ namespace EvteTo.Vim.Server
          {
             throw Fault(new InvalidName { Name = name }, "The option " + name + " does not exist.");
          }
+         if (Uri.TryCreate(found.FirstOrDefault(s => s.Key == "config.vpxd.sso.sts.uri")?.Value as string, UriKind.Absolute, out Uri sts))
+         {
+            lock (_servers)
+            {
+               _lookupServers[sts.Host] = this;
+            }
+         }
          return found;
       }
 
