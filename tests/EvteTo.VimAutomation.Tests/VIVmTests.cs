@@ -128,6 +128,30 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
+      public void GuestNetworkInterfacesAndRoutesAreListedAndChanged()
+      {
+         var r = Run("vmguestnet", @"
+            class Login : EvteTo.VimAutomation.ViCore.Interop.V1.VM.Guest.VixLoginInfoInterop {
+               [string] $GuestUser = 'root'; [securestring] $GuestPassword = (ConvertTo-SecureString 'StandIn-Guest1' -AsPlainText -Force)
+               [string] $HostUser; [securestring] $HostPassword; [int] $ToolsWaitSecs = 20 }
+            $gs = $client.VmGuestService; $web = VM 'web-01'; $login = [Login]::new()
+            function Nic($n) { '{0} {1}/{2} {3} {4} {5}' -f $n.Name, $n.Ip, $n.SubnetMask, $n.DefaultGateway, ($n.Dns -join ','), $n.NetworkAdapterId }
+            function Routes { @($gs.GetVmGuestRoute($web, $login) | % { '{0}/{1} {2} {3}' -f $_.Destination, $_.Netmask, $_.Gateway, $_.Interface }) }
+            $nics = $gs.GetVmGuestNetworkInterface($web, $login, $null)
+            $listed = @($nics | % { Nic $_ }); $before = Routes
+            $set = Nic $gs.SetVmGuestNetworkInterface($nics[0], '10.0.20.5', '255.255.255.0', '10.0.20.1', 'false', $null, [string[]]@('10.0.0.9'), $null, $null, $login)
+            $new = $gs.NewVmGuestRoute($web, '172.16.0.0', '255.255.0.0', '10.0.20.254', 'eth0', $login)
+            $added = Routes
+            $gs.RemoveVmGuestRoute($new, $login)
+            @{ Listed = $listed; Before = $before; Set = $set; Added = $added; Removed = Routes }");
+         Assert.Equal(new object[] { "eth0 10.0.10.11/255.255.255.0 10.0.10.1 10.0.0.2,10.0.0.3 4000" }, (object[])r["Listed"]);
+         Assert.Equal(new object[] { "0.0.0.0/0.0.0.0 10.0.10.1 eth0", "10.0.10.0/255.255.255.0 * eth0", "192.168.50.0/255.255.255.0 10.0.10.254 eth0" }, (object[])r["Before"]);
+         Assert.Equal("eth0 10.0.20.5/255.255.255.0 10.0.20.1 10.0.0.9 4000", r["Set"]);
+         Assert.Equal(new object[] { "10.0.20.0/255.255.255.0 * eth0", "0.0.0.0/0.0.0.0 10.0.20.1 eth0", "172.16.0.0/255.255.0.0 10.0.20.254 eth0" }, (object[])r["Added"]);
+         Assert.Equal(new object[] { "10.0.20.0/255.255.255.0 * eth0", "0.0.0.0/0.0.0.0 10.0.20.1 eth0" }, (object[])r["Removed"]);
+      }
+
+      [Fact]
       public void DevicesAreListedAndChanged()
       {
          var r = Run("vmdevices", @"

@@ -714,7 +714,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       protected ScriptType GetScriptType(string guestFamily)
       {
          // Zero is a placeholder that is neither Windows nor Linux, so a null or unknown family
-         // ends up as Batch.
+         // ends up as Bat.
          OSType osType = 0;
 
          if (guestFamily != null)
@@ -729,8 +729,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             }
          }
 
-         // Only a Linux family gives Bash, and everything else gets Batch.
-         return osType != OSType.Linux ? ScriptType.Batch : ScriptType.Bash;
+         // Only a Linux family gives Bash, and everything else gets Bat.
+         return osType != OSType.Linux ? ScriptType.Bat : ScriptType.Bash;
       }
 
 

@@ -42,8 +42,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // Only batch scripts get an extension; other script types are looked up with no
          // extension.
          var scriptExt = orfScriptType == ScriptType.Bat ? ".bat" : "";
-         var scriptPath1 = String.Format("{0}\\Scripts\\{1}_{2}{3}", path, scriptName, guest.GuestId,scriptExt);
-         var scriptPath2 = String.Format("{0}\\Scripts\\{1}_{2}{3}", path, scriptName, guest.GuestFamily, scriptExt);
+         var scriptPath1 = String.Format("{0}/Scripts/{1}_{2}{3}", path, scriptName, guest.GuestId,scriptExt);
+         var scriptPath2 = String.Format("{0}/Scripts/{1}_{2}{3}", path, scriptName, guest.GuestFamily, scriptExt);
          return File.Exists(scriptPath1) ? scriptPath1 : scriptPath2;
       }
       #endregion

@@ -81,5 +81,63 @@ namespace EvteTo.Vim
       public VirtualMachineToolsStatus? ToolsStatus { get; set; }
       public string HostName { get; set; }
       public string IpAddress { get; set; }
+      public GuestNicInfo[] Net { get; set; }
+      public GuestStackInfo[] IpStack { get; set; }
+   }
+
+   /// <summary>Data object <c>GuestNicInfo</c>: an adapter as the guest sees it.</summary>
+   public class GuestNicInfo
+   {
+      public string MacAddress { get; set; }
+      public NetIpConfigInfo IpConfig { get; set; }
+      public NetDnsConfigInfo DnsConfig { get; set; }
+   }
+
+   /// <summary>Data object <c>NetIpConfigInfo</c>.</summary>
+   public class NetIpConfigInfo
+   {
+      public NetIpConfigInfoIpAddress[] IpAddress { get; set; }
+   }
+
+   /// <summary>Data object <c>NetIpConfigInfoIpAddress</c>; Origin is "dhcp" or "manual".</summary>
+   public class NetIpConfigInfoIpAddress
+   {
+      public string IpAddress { get; set; }
+      public int PrefixLength { get; set; }
+      public string Origin { get; set; }
+   }
+
+   /// <summary>Data object <c>NetDnsConfigInfo</c>.</summary>
+   public class NetDnsConfigInfo
+   {
+      public bool Dhcp { get; set; }
+      public string[] IpAddress { get; set; }
+   }
+
+   /// <summary>Data object <c>GuestStackInfo</c>: the guest's IP stack.</summary>
+   public class GuestStackInfo
+   {
+      public NetIpRouteConfigInfo IpRouteConfig { get; set; }
+   }
+
+   /// <summary>Data object <c>NetIpRouteConfigInfo</c>.</summary>
+   public class NetIpRouteConfigInfo
+   {
+      public NetIpRouteConfigInfoIpRoute[] IpRoute { get; set; }
+   }
+
+   /// <summary>Data object <c>NetIpRouteConfigInfoIpRoute</c>.</summary>
+   public class NetIpRouteConfigInfoIpRoute
+   {
+      public string Network { get; set; }
+      public int PrefixLength { get; set; }
+      public NetIpRouteConfigInfoGateway Gateway { get; set; }
+   }
+
+   /// <summary>Data object <c>NetIpRouteConfigInfoGateway</c>; Device is the index of the adapter in Net.</summary>
+   public class NetIpRouteConfigInfoGateway
+   {
+      public string IpAddress { get; set; }
+      public string Device { get; set; }
    }
 }

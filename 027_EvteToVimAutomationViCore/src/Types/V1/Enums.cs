@@ -71,7 +71,6 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1
    {
       PowerShell,
       Bat,
-      Batch,
       Bash
    }
 

@@ -33,6 +33,7 @@ namespace EvteTo.Vim.Server
          }
 
          public bool Windows { get; }
+         public MoObject Vm { get; set; }
          public string TempFolder { get; }
          public Dictionary<string, byte[]> Files { get; }
          public List<GuestProcessInfo> Processes { get; } = new List<GuestProcessInfo>();
@@ -147,7 +148,7 @@ namespace EvteTo.Vim.Server
          if (!_guests.TryGetValue(target.Value, out GuestState state))
          {
             string guestId = target.Get<GuestInfo>("guest")?.GuestId ?? string.Empty;
-            _guests[target.Value] = state = new GuestState(guestId.StartsWith("win", StringComparison.OrdinalIgnoreCase));
+            _guests[target.Value] = state = new GuestState(guestId.StartsWith("win", StringComparison.OrdinalIgnoreCase)) { Vm = target };
          }
          return state;
       }
@@ -339,9 +340,9 @@ namespace EvteTo.Vim.Server
       }
 
       /// <summary>
-      /// Runs script lines: echo (and Write-Output), cat (type, Get-Content), exit, and bash or a
-      /// guest script file with arguments; $n and %n stand for the arguments. Other commands
-      /// are not found (exit code 127).
+      /// Runs script lines: echo (and Write-Output), cat (type, Get-Content), exit, bash with a
+      /// guest script file (run in bash itself, see RunBash) or a guest script file, with
+      /// arguments; $n and %n stand for the arguments. Other commands are not found (exit code 127).
       /// </summary>
       private int RunGuestScript(GuestState guest, string script, string[] args, StringBuilder output)
       {
@@ -372,7 +373,7 @@ namespace EvteTo.Vim.Server
             }
             else if ((name == "bash" || name == "sh") && rest.Length > 0 && guest.Files.TryGetValue(guest.Normalize(rest[0]), out byte[] file) && file != null)
             {
-               exitCode = RunGuestScript(guest, Encoding.UTF8.GetString(file), rest.Skip(1).ToArray(), output);
+               exitCode = RunBash(guest, Encoding.UTF8.GetString(file), rest.Skip(1).ToArray(), output);
             }
             else if (guest.Files.TryGetValue(guest.Normalize(tokens[0]), out byte[] scriptFile) && scriptFile != null)
             {
