@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Management.Automation;
 using EvteTo.CIServer.StandIn;
 using EvteTo.PIServer.StandIn;
@@ -78,18 +79,25 @@ namespace EvteTo.VimAutomation.Tests
          }
       }
 
+      /// <summary>
+      /// The session of a compute instance names the CI server's address; that of a data center
+      /// only its host, reached over https on -Port (-Force accepts the self-signed certificate).
+      /// </summary>
       [Fact]
-      public void SessionOfAPIComputeInstanceConnects()
+      public void SessionsOfAPIComputeInstanceAndDatacenterListTheVApps()
       {
          using (var ciServer = new CIServerStandIn())
          using (var piServer = new PIServerStandIn { CIServerUrl = ciServer.Url })
          {
             PowerShell shell;
-            var result = ModuleHost.Run(PIServerTests.Connect(piServer, "-VCA") +
-               "$session = (Get-PIComputeInstance).GetVCDSession(); Connect-CIServer -Server $session.Uri -SessionId $session.SessionId", out shell);
+            var result = ModuleHost.Run(PIServerTests.Connect(piServer) + "$vdc = (Get-PIDatacenter East-A).GetVCDSession(); " +
+               PIServerTests.Connect(piServer, "-VCA") + "$session = (Get-PIComputeInstance).GetVCDSession(); " +
+               "foreach ($ci in (Connect-CIServer -Server $session.Uri -SessionId $session.SessionId), " +
+               "(Connect-CIServer -Server $vdc.Uri -Port " + ciServer.HttpsPort + " -SessionId $vdc.SessionId -Force)) { $ci.ServiceUri.AbsoluteUri; " +
+               "[EvteTo.VimAutomation.Cloud.Interop.V1.CIServiceFactory]::CICoreService.ClientManager.GetClientByConnectionId($ci.Id).VAppService.GetCloudVApp($null, $null, $null, $null, $null, $null).Name }", out shell);
             Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
-            var server = Assert.Single(result);
-            Assert.EndsWith("ann@127.0.0.1:" + ciServer.Port, (string)server.Properties["Id"].Value);
+            Assert.Equal(new[] { ciServer.Url + "/api/", "web-1", "https://127.0.0.1:" + ciServer.HttpsPort + "/api/", "web-1" },
+               result.Select(r => r.ToString()));
          }
       }
    }

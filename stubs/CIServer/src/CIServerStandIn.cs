@@ -1,4 +1,5 @@
-// Plain stand-in for the CI server (cloud director): a loopback HTTP endpoint that answers the REST
+// Plain stand-in for the CI server (cloud director): a loopback HTTP endpoint, relayed to from a
+// loopback HTTPS one (self-signed certificate made at start), that answers the REST
 // requests of the cloud views (versions, session login and logout, org list, organizations, data
 // centers, networks, catalogs and their items, vApp templates, vApps, entities, queries, the
 // compose, instantiate and clone actions and their tasks) on the state loaded from a data file.
@@ -12,6 +13,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using EvteTo.StandIn;
 
 namespace EvteTo.CIServer.StandIn
 {
@@ -28,6 +30,9 @@ namespace EvteTo.CIServer.StandIn
       /// is taken.
       /// </summary>
       public const string PortSetting = "EVTETO_CI_PORT";
+
+      /// <summary>The environment variable with the loopback port of the same API over HTTPS; unset or 0: a free port.</summary>
+      public const string HttpsPortSetting = "EVTETO_CI_HTTPS_PORT";
 
       /// <summary>The name of the sample data file shipped beside the assembly.</summary>
       public const string DataFileName = "CIServerData.xml";
@@ -64,9 +69,10 @@ namespace EvteTo.CIServer.StandIn
       };
 
       private readonly HttpListener _listener = new HttpListener();
+      private readonly TlsListener _tls;
 
       /// <summary>
-      /// Loads the state and starts listening.
+      /// Loads the state, makes the certificate and starts listening.
       /// </summary>
       /// <param name="dataFile">The data file; null for the sample data beside the assembly.</param>
       public CIServerStandIn(string dataFile = null)
@@ -83,12 +89,19 @@ namespace EvteTo.CIServer.StandIn
          }
          _listener.Prefixes.Add(Url + "/");
          _listener.Start();
+         _tls = new TlsListener("CI server stand-in", HttpsPortSetting, Relay);
          new Thread(Listen) { IsBackground = true, Name = "CI server stand-in" }.Start();
       }
 
       public CIServerState State { get; private set; }
 
       public int Port { get; private set; }
+
+      /// <summary>The HTTPS port, to give to Connect-CIServer with the server 127.0.0.1.</summary>
+      public int HttpsPort
+      {
+         get { return _tls.Port; }
+      }
 
       /// <summary>The base address, e.g. http://127.0.0.1:5000, to give to Connect-CIServer.</summary>
       public string Url
@@ -106,14 +119,28 @@ namespace EvteTo.CIServer.StandIn
          using (var stopped = new ManualResetEvent(false))
          {
             Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stopped.Set(); };
-            Console.WriteLine("CI server stand-in: Connect-CIServer -Server {0} -Org EastOrg -User ann -Password ann-pass (Ctrl+C stops)", server.Url);
+            Console.WriteLine("CI server stand-in: Connect-CIServer -Server {0} -Org EastOrg -User ann -Password ann-pass, " +
+                              "over HTTPS -Server {1} -Port {2} -Force (Ctrl+C stops)", server.Url, IPAddress.Loopback, server.HttpsPort);
             stopped.WaitOne();
          }
       }
 
       public void Dispose()
       {
+         _tls.Dispose();
          _listener.Close();
+      }
+
+      /// <summary>Relays an HTTPS connection to the HTTP endpoint, both ways, until either side closes.</summary>
+      private void Relay(System.Net.Security.SslStream stream)
+      {
+         using (var server = new TcpClient())
+         {
+            server.Connect(IPAddress.Loopback, Port);
+            NetworkStream plain = server.GetStream();
+            stream.CopyToAsync(plain).ContinueWith(_ => server.Client.Shutdown(SocketShutdown.Send));
+            plain.CopyTo(stream);
+         }
       }
 
       private void Listen()
@@ -169,7 +196,9 @@ namespace EvteTo.CIServer.StandIn
          body = null;
          string path = Uri.UnescapeDataString(request.Url.AbsolutePath).TrimEnd('/');
          string method = request.HttpMethod;
-         string baseUrl = request.Url.GetLeftPart(UriPartial.Authority) + "/api/";
+         // A request relayed from the HTTPS endpoint names its port in the Host header.
+         string baseUrl = (new Uri("https://" + request.UserHostName).Port == HttpsPort ? "https://" + request.UserHostName
+            : request.Url.GetLeftPart(UriPartial.Authority)) + "/api/";
          if (path == "/api/versions")
          {
             body = new XElement(V + "SupportedVersions", new[] { "1.5", "5.1", "5.5", "5.6" }.Select(v =>
@@ -322,7 +351,7 @@ namespace EvteTo.CIServer.StandIn
          }
          List<XElement> records = State.Visible(session, type[0]).Select(e => Record(type[1], e, baseUrl))
             .Where(r => Matches(r, request.QueryString["filter"])).ToList();
-         body = new XElement(V + "QueryResultRecords", Attr("href", request.Url.AbsoluteUri), Attr("total", records.Count),
+         body = new XElement(V + "QueryResultRecords", Attr("href", baseUrl + "query" + request.Url.Query), Attr("total", records.Count),
             Attr("page", 1), Attr("pageSize", Math.Max(records.Count, 1)), records);
          return HttpStatusCode.OK;
       }

@@ -4,18 +4,15 @@
 // data file.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Security;
-using System.Net.Sockets;
 using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
-using System.Threading;
 using System.Xml.Linq;
+using EvteTo.StandIn;
 
 namespace EvteTo.CisServer.StandIn
 {
@@ -42,8 +39,7 @@ namespace EvteTo.CisServer.StandIn
       private readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>();
       private readonly List<XElement> _users;
       private readonly List<XElement> _services;
-      private readonly TcpListener _listener;
-      private readonly X509Certificate2 _certificate;
+      private readonly TlsListener _listener;
 
       /// <summary>
       /// Loads the data, makes the certificate and starts listening.
@@ -54,15 +50,13 @@ namespace EvteTo.CisServer.StandIn
          XElement root = XDocument.Load(dataFile ?? Path.Combine(Path.GetDirectoryName(typeof(CisServerStandIn).Assembly.Location), DataFileName)).Root;
          _users = root.Elements("User").ToList();
          _services = root.Elements("Service").ToList();
-         _certificate = CreateCertificate();
-         string setting = Environment.GetEnvironmentVariable(PortSetting);
-         _listener = new TcpListener(IPAddress.Loopback, string.IsNullOrEmpty(setting) ? 0 : int.Parse(setting, CultureInfo.InvariantCulture));
-         _listener.Start();
-         Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
-         new Thread(Listen) { IsBackground = true, Name = "CIS server stand-in" }.Start();
+         _listener = new TlsListener("CIS server stand-in", PortSetting, Serve);
       }
 
-      public int Port { get; private set; }
+      public int Port
+      {
+         get { return _listener.Port; }
+      }
 
       /// <summary>The server name to connect to, with <see cref="Port"/>.</summary>
       public string Server
@@ -73,76 +67,33 @@ namespace EvteTo.CisServer.StandIn
       /// <summary>The SHA-256 hash of the certificate, for a client to check it by.</summary>
       public string CertificateHash
       {
-         get { return _certificate.GetCertHashString(HashAlgorithmName.SHA256); }
+         get { return _listener.Certificate.GetCertHashString(HashAlgorithmName.SHA256); }
       }
 
       public void Dispose()
       {
-         _listener.Stop();
+         _listener.Dispose();
       }
 
-      private static X509Certificate2 CreateCertificate()
+      private void Serve(SslStream stream)
       {
-         using (RSA key = RSA.Create(2048))
+         var reader = new StreamReader(stream, Encoding.ASCII);
+         string[] requestLine = (reader.ReadLine() ?? "").Split(' ');
+         var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+         for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
          {
-            var request = new CertificateRequest("CN=CIS server stand-in", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-            var names = new SubjectAlternativeNameBuilder();
-            names.AddIpAddress(IPAddress.Loopback);
-            request.CertificateExtensions.Add(names.Build());
-            using (X509Certificate2 certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1)))
-            {
-               return X509CertificateLoader.LoadPkcs12(certificate.Export(X509ContentType.Pfx), null);
-            }
+            int colon = line.IndexOf(':');
+            headers[line.Substring(0, colon)] = line.Substring(colon + 1).Trim();
          }
-      }
-
-      private void Listen()
-      {
-         while (true)
-         {
-            TcpClient client;
-            try
-            {
-               client = _listener.AcceptTcpClient();
-            }
-            catch (Exception ex) when (ex is SocketException || ex is ObjectDisposedException || ex is InvalidOperationException)
-            {
-               return;
-            }
-            ThreadPool.QueueUserWorkItem(_ => Serve(client));
-         }
-      }
-
-      private void Serve(TcpClient client)
-      {
-         using (client)
-         using (var stream = new SslStream(client.GetStream()))
-         {
-            try
-            {
-               stream.AuthenticateAsServer(_certificate);
-               var reader = new StreamReader(stream, Encoding.ASCII);
-               string[] requestLine = (reader.ReadLine() ?? "").Split(' ');
-               var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-               for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
-               {
-                  int colon = line.IndexOf(':');
-                  headers[line.Substring(0, colon)] = line.Substring(colon + 1).Trim();
-               }
-               object body = null;
-               HttpStatusCode status = requestLine.Length < 2 ? HttpStatusCode.BadRequest : Handle(requestLine[0], requestLine[1], headers, out body);
-               byte[] content = body == null ? new byte[0] : JsonSerializer.SerializeToUtf8Bytes(body);
-               string head = "HTTP/1.1 " + (int)status + " " + status + "\r\n" +
-                             (body == null ? "" : "Content-Type: application/json\r\n") +
-                             "Content-Length: " + content.Length + "\r\nConnection: close\r\n\r\n";
-               stream.Write(Encoding.ASCII.GetBytes(head));
-               stream.Write(content);
-               stream.Flush();
-            }
-            catch (Exception ex) when (ex is IOException || ex is System.Security.Authentication.AuthenticationException)
-            {
-            }
-         }
+         object body = null;
+         HttpStatusCode status = requestLine.Length < 2 ? HttpStatusCode.BadRequest : Handle(requestLine[0], requestLine[1], headers, out body);
+         byte[] content = body == null ? new byte[0] : JsonSerializer.SerializeToUtf8Bytes(body);
+         string head = "HTTP/1.1 " + (int)status + " " + status + "\r\n" +
+                       (body == null ? "" : "Content-Type: application/json\r\n") +
+                       "Content-Length: " + content.Length + "\r\nConnection: close\r\n\r\n";
+         stream.Write(Encoding.ASCII.GetBytes(head));
+         stream.Write(content);
+         stream.Flush();
       }
 
       private HttpStatusCode Handle(string method, string path, Dictionary<string, string> headers, out object body)

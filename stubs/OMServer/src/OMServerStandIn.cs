@@ -10,12 +10,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using System.Threading;
 using System.Xml.Linq;
+using EvteTo.StandIn;
 
 namespace EvteTo.OMServer.StandIn
 {
@@ -39,9 +36,7 @@ namespace EvteTo.OMServer.StandIn
       private const string TokenScheme = "OpsToken ";
       private static readonly XNamespace Ops = "http://webservice.evteto.com/vRealizeOpsMgr/1.0/";
 
-      private readonly TcpListener _listener;
-      private readonly X509Certificate2 _certificate;
-      private readonly Thread _thread;
+      private readonly TlsListener _listener;
 
       /// <summary>
       /// Loads the state, makes the certificate and starts listening.
@@ -50,19 +45,15 @@ namespace EvteTo.OMServer.StandIn
       public OMServerStandIn(string dataFile = null)
       {
          State = new OMServerState(dataFile ?? Path.Combine(Path.GetDirectoryName(typeof(OMServerStandIn).Assembly.Location), DataFileName));
-         _certificate = CreateCertificate();
-         string setting = Environment.GetEnvironmentVariable(PortSetting);
-         int port = string.IsNullOrEmpty(setting) ? 0 : int.Parse(setting, CultureInfo.InvariantCulture);
-         _listener = new TcpListener(IPAddress.Loopback, port);
-         _listener.Start();
-         Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
-         _thread = new Thread(Listen) { IsBackground = true, Name = "OM server stand-in" };
-         _thread.Start();
+         _listener = new TlsListener("OM server stand-in", PortSetting, Serve);
       }
 
       public OMServerState State { get; private set; }
 
-      public int Port { get; private set; }
+      public int Port
+      {
+         get { return _listener.Port; }
+      }
 
       /// <summary>The server name to give to Connect-OMServer, with -Port.</summary>
       public string Server
@@ -72,94 +63,40 @@ namespace EvteTo.OMServer.StandIn
 
       public void Dispose()
       {
-         _listener.Stop();
+         _listener.Dispose();
       }
 
-      private static X509Certificate2 CreateCertificate()
+      private void Serve(SslStream stream)
       {
-         using (RSA key = RSA.Create(2048))
+         var request = Request.Read(stream);
+         if (request == null)
          {
-            var request = new CertificateRequest("CN=OM server stand-in", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-            var names = new SubjectAlternativeNameBuilder();
-            names.AddIpAddress(IPAddress.Loopback);
-            request.CertificateExtensions.Add(names.Build());
-            using (X509Certificate2 certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1)))
-            {
-               return X509CertificateLoader.LoadPkcs12(certificate.Export(X509ContentType.Pfx), null);
-            }
+            return;
          }
-      }
-
-      private void Listen()
-      {
-         while (true)
+         XElement body;
+         HttpStatusCode status;
+         try
          {
-            TcpClient client;
-            try
-            {
-               client = _listener.AcceptTcpClient();
-            }
-            catch (SocketException)
-            {
-               return;
-            }
-            catch (ObjectDisposedException)
-            {
-               return;
-            }
-            catch (InvalidOperationException)
-            {
-               return;
-            }
-            ThreadPool.QueueUserWorkItem(_ => Serve(client));
+            status = Handle(request, out body);
          }
-      }
-
-      private void Serve(TcpClient client)
-      {
-         using (client)
-         using (var stream = new SslStream(client.GetStream()))
+         catch (Exception ex)
          {
-            try
-            {
-               stream.AuthenticateAsServer(_certificate);
-               var request = Request.Read(stream);
-               if (request == null)
-               {
-                  return;
-               }
-               XElement body;
-               HttpStatusCode status;
-               try
-               {
-                  status = Handle(request, out body);
-               }
-               catch (Exception ex)
-               {
-                  status = HttpStatusCode.InternalServerError;
-                  body = Error(status, ex.Message);
-               }
-               byte[] content = body == null ? new byte[0] : Encoding.UTF8.GetBytes(new XDocument(body).ToString());
-               var head = new StringBuilder();
-               head.Append("HTTP/1.1 ").Append((int)status).Append(' ').Append(status).Append("\r\n");
-               if (body != null)
-               {
-                  head.Append("Content-Type: application/xml; charset=utf-8\r\n");
-               }
-               head.Append("Content-Length: ").Append(content.Length).Append("\r\n");
-               head.Append("Connection: close\r\n\r\n");
-               byte[] headBytes = Encoding.ASCII.GetBytes(head.ToString());
-               stream.Write(headBytes, 0, headBytes.Length);
-               stream.Write(content, 0, content.Length);
-               stream.Flush();
-            }
-            catch (IOException)
-            {
-            }
-            catch (System.Security.Authentication.AuthenticationException)
-            {
-            }
+            status = HttpStatusCode.InternalServerError;
+            body = Error(status, ex.Message);
          }
+         byte[] content = body == null ? new byte[0] : Encoding.UTF8.GetBytes(new XDocument(body).ToString());
+         var head = new StringBuilder();
+         head.Append("HTTP/1.1 ").Append((int)status).Append(' ').Append(status).Append("\r\n");
+         if (body != null)
+         {
+            head.Append("Content-Type: application/xml; charset=utf-8\r\n");
+         }
+         head.Append("Content-Length: ").Append(content.Length).Append("\r\n");
+         head.Append("Connection: close\r\n\r\n");
+         byte[] headBytes = Encoding.ASCII.GetBytes(head.ToString());
+         stream.Write(headBytes, 0, headBytes.Length);
+         stream.Write(content, 0, content.Length);
+         stream.Flush();
       }
 
       private HttpStatusCode Handle(Request request, out XElement body)
