@@ -96,7 +96,7 @@ namespace EvteTo.Vim.Server
             case "ip addr show":
                foreach (int i in shown)
                {
-                  foreach (NetIpConfigInfoIpAddress a in nics[i].IpConfig?.IpAddress ?? new NetIpConfigInfoIpAddress[0])
+                  foreach (NetIpConfigInfoIpAddress a in Addresses(nics[i].IpConfig))
                   {
                      answer.AppendLine((i + 2) + ": eth" + i + "    inet " + a.IpAddress + "/" + a.PrefixLength + " scope global " + (a.Origin == "dhcp" ? "dynamic " : "") + "eth" + i + "\\       valid_lft forever preferred_lft forever");
                   }
@@ -116,24 +116,25 @@ namespace EvteTo.Vim.Server
                break;
             case "ip addr add":
                NetIpConfigInfo config = nics[index].IpConfig = nics[index].IpConfig ?? new NetIpConfigInfo();
-               if ((config.IpAddress ?? new NetIpConfigInfoIpAddress[0]).Any(a => a.IpAddress == prefix))
+               if (Addresses(config).Any(a => a.IpAddress == prefix))
                {
                   answer.AppendLine("RTNETLINK answers: File exists");
                   return 2;
                }
-               config.IpAddress = (config.IpAddress ?? new NetIpConfigInfoIpAddress[0]).Append(new NetIpConfigInfoIpAddress { IpAddress = prefix, PrefixLength = length, Origin = "manual" }).ToArray();
+               config.IpAddress = Addresses(config).Append(new NetIpConfigInfoIpAddress { IpAddress = prefix, PrefixLength = length, Origin = "manual" }).ToArray();
                routes.Add(new NetIpRouteConfigInfoIpRoute { Network = Network(prefix, length), PrefixLength = length, Gateway = new NetIpRouteConfigInfoGateway { Device = index.ToString() } });
                break;
             case "ip route add":
             case "ip route replace":
-               int device = index >= 0 || via == null ? index : Array.FindIndex(nics, c => (c.IpConfig?.IpAddress ?? new NetIpConfigInfoIpAddress[0]).Any(a => Network(a.IpAddress, a.PrefixLength) == Network(via, a.PrefixLength)));
-               if (device < 0 || routes.Any(r => r.Network == Network(prefix, length) && r.PrefixLength == length) && Word(2) == "add")
+               string network = Network(prefix, length);
+               int device = index >= 0 || via == null ? index : Array.FindIndex(nics, c => Addresses(c.IpConfig).Any(a => Network(a.IpAddress, a.PrefixLength) == Network(via, a.PrefixLength)));
+               if (device < 0 || routes.Any(r => r.Network == network && r.PrefixLength == length) && Word(2) == "add")
                {
                   answer.AppendLine(device < 0 ? "Error: Nexthop has invalid gateway." : "RTNETLINK answers: File exists");
                   return 2;
                }
-               routes.RemoveAll(r => r.Network == Network(prefix, length) && r.PrefixLength == length);
-               routes.Add(new NetIpRouteConfigInfoIpRoute { Network = Network(prefix, length), PrefixLength = length, Gateway = new NetIpRouteConfigInfoGateway { IpAddress = via, Device = device.ToString() } });
+               routes.RemoveAll(r => r.Network == network && r.PrefixLength == length);
+               routes.Add(new NetIpRouteConfigInfoIpRoute { Network = network, PrefixLength = length, Gateway = new NetIpRouteConfigInfoGateway { IpAddress = via, Device = device.ToString() } });
                break;
             case "ip route del":
                int found = routes.FindIndex(r => r.Network == Network(prefix, length) && r.PrefixLength == length
@@ -154,7 +155,7 @@ namespace EvteTo.Vim.Server
                nics[index].DnsConfig = new NetDnsConfigInfo { IpAddress = words.Skip(3).ToArray() };
                return 0;
             case "dhclient":
-               foreach (NetIpConfigInfoIpAddress a in nics[index].IpConfig?.IpAddress ?? new NetIpConfigInfoIpAddress[0])
+               foreach (NetIpConfigInfoIpAddress a in Addresses(nics[index].IpConfig))
                {
                   a.Origin = "dhcp";
                }
@@ -164,8 +165,13 @@ namespace EvteTo.Vim.Server
                return 1;
          }
          table.IpRoute = routes.ToArray();
-         info.IpAddress = nics.SelectMany(c => c.IpConfig?.IpAddress ?? new NetIpConfigInfoIpAddress[0]).Select(a => a.IpAddress).FirstOrDefault();
+         info.IpAddress = nics.SelectMany(c => Addresses(c.IpConfig)).Select(a => a.IpAddress).FirstOrDefault();
          return 0;
+      }
+
+      private static NetIpConfigInfoIpAddress[] Addresses(NetIpConfigInfo config)
+      {
+         return config?.IpAddress ?? new NetIpConfigInfoIpAddress[0];
       }
 
       /// <summary>The length of "ADDRESS/LENGTH", "ADDRESS/MASK", "ADDRESS" (32) or "default" (0).</summary>
