@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using EvteTo.VimAutomation.Cloud.Interop.V1;
 using EvteTo.VimAutomation.Cloud.Types.V1;
@@ -35,9 +36,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
    {
       private ObnCache _obnCache;
       /// <summary>
-      /// Per-call tally of types whose lookup failed for lack of rights. It is reset at the start
-      /// of each GetObjectsByName and shared by every thread, so concurrent calls on one instance
-      /// can skew each other's counts.
+      /// Running tally of no-rights errors seen by HandleError. It is shared by every thread, so
+      /// GetObjectsByName decides on its own per-call count instead of this value.
       /// </summary>
       private int _noRightsExceptionsThrown;
       #region ObjectInteropCoreService Functions
@@ -67,7 +67,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
       /// <summary>
       /// Results from all connections are merged in whatever order the threads finish, so callers
       /// must not rely on ordering. Errors from every connection are reported only after all
-      /// threads have finished, and each goes to the error service rather than being thrown here.
+      /// threads have finished, and each goes to the error service rather than being thrown here;
+      /// only a worker's non-VimException is then rethrown here.
       /// </summary>
       public List<NamedObjectInterop> GetObn(IList<string> connectionIdList, IList<string> objectNameList, IList<Type> objectInterfaceTypeList, IList<object> contextList, string contextRelationName)
       {
@@ -80,6 +81,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
          // handle all errors first. We then throw together all the exceptions
          // in the _exceptionList as an aggregate exception
          List<VimException> exceptionList = new List<VimException>();
+         List<Exception> otherExceptionList = new List<Exception>();
 
          // We maintain a list of WaitHandles to process all responses asynchronously.
          List<WaitHandle> waitHandleList = new List<WaitHandle>();
@@ -142,10 +144,17 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                      exceptionList.Add(e);
                   }
                }
+               catch (Exception e)
+               {
+                  lock (otherExceptionList)
+                  {
+                     otherExceptionList.Add(e);
+                  }
+               }
                finally
                {
                   // Signalled in finally so the waiting caller is released even when the worker
-                  // throws. A non-VimException still ends the thread, but the event is set first.
+                  // throws. A non-VimException is kept and rethrown on the calling thread.
                   completedEvent.Set();
                   CloudClient.ApiVersionRestrictionInternal.RevertCompatibility();
                }
@@ -179,6 +188,11 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
             {
                CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
             }
+         }
+
+         if (otherExceptionList.Count > 0)
+         {
+            ExceptionDispatchInfo.Capture(otherExceptionList[0]).Throw();
          }
 
          return finalObjectCollection;
@@ -265,14 +279,20 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
          // target object types have thrown this particular exception we should
          // throw one of the exceptions to alert the caller that they have no rights
          // to perform such an operation.
-         _noRightsExceptionsThrown = 0;
+         int noRightsExceptionsThrown = 0;
 
          // For all target types and context target pairs:
          foreach (Type type in interfaceTypeList)
          {
             // A new error scope for each type, so HandleError can count and swallow no-rights
             // errors that are reported rather than thrown.
-            using (new ErrorCallbackScope(new CustomErrorCallback(HandleError)))
+            using (new ErrorCallbackScope(new CustomErrorCallback(error =>
+            {
+               if (!HandleError(error))
+                  return false;
+               Interlocked.Increment(ref noRightsExceptionsThrown);
+               return true;
+            })))
             {
                try
                {
@@ -313,7 +333,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                {
                   // Don't die, we can still return values for other types being requested
                   // if this is the base VCloud object.
-                  _noRightsExceptionsThrown++;
+                  Interlocked.Increment(ref noRightsExceptionsThrown);
                }
             }
          }
@@ -321,7 +341,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
          // Throws only when the count equals the number of requested types, meaning every type
          // failed for lack of rights. With zero types requested, the first condition prevents a
          // throw.
-         if (_noRightsExceptionsThrown > 0 && _noRightsExceptionsThrown == interfaceTypeList.Count)
+         if (noRightsExceptionsThrown > 0 && noRightsExceptionsThrown == interfaceTypeList.Count)
          {
             // Give the caller some indication that this operation was not completely
             // successful due to lack of rights to system objects.
