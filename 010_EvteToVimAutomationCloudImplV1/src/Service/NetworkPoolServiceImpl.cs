@@ -272,14 +272,14 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
       }
 
       /// <summary>
-      /// Sums End minus Start per range, e.g. ranges 100-199 and 300-309 give 99 + 9 = 108.
+      /// Sums End minus Start plus one per range, e.g. ranges 100-199 and 300-309 give 100 + 10 = 110.
       /// </summary>
       private int GetNetworkCountInVlanRange(NumericRange[] numericRange)
       {
          int count = 0;
 
          foreach (var networkRange in numericRange)
-            count += (networkRange.End - networkRange.Start);
+            count += (networkRange.End - networkRange.Start + 1);
 
          return count;
       }
