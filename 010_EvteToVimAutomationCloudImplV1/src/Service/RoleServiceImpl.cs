@@ -65,8 +65,9 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
             {
                roleIdByUserList.AddRange(idFilter);
             }
-            // With users given, idFilter is replaced even when the lookup found no roles; an empty
-            // array then falls through to the name or all-roles query.
+            // With users given, idFilter is replaced by the collected IDs; when none were found,
+            // no role matches and an empty result is returned.
+            if (roleIdByUserList.Count == 0) return new CIRoleInterop[0];
             idFilter = roleIdByUserList.ToArray();
          }
          return GetRole(idFilter, nameFilter);
