@@ -116,8 +116,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                     IEnumerable<CIVAppNetworkImpl> foundNetworks;
                     try
                     {
-                        foundNetworks = this.GetVAppNetwork(serverSideFilter,
-                            nameFilter, connectionType, null);
+                        foundNetworks = CommonUtilityNs10.CollectStreamToArray(this.GetVAppNetwork(serverSideFilter,
+                            nameFilter, connectionType, null));
                     }
                     catch (Exception ex)
                     {
@@ -214,8 +214,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                         IEnumerable<CIVAppNetworkImpl> foundNetworks;
                         try
                         {
-                            foundNetworks = this.GetVAppNetwork(serverSideFilter,
-                                nameFilter, connectionType, orgNetwork.Id);
+                            foundNetworks = CommonUtilityNs10.CollectStreamToArray(this.GetVAppNetwork(serverSideFilter,
+                                nameFilter, connectionType, orgNetwork.Id));
                         }
                         catch (Exception ex)
                         {
