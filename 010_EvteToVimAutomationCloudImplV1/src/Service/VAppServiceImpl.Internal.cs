@@ -294,7 +294,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 shouldRestoreCompatibility = true;
             }
 
-            var vAppView = Client.ConnectivityService.ViewClient.GetView<Views.VApp>(vApp.Href);
+            var vAppView = RunRevertingCompatibilityOnError(shouldRestoreCompatibility,
+                () => Client.ConnectivityService.ViewClient.GetView<Views.VApp>(vApp.Href));
 
             if (!string.IsNullOrEmpty(name))
             {
@@ -311,9 +312,9 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
             string operationName = string.Format(
                 Strings.CloudImpl_VAppServiceImpl_ModifyVApp, vApp.Name);
 
-            // If this call throws, compatibility is not reverted, because no try/finally protects
-            // it.
-            var task = vAppView.UpdateServerData_Task();
+            // If this call throws, compatibility is reverted before the error propagates.
+            var task = RunRevertingCompatibilityOnError(shouldRestoreCompatibility,
+                () => vAppView.UpdateServerData_Task());
 
             if (shouldRestoreCompatibility)
             {
@@ -903,6 +904,22 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
             // ignore other errors
             return false;
+        }
+
+        private static T RunRevertingCompatibilityOnError<T>(bool shouldRevert, Func<T> action)
+        {
+            try
+            {
+                return action();
+            }
+            catch
+            {
+                if (shouldRevert)
+                {
+                    Views.CloudClient.ApiVersionRestrictionInternal.RevertCompatibility();
+                }
+                throw;
+            }
         }
 
         private TaskInterop DiscardSuspendedStateAsync(Views.VApp vApp)
