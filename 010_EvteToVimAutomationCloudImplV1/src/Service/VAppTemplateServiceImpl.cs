@@ -1076,40 +1076,45 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service {
                 forcingApi52 = true;
             }
 
-            var vAppTemplateView = (VAppTemplate) vAppTemplate.ExtensionData; 
-            // Reloads the view first, so fields not changed here are written back with their
-            // current server values.
-            vAppTemplateView.UpdateViewData();
-
-            // A null or empty name or description leaves that field unchanged. A description
-            // therefore cannot be cleared with this method.
-            if (!string.IsNullOrEmpty(name))
+            try
             {
-                vAppTemplateView.Name = name;
+                var vAppTemplateView = (VAppTemplate) vAppTemplate.ExtensionData; 
+                // Reloads the view first, so fields not changed here are written back with their
+                // current server values.
+                vAppTemplateView.UpdateViewData();
+
+                // A null or empty name or description leaves that field unchanged. A description
+                // therefore cannot be cleared with this method.
+                if (!string.IsNullOrEmpty(name))
+                {
+                    vAppTemplateView.Name = name;
+                }
+                if (!string.IsNullOrEmpty(description))
+                {
+                    vAppTemplateView.Description = description;
+                }
+
+                List<OvfEnvelopeSection> updatedSections = null;
+                updatedSections = vAppTemplateView.Section != null ? new List<OvfEnvelopeSection>(vAppTemplateView.Section) : new List<OvfEnvelopeSection>();
+                // An empty section list is not assigned, so the existing Section value stays in place.
+                if (0 != updatedSections.Count)
+                {
+                    vAppTemplateView.Section = updatedSections.ToArray();
+                }
+
+                vAppTemplateView.UpdateServerData();
+
+                // The template is queried again, so the result reflects what the server saved.
+                IEnumerator<CIVAppTemplateInterop> templates = GetCloudVAppTemplate(new [] { vAppTemplate.Id}).GetEnumerator();
+                templates.MoveNext();
+                modifiedVAppTemplate = templates.Current;
             }
-            if (!string.IsNullOrEmpty(description))
+            finally
             {
-                vAppTemplateView.Description = description;
-            }
-
-            List<OvfEnvelopeSection> updatedSections = null;
-            updatedSections = vAppTemplateView.Section != null ? new List<OvfEnvelopeSection>(vAppTemplateView.Section) : new List<OvfEnvelopeSection>();
-            // An empty section list is not assigned, so the existing Section value stays in place.
-            if (0 != updatedSections.Count)
-            {
-                vAppTemplateView.Section = updatedSections.ToArray();
-            }
-
-            vAppTemplateView.UpdateServerData();
-
-            // The template is queried again, so the result reflects what the server saved.
-            IEnumerator<CIVAppTemplateInterop> templates = GetCloudVAppTemplate(new [] { vAppTemplate.Id}).GetEnumerator();
-            templates.MoveNext();
-            modifiedVAppTemplate = templates.Current;
-            
-            if (forcingApi52)
-            {
-                CloudClient.ApiVersionRestrictionInternal.RevertCompatibility();
+                if (forcingApi52)
+                {
+                    CloudClient.ApiVersionRestrictionInternal.RevertCompatibility();
+                }
             }
 
             return modifiedVAppTemplate;
@@ -1746,8 +1751,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service {
                 if (offset != 0)
                 {
                     // A range header is added only when resuming. With offset 400 and size 1000
-                    // the header is "bytes 400-1000/1000".
-                    headers.Add(ContentRangeHeader, string.Format(ContentRangeHeaderValueFormat, offset, size, size));
+                    // the header is "bytes 400-999/1000".
+                    headers.Add(ContentRangeHeader, string.Format(ContentRangeHeaderValueFormat, offset, size - 1, size));
                 }
             }
 
