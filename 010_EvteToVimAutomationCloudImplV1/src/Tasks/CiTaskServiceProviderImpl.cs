@@ -74,7 +74,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
                IEnumerable<TaskInterop> serverTasks;
                try
                {
-                  serverTasks = GetTasksForClient(connectionUid, uidList);
+                  serverTasks = new List<TaskInterop>(GetTasksForClient(connectionUid, uidList));
                }
                catch (EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException vimException)
                {
