@@ -113,14 +113,17 @@ namespace EvteTo.VimAutomation.Cloud.Shared
          // The key joins the type, namespace and element name, for example "Ns.VApp:urn:x VApp",
          // so the same type under another root gets its own serializer.
          string key = String.Format(CultureInfo.InvariantCulture, "{0}:{1} {2}", type.FullName, root.Namespace, root.ElementName);
-         if (_xmlSerializerCache.ContainsKey(key))
+         lock (_xmlSerializerCache)
          {
-            result = _xmlSerializerCache[key];
-         }
-         else
-         {
-            result = new XmlSerializer(type, root);
-            _xmlSerializerCache[key] = result;
+            if (_xmlSerializerCache.ContainsKey(key))
+            {
+               result = _xmlSerializerCache[key];
+            }
+            else
+            {
+               result = new XmlSerializer(type, root);
+               _xmlSerializerCache[key] = result;
+            }
          }
          return result;
       }
