@@ -135,9 +135,9 @@ namespace EvteTo.VimAutomation.Cloud.Shared
          }
          if (_clientCertificates != null)
          {
-            // The loop variable is X509Certificate2, so adding a plain X509Certificate to the
-            // collection throws InvalidCastException here.
-            foreach (X509Certificate2 clientCertificate in _clientCertificates)
+            // The loop variable is X509Certificate, so plain X509Certificate and X509Certificate2
+            // entries are both copied.
+            foreach (X509Certificate clientCertificate in _clientCertificates)
             {
                httpWebRequest.ClientCertificates.Add(clientCertificate);
             }
