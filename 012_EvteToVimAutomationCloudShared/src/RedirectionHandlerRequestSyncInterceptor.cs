@@ -30,6 +30,8 @@ namespace EvteTo.VimAutomation.Cloud.Shared
          // same URI is returned as is, so this never loops.
          if (response.StatusCode == HttpStatusCode.Unauthorized && responseUri != execution.Uri)
          {
+            // Release the first response before the request is made again
+            response.Dispose();
             // Create a new request using the RestTemplate's request factory
             var httpRequest = (WebClientHttpRequest) _template.RequestFactory.CreateRequest(responseUri, execution.Method);
             // Add headers
