@@ -244,8 +244,9 @@ namespace EvteTo.VimAutomation.Cloud.Views
       /// <returns>The established session object.</returns>
       public Session Connect(String serverUrl, String organization, String username, String password)
       {
-         _serverUrl = serverUrl;
-         _restClient = CreateRestTemplate(serverUrl);
+         // Relative paths resolve below the last segment only when the URL ends with a slash.
+         _serverUrl = serverUrl.EndsWith("/") ? serverUrl : serverUrl + "/";
+         _restClient = CreateRestTemplate(_serverUrl);
 
          String loginUri = null;
          try
@@ -276,7 +277,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
          catch (Exception ce)
          {
             // Clears the template so that a failed login leaves no half-configured template in
-            // place. Note that _isConnected keeps its earlier value.
+            // place, and the client disconnected.
+            _isConnected = false;
             _restClient = null;
             throw ExceptionUtil.ConvertException(ce, this);
          }
@@ -300,6 +302,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
          }
          else
          {
+            _isConnected = false;
             _restClient = null;
             _sessionKey = null;
             _session = null;
@@ -326,9 +329,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
       /// <returns></returns>
       public Session Connect(String serverUrl, String sessionKey)
       {
-         _serverUrl = serverUrl;
+         // Relative paths resolve below the last segment only when the URL ends with a slash.
+         _serverUrl = serverUrl.EndsWith("/") ? serverUrl : serverUrl + "/";
          _sessionKey = sessionKey;
-         _restClient = CreateRestTemplate(serverUrl);
+         _restClient = CreateRestTemplate(_serverUrl);
          // The login URL is ignored because the existing key replaces sign-in. Negotiation must
          // still run to set the Accept version.
          EstablishVersionAndLoginUri();
@@ -342,11 +346,12 @@ namespace EvteTo.VimAutomation.Cloud.Views
             // Reading "session" relative to the server URL checks that the key is valid. An
             // expired key fails here.
             session = (Session)GetView(new Uri(new Uri(_serverUrl), CURRENT_SESSION_URL));
+            _isConnected = true;
          }
          catch (Exception ce)
          {
-            // Note that _isConnected is never set on this path, so a later Disconnect will not
-            // delete the session.
+            // A failed check leaves the client disconnected, so a later Disconnect sends nothing.
+            _isConnected = false;
             _restClient = null;
             _sessionKey = null;
             _session = null;
