@@ -84,10 +84,12 @@ namespace EvteTo.VimAutomation.Cloud.Views
             if (schemaObject.Item is string)
             {
                 _destinationIp = (string)schemaObject.Item;
+                _destinationVm = null;
             }
             else if (schemaObject.Item is EvteTo.VimAutomation.Cloud.Schema.VmSelectionType)
             {
                 _destinationVm = SchemaConvertable.ConvertFromSchemaObject<VmSelection>(schemaObject.Item, client);
+                _destinationIp = null;
             }
             if (schemaObject.SourcePortSpecified)
             {
