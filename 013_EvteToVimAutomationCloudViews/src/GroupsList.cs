@@ -24,14 +24,18 @@ namespace EvteTo.VimAutomation.Cloud.Views {
         {
             base.PopulateFromSchemaObject(schemaObjectData, client);
             GroupsListType schemaObject = (GroupsListType)schemaObjectData;
-            // A missing GroupReference array leaves the current field as it is, so a reload from a
-            // list without groups keeps any earlier references.
+            // A missing GroupReference array clears the current field, so a reload from a
+            // list without groups drops any earlier references.
             if (schemaObject.GroupReference != null)
             {
                 _groupReference = new Reference[schemaObject.GroupReference.Length];
                 for(int i1 = 0; i1 < schemaObject.GroupReference.Length; i1++) {
                     _groupReference[i1] = SchemaConvertable.ConvertFromSchemaObject<Reference>(schemaObject.GroupReference[i1], client);
                 }
+            }
+            else
+            {
+                _groupReference = null;
             }
             AfterUpdateFromServer();
         }
