@@ -46,7 +46,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
         #region Methods
 
         /// <summary>
-        /// If the incoming Item array is null, the current _item is kept rather than cleared.
+        /// If the incoming Item array is null, the current _item is cleared to null.
         /// </summary>
         internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
         {
@@ -64,6 +64,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                     // schema array.
                     _item[index] = SchemaConvertable.ConvertFromSchemaObject<OvfRASD>(bound_object.Item[index], client);
                 }
+            }
+            else
+            {
+                _item = null;
             }
             AfterUpdateFromServer();
         }
