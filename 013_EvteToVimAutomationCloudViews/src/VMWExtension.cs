@@ -446,7 +446,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
       {
          // The id is inserted into the path between the pool segment and vmList. The result is a
          // container of VM references, not full VM views.
-         string requestUri = Util.CommonUtils.BuildUrl(this.Href, "/resourcePool/" + resourcePoolId + "/vmList");
+         string requestUri = Util.CommonUtils.BuildUrl(this.Href, "/resourcePool/" + Util.CommonUtils.TrimUriUrnPrefix(resourcePoolId) + "/vmList");
          try
          {
             Container result = (Container)Client.GetView(requestUri);
@@ -466,7 +466,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
       {
          // Returns the set of resource pools backing the given org vDC, built from the vdc segment
          // of this extension's URL.
-         string requestUri = Util.CommonUtils.BuildUrl(this.Href, "/vdc/" + vdcId + "/resourcePools");
+         string requestUri = Util.CommonUtils.BuildUrl(this.Href, "/vdc/" + Util.CommonUtils.TrimUriUrnPrefix(vdcId) + "/resourcePools");
          try
          {
             OrganizationResourcePoolSet result = (OrganizationResourcePoolSet)Client.GetView(requestUri);
