@@ -188,43 +188,46 @@ namespace EvteTo.VimAutomation.Logging.SoapInterceptor
 
       private static void TryFilterAndReformatXml(ref string textContent)
       {
-         try
+         lock (TempDocument)
          {
-            // Input that is not XML throws here, and the catch keeps the raw text unchanged.
-            TempDocument.InnerXml = textContent;
-
-            foreach (var key in SensitiveSoapElements)
+            try
             {
-               // Matching is on the exact, case-sensitive element name.
-               var nodes = TempDocument.GetElementsByTagName(key);
-               if (0 < nodes.Count)
+               // Input that is not XML throws here, and the catch keeps the raw text unchanged.
+               TempDocument.InnerXml = textContent;
+
+               foreach (var key in SensitiveSoapElements)
                {
-                  foreach (XmlNode node in nodes)
+                  // Matching is on the exact, case-sensitive element name.
+                  var nodes = TempDocument.GetElementsByTagName(key);
+                  if (0 < nodes.Count)
                   {
-                     // The element's whole content, including any children, becomes the mask text.
-                     node.InnerText = "*CENSORED*";
+                     foreach (XmlNode node in nodes)
+                     {
+                        // The element's whole content, including any children, becomes the mask text.
+                        node.InnerText = "*CENSORED*";
+                     }
                   }
                }
-            }
-            {
-               var settings = new XmlWriterSettings {
-                  Indent = true, IndentChars = "\t" };
-               // The unindented length is only a starting capacity. Indentation makes the result
-               // longer.
-               var builder = new StringBuilder(
-                  TempDocument.InnerXml.Length);
-
-               using (var writer = XmlWriter.Create(builder, settings))
                {
-                  TempDocument.WriteTo(writer);
+                  var settings = new XmlWriterSettings {
+                     Indent = true, IndentChars = "\t" };
+                  // The unindented length is only a starting capacity. Indentation makes the result
+                  // longer.
+                  var builder = new StringBuilder(
+                     TempDocument.InnerXml.Length);
+
+                  using (var writer = XmlWriter.Create(builder, settings))
+                  {
+                     TempDocument.WriteTo(writer);
+                  }
+                  // The text is replaced only after the whole document has been written, so a failure
+                  // leaves the original text.
+                  textContent = builder.ToString();
                }
-               // The text is replaced only after the whole document has been written, so a failure
-               // leaves the original text.
-               textContent = builder.ToString();
             }
-         }
-         catch (Exception)
-         {
+            catch (Exception)
+            {
+            }
          }
       }
 
