@@ -145,8 +145,7 @@ namespace EvteTo.VimAutomation.PCloud.Commands.Cmdlets
                 _usersOfServersToBeDisconnected.Add(serverToDisconnect.User);
 
                 // A server that is already disconnected is reported and then dropped from the
-                // defaults and the registry, but execution still goes on to the confirmation
-                // below.
+                // defaults and the registry, and nothing more is done for it.
                 if (!client.ConnectivityService.IsConnected)
                 {
                     CoreServiceFactory.CoreService.ErrorService.ProcessError(ExceptionHelper.CreateClientSideException(
@@ -155,6 +154,7 @@ namespace EvteTo.VimAutomation.PCloud.Commands.Cmdlets
 
                     SessionStateManager.RemoveServerFromDefaultCloudSeversPSVariable<PIServerInterop>(serverToDisconnect, SessionState, Host);
                     CoreServiceFactory.CoreService.ConnectionService.UnregisterConnection(client.ConnectionId);
+                    return null;
                 }
 
                 var whatIfServerString = string.Format(Resources.Strings.DisconnectPIServer_DoWork_WhatifServerFormat,
