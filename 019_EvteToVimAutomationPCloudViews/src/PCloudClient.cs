@@ -78,8 +78,8 @@ namespace EvteTo.VimAutomation.PCloud.Views
         public void ReConnect()
         {
             // ReConnect reuses the stored credentials, which are set only after a successful
-            // Connect.
-            if (!IsConnected)
+            // Connect and stay after a failed one.
+            if (Password == null)
             {
                 throw new PCloudException(Strings.Views_PCloudClient_ReConnect_NotConnected);
             }
@@ -141,6 +141,7 @@ namespace EvteTo.VimAutomation.PCloud.Views
                 // Clearing RestClient means a failed login leaves no usable client behind, even if
                 // an earlier session existed.
                 RestClient = null; //Remove the useless rest client.
+                IsConnected = false;
                 // A 404 from this host gets extra hint text appended; this is found by searching
                 // the exception message text.
                 if (serverUrl.Contains("vca.evteto.com") && e.Message.Contains("404")) {
@@ -176,6 +177,7 @@ namespace EvteTo.VimAutomation.PCloud.Views
             {
                 RestClient = null;
                 SessionKey = null;
+                IsConnected = false;
 
                 throw new PCloudException(string.Format(Strings.Views_PCloudClient_Connect_ConnectionFailed, (HttpStatusCode)response.StatusCode, response.StatusDescription));
             }
