@@ -412,6 +412,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
             // Connect
             Reconnect(authenticationType);
+            _supportedApiVersions = null;
+            _apiVersionSupported = EvteTo.VimAutomation.ViCore.Interop.V1.ApiVersion.None;
 
             // Apply client configuration.
             _vimClient.VimService.Timeout = config.Timeout;
@@ -814,7 +816,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// This reads the server's vimServiceVersions.xml and collects both current and prior
       /// versions. Any failure leaves an empty, non-null list. The download is therefore tried once
-      /// per instance, and the version checks then use the About.ApiVersion fallback.
+      /// per connection, and the version checks then use the About.ApiVersion fallback.
       /// </summary>
       private void InitializeSupportedApiVersions()
       {
