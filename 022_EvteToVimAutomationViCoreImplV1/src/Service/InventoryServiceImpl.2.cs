@@ -163,7 +163,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
         /// <summary>
         /// Maps a host, cluster or datacenter to the one system container that can hold the object.
         /// A cluster maps to its direct child pool "Resources", and a host maps to its system
-        /// resource pool. A datacenter maps to its "vm", "host" or "datastore" child folder,
+        /// resource pool. A datacenter maps to its "vm", "network" or "datastore" child folder,
         /// depending on the object. Exactly one match is required. Zero or several matches, or a
         /// datacenter with an object type not listed, end in an ObjectNotFound error naming the
         /// parent's type.
@@ -190,7 +190,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                     }
                     else if (((Folder) (FolderInterop) mo).Type == FolderType.Network)
                     {
-                        subfolders = GetChildFolderByName("host", parent);
+                        subfolders = GetChildFolderByName("network", parent);
                     }
                     else
                     {
