@@ -134,7 +134,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                {
                   foreach (string uuid in persistentIdList)
                   {
-                     if (vm.Config.InstanceUuid.ToLower() == uuid.ToLower())
+                     if (vm.Config != null && vm.Config.InstanceUuid != null && vm.Config.InstanceUuid.ToLower() == uuid.ToLower())
                      {
                         tmpIdsList.Add(InteropHelper.ConvertToStringId(vm.MoRef));
                      }
