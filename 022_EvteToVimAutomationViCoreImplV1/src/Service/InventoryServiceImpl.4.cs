@@ -111,7 +111,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                     // Datastore cluster, this template uses at least one of its datastores
 
-                    if (storagePodViews.Any(sp => vmView.Datastore.Contains(sp.MoRef)))
+                    if (storagePodViews.Any(sp => sp.ChildEntity != null && vmView.Datastore.Any(ds => sp.ChildEntity.Contains(ds))))
                         moveNext = true;
                 }
                 catch (ManagedObjectNotFound)
@@ -122,7 +122,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                 // ReSharper disable once RedundantJumpStatement
                 if (moveNext)
+                {
+                    yield return vm;
                     continue;
+                }
 
                 // A template is yielded only if one of its plain datastore ids, not a cluster id,
                 // matches an Id in the datastore list.
@@ -278,7 +281,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 pageSize = Math.Min(pageSize, 1000);
                 eventCollector.SetCollectorPageSize(pageSize);
                 eventCollector.UpdateViewData(new[] { "latestPage" });
-                var events = eventCollector.LatestPage;
+                var events = eventCollector.LatestPage ?? new VMw.Event[0];
 
                 // The latest page is consumed first; after the reset, ReadPreviousEvents keeps
                 // returning further pages until one comes back empty or null.
@@ -327,6 +330,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                         ErrorCategory.InvalidArgument, se.Message, se, typeof(VimException),
                         ResourceHelper.ResourceService, _client.ConnectionId);
                 }
+                throw ve;
             }
             catch (VMw.VimException ve)
             {
