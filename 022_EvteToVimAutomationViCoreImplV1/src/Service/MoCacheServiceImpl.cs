@@ -51,7 +51,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // Stays null when the reference is not cached.
             VIObjectInterop item = null;
 
-            _moCache.TryGetValue(moRef, out item);
+            lock (_moCache)
+            {
+                _moCache.TryGetValue(moRef, out item);
+            }
 
             return item;
         }
