@@ -82,8 +82,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                     return;
                 }
 
-                // The cache is set before the server call, so if the fetch below throws, this
-                // empty dictionary stays and later calls return no match without fetching again.
+                // The cache is set before the server call; if the fetch below throws, it is
+                // cleared again so a later call fetches again.
                 _taskDescriptionList = new Dictionary<string, ElementDescription>();
 
                 // Connect with viClient
@@ -105,6 +105,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 {
                     // Server failures are rethrown as the client's own error type under this
                     // message key.
+                    _taskDescriptionList = null;
                     throw _client.ErrorService.ConvertRawServerException("Client20_StaticDataServiceImpl_PopulateTaskDescriptionDictionary_VIError",
                                                                          e);
                 }
@@ -154,6 +155,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 }
                 catch (Exception e)
                 {
+                    _optionDefinitionList = null;
                     throw _client.ErrorService.ConvertRawServerException("Client20_StaticDataServiceImpl_PopulateOptionDefinitionDictionary_VIError",
                                                                          e);
                 }
