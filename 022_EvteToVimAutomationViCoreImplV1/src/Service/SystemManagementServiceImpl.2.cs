@@ -116,7 +116,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                     
                     try
                     {
-                        TryValidateUpdateLocation25(repositoryUrl, isLocalLocation: true);
+                        TryValidateUpdateLocation25(repositoryUrl, isLocalLocation: false);
 
                         if (ParseRemotePatchLocation(repositoryUrl, out validRepositoryLocation, out updateId))
                         {
@@ -282,8 +282,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
         private void TryValidateUpdateLocation25(string location, bool isLocalLocation)
         {
             // For the 2.5 rules, a local archive must pass content validation. A remote archive
-            // must parse as repository plus update id. A ".vib" is refused as a different error,
-            // and any other path is invalid.
+            // or staged location must parse as repository plus update id. A ".vib" is refused as
+            // a different error, and any other local path is invalid.
             bool isInvalidLocation = false;
 
             if (IsPatchLocationPointingToArchive(location))
@@ -321,7 +321,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 }
                 else
                 {
-                    isInvalidLocation = true;
+                    string validRepositoryLocation, updateId;
+                    isInvalidLocation = isLocalLocation || !ParseRemotePatchLocation(location, out validRepositoryLocation, out updateId);
                 }
             }
 
