@@ -675,9 +675,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public NamedIPEndPoint SetVmHostSysLogServer(VMHostInterop host, NamedIPEndPoint sysLogServer)
       {
          NamedIPEndPoint result = null;
-         // The single server is wrapped in an array. If it is null, the Ex method sees a non-null
-         // array holding null, not a null array.
-         NamedIPEndPoint[] sysLogServers = SetVmHostSysLogServerEx(host, new NamedIPEndPoint[] { sysLogServer });
+         // The single server is wrapped in an array. If it is null, the Ex method gets a null
+         // array, which clears the setting.
+         NamedIPEndPoint[] sysLogServers = SetVmHostSysLogServerEx(host, sysLogServer == null ? null : new NamedIPEndPoint[] { sysLogServer });
 
          if (sysLogServers != null)
          {
