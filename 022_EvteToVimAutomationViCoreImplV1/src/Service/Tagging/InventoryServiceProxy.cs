@@ -175,14 +175,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging
 
          var ticket = internalVimService.AcquireSessionTicket(sessionManagerMoRef, InventoryServiceInfo.serviceKey);
          var loginWebRequest = InventoryServiceEndpointHelper.CreateLoginByTicketWebRequest(InventoryServiceInfo.serviceUri.ToString(), ticket);
-         var loginWebResponse = (HttpWebResponse) loginWebRequest.GetResponse();
-
-         var setCookie = loginWebResponse.Headers["Set-Cookie"];
-         if (!string.IsNullOrEmpty(setCookie))
+         using (var loginWebResponse = (HttpWebResponse) loginWebRequest.GetResponse())
          {
-            var cookieContainer = new CookieContainer();
-            cookieContainer.SetCookies(loginWebResponse.ResponseUri, setCookie);
-            _inventoryServiceClient.CookieContainer = cookieContainer;
+            var setCookie = loginWebResponse.Headers["Set-Cookie"];
+            if (!string.IsNullOrEmpty(setCookie))
+            {
+               var cookieContainer = new CookieContainer();
+               cookieContainer.SetCookies(loginWebResponse.ResponseUri, setCookie);
+               _inventoryServiceClient.CookieContainer = cookieContainer;
+            }
          }
       }
 
@@ -223,7 +224,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service.Tagging
          {
             // Logout the user session
             var logoutWebRequest = InventoryServiceEndpointHelper.CreateLogoutWebRequest(InventoryServiceInfo.serviceUri.ToString(), _inventoryServiceClient.CookieContainer);
-            var logoutWebResponse = (HttpWebResponse) logoutWebRequest.GetResponse();
+            using (var logoutWebResponse = (HttpWebResponse) logoutWebRequest.GetResponse()) { }
          }
          catch (WebException ex)
          {
