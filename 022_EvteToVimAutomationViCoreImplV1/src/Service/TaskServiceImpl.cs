@@ -101,10 +101,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             throw new ArgumentNullException("taskDescriptionId");
 
          TaskInterop task = null;
+         // An id the server has no label for matches no task.
+         string description = _client.StaticDataService.GetTaskDescription(taskDescriptionId);
          foreach (var t in GetTask(taskState))
          {
-            // The first task whose Description equals the id wins; null when none does.
-            if (t.Description == taskDescriptionId)
+            // The first task whose Description is the label of the id wins; null when none does.
+            if (!string.IsNullOrEmpty(description) && t.Description == description)
             {
                task = t;
                break;
