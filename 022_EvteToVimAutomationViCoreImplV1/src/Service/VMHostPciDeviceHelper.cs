@@ -141,7 +141,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                         try
                         {
                             var hostSingleView = (HostSystem)_client.ConnectivityService.ViNetClient
-                                .GetView(hostMoref, new string[] { "summary.hardware", "hardware.biosInfo.biosVersion" });
+                                .GetView(hostMoref, new string[] { "name", "hardware.pciDevice", "runtime.connectionState", "runtime.inMaintenanceMode" });
                             hostViews.Add(hostSingleView);
                         }
                         catch (Exception exPerHostView)
