@@ -666,15 +666,18 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// </summary>
       public void RegisterClientService(VIAutomation client, Type serviceInteropType, object serviceInstance)
       {
-         foreach (ClientServiceAssociation assoc in _clientServiceAssociationList)
+         lock (_clientServiceAssociationList)
          {
-            if (assoc.Client == client && assoc.ServiceInteropType == serviceInteropType) throw new ArgumentException();
+            foreach (ClientServiceAssociation assoc in _clientServiceAssociationList)
+            {
+               if (assoc.Client == client && assoc.ServiceInteropType == serviceInteropType) throw new ArgumentException();
+            }
+            ClientServiceAssociation newAssoc = new ClientServiceAssociation();
+            newAssoc.Client = client;
+            newAssoc.ServiceInteropType = serviceInteropType;
+            newAssoc.ServiceInstance = serviceInstance;
+            _clientServiceAssociationList.Add(newAssoc);
          }
-         ClientServiceAssociation newAssoc = new ClientServiceAssociation();
-         newAssoc.Client = client;
-         newAssoc.ServiceInteropType = serviceInteropType;
-         newAssoc.ServiceInstance = serviceInstance;
-         _clientServiceAssociationList.Add(newAssoc);
       }
 
       /// <summary>
@@ -685,16 +688,19 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public void UnregisterClientService(VIAutomation client, Type serviceInteropType, object serviceInstance)
       {
          bool unregistered = false;
-         for (int i = 0; i < _clientServiceAssociationList.Count; i++)
+         lock (_clientServiceAssociationList)
          {
-            if (_clientServiceAssociationList[i].Client == client && _clientServiceAssociationList[i].ServiceInteropType == serviceInteropType)
+            for (int i = 0; i < _clientServiceAssociationList.Count; i++)
             {
-               if (_clientServiceAssociationList[i].ServiceInstance != serviceInstance) throw new ArgumentException();
+               if (_clientServiceAssociationList[i].Client == client && _clientServiceAssociationList[i].ServiceInteropType == serviceInteropType)
+               {
+                  if (_clientServiceAssociationList[i].ServiceInstance != serviceInstance) throw new ArgumentException();
 
-               // Removing while indexing is fine here because the loop exits right away.
-               _clientServiceAssociationList.RemoveAt(i);
-               unregistered = true;
-               break;
+                  // Removing while indexing is fine here because the loop exits right away.
+                  _clientServiceAssociationList.RemoveAt(i);
+                  unregistered = true;
+                  break;
+               }
             }
          }
 
