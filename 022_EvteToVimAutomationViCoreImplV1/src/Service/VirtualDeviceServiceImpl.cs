@@ -627,8 +627,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             throw _client.ErrorService.ConvertRawServerException("Client20_VirtualDeviceServiceImpl_MoveVirtualHardDiskFile_ViError", e);
          }
 
-         // The destination path is resolved relative to the source datacenter.
-         var destinationDatastore = GetDatastoreFromDatastorePath(destination, sourceDatacenter);
+         // The destination path is resolved relative to the destination datacenter.
+         var destinationDatastore = GetDatastoreFromDatastorePath(destination, sourceDatacenterId);
 
          var result = CreateHardDiskFromFile(destinationDatastore.Id, destination);
          return result;
