@@ -338,11 +338,11 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          HostSystem host;
          try
          {
-            // The wildcard loads each network's Vm list, read directly below without fetching the
-            // virtual machines themselves.
+            // The wildcard loads each network's Vm list; the linked virtual machines' runtime host
+            // is fetched so only those on this host are kept.
             host = _client.MoService.GetViNetView<HostSystem>(
                portgroup.VMHostId,
-               new[] { "network.*" });
+               new[] { "network.*", "network.vm.runtime.host" });
          }
          catch (Exception ex)
          {
@@ -362,11 +362,19 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                if (network.Name == portgroup.Name)
                {
-                  var vms = network.Vm;
+                  var vms = network.LinkedView.Vm;
                   if (vms != null)
                   {
-                     var vmIdsArr = Array.ConvertAll(vms, MoHelper.ConvertToStringId);
-                     vmIds.AddRange(vmIdsArr);
+                     foreach (var vm in vms)
+                     {
+                        if (vm.Runtime == null || vm.Runtime.Host == null
+                            || vm.Runtime.Host.ConvertToStringId() != portgroup.VMHostId)
+                        {
+                           continue;
+                        }
+
+                        vmIds.Add(vm.MoRef.ConvertToStringId());
+                     }
                   }
                }
             }
