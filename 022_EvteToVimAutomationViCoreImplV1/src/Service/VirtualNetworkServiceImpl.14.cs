@@ -21,8 +21,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    public partial class VirtualNetworkServiceImpl : VirtualNetworkService
    {
       /// <summary>
-      /// Lazy iterator that yields at most one switch: the first standard switch with a port group
-      /// key ending in any adapter's network name. Once that switch is yielded, the search stops.
+      /// Lazy iterator that yields each standard switch with a port group key ending in any
+      /// adapter's network name. Once a switch is yielded, the search moves to the next switch.
       /// </summary>
       private IEnumerable<EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.VirtualSwitchInterop> InitVirtualSwitchList(string hostId, IEnumerable<EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice.NetworkAdapterInterop> networkAdapterStream)
       {
@@ -47,8 +47,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                      if (!string.IsNullOrEmpty(nai.NetworkName) && pgKey.EndsWith(nai.NetworkName))
                      {
                         yield return InitVirtualSwitch(virtualSwitch, networkSystemId, hostId);
-                        // The flag carries this break out of the port group and switch loops as
-                        // well.
+                        // The flag carries this break out of the port group loop as well, so the
+                        // search moves on to the next switch.
                         breakOuterLoop = true;
                         break;
                      }
@@ -57,7 +57,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                      break;
                }
                if (breakOuterLoop)
-                  break;
+                  continue;
             }
          }
       }
