@@ -175,9 +175,11 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                }
             }
 
-            // The mtu is always written as given, including null; it is not merged with the
-            // switch's current value.
-            spec.Mtu = mtu;
+            // A null mtu keeps the switch's current value; a given mtu replaces it.
+            if (mtu.HasValue)
+            {
+               spec.Mtu = mtu;
+            }
 
             HostNetworkSystem hostNetSys = new HostNetworkSystem(_client.ConnectivityService.ViNetClient, switchRef);
             try
