@@ -155,7 +155,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             
             // collect removed ipv6 config: no need to check, the server will tell us if something is wrong
             // don't mark as "removed" any IP addresses which are being added because that doesn't work
-            if (oldSpec != null && oldSpec.Ip.IpV6Config != null && (oldSpec.Ip.IpV6Config.IpV6Address != null))
+            if (oldSpec != null && oldSpec.Ip != null && oldSpec.Ip.IpV6Config != null && (oldSpec.Ip.IpV6Config.IpV6Address != null))
             {
                foreach (Vim.HostIpConfigIpV6Address currentOldAddress in oldSpec.Ip.IpV6Config.IpV6Address)
                {
@@ -266,7 +266,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             }
          }
 
-         if (virtualNic == null)
+         if (virtualNic == null && hostNetworkSystem.NetworkInfo.ConsoleVnic != null)
          {
             // Not VMKernel nic, try finding Console nic
             foreach (var nic in hostNetworkSystem.NetworkInfo.ConsoleVnic)
