@@ -55,13 +55,21 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                uidList = _client.InventoryService.TaggingService
                   .GetObjectIdListByTag<VirtualPortGroupInterop>(tagList);
             }
+            if (distributed)
+            {
+               // Distributed groups come back as ids; the filter below compares uids.
+               var distributedUidList = _client.InventoryService.TaggingService
+                  .GetObjectIdListByTag<DistributedPortGroupInterop>(tagList)?
+                  .Select(id => _client.MoService.MoRefToUid(InteropHelper.ConvertToMoRef(id), "DistributedPortgroup")).ToArray();
+               uidList = uidList == null ? distributedUidList : uidList.Concat(distributedUidList).ToArray();
+            }
          }
 
          var vpgs = GetVirtualPortGroup(nameList, idList, containerList, standard, distributed);
-         // Tags narrow the result only when standard groups are requested, because the uid list is
-         // built only in that case. With only distributed groups requested the tags are ignored.
+         // Tags narrow the result for each requested kind, because the uid list holds the tagged
+         // uids of standard and distributed groups as requested.
          // When both kinds are requested, the uid filter runs over the combined stream, so
-         // distributed groups must also match a tagged uid to be kept.
+         // every group must match a tagged uid of its own kind to be kept.
          return uidList == null ? vpgs : vpgs.FilterStream("Uid", uidList, false);
       }
 
