@@ -29,17 +29,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service.Vm
 
         /// <summary>
         /// Builds the file URL without launching anything. Host, VM id, name and ticket are
-        /// path-encoded, and tunnelling is passed as 1 or 0.
+        /// percent-encoded as query values, and tunnelling is passed as 1 or 0.
         /// </summary>
         public string OpenRemoteConsoleUrlOnly(RemoteConsoleVMInterop remoteConsoleVm, bool fullScreen)
         {
             var consoleWindowFilePath = GetVMConsoleWindowFilePath();
             var remoteConsoleParams = remoteConsoleVm.GetConnectionParameters();
             var queryParams = string.Format("host={0}&vmid={1}&vmName={2}&ticket={3}&tunnelConnection={4}",
-                                            HttpUtility.UrlPathEncode(remoteConsoleParams.Host),
-                                            HttpUtility.UrlPathEncode(remoteConsoleParams.VMId),
-                                            HttpUtility.UrlPathEncode(remoteConsoleVm.Name),
-                                            HttpUtility.UrlPathEncode(remoteConsoleParams.Ticket),
+                                            Uri.EscapeDataString(remoteConsoleParams.Host ?? string.Empty),
+                                            Uri.EscapeDataString(remoteConsoleParams.VMId ?? string.Empty),
+                                            Uri.EscapeDataString(remoteConsoleVm.Name ?? string.Empty),
+                                            Uri.EscapeDataString(remoteConsoleParams.Ticket ?? string.Empty),
                                             remoteConsoleParams.ConnectionNeedsTunneling ? "1" : "0");
             if (fullScreen)
             {
