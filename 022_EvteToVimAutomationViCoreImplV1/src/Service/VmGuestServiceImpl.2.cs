@@ -144,8 +144,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                }
 
                // A non-null fault that is neither a challenge nor OperationNotSupportedByGuest is
-               // not rethrown; the loop simply runs again with the same input buffer and session
-               // ID.
+               // reported as a server error, the same way as a missing fault.
                if (fault != null)
                {
                   // Server requested a challenge
@@ -171,6 +170,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                            typeof(VimException.VimException),
                            ResourceHelper.ResourceService,
                            _client.ConnectionId);
+                  }
+                  else
+                  {
+                     throw _client.ErrorService.ConvertRawServerException(
+                           "Client20_VmGuestServiceImpl_GetGuestAuthentication_ViError",
+                           ex);
                   }
                }
                else
