@@ -143,9 +143,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          VMGuestRouteInterop _route = null;
          var _routes = GetVmGuestRoute(vm, vixLoginInfo);
 
-         // When the guest reports no routes at all, nothing is created and null is returned,
-         // because the script call sits inside this block.
-         if ((_routes != null) && _routes.Length > 0)
+         // The script call sits inside this block, so it runs whenever a route listing was
+         // obtained, even an empty one.
+         if (_routes != null)
          {
             foreach (var route in _routes)
             {
