@@ -3,6 +3,7 @@ using System.Linq;
 using EvteTo.VimAutomation.ViCore.Impl.V1.OSCustomization;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.OSCustomization;
+using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Interop.V1.VM.Guest;
 using EvteTo.VimAutomation.ViCore.Types.V1.OSCustomization;
 
@@ -40,7 +41,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       private static OSCustomizationNicMappingImpl CreateNicMapping(string specId, string specName, OSCustomizationSpecType specType,
          int position, EvteTo.Vim.CustomizationAdapterMapping mapping, VIAutomation client)
       {
-         return new OSCustomizationNicMappingImpl(specId, specName, specType, position, mapping, client);
+         return (OSCustomizationNicMappingImpl) ObjectVersionService.SetCurrentVersion(
+            new OSCustomizationNicMappingImpl(specId, specName, specType, position, mapping, client));
       }
 
       /// <summary>

@@ -159,6 +159,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                     );
             }
 
+            ObjectVersionService.TryValidateIsUpToDate((CustomizationIPSettings) mapping, "Position");
+
             // If we replace we leave the same position, just set the mapping
             if (mappings.Length > mapping.Position - 1)
             {
@@ -259,6 +261,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                             ((CustomizationIPSettings) mapping).SpecName];
 
                 clientSpec.NicMapping = mappingArray;
+            }
+
+            // The entries from the removed position on have moved, so objects for those positions
+            // are out of date.
+            for (var i = mapping.Position; i <= mappingArray.Length + 1; i++)
+            {
+                ObjectVersionService.IncrementVersion(mapping.SpecId + "/" + i);
             }
         }
 
