@@ -173,9 +173,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          VMQuestion[] questions = null;
          try
          {
-            // Re-reading the question confirms it is still pending; its text and id are used as
-            // wildcard patterns, so an id containing "*" or "?" can match more than one question.
-            questions = GetVMQuestion(vm, question.Text, question.QuestionId);
+            // Re-reading the question confirms it is still pending; its text and id are escaped so
+            // they are matched literally rather than as wildcard patterns. A null text matches any.
+            questions = GetVMQuestion(vm, question.Text == null ? null : WildcardPattern.Escape(question.Text), WildcardPattern.Escape(question.QuestionId));
             if (questions.Length < 1)
             {
                throw new ManagedObjectNotFound("Client20_VmServiceImpl_SetVMQuestion_Question_Not_Found",
