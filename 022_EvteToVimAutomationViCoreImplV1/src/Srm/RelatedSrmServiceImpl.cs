@@ -9,6 +9,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
    using System.Collections;
    using System.Linq;
    using System.Net;
+   using System.Net.Sockets;
    using System.Security;
 
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -206,10 +207,19 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
       {
          // Host names may contain "aliases" (e.g. one host has different names in two or more VC-s).
          // Thereore check that they resolve to the same IP addresses.
-         var ips1 = Dns.GetHostAddresses(hostName1);
-         // Either lookup throws if the name cannot be resolved. One shared address is enough to
-         // treat the hosts as equal.
-         var ips2 = Dns.GetHostAddresses(hostName2);
+         IPAddress[] ips1;
+         IPAddress[] ips2;
+         try
+         {
+            ips1 = Dns.GetHostAddresses(hostName1);
+            // A name that cannot be resolved matches nothing. One shared address is enough to
+            // treat the hosts as equal.
+            ips2 = Dns.GetHostAddresses(hostName2);
+         }
+         catch (SocketException)
+         {
+            return false;
+         }
 			return ips1.Intersect(ips2).Any();
       }
 
