@@ -59,7 +59,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Srm
             {
                 Client.SrmClient.GetSrmServiceInstance().LogoutLocale();
             }
-            catch(EvteTo.Vim.VimException e)
+            catch(System.Exception e)
             { 
                 VimException vimException =
                     new VimException("Srm_SrmConnectivityServiceImpl_Disconnect_LogoutFailed",
