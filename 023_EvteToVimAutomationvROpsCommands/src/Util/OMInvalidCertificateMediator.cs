@@ -70,10 +70,11 @@ namespace EvteTo.VimAutomation.vROps.Commands.Util
                 switch (requestType)
                 {
                     case UiEventRequestType.Warn:
+                        UiEventRequest.PromptInvalidCertificateAction = false;
                         return UiEventRequest;
                     case UiEventRequestType.Prompt:
-                        // One shared request object is reused, so a prompt flag set here stays set
-                        // for later warnings.
+                        // One shared request object is reused, so the prompt flag set here is
+                        // cleared again for later warnings.
                         UiEventRequest.PromptInvalidCertificateAction = true;
                         return UiEventRequest;
                     case UiEventRequestType.WarnDone:
