@@ -32,12 +32,11 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1
       public OMAlertTypeImpl(
           Lazy<OMAlertType> lazyObject,
           string connectionId)
-          : base(lazyObject.ToString, "OMAlertSubtype", lazyObject.Value.Id,
+          : base(lazyObject.ToString, "OMAlertType", lazyObject.Value.Id,
           connectionId)
       {
-         // The base call passes "OMAlertSubtype" as the type name, so this object carries the same
-         // type label as subtype wrappers, and anything that branches on that label treats the two
-         // the same.
+         // The base call passes "OMAlertType" as the type name, so this object carries the alert
+         // type label rather than the one used by subtype wrappers.
          _name = () => lazyObject.Value.Name;
          _description = () => lazyObject.Value.Description;
          _extensionData = () => lazyObject.Value.ExtensionData;
