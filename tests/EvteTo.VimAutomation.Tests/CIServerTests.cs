@@ -80,6 +80,23 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       /// <summary>
+      /// A modify the stand-in refuses (it takes no PUT) leaves no forced API version behind.
+      /// </summary>
+      [Fact]
+      public void FailedModifyRevertsTheForcedApiVersion()
+      {
+         using (var server = new CIServerStandIn())
+         {
+            PowerShell shell;
+            var result = ModuleHost.Run(Connect(server) + "$c = [EvteTo.VimAutomation.Cloud.Interop.V1.CIServiceFactory]::CICoreService.ClientManager.GetClientByConnectionId($server.Id); " +
+               "$restriction = [EvteTo.VimAutomation.Cloud.Views.CloudClient]::ApiVersionRestrictionInternal; " +
+               "try { $c.VAppService.ModifyVApp(@($c.VAppService.GetCloudVApp(@('web-1'), $null, $null, $null, $null, $null))[0], 'web-2', $null, $null) } catch { 'refused' }; $restriction.IsCompatibilitySpecified; " +
+               "try { $c.VAppTemplateService.ModifyVAppTemplate(@($c.VAppTemplateService.GetCloudVAppTemplate(@('Linux-Base'), $null, $null))[0], 'Linux-2', $null) } catch { 'refused' }; $restriction.IsCompatibilitySpecified", out shell);
+            Assert.Equal(new[] { "refused", "False", "refused", "False" }, result.Select(r => r.ToString()));
+         }
+      }
+
+      /// <summary>
       /// The session of a compute instance names the CI server's address; that of a data center
       /// only its host, reached over https on -Port (-Force accepts the self-signed certificate).
       /// </summary>
