@@ -35,6 +35,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                this._networkConnection[i] = SchemaConvertable.ConvertFromSchemaObject<NetworkConnection>(schemaObject.NetworkConnection[i], client);
             }
          }
+         else
+         {
+            this._networkConnection = null;
+         }
          this.Href = schemaObject.href;
          this.Type = schemaObject.type;
          AfterUpdateFromServer();

@@ -30,6 +30,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                this._org[i] = SchemaConvertable.ConvertFromSchemaObject<Reference>(schemaObject.Org[i], client);
             }
          }
+         else
+         {
+            this._org = null;
+         }
          AfterUpdateFromServer();
       }
 

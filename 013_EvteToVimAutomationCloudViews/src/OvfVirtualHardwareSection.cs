@@ -31,6 +31,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                this._item[i] = SchemaConvertable.ConvertFromSchemaObject<OvfRASD>(schemaObject.Item[i], client);
             }
          }
+         else
+         {
+            this._item = null;
+         }
          this._system = SchemaConvertable.ConvertFromSchemaObject<OvfVSSD>(schemaObject.System, client);
          AfterUpdateFromServer();
       }

@@ -31,8 +31,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
 
             VMWProviderVdcResourcePoolSetType objectData = (VMWProviderVdcResourcePoolSetType)schemaObjectData;
 
-            // When the response has no pools the old array is kept rather than cleared, so a
-            // reload that returns none leaves the previous pools in place.
+            // When the response has no pools the old array is cleared, so a reload that returns
+            // none leaves no pools.
             if (objectData.VMWProviderVdcResourcePool != null)
             {
                 // A new array is allocated on each reload, so callers holding the old array do not
@@ -42,6 +42,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                 {
                     this._vMWProviderVdcResourcePool[i] = SchemaConvertable.ConvertFromSchemaObject<VMWProviderVdcResourcePool>(objectData.VMWProviderVdcResourcePool[i], client);
                 }
+            }
+            else
+            {
+                this._vMWProviderVdcResourcePool = null;
             }
 
             // Called last so that any hook sees the fully populated object.

@@ -22,8 +22,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
         }
 
         /// <summary>
-        /// Base fields are set first. A response with no profiles leaves any earlier array
-        /// unchanged rather than clearing it.
+        /// Base fields are set first. A response with no profiles clears any earlier array
+        /// rather than leaving it unchanged.
         /// </summary>
         internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
         {
@@ -40,6 +40,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                 {
                     this._vMWStorageProfile[i] = SchemaConvertable.ConvertFromSchemaObject<VMWStorageProfile>(objectData.VMWStorageProfile[i], client);
                 }
+            }
+            else
+            {
+                this._vMWStorageProfile = null;
             }
 
             AfterUpdateFromServer();

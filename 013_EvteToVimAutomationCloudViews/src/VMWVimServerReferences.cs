@@ -22,8 +22,8 @@ namespace EvteTo.VimAutomation.Cloud.Views
         }
 
         /// <summary>
-        /// Base fields first. A missing reference list in the response keeps the earlier array
-        /// instead of setting it to null.
+        /// Base fields first. A missing reference list in the response sets the array to null
+        /// instead of keeping the earlier one.
         /// </summary>
         internal override void PopulateFromSchemaObject(object schemaObjectData, CloudClient client)
         {
@@ -40,6 +40,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                     // other reference types are not kept.
                     this._vimServerReference[i] = SchemaConvertable.ConvertFromSchemaObject<Reference>(objectData.VimServerReference[i], client);
                 }
+            }
+            else
+            {
+                this._vimServerReference = null;
             }
 
             AfterUpdateFromServer();

@@ -25,7 +25,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
         {
             base.PopulateFromSchemaObject(schemaObjectData, client);
             VdcReferencesType schemaObject = (VdcReferencesType)schemaObjectData;
-            // When the server sends no list, the field is left as it was, so a reload keeps the
+            // When the server sends no list, the field is cleared, so a reload drops the
             // previous references.
             if (schemaObject.VdcReference != null)
             {
@@ -37,6 +37,10 @@ namespace EvteTo.VimAutomation.Cloud.Views
                         schemaObject.VdcReference[i], client);
 
                 }
+            }
+            else
+            {
+                _vdcReference = null;
             }
             AfterUpdateFromServer();
         }
