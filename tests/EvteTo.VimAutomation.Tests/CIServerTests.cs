@@ -117,5 +117,24 @@ namespace EvteTo.VimAutomation.Tests
                result.Select(r => r.ToString()));
          }
       }
+
+      /// <summary>
+      /// A login by session key, with the API root written without its trailing slash, marks the
+      /// view client connected, and its Disconnect ends the session on the server.
+      /// </summary>
+      [Fact]
+      public void SessionKeyConnectIsConnectedAndDisconnectEndsTheSession()
+      {
+         using (var server = new CIServerStandIn())
+         {
+            PowerShell shell;
+            var result = ModuleHost.Run("$login = [EvteTo.VimAutomation.Cloud.Views.CloudClient]::new(); $null = $login.Connect('" + server.Url + "/api/', 'EastOrg', 'ann', 'ann-pass'); " +
+               "$client = [EvteTo.VimAutomation.Cloud.Views.CloudClient]::new(); $null = $client.Connect('" + server.Url + "/api', $login.SessionKey); " +
+               "$client.IsConnected; $client.Disconnect(); $login.SessionKey", out shell);
+            Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
+            Assert.True((bool)result[0].BaseObject);
+            Assert.Null(server.State.FindSession(result[1].ToString()));
+         }
+      }
    }
 }
