@@ -116,6 +116,25 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
+      public void SyslogServerSetToNullIsCleared()
+      {
+         var r = Run(Connect("host-syslog") + "$sys = $client.SystemManagementService; " +
+            "$null = $sys.SetVmHostSysLogServer($h1, [EvteTo.VimAutomation.ViCore.Types.V1.NamedIPEndPoint]::new('syslog.lab.local', 514)); " +
+            "@{ Set = $sys.SetVmHostSysLogServer($h1, $null); Get = $sys.GetVmHostSysLogServer($h1) }");
+         Assert.Null(r["Set"]);
+         Assert.Null(r["Get"]);
+      }
+
+      [Fact]
+      public void PciDevicesOfTheOtherHostsAreListedWhenOneHostIsGone()
+      {
+         var r = Run(Connect("host-pci") + "$hosts = $client.InventoryService.GetVMHost($null, $null, $null, $true, $null, $null, $null, $null); " +
+            "$task = $client.MoService.Remove(@($hosts | ? Name -eq 'esx-03.lab.local')[0], $null); while ($task.State -eq 'Running') { Start-Sleep -Milliseconds 50 }; " +
+            "@{ Pci = ([EvteTo.VimAutomation.ViCore.Impl.V1.Service.VMHostPciDeviceHelper]::new($client).GetVMHostPciDevice($hosts, $null, $null) | % { $_.VMHostId + ':' + $_.DeviceClass }) -join ',' }");
+         Assert.Equal("HostSystem-host-12:NetworkController", r["Pci"]);
+      }
+
+      [Fact]
       public void ProfileOfAnotherServerIsNotFound()
       {
          var r = Run(Connect("host-sys-a") + "$prof = $client.SystemManagementService.NewVMHostProfile('prof-1', 'first', $h1, $false); " + Connect("host-sys-b", "$other") +
