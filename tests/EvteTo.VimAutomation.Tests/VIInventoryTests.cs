@@ -41,6 +41,29 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
+      public void TemplatesOnADatastoreClusterAreFound()
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(Connect("inv-pod") +
+            "$pod = [System.Collections.Generic.List[EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement.StorageResourceInterop]]@($invClient.MoService.GetMoById('StoragePod-group-p19')); " +
+            "@($inv.GetTemplateStream($null, $null, $null, $pod, $true)).Name -join ','", out shell);
+         Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
+         Assert.Equal("template-rhel7", Assert.Single(result).ToString());
+      }
+
+      [Fact]
+      public void NetworkFolderMovedToADatacenterGoesToItsNetworkFolder()
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(Connect("inv-netmove") +
+            "$folder = $inv.NewFolder($inv.NewFolder($inv.GetFolder($null, 'network', $null, $true)[0], 'Net-A'), 'Net-B'); " +
+            "$null = $inv.MoveFolder($folder, $inv.GetDatacenter($null, 'DC-Lab', $null, $false, $null, $null, $null)[0], $false); " +
+            "$invClient.MoService.GetMoById($invClient.MoService.GetMoSingleProperty($folder.Id, 'parent').ToString()).Name", out shell);
+         Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
+         Assert.Equal("network", Assert.Single(result).ToString());
+      }
+
+      [Fact]
       public void InventoryLeavesOutUnknownNamesAndObjectsOfAnotherServer()
       {
          PowerShell shell;
