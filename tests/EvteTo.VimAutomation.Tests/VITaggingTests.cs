@@ -57,6 +57,18 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
+      public void VirtualPortGroupsByTagAreTheTaggedDistributedPortgroups()
+      {
+         PowerShell shell;
+         var result = ModuleHost.Run(Connect("tagging-5") +
+            "$tag = $ts.NewTag($ts.NewCategory('Net', $null, 'Multiple', $null), 'Prod', $null); " +
+            "$null = $ts.NewTagAssignment((Get-VDPortgroup dvPG-Test), $tag); " +
+            "$client.VirtualNetworkService.GetVirtualPortGroup($null, $null, $null, $false, $true, [EvteTo.VimAutomation.ViCore.Interop.V1.Tagging.TagInterop[]]@($tag)) | ForEach-Object Name", out shell);
+         Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
+         Assert.Equal("dvPG-Test", Assert.Single(result).BaseObject);
+      }
+
+      [Fact]
       public void UnknownTagNameAndMissingLookupAddressAreErrors()
       {
          PowerShell shell, lookup;
