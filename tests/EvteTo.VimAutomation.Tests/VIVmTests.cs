@@ -82,6 +82,18 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
+      public void QuestionWithBracketsInItsTextIsAnswered()
+      {
+         var r = Run("vmquestion2", @"
+            class Answer : EvteTo.VimAutomation.ViCore.Interop.V1.VM.VMQuestionOptionInterop { [int] $OptionId = 2 }
+            $vm = Wait $client.VmService.RegisterVM('[esx-03-local] copied/copied.vmx', 'copied [2]', $null, $client.MoService.GetMoById('Folder-group-v3'), $client.MoService.GetMoById('HostSystem-host-14'), $null, $null, $null, $null, $false)
+            $start = $vm.ExtensionData.PowerOnVM_Task($null)
+            while (-not ($question = $client.VmService.GetVMQuestion($vm, '*moved*', [NullString]::Value))) { Start-Sleep -Milliseconds 100 }
+            @{ Answer = Failure { $client.VmService.SetVMQuestion($question[0], [Answer]::new()) } }");
+         Assert.Equal("no error", r["Answer"]);
+      }
+
+      [Fact]
       public void GuestInfoScriptsAndCustomizationSpecs()
       {
          var r = Run("vmguest", @"
@@ -149,6 +161,41 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("eth0 10.0.20.5/255.255.255.0 10.0.20.1 10.0.0.9 4000", r["Set"]);
          Assert.Equal(new object[] { "10.0.20.0/255.255.255.0 * eth0", "0.0.0.0/0.0.0.0 10.0.20.1 eth0", "172.16.0.0/255.255.0.0 10.0.20.254 eth0" }, (object[])r["Added"]);
          Assert.Equal(new object[] { "10.0.20.0/255.255.255.0 * eth0", "0.0.0.0/0.0.0.0 10.0.20.1 eth0" }, (object[])r["Removed"]);
+      }
+
+      [Fact]
+      public void GuestRouteIsCreatedWhenTheGuestListsNone()
+      {
+         var r = Run("vmguestroute", @"
+            class Login : EvteTo.VimAutomation.ViCore.Interop.V1.VM.Guest.VixLoginInfoInterop {
+               [string] $GuestUser = 'root'; [securestring] $GuestPassword = (ConvertTo-SecureString 'StandIn-Guest1' -AsPlainText -Force)
+               [string] $HostUser; [securestring] $HostPassword; [int] $ToolsWaitSecs = 20 }
+            $gs = $client.VmGuestService; $web = VM 'web-01'; $login = [Login]::new()
+            $gs.GetVmGuestRoute($web, $login) | % { $gs.RemoveVmGuestRoute($_, $login) }
+            $empty = @($gs.GetVmGuestRoute($web, $login)).Count
+            $new = $gs.NewVmGuestRoute($web, '172.16.0.0', '255.255.0.0', $null, 'eth0', $login)
+            @{ Empty = $empty; New = '{0}/{1} {2}' -f $new.Destination, $new.Netmask, $new.Interface
+               Listed = @($gs.GetVmGuestRoute($web, $login) | % { '{0}/{1}' -f $_.Destination, $_.Netmask }) }");
+         Assert.Equal(0, r["Empty"]);
+         Assert.Equal("172.16.0.0/255.255.0.0 eth0", r["New"]);
+         Assert.Equal(new object[] { "172.16.0.0/255.255.0.0" }, (object[])r["Listed"]);
+      }
+
+      [Fact]
+      public void StaleNicMappingIsNotWrittenOverAnother()
+      {
+         var r = Run("vmnicmap", @"
+            $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
+            $spec = $vc.NewCustomizationSpec($null, $null, $false, $false, 'lab', $null, $null, 'lab.local', $null, $null, $null, $null, 'spec-nics', $null, 'Vm', $null, 'Linux', $null, $null, $null, $null, $null, 'NonPersistent', $client)
+            $first = @(foreach ($ip in '10.0.0.1', '10.0.0.2', '10.0.0.3') { $vc.NewOSCustomizationNicMapping($spec, $null, $null, 'UseStaticIP', $null, $ip, '255.255.255.0', '10.0.0.254', $null, $null, $null) })[0]
+            $m = $vc.GetOSCustomizationNicMapping($spec)
+            $vc.RemoveOSCustomizationNicMapping($first)
+            $stale = Failure { $vc.SetOSCustomizationNicMapping($m[1], $null, $null, 'UseStaticIP', $null, '10.0.0.9', '255.255.255.0', '10.0.0.254', $null, $null, $null) | Out-Null }
+            $fresh = $vc.GetOSCustomizationNicMapping($spec)[1]
+            $vc.SetOSCustomizationNicMapping($fresh, $null, $null, 'UseStaticIP', $null, '10.0.0.33', '255.255.255.0', '10.0.0.254', $null, $null, $null) | Out-Null
+            @{ Stale = $stale; Ips = @($vc.GetOSCustomizationNicMapping($spec) | % { $_.Mapping.Adapter.Ip.IpAddress }) }");
+         Assert.StartsWith("InvalidState", (string)r["Stale"]);
+         Assert.Equal(new object[] { "10.0.0.2", "10.0.0.33" }, (object[])r["Ips"]);
       }
 
       [Fact]
