@@ -150,10 +150,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 {
                     inheritLoadBalancingPolicy = spec.Policy == null;
                     inheritNetworkFailoverDetectionPolicy = (spec.FailureCriteria == null);
-                    // NotifySwitches and RollingOrder are cast to nullable, so a null means the
+                    // NotifySwitches and RollingOrder are nullable, so a null means the
                     // port group leaves the value to the switch.
-                    inheritNotifySwitches = (bool?) spec.NotifySwitches == null;
-                    inheritRollingOrder = (bool?) spec.RollingOrder == null;
+                    inheritNotifySwitches = spec.NotifySwitches == null;
+                    inheritRollingOrder = spec.RollingOrder == null;
                     inheritNicOrder = spec.NicOrder == null;
                     inheritNetworkFailoverSettings = spec.FailureCriteria == null;
                 }
@@ -494,7 +494,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                 // The port group is fetched again by Uid. The old name is kept only for the
                 // not-found message.
-                virtualPortGroup = this.GetVirtualPortGroup(((VirtualPortGroup)virtualPortGroup).Uid);
+                virtualPortGroup = this.GetVirtualPortGroup(virtualPortGroup.Uid);
                 if (virtualPortGroup == null)
                 {
                     throw new ViCore.Types.V1.ErrorHandling.NotFound("Client20_VirtualNetworkServiceImpl_GetSecurityPolicyPortGroup_PortGroupDoesNotExist",

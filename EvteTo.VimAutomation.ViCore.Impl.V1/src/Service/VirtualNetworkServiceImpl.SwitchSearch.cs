@@ -98,7 +98,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
                // The owning host is taken from the returned object itself, so each switch is tied
                // to the host it came from.
-               var hostId = ((ManagedObjectReference)objectContent.Obj).ToString();
+               var hostId = objectContent.Obj.ToString();
 
                if (virtualSwitches == null)
                {

@@ -210,7 +210,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // MAC and MTU are inherited from oldSpec only when the argument is null. With no oldSpec
          // they stay null and are left unspecified.
          hostVnicSpec.Mac = (macAddress != null) ? macAddress : ((oldSpec != null) ? oldSpec.Mac : null);
-         hostVnicSpec.Mtu = (mtu != null) ? (int?)mtu : ((oldSpec != null) ? (int?)oldSpec.Mtu : null);
+         hostVnicSpec.Mtu = (mtu != null) ? mtu : ((oldSpec != null) ? oldSpec.Mtu : null);
          return hostVnicSpec;
       }
 

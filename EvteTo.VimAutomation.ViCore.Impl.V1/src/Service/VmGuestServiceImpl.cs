@@ -83,7 +83,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 spec2.NicMapping = nicMapping;
             }
             // position was rewritten by InsertNicMapping and now holds the real 1-based slot.
-            return (CustomizationAdapterMapping) ObjectVersionService.IncrementVersion((Versionable) CreateNicMapping(
+            return (CustomizationAdapterMapping) ObjectVersionService.IncrementVersion(CreateNicMapping(
                 spec.Id,
                 spec.Name,
                 spec.Type,
@@ -212,8 +212,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // A move bumps the version, which makes other objects for this mapping stale. A plain
             // edit only records the current version.
             newMapping = position != null
-                ? (CustomizationIPSettings) ObjectVersionService.IncrementVersion((Versionable) newMapping)
-                : (CustomizationIPSettings) ObjectVersionService.SetCurrentVersion((Versionable) newMapping);
+                ? (CustomizationIPSettings) ObjectVersionService.IncrementVersion(newMapping)
+                : (CustomizationIPSettings) ObjectVersionService.SetCurrentVersion(newMapping);
 
             return newMapping;
         }

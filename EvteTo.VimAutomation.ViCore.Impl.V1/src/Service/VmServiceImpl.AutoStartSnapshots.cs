@@ -311,7 +311,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                   // Both the snapshot id and the connection must match. The same id on another
                   // server does not count as a match.
                   if (( snapshots[i].Id == DistinguishedName.GetRdnValue(dn)) &&
-                      (((VIObjectCoreInterop)snapshots[i]).Client.ConnectionId == DistinguishedName.GetConnectionDn(dn)))
+                      (snapshots[i].Client.ConnectionId == DistinguishedName.GetConnectionDn(dn)))
                   {
                      found = true;
                      break;
@@ -355,11 +355,11 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
          // Matches by Id and by Uid are combined, and any snapshot that matched both is
          // de-duplicated.
-         if (!CommonUtil.IsEmpty((IEnumerable)idFilterList))
+         if (!CommonUtil.IsEmpty(idFilterList))
          {
             var temp = new List<SnapshotInterop>(EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(snapshots, "Id", idFilterList, false));
             var temp1 = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(snapshots, "Uid", idFilterList, false);
-            temp.AddRange((IEnumerable<SnapshotInterop>)temp1);
+            temp.AddRange(temp1);
             snapshots = CommonUtil.Unique(temp);
          }
 
@@ -370,7 +370,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       //the object.
       public SnapshotInterop RenameSnapshot(SnapshotInterop snapshot, string name, string description)
       {
-         var vm = (VirtualMachineInterop)_client.MoService.GetMoById(((Snapshot)snapshot).VMId);
+         var vm = (VirtualMachineInterop)_client.MoService.GetMoById(snapshot.VMId);
          // The snapshot tree is read again, so the current name and description are compared
          // rather than those held by the caller's object.
          List<SnapshotInterop> snapShotTree = GetSnapshot(vm.Id, null, null, null);
@@ -392,19 +392,19 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
          if (description == null)
          {
-            description = ((Snapshot)updatedSnapShot).Description;
+            description = updatedSnapShot.Description;
          }
 
          SnapshotInterop retVal = null;
 
          //If there is nothing to be done then short circuit return
-         if (name == updatedSnapShot.Name && description == ((Snapshot)updatedSnapShot).Description)
+         if (name == updatedSnapShot.Name && description == updatedSnapShot.Description)
          {
             retVal = updatedSnapShot;
          }
          else
          {
-            Trace.WriteLine("Begin: " + snapshot.Name + " / " + ((Snapshot)snapshot).VMId);
+            Trace.WriteLine("Begin: " + snapshot.Name + " / " + snapshot.VMId);
             var snapshotMoref = InteropHelper.ConvertToMoRef(snapshot.Id);
             var vImpl = new VirtualMachineSnapshot(_client.ConnectivityService.ViNetClient, snapshotMoref);
             // At most five rename calls are made, and the loop stops once WaitForSnapshotUpdate

@@ -113,7 +113,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                // that case is reported as an invalid argument.
                VirtualMachineDatastoreInfo info = Array.Find(
                   configTarget.Datastore,
-                  info1 => InteropHelper.ConvertToStringId(info1.Datastore.Datastore) == ((VIObject)datastore).Id);
+                  info1 => InteropHelper.ConvertToStringId(info1.Datastore.Datastore) == datastore.Id);
                if (info == null)
                {
                   throw ExceptionHelper.NewInvalidArgument(

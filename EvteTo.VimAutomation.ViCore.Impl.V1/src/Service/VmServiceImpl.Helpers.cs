@@ -196,8 +196,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          for (int i = 0; i < 10; i++)
          {
-            SnapshotInterop current = GetSnapshot(((Snapshot)snapshot).VMId, null, null, null).Find(s => s.Id == snapshot.Id);
-            if (current != null && current.Name == name && ((Snapshot)current).Description == description)
+            SnapshotInterop current = GetSnapshot(snapshot.VMId, null, null, null).Find(s => s.Id == snapshot.Id);
+            if (current != null && current.Name == name && current.Description == description)
             {
                return current;
             }
