@@ -169,9 +169,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                                                                               hostNetworkInfo, dvPortgroupList);
          List<VirtualSwitchInterop> vSwitchList = GetHostVirtualSwitchList(hostId, hostNetworkSystemId, hostNetworkInfo);
 
-         var consoleIpRouteConfig = hostNetworkInfo.ConsoleIpRouteConfig;
-
-         string id = hostId;
          // The uid is built by appending the host type and id to the connection id.
          string uid = DistinguishedName.AppendRdn(_client.ConnectionId, VMHostImpl.ClassInfo.TypeName, hostId);
 
@@ -194,7 +191,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          PhysicalNicInterop[] physicalNic = physicalNicList.ToArray();
          HostVirtualNicInterop[] consoleNics = consolenicList.ToArray();
          HostVirtualNicInterop[] vmKernelNics = vmkernelNicList.ToArray();
-         string networkSystemId = hostNetworkSystemId;
          bool? ipV6Enabled = hostNetworkInfo.IpV6Enabled;
          string v6ConsoleDefaultGateway = hostNetworkInfo.ConsoleIpRouteConfig == null ? null :
                                           hostNetworkInfo.ConsoleIpRouteConfig.IpV6DefaultGateway;
@@ -203,13 +199,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          string v6VmKernelDefaultGateway = hostNetworkInfo.IpRouteConfig.IpV6DefaultGateway;
          string v6VmKernelGatewayDevice = hostNetworkInfo.IpRouteConfig.IpV6GatewayDevice;
 
-         return new VMHostNetworkInfoImpl(id, uid,
+         return new VMHostNetworkInfoImpl(hostId, uid,
                                           consoleDefaultGateway, vmKernelDefaultGateway,
                                           vmKernelGatewayDevice, consoleGatewayDevice,
                                           addresses, dhcp, vNicDevice, domainName,
                                           hostName, searchDomains, vswitches,
                                           physicalNic, consoleNics, vmKernelNics,
-                                          networkSystemId, ipV6Enabled, v6ConsoleDefaultGateway,
+                                          hostNetworkSystemId, ipV6Enabled, v6ConsoleDefaultGateway,
                                           v6ConsoleGatewayDevice, v6VmKernelDefaultGateway, v6VmKernelGatewayDevice,
                                           _client, hostNetworkInfo);
       }

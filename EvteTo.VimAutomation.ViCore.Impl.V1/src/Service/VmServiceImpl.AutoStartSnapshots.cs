@@ -194,8 +194,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
          var inheritStartDelayFromHost = info.StartDelay == -1;
          var uid = InteropHelper.ConvertToStringId(info.Key);
-         var name = vmName;
-         var hostId = vmHostId;
          var vmHostUid = DistinguishedName.AppendRdn(_client.ConnectionId, "VMHost", vmHostId);
          var startAction = CommonUtil.ConvertEnumNameBased<VmStartAction>(info.StartAction);
          // A start order of -1 means unset, which is reported as null. It is the reverse of the -1
@@ -210,7 +208,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          var stopDelay = info.StopDelay != -1 ? info.StopDelay : hostAutoStartDefaults.StopDelay ?? -1;
          var inheritStopDelayFromHost = info.StopDelay == -1;
 
-         return new VMStartPolicyImpl(startDelay, inheritStartDelayFromHost, uid, name, hostId, vmHostUid, startAction, startOrder, vmStopAction, inheritStopActionFromHost, stopDelay,
+         return new VMStartPolicyImpl(startDelay, inheritStartDelayFromHost, uid, vmName, vmHostId, vmHostUid, startAction, startOrder, vmStopAction, inheritStopActionFromHost, stopDelay,
             inheritStopDelayFromHost, waitForHeartbeat, inheritWaitForHeartbeatFromHost, _client, info);
       }
 
