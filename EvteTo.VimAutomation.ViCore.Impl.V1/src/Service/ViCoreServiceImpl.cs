@@ -800,7 +800,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // specs are asked of the guest service of their own client.
          if (((OSCustomizationSpec)spec).Type == OSCustomizationSpecType.NonPersistent)
          {
-            nicMappingImplArray = VmGuestServiceImpl.GetOSCustomizationNicMappingFromClienSideSpec(spec);
+            nicMappingImplArray = VmGuestServiceImpl.GetOSCustomizationNicMappingFromClientSideSpec(spec);
          }
          else
          {

@@ -30,7 +30,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <summary>
       /// The adapter mappings of a specification kept in the session, by its name.
       /// </summary>
-      internal static OSCustomizationNicMapping[] GetOSCustomizationNicMappingFromClienSideSpec(OSCustomizationSpecInterop spec)
+      internal static OSCustomizationNicMapping[] GetOSCustomizationNicMappingFromClientSideSpec(OSCustomizationSpecInterop spec)
       {
          var clientSpec = (OSCustomizationSpecImpl) ClientSideOSCustomizationSpecRegistry.OSCustomizationSpecList[spec.Name];
          return (clientSpec.NicMapping ?? new EvteTo.Vim.CustomizationAdapterMapping[0])

@@ -65,7 +65,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          if (spec.Type != OSCustomizationSpecType.Persistent)
          {
-            return GetOSCustomizationNicMappingFromClienSideSpec(spec);
+            return GetOSCustomizationNicMappingFromClientSideSpec(spec);
          }
          return (GetCustomizationSpecItem(spec.Name).Spec.NicSettingMap ?? new CustomizationAdapterMapping[0])
             .Select((mapping, i) => (OSCustomizationNicMapping)CreateNicMapping(spec.Id, spec.Name, spec.Type, i + 1, mapping, _client))

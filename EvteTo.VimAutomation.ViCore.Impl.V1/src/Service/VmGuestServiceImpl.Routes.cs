@@ -141,13 +141,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       public VMGuestRouteInterop NewVmGuestRoute(VirtualMachineInterop vm, string destination, string netmask, string gateway, string @interface, VixLoginInfoInterop vixLoginInfo)
       {
          VMGuestRouteInterop _route = null;
-         var _routes = GetVmGuestRoute(vm, vixLoginInfo);
+         var routes = GetVmGuestRoute(vm, vixLoginInfo);
 
          // The script call sits inside this block, so it runs whenever a route listing was
          // obtained, even an empty one.
-         if (_routes != null)
+         if (routes != null)
          {
-            foreach (var route in _routes)
+            foreach (var route in routes)
             {
                // A route is a duplicate only if netmask and interface are non-empty and all four
                // fields match exactly as strings. A listed route with an empty netmask or
@@ -219,7 +219,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                   {
                      VMGuestRouteInterop _tempRoute = newRouteType;
                      bool _isNew = false;
-                     foreach (var bfRoute in _routes)
+                     foreach (var bfRoute in routes)
                      {
                         if (IsEqualRoute(_tempRoute, bfRoute))
                         {
@@ -255,7 +255,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// <returns>Created route</returns>
       public VMGuestRouteInterop SetVmGuestRoute(VMGuestRouteInterop route, string netmask, string gateway, VixLoginInfoInterop vixLoginInfo)
       {
-         VMGuestRouteInterop _newRoute = null;
+         VMGuestRouteInterop newRoute = null;
 
          // The change is done as a remove followed by a create; there is no in-place update. The
          // old route is gone before the new one is attempted.
@@ -267,7 +267,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          {
             // A null netmask or gateway keeps the old value. Destination and interface cannot
             // change here.
-            _newRoute = NewVmGuestRoute(vm, route.Destination, netmask ?? route.Netmask, gateway ?? route.Gateway, route.Interface, vixLoginInfo);
+            newRoute = NewVmGuestRoute(vm, route.Destination, netmask ?? route.Netmask, gateway ?? route.Gateway, route.Interface, vixLoginInfo);
          }
          catch
          {
@@ -275,7 +275,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             throw;
          }
 
-         return _newRoute;
+         return newRoute;
       }
 
       /// <summary>

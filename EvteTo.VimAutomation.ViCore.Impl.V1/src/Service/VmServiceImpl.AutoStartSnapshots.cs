@@ -50,7 +50,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                                                        bool? waitForHeartBeat,
                                                        bool inheritStopActionFromHost,
                                                        bool inheritStopDelayFromHost,
-                                                       bool ihheritWaitForHeartbeatFromHost,
+                                                       bool inheritWaitForHeartbeatFromHost,
                                                        bool inheritStartDelayFromHost)
       {
          // An explicit value always wins over its inherit or unspecified flag. If neither is
@@ -106,7 +106,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                                             ? AutoStartWaitHeartbeatSetting.yes
                                             : AutoStartWaitHeartbeatSetting.no;
          }
-         else if (ihheritWaitForHeartbeatFromHost)
+         else if (inheritWaitForHeartbeatFromHost)
          {
             powerInfo.WaitForHeartbeat = AutoStartWaitHeartbeatSetting.systemDefault;
          }
