@@ -96,7 +96,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                // child node.
                if (fault == null && ex.InnerException is System.Web.Services.Protocols.SoapException)
                {
-                  // Workaround for PR#1170270.
                   // We expect that the message has the following structure:
                   // msg.body.detail.LocalName:GuestAuthenticationChallenge
 
