@@ -11,53 +11,53 @@ namespace InternalVimApi_60 {
     [System.Web.Services.WebServiceBindingAttribute(Name="InternalVimBinding", Namespace="urn:internalvim25")]
     public partial class InternalVimService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private ComputeDiskPartitionInfoCompletedEventHandler aee;
+        private ComputeDiskPartitionInfoCompletedEventHandler computeDiskPartitionInfoCompleted;
         
-        private ComputeDiskPartitionInfoForResizeCompletedEventHandler aef;
+        private ComputeDiskPartitionInfoForResizeCompletedEventHandler computeDiskPartitionInfoForResizeCompleted;
         
-        private UpdateDiskPartitionsCompletedEventHandler aeg;
+        private UpdateDiskPartitionsCompletedEventHandler updateDiskPartitionsCompleted;
         
-        private FormatVmfsCompletedEventHandler aeh;
+        private FormatVmfsCompletedEventHandler formatVmfsCompleted;
         
-        private MountVmfsVolumeCompletedEventHandler aei;
+        private MountVmfsVolumeCompletedEventHandler mountVmfsVolumeCompleted;
         
-        private UnmountVmfsVolumeCompletedEventHandler aej;
+        private UnmountVmfsVolumeCompletedEventHandler unmountVmfsVolumeCompleted;
         
-        private UnmountVmfsVolumeEx_TaskCompletedEventHandler aek;
+        private UnmountVmfsVolumeEx_TaskCompletedEventHandler unmountVmfsVolumeEx_TaskCompleted;
         
-        private MountVmfsVolumeEx_TaskCompletedEventHandler ael;
+        private MountVmfsVolumeEx_TaskCompletedEventHandler mountVmfsVolumeEx_TaskCompleted;
         
-        private UnmapVmfsVolumeEx_TaskCompletedEventHandler aem;
+        private UnmapVmfsVolumeEx_TaskCompletedEventHandler unmapVmfsVolumeEx_TaskCompleted;
         
-        private DeleteVmfsVolumeStateCompletedEventHandler aen;
+        private DeleteVmfsVolumeStateCompletedEventHandler deleteVmfsVolumeStateCompleted;
         
-        private RescanVmfsCompletedEventHandler aeo;
+        private RescanVmfsCompletedEventHandler rescanVmfsCompleted;
         
-        private AttachVmfsExtentCompletedEventHandler aep;
+        private AttachVmfsExtentCompletedEventHandler attachVmfsExtentCompleted;
         
-        private ExpandVmfsExtentCompletedEventHandler aeq;
+        private ExpandVmfsExtentCompletedEventHandler expandVmfsExtentCompleted;
         
-        private UpgradeVmfsCompletedEventHandler aer;
+        private UpgradeVmfsCompletedEventHandler upgradeVmfsCompleted;
         
-        private UpgradeVmLayoutCompletedEventHandler aet;
+        private UpgradeVmLayoutCompletedEventHandler upgradeVmLayoutCompleted;
         
-        private QueryUnresolvedVmfsVolumeCompletedEventHandler aeu;
+        private QueryUnresolvedVmfsVolumeCompletedEventHandler queryUnresolvedVmfsVolumeCompleted;
         
-        private ResolveMultipleUnresolvedVmfsVolumesCompletedEventHandler aev;
+        private ResolveMultipleUnresolvedVmfsVolumesCompletedEventHandler resolveMultipleUnresolvedVmfsVolumesCompleted;
         
-        private ResolveMultipleUnresolvedVmfsVolumesEx_TaskCompletedEventHandler aew;
+        private ResolveMultipleUnresolvedVmfsVolumesEx_TaskCompletedEventHandler resolveMultipleUnresolvedVmfsVolumesEx_TaskCompleted;
         
-        private UnmountForceMountedVmfsVolumeCompletedEventHandler aex;
+        private UnmountForceMountedVmfsVolumeCompletedEventHandler unmountForceMountedVmfsVolumeCompleted;
         
-        private RescanHbaCompletedEventHandler aey;
+        private RescanHbaCompletedEventHandler rescanHbaCompleted;
         
-        private RescanAllHbaCompletedEventHandler aez;
+        private RescanAllHbaCompletedEventHandler rescanAllHbaCompleted;
         
-        private UpdateSoftwareInternetScsiEnabledCompletedEventHandler afa;
+        private UpdateSoftwareInternetScsiEnabledCompletedEventHandler updateSoftwareInternetScsiEnabledCompleted;
         
-        private UpdateInternetScsiDiscoveryPropertiesCompletedEventHandler afb;
+        private UpdateInternetScsiDiscoveryPropertiesCompletedEventHandler updateInternetScsiDiscoveryPropertiesCompleted;
         
-        private UpdateInternetScsiAuthenticationPropertiesCompletedEventHandler afc;
+        private UpdateInternetScsiAuthenticationPropertiesCompletedEventHandler updateInternetScsiAuthenticationPropertiesCompleted;
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("urn:internalvim25/6.0", RequestNamespace="urn:internalvim25", ResponseNamespace="urn:internalvim25", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
