@@ -389,7 +389,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             catch (Exception vimException)
             {
                // process this exception by the ErrorHandling and then check its severity
-               CoreServiceFactory.CoreService.ErrorService.ProcessError((VimException.VimException)_client.ErrorService.ConvertRawServerException(
+               CoreServiceFactory.CoreService.ErrorService.ProcessError(_client.ErrorService.ConvertRawServerException(
                                        "Client20_ComputeResourceServiceImpl_UpdateCluster_ViError",
                                        vimException));
             }

@@ -71,9 +71,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                // The cluster is fetched again by id, so the HA check uses the object the service
                // returns rather than the caller's instance.
-               var cluster = _client.MoService.GetMoById<ClusterInterop>(((VIObject)c).Id);
+               var cluster = _client.MoService.GetMoById<ClusterInterop>(c.Id);
 
-               if (((Types.V1.Inventory.Cluster)cluster).HAEnabled != true)
+               if (cluster.HAEnabled != true)
                {
                   VimException e = ExceptionHelper.CreateClientSideException(
                      "Client20_InventoryServiceImpl_GetHAPrimaryVMHost_HAClusterRequired",
@@ -115,7 +115,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                ManagedObjectReference[] childEntities = null;
                try
                {
-                  childEntities = _client.MoService.GetMoSingleProperty(((VIObject)storageResource).Id, "childEntity") as ManagedObjectReference[];
+                  childEntities = _client.MoService.GetMoSingleProperty(storageResource.Id, "childEntity") as ManagedObjectReference[];
                }
                catch (VimException e)
                {
@@ -132,7 +132,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             }
             else if (storageResource is DatastoreInterop)
             {
-               entityIdList.Add(((VIObject)storageResource).Id);
+               entityIdList.Add(storageResource.Id);
             }
          }
 
@@ -184,7 +184,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                foreach (var hostState in hostStateList)
                {
-                  if (((VMHost)entity).State == hostState)
+                  if (entity.State == hostState)
                   {
                      yield return entity;
                      // Stops after the first match, so a host is yielded once even if a state is
@@ -219,7 +219,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          var classInfo = MoServiceImpl.GetClassInfoForMO(entity);
          // Only one reference is requested, so props[0] is read as its single result.
-         ObjectContent[] props = _client.MoService.GetMoPropertyList(InteropHelper.ConvertToMoRef(((VIObject)entity).Id), classInfo.TypeName, new string[] { "customValue" });
+         ObjectContent[] props = _client.MoService.GetMoPropertyList(InteropHelper.ConvertToMoRef(entity.Id), classInfo.TypeName, new string[] { "customValue" });
 
          // Retrieve the custom field definitions pulled from the server.
          var definitionList = _client.MoService.GetCustomFieldDefinitions();
@@ -230,8 +230,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          foreach (KeyValuePair<string, string> customField in customFieldDictionary)
          {
             yield return new AnnotationImpl(
-              ((VIObject)entity).Id
-              , ((VIObject)entity).Uid    // uid
+              entity.Id
+              , entity.Uid    // uid
               , customField.Key
               , customField.Value
               , _client

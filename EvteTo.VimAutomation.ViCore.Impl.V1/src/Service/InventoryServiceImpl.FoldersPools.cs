@@ -85,7 +85,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // which unregisters its virtual machines instead of deleting their files. Every other
             // case uses the generic remove. The cast assumes the folder object is also a Folder
             // and throws InvalidCastException otherwise.
-            if (deleteFromDisk || ((Folder) folder).Type != FolderType.Vm)
+            if (deleteFromDisk || folder.Type != FolderType.Vm)
             {
                 taskInterop = _client.MoService.Remove(folder, taskInfoProvider);
             }
@@ -134,8 +134,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // The && short-circuits, so mo is only cast to a folder when moType implements
             // FolderInterop. Only VM and Network folders need an adjusted destination.
             var isFolder = moType.GetInterface(typeof (FolderInterop).FullName) != null &&
-                           (((Folder) (FolderInterop) mo).Type == FolderType.Vm ||
-                            ((Folder) (FolderInterop) mo).Type == FolderType.Network);
+                           (((FolderInterop) mo).Type == FolderType.Vm ||
+                            ((FolderInterop) mo).Type == FolderType.Network);
 
             if (moType.GetInterface(typeof (VirtualMachineInterop).FullName) != null ||
                 moType.GetInterface(typeof (DatastoreInterop).FullName) != null || isFolder)
@@ -184,11 +184,11 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                 if (mo is FolderInterop)
                 {
-                    if (((Folder) (FolderInterop) mo).Type == FolderType.Vm)
+                    if (((FolderInterop) mo).Type == FolderType.Vm)
                     {
                         subfolders = GetChildFolderByName("vm", parent);
                     }
-                    else if (((Folder) (FolderInterop) mo).Type == FolderType.Network)
+                    else if (((FolderInterop) mo).Type == FolderType.Network)
                     {
                         subfolders = GetChildFolderByName("network", parent);
                     }
@@ -218,7 +218,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 return (VIContainerInterop) subfolders[0];
             }
 
-            throw ExceptionHelper.CreateClientSideException("Client20_InventoryServiceImpl_TryGetSingleSystemFolderForMoParent_CannotGetSpecialSubfolder", ErrorCategory.ObjectNotFound, null, null, typeof(ViError), ResourceHelper.ResourceService, _client.ConnectionId, (Object)(parent.GetType().Name));
+            throw ExceptionHelper.CreateClientSideException("Client20_InventoryServiceImpl_TryGetSingleSystemFolderForMoParent_CannotGetSpecialSubfolder", ErrorCategory.ObjectNotFound, null, null, typeof(ViError), ResourceHelper.ResourceService, _client.ConnectionId, parent.GetType().Name);
         }
 
         /// <summary>

@@ -453,7 +453,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                // The comparison ignores case through ToLower. The role identified by roleId is
                // excluded so it can keep its own name, while a null roleId means any role with
                // this name conflicts.
-               if (((EvteTo.VimAutomation.Sdk.Types.V1.NamedObject)role).Name.ToLower() == name.ToLower()
+               if (role.Name.ToLower() == name.ToLower()
                   && (role.Id != roleId || roleId == null))
                {
                   throw ExceptionHelper.CreateClientSideException(
@@ -520,7 +520,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                // Role ids must be unique here, and every permission's RoleId must appear in this
                // map for the lookup below.
-               allRoleIdToNameMapping.Add(role.Id, ((EvteTo.VimAutomation.Sdk.Types.V1.NamedObject)role).Name);
+               allRoleIdToNameMapping.Add(role.Id, role.Name);
             }
 
             List<ManagedObjectReference> computeResourceMoRefList =

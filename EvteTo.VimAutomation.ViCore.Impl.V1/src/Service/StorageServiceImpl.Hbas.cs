@@ -677,7 +677,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 // This built-in handler always runs, so the task's percent complete tracks the
                 // download even when the caller passes no progress handler. The caller's handler
                 // is added after it, as an extra.
-                webClient.DownloadProgressChanged += (sender, args) => ((Task.ClientSideTaskImpl)((ClientSideTask)task)).SetPercentComplete(args.ProgressPercentage);
+                webClient.DownloadProgressChanged += (sender, args) => ((Task.ClientSideTaskImpl)task).SetPercentComplete(args.ProgressPercentage);
                 if (progressChangedHandler != null)
                 {
                     webClient.DownloadProgressChanged += progressChangedHandler;

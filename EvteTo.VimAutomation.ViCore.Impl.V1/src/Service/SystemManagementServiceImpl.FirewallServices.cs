@@ -88,7 +88,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                }
                catch (Exception ex)
                {
-                  task.NonTerminatingErrorList.Add((VimException)_client.ErrorService.ConvertRawServerException("Client20_SystemManagementServiceImpl_InstallVMHostPatch25_ViError", ex));
+                  task.NonTerminatingErrorList.Add(_client.ErrorService.ConvertRawServerException("Client20_SystemManagementServiceImpl_InstallVMHostPatch25_ViError", ex));
                }
             }
             return GetHostPatchResultList(host.Id, statusList);

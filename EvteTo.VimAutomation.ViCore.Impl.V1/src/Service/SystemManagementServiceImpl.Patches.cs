@@ -158,7 +158,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                         {
                             // Any failure for one update is converted and recorded, and the
                             // remaining updates still run.
-                            task.NonTerminatingErrorList.Add((VimException)_client.ErrorService.ConvertRawServerException("Client20_SystemManagementServiceImpl_InstallVMHostPatch25_ViError", ex));
+                            task.NonTerminatingErrorList.Add(_client.ErrorService.ConvertRawServerException("Client20_SystemManagementServiceImpl_InstallVMHostPatch25_ViError", ex));
                         }
                     }
                 }

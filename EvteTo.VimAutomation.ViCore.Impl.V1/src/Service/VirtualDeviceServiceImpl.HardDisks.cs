@@ -243,7 +243,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          string name = datastorePath.Substring(1, datastorePath.IndexOf(']') - 1);
          var datastore = _client.StorageService.GetDatastore(null, new[] { name }, null, false)
-            .FirstOrDefault(d => datacenterId == null || ((EvteTo.VimAutomation.Sdk.Types.V1.VIObject)_client.DatastoreService.GetDatacenter(d.Id)).Id == datacenterId);
+            .FirstOrDefault(d => datacenterId == null || _client.DatastoreService.GetDatacenter(d.Id).Id == datacenterId);
          if (datastore == null)
          {
             throw ExceptionHelper.CreateClientSideException(
