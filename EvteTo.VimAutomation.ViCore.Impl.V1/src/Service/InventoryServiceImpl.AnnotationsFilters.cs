@@ -590,7 +590,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
 
       private ObjectContent[] GetDatacenterMoByCluster(ClusterInterop cluster)
       {
-         ObjectContent[] result;
          // The selection spec refers to a traversal spec by the name "folderTraversalSpec", so the
          // spec from CreateFolderTraversalSpec must carry that name for the upward folder
          // recursion to resolve.
@@ -626,9 +625,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             ObjectSet = new[] { oSpec },
             PropSet = new[] { dcProp }
          };
-         result = _client.QueryService.RetrieveProperties(new[] { fSpec });
-
-         return result;
+         return _client.QueryService.RetrieveProperties(new[] { fSpec });
       }
       #endregion
    }

@@ -428,9 +428,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             var hostSystem = new New.HostSystem(vimClient, InteropHelper.ConvertToMoRef(hostId));
             // Only the patch manager reference is fetched before building the manager object.
             hostSystem.UpdateViewData(new[] { "configManager.patchManager" });
-            var hostPatchManager = new New.HostPatchManager(vimClient, hostSystem.ConfigManager.PatchManager);
-
-            return hostPatchManager;
+            return new New.HostPatchManager(vimClient, hostSystem.ConfigManager.PatchManager);
         }
 
         // Only checks for a specific path ending to determine its type
