@@ -24,20 +24,20 @@ namespace EvteTo.VimAutomation.VROps.Views {
 			if (string.IsNullOrEmpty(adapterId)) 
 				throw new ArgumentException("Parameter cannot be null or empty.", "adapterId");
 		
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			AddTemplateArgument(pp_, "adapterId", adapterId);
+			AddTemplateArgument(parameters, "adapterId", adapterId);
 			// The client is read before the await, and the same instance is later handed to
 			// FromSchemaObject to build the returned view object.
 			var client_ = this.Client;
 			// The response is read as the schema type adapterInstanceInfoDto and only then turned
 			// into the view type. The two type arguments must stay paired with each other and with
 			// the endpoint.
-			var rb_ = await ExchangeForMessageAsync<Schema.adapterInstanceInfoDto>("./api/adapters/{adapterId}", Spring.Http.HttpMethod.GET, null, pp_);
+			var response = await ExchangeForMessageAsync<Schema.adapterInstanceInfoDto>("./api/adapters/{adapterId}", Spring.Http.HttpMethod.GET, null, parameters);
 			// When this point is reached, the exchange has completed without throwing. A failed
 			// response surfaces as the documented ViewException or NotFoundException from the
 			// exchange instead.
-			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterInstanceInfoDto>(client_, rb_);
+			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterInstanceInfoDto>(client_, response);
 		}
 		
 		
@@ -58,13 +58,13 @@ namespace EvteTo.VimAutomation.VROps.Views {
 			if (string.IsNullOrEmpty(id)) 
 				throw new ArgumentException("Parameter cannot be null or empty.", "id");
 		
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			AddQueryArgument(pp_, "deleteResources", ConvertToString(deleteResources));
-			AddTemplateArgument(pp_, "id", id);
+			AddQueryArgument(parameters, "deleteResources", ConvertToString(deleteResources));
+			AddTemplateArgument(parameters, "id", id);
 			// DELETE has no body, so both values travel outside it: the id in the path and
 			// deleteResources in the query string.
-			await ExchangeAsync("./api/adapters/{id}", Spring.Http.HttpMethod.DELETE, null, pp_, cancellationToken);
+			await ExchangeAsync("./api/adapters/{id}", Spring.Http.HttpMethod.DELETE, null, parameters, cancellationToken);
 		}
 		
 		
@@ -83,11 +83,11 @@ namespace EvteTo.VimAutomation.VROps.Views {
 			if (string.IsNullOrEmpty(id)) 
 				throw new ArgumentException("Parameter cannot be null or empty.", "id");
 		
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			AddQueryArgument(pp_, "deleteResources", ConvertToString(deleteResources));
-			AddTemplateArgument(pp_, "id", id);
-			await ExchangeAsync("./api/adapters/{id}", Spring.Http.HttpMethod.DELETE, null, pp_);
+			AddQueryArgument(parameters, "deleteResources", ConvertToString(deleteResources));
+			AddTemplateArgument(parameters, "id", id);
+			await ExchangeAsync("./api/adapters/{id}", Spring.Http.HttpMethod.DELETE, null, parameters);
 		}
 		
 		
@@ -100,13 +100,13 @@ namespace EvteTo.VimAutomation.VROps.Views {
 		public async Task<EvteTo.VimAutomation.VROps.Views.AdapterKinds> GetAdapterKindsAsync(CancellationToken cancellationToken) {
 			// This endpoint has no template or query arguments, so the Params object goes out
 			// empty.
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
 			var client_ = this.Client;
 			// Same request as the overload without a token, but the token is passed on to the
 			// exchange, so cancelling it can end the call before a response arrives.
-			var rb_ = await ExchangeForMessageAsync<Schema.adapterKinds>("./api/adapterkinds", Spring.Http.HttpMethod.GET, null, pp_, cancellationToken);
-			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKinds>(client_, rb_);
+			var response = await ExchangeForMessageAsync<Schema.adapterKinds>("./api/adapterkinds", Spring.Http.HttpMethod.GET, null, parameters, cancellationToken);
+			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKinds>(client_, response);
 		}
 		
 		
@@ -117,11 +117,11 @@ namespace EvteTo.VimAutomation.VROps.Views {
 		/// </remarks>
 		/// <exception cref="EvteTo.VimAutomation.VROps.Views.ViewException">Failed to get response from the server.</exception>
 		public async Task<EvteTo.VimAutomation.VROps.Views.AdapterKinds> GetAdapterKindsAsync() {
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
 			var client_ = this.Client;
-			var rb_ = await ExchangeForMessageAsync<Schema.adapterKinds>("./api/adapterkinds", Spring.Http.HttpMethod.GET, null, pp_);
-			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKinds>(client_, rb_);
+			var response = await ExchangeForMessageAsync<Schema.adapterKinds>("./api/adapterkinds", Spring.Http.HttpMethod.GET, null, parameters);
+			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKinds>(client_, response);
 		}
 		
 		
@@ -139,12 +139,12 @@ namespace EvteTo.VimAutomation.VROps.Views {
 			if (string.IsNullOrEmpty(id)) 
 				throw new ArgumentException("Parameter cannot be null or empty.", "id");
 		
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			AddTemplateArgument(pp_, "id", id);
+			AddTemplateArgument(parameters, "id", id);
 			var client_ = this.Client;
-			var rb_ = await ExchangeForMessageAsync<Schema.adapterKind>("./api/adapterkinds/{id}", Spring.Http.HttpMethod.GET, null, pp_, cancellationToken);
-			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKind>(client_, rb_);
+			var response = await ExchangeForMessageAsync<Schema.adapterKind>("./api/adapterkinds/{id}", Spring.Http.HttpMethod.GET, null, parameters, cancellationToken);
+			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKind>(client_, response);
 		}
 		
 		
@@ -160,12 +160,12 @@ namespace EvteTo.VimAutomation.VROps.Views {
 			if (string.IsNullOrEmpty(id)) 
 				throw new ArgumentException("Parameter cannot be null or empty.", "id");
 		
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			AddTemplateArgument(pp_, "id", id);
+			AddTemplateArgument(parameters, "id", id);
 			var client_ = this.Client;
-			var rb_ = await ExchangeForMessageAsync<Schema.adapterKind>("./api/adapterkinds/{id}", Spring.Http.HttpMethod.GET, null, pp_);
-			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKind>(client_, rb_);
+			var response = await ExchangeForMessageAsync<Schema.adapterKind>("./api/adapterkinds/{id}", Spring.Http.HttpMethod.GET, null, parameters);
+			return FromSchemaObject<EvteTo.VimAutomation.VROps.Views.AdapterKind>(client_, response);
 		}
 		
 		
@@ -178,9 +178,9 @@ namespace EvteTo.VimAutomation.VROps.Views {
 		public async Task PostEventAsync(Event input, CancellationToken cancellationToken) {
 			// No argument is required here: the path has no template variables, and the body
 			// carries the whole event.
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			await ExchangeAsync("./api/events", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), pp_, cancellationToken);
+			await ExchangeAsync("./api/events", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), parameters, cancellationToken);
 		}
 		
 		
@@ -191,9 +191,9 @@ namespace EvteTo.VimAutomation.VROps.Views {
 		/// </remarks>
 		/// <exception cref="EvteTo.VimAutomation.VROps.Views.ViewException">Failed to get response from the server.</exception>
 		public async Task PostEventAsync(Event input) {
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			await ExchangeAsync("./api/events", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), pp_);
+			await ExchangeAsync("./api/events", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), parameters);
 		}
 		
 		
@@ -211,13 +211,13 @@ namespace EvteTo.VimAutomation.VROps.Views {
 			if (string.IsNullOrEmpty(adapterKind)) 
 				throw new ArgumentException("Parameter cannot be null or empty.", "adapterKind");
 		
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			AddTemplateArgument(pp_, "adapterKind", adapterKind);
+			AddTemplateArgument(parameters, "adapterKind", adapterKind);
 			// The adapter kind fills the {adapterKind} segment of the path, so this posts to a
 			// different resource than "./api/events". The event body is built the same way in both
 			// cases.
-			await ExchangeAsync("./api/events/adapterkinds/{adapterKind}", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), pp_, cancellationToken);
+			await ExchangeAsync("./api/events/adapterkinds/{adapterKind}", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), parameters, cancellationToken);
 		}
 		
 		
@@ -233,10 +233,10 @@ namespace EvteTo.VimAutomation.VROps.Views {
 			if (string.IsNullOrEmpty(adapterKind)) 
 				throw new ArgumentException("Parameter cannot be null or empty.", "adapterKind");
 		
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			AddTemplateArgument(pp_, "adapterKind", adapterKind);
-			await ExchangeAsync("./api/events/adapterkinds/{adapterKind}", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), pp_);
+			AddTemplateArgument(parameters, "adapterKind", adapterKind);
+			await ExchangeAsync("./api/events/adapterkinds/{adapterKind}", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.@event>(input), parameters);
 		}
 		
 		
@@ -247,9 +247,9 @@ namespace EvteTo.VimAutomation.VROps.Views {
 		/// </remarks>
 		/// <exception cref="EvteTo.VimAutomation.VROps.Views.ViewException">Failed to get response from the server.</exception>
 		public async Task PostEventsAsync(Events input, CancellationToken cancellationToken) {
-			Params pp_ = new Params();
+			Params parameters = new Params();
 			// Adding URL or Form template arguments/variables
-			await ExchangeAsync("./api/events/bulk", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.events>(input), pp_, cancellationToken);
+			await ExchangeAsync("./api/events/bulk", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.events>(input), parameters, cancellationToken);
 		}
 	}
 }

@@ -26,18 +26,18 @@ namespace EvteTo.VimAutomation.VROps.Views
             // Filters go in the query string; nullable page and paging values pass through
             // ConvertToString, and arrays are joined by ConvertArrayToString, so the format of
             // absent or empty filters depends on those helpers.
-            var uriXVars = new Params();
-            AddQueryArgument(uriXVars, "page", ConvertToString(page));
-            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
-            AddQueryArgument(uriXVars, "id", ConvertArrayToString(id));
-            AddQueryArgument(uriXVars, "resourceId", ConvertArrayToString(resourceId));
+            var uriVars = new Params();
+            AddQueryArgument(uriVars, "page", ConvertToString(page));
+            AddQueryArgument(uriVars, "pageSize", ConvertToString(pageSize));
+            AddQueryArgument(uriVars, "id", ConvertArrayToString(id));
+            AddQueryArgument(uriVars, "resourceId", ConvertArrayToString(resourceId));
             // The client is read once and handed to FromSchemaObject, so the view objects are
             // built against the same client that served this call.
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            Spring.Rest.Client.IRestOperations client = this.Client;
             // This overload takes no cancellation token, so the request cannot be cancelled by the
             // caller once started.
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.GET, null, uriXVars);
-            var result = FromSchemaObject<Alerts>(tmp, response);
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.GET, null, uriVars);
+            var result = FromSchemaObject<Alerts>(client, response);
             return result;
         }
         
@@ -50,14 +50,14 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// < param name="input">Alert query.</param>
         public async Task<Alerts> QueryAsync(int? page, int? pageSize, AlertQuery input, CancellationToken cancellationToken)
         {
-            var uriXVars = new Params();
-            AddQueryArgument(uriXVars, "page", ConvertToString(page));
-            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var uriVars = new Params();
+            AddQueryArgument(uriVars, "page", ConvertToString(page));
+            AddQueryArgument(uriVars, "pageSize", ConvertToString(pageSize));
+            Spring.Rest.Client.IRestOperations client = this.Client;
             // The AlertQuery view is turned into its schema form and sent as the POST body; paging
             // stays in the query string, not in the body.
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriXVars, cancellationToken);
-            var result = FromSchemaObject<Alerts>(tmp, response);
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriVars, cancellationToken);
+            var result = FromSchemaObject<Alerts>(client, response);
             return result;
         }
         
@@ -70,14 +70,14 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// < param name="input">Alert query.</param>
         public async Task<Alerts> QueryAsync(int? page, int? pageSize, AlertQuery input)
         {
-            var uriXVars = new Params();
-            AddQueryArgument(uriXVars, "page", ConvertToString(page));
-            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var uriVars = new Params();
+            AddQueryArgument(uriVars, "page", ConvertToString(page));
+            AddQueryArgument(uriVars, "pageSize", ConvertToString(pageSize));
+            Spring.Rest.Client.IRestOperations client = this.Client;
             // Same request as the overload above without a token; keep the route, method and body
             // conversion of both in step when either changes.
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriXVars);
-            var result = FromSchemaObject<Alerts>(tmp, response);
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriVars);
+            var result = FromSchemaObject<Alerts>(client, response);
             return result;
         }
         
@@ -87,13 +87,13 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// < param name="ignoreLegacy">Filters the results to exclude legacy alert types when set to true.</param>
         public async Task<AlertTypes> GetTypesAsync(bool? ignoreLegacy, CancellationToken cancellationToken)
         {
-            var uriXVars = new Params();
+            var uriVars = new Params();
             // A null ignoreLegacy goes through ConvertToString like the other optional values;
             // only an explicit true is documented to drop legacy alert types.
-            AddQueryArgument(uriXVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriXVars, cancellationToken);
-            var result = FromSchemaObject<AlertTypes>(tmp, response);
+            AddQueryArgument(uriVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
+            Spring.Rest.Client.IRestOperations client = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriVars, cancellationToken);
+            var result = FromSchemaObject<AlertTypes>(client, response);
             return result;
         }
         
@@ -103,11 +103,11 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// < param name="ignoreLegacy">Filters the results to exclude legacy alert types when set to true.</param>
         public async Task<AlertTypes> GetTypesAsync(bool? ignoreLegacy)
         {
-            var uriXVars = new Params();
-            AddQueryArgument(uriXVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriXVars);
-            var result = FromSchemaObject<AlertTypes>(tmp, response);
+            var uriVars = new Params();
+            AddQueryArgument(uriVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
+            Spring.Rest.Client.IRestOperations client = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriVars);
+            var result = FromSchemaObject<AlertTypes>(client, response);
             return result;
         }
         
@@ -123,13 +123,13 @@ namespace EvteTo.VimAutomation.VROps.Views
             {
                 throw new ArgumentException("Parameter cannot be null or empty.", "id");
             }
-            var urlXArgs = new Params();
+            var urlArgs = new Params();
             // This is a template argument, not a query argument; it replaces the {id} placeholder
             // in the route below.
-            AddTemplateArgument(urlXArgs, "id", id);
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlXArgs, cancellationToken);
-            var result = FromSchemaObject<Alert>(tmp, response);
+            AddTemplateArgument(urlArgs, "id", id);
+            Spring.Rest.Client.IRestOperations client = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlArgs, cancellationToken);
+            var result = FromSchemaObject<Alert>(client, response);
             return result;
         }
         
@@ -145,11 +145,11 @@ namespace EvteTo.VimAutomation.VROps.Views
             {
                 throw new ArgumentException("Parameter cannot be null or empty.", "id");
             }
-            var urlXArgs = new Params();
-            AddTemplateArgument(urlXArgs, "id", id);
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlXArgs);
-            var result = FromSchemaObject<Alert>(tmp, response);
+            var urlArgs = new Params();
+            AddTemplateArgument(urlArgs, "id", id);
+            Spring.Rest.Client.IRestOperations client = this.Client;
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlArgs);
+            var result = FromSchemaObject<Alert>(client, response);
             return result;
         }
         
@@ -165,16 +165,16 @@ namespace EvteTo.VimAutomation.VROps.Views
         {
             // The action name is passed as given, without conversion, while minutes is converted
             // like the paging values; minutes only matters to the snooze action.
-            var uriXVars = new Params();
-            AddQueryArgument(uriXVars, "page", ConvertToString(page));
-            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
-            AddQueryArgument(uriXVars, "action", action);
-            AddQueryArgument(uriXVars, "minutes", ConvertToString(minutes));
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var uriVars = new Params();
+            AddQueryArgument(uriVars, "page", ConvertToString(page));
+            AddQueryArgument(uriVars, "pageSize", ConvertToString(pageSize));
+            AddQueryArgument(uriVars, "action", action);
+            AddQueryArgument(uriVars, "minutes", ConvertToString(minutes));
+            Spring.Rest.Client.IRestOperations client = this.Client;
             // This shares the ./api/alerts route with the alert listing but uses POST, and the
             // body carries the identifiers of the alerts the action applies to.
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriXVars, cancellationToken);
-            var result = FromSchemaObject<Alerts>(tmp, response);
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriVars, cancellationToken);
+            var result = FromSchemaObject<Alerts>(client, response);
             return result;
         }
         
@@ -188,16 +188,16 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// 	<param name="minutes">Expiration time for snooze action, in minutes.</param>
         public async Task<Alerts> ActionsAsync(int? page, int? pageSize, Uuidvalues input, string action, int? minutes)
         {
-            var uriXVars = new Params();
-            AddQueryArgument(uriXVars, "page", ConvertToString(page));
-            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
-            AddQueryArgument(uriXVars, "action", action);
-            AddQueryArgument(uriXVars, "minutes", ConvertToString(minutes));
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var uriVars = new Params();
+            AddQueryArgument(uriVars, "page", ConvertToString(page));
+            AddQueryArgument(uriVars, "pageSize", ConvertToString(pageSize));
+            AddQueryArgument(uriVars, "action", action);
+            AddQueryArgument(uriVars, "minutes", ConvertToString(minutes));
+            Spring.Rest.Client.IRestOperations client = this.Client;
             // Same action request without a token; the route, method and body must match the
             // overload above.
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriXVars);
-            var result = FromSchemaObject<Alerts>(tmp, response);
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriVars);
+            var result = FromSchemaObject<Alerts>(client, response);
             return result;
         }
         
@@ -215,17 +215,17 @@ namespace EvteTo.VimAutomation.VROps.Views
         {
             // Unlike the alert calls, the filters come before the paging values here; the order of
             // query arguments follows the parameter list.
-            var uriXVars = new Params();
-            AddQueryArgument(uriXVars, "id", ConvertArrayToString(id));
-            AddQueryArgument(uriXVars, "name", ConvertArrayToString(name));
-            AddQueryArgument(uriXVars, "page", ConvertToString(page));
-            AddQueryArgument(uriXVars, "pageSize", ConvertToString(pageSize));
-            Spring.Rest.Client.IRestOperations tmp = this.Client;
+            var uriVars = new Params();
+            AddQueryArgument(uriVars, "id", ConvertArrayToString(id));
+            AddQueryArgument(uriVars, "name", ConvertArrayToString(name));
+            AddQueryArgument(uriVars, "page", ConvertToString(page));
+            AddQueryArgument(uriVars, "pageSize", ConvertToString(pageSize));
+            Spring.Rest.Client.IRestOperations client = this.Client;
             // Super metrics come from their own route and are converted into SuperMetrics views,
             // though this method shares the name GetAsync with the single-alert lookup and is told
             // apart only by its parameter types.
-            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.superMetrics>("./api/supermetrics", HttpMethod.GET, null, uriXVars, cancellationToken);
-            var result = FromSchemaObject<SuperMetrics>(tmp, response);
+            var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.superMetrics>("./api/supermetrics", HttpMethod.GET, null, uriVars, cancellationToken);
+            var result = FromSchemaObject<SuperMetrics>(client, response);
             return result;
         }
     }

@@ -25,12 +25,12 @@ using EvteTo.VimAutomation.VROps.Schema;
 
          Params urlParams = new Params();
          AddTemplateArgument(urlParams, "sourceId", sourceId);
-         var engine = this.Client;
+         var client = this.Client;
          // The {sourceId} placeholder is filled from urlParams, so the template name must match
          // the argument added above.
          var schemaObj = await ExchangeForMessageAsync<authSource>("./api/auth/sources/{sourceId}", HttpMethod.GET, null, urlParams);
 
-         return FromSchemaObject<AuthSource>(engine, schemaObj);
+         return FromSchemaObject<AuthSource>(client, schemaObj);
       }
    }
 }

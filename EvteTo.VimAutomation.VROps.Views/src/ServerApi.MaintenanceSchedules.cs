@@ -19,10 +19,10 @@ namespace EvteTo.VimAutomation.VROps.Views
         public async Task OwnsEventsAsync(Events input)
         {
             // The parameter set stays empty because this route has no template or query arguments.
-            var aaq = new ViewBase.Params();
+            var parameters = new ViewBase.Params();
             // The bulk events post has no overload that takes a cancellation token. Its response
             // body is not read.
-            await ExchangeAsync("./api/events/bulk", HttpMethod.POST, ToSchemaObject<events>(input), aaq);
+            await ExchangeAsync("./api/events/bulk", HttpMethod.POST, ToSchemaObject<events>(input), parameters);
         }
 
         /// <returns>OK</returns>
@@ -34,9 +34,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             if (string.IsNullOrEmpty(adapterKind))
                 throw new ArgumentException("Parameter cannot be null or empty.", "adapterKind");
 
-            var aaq = new ViewBase.Params();
-            AddTemplateArgument(aaq, "adapterKind", adapterKind);
-            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject<events>(input), aaq, cancellationToken);
+            var parameters = new ViewBase.Params();
+            AddTemplateArgument(parameters, "adapterKind", adapterKind);
+            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject<events>(input), parameters, cancellationToken);
         }
 
         /// <returns>OK</returns>
@@ -47,9 +47,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             if (string.IsNullOrEmpty(adapterKind))
                 throw new ArgumentException("Parameter cannot be null or empty.", "adapterKind");
 
-            var aaq = new ViewBase.Params();
-            AddTemplateArgument(aaq, "adapterKind", adapterKind);
-            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject<events>(input), aaq);
+            var parameters = new ViewBase.Params();
+            AddTemplateArgument(parameters, "adapterKind", adapterKind);
+            await ExchangeAsync("./api/events/bulk/adapterkinds/{adapterKind}", HttpMethod.POST, ToSchemaObject<events>(input), parameters);
         }
 
         /// <summary>
@@ -60,16 +60,16 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task<MaintenanceSchedules> GetMultiResourceMaintenanceSchedulesAsync(string[] id, string[] name, System.Threading.CancellationToken cancellationToken)
         {
-            var aaq = new ViewBase.Params();
+            var parameters = new ViewBase.Params();
             // Id and name are sent in the same query. According to the summary, giving both
             // filters by both, and giving neither lists every schedule.
-            AddQueryArgument(aaq, "id", ConvertArrayToString(id));
-            AddQueryArgument(aaq, "name", ConvertArrayToString(name));
-            var aar = Client;
+            AddQueryArgument(parameters, "id", ConvertArrayToString(id));
+            AddQueryArgument(parameters, "name", ConvertArrayToString(name));
+            var client = Client;
             // The response is read as the lowercase wire type maintenanceSchedules and then
             // converted into the public MaintenanceSchedules view type. Both type arguments must
             // change together.
-            var result = FromSchemaObject<MaintenanceSchedules>(aar, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, aaq, cancellationToken));
+            var result = FromSchemaObject<MaintenanceSchedules>(client, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, parameters, cancellationToken));
 
             return result;
         }
@@ -82,13 +82,13 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task<MaintenanceSchedules> GetMultiResourceMaintenanceSchedulesAsync(string[] id, string[] name)
         {
-            var aaq = new ViewBase.Params();
+            var parameters = new ViewBase.Params();
             // This overload mirrors the cancellable one above. Any change to its query arguments
             // or route has to be made in both.
-            AddQueryArgument(aaq, "id", ConvertArrayToString(id));
-            AddQueryArgument(aaq, "name", ConvertArrayToString(name));
-            var aar = Client;
-            var result = FromSchemaObject<MaintenanceSchedules>(aar, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, aaq));
+            AddQueryArgument(parameters, "id", ConvertArrayToString(id));
+            AddQueryArgument(parameters, "name", ConvertArrayToString(name));
+            var client = Client;
+            var result = FromSchemaObject<MaintenanceSchedules>(client, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, parameters));
 
             return result;
         }
@@ -99,11 +99,11 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task DeleteMultiResourceMaintenanceSchedulesAsync(string[] id, System.Threading.CancellationToken cancellationToken)
         {
-            var aaq = new ViewBase.Params();
+            var parameters = new ViewBase.Params();
             // The ids go in the query string of a DELETE, with no body. This is the same id
             // encoding the list call uses.
-            AddQueryArgument(aaq, "id", ConvertArrayToString(id));
-            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.DELETE, null, aaq, cancellationToken);
+            AddQueryArgument(parameters, "id", ConvertArrayToString(id));
+            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.DELETE, null, parameters, cancellationToken);
         }
 
         /// <summary>
@@ -112,9 +112,9 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task DeleteMultiResourceMaintenanceSchedulesAsync(string[] id)
         {
-            var aaq = new ViewBase.Params();
-            AddQueryArgument(aaq, "id", ConvertArrayToString(id));
-            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.DELETE, null, aaq);
+            var parameters = new ViewBase.Params();
+            AddQueryArgument(parameters, "id", ConvertArrayToString(id));
+            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.DELETE, null, parameters);
         }
 
         /// <summary>
@@ -123,11 +123,11 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task<MaintenanceSchedule> CreateMultiResourceMaintenanceScheduleAsync(MaintenanceSchedule input, System.Threading.CancellationToken cancellationToken)
         {
-            var aaq = new ViewBase.Params();
-            var aar = Client;
+            var parameters = new ViewBase.Params();
+            var client = Client;
             // The created schedule comes back from the server, so callers should use the returned
             // object rather than their input.
-            var result = FromSchemaObject<MaintenanceSchedule>(aar, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), aaq, cancellationToken));
+            var result = FromSchemaObject<MaintenanceSchedule>(client, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), parameters, cancellationToken));
 
             return result;
         }
@@ -138,11 +138,11 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task<MaintenanceSchedule> CreateMultiResourceMaintenanceScheduleAsync(MaintenanceSchedule input)
         {
-            var aaq = new ViewBase.Params();
-            var aar = Client;
+            var parameters = new ViewBase.Params();
+            var client = Client;
             // This overload mirrors the cancellable create, using the same route, body and
             // conversion through the wire type maintenanceSchedule.
-            var result = FromSchemaObject<MaintenanceSchedule>(aar, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), aaq));
+            var result = FromSchemaObject<MaintenanceSchedule>(client, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), parameters));
 
             return result;
         }
@@ -155,11 +155,11 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task UpdateMultiResourceMaintenanceScheduleAsync(MaintenanceSchedule input, System.Threading.CancellationToken cancellationToken)
         {
-            var aaq = new ViewBase.Params();
+            var parameters = new ViewBase.Params();
             // The PUT sends the whole schedule, as the summary above describes. Callers should
             // start from a schedule they have already fetched, so that fields they do not set are
             // not sent as missing.
-            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject<maintenanceSchedule>(input), aaq, cancellationToken);
+            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject<maintenanceSchedule>(input), parameters, cancellationToken);
         }
 
         /// <summary>
@@ -170,10 +170,10 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task UpdateMultiResourceMaintenanceScheduleAsync(MaintenanceSchedule input)
         {
-            var aaq = new ViewBase.Params();
+            var parameters = new ViewBase.Params();
             // This overload mirrors the cancellable update, using the same route and body. It has
             // no way to abandon the request once it has started.
-            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject<maintenanceSchedule>(input), aaq);
+            await ExchangeAsync("./api/maintenanceschedules", HttpMethod.PUT, ToSchemaObject<maintenanceSchedule>(input), parameters);
         }
 
         /// <summary>
@@ -182,11 +182,11 @@ namespace EvteTo.VimAutomation.VROps.Views
         /// <returns>OK</returns>
         public async Task<SymptomDefinition> UpdateSymptomDefinitionAsync(SymptomDefinition input, System.Threading.CancellationToken cancellationToken)
         {
-            var aaq = new ViewBase.Params();
-            var aar = Client;
+            var parameters = new ViewBase.Params();
+            var client = Client;
             // Only this cancellable form of the symptom definition update exists. The result is
             // converted from the wire type symptomDefinition.
-            var result = FromSchemaObject<SymptomDefinition>(aar, await ExchangeForMessageAsync<symptomDefinition>("./api/symptomdefinitions", HttpMethod.PUT, ToSchemaObject<symptomDefinition>(input), aaq, cancellationToken));
+            var result = FromSchemaObject<SymptomDefinition>(client, await ExchangeForMessageAsync<symptomDefinition>("./api/symptomdefinitions", HttpMethod.PUT, ToSchemaObject<symptomDefinition>(input), parameters, cancellationToken));
 
             return result;
         }

@@ -34,7 +34,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // pageSize are still handed to ConvertToString and left to ViewBase to render or drop.
             ViewBase.AddQueryArgument(__params1, "page", ViewBase.ConvertToString(page));
             ViewBase.AddQueryArgument(__params1, "pageSize", ViewBase.ConvertToString(pageSize));
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             // This overload takes no cancellation token, so the request runs until the server
             // answers or the client fails; use the other methods' token overloads as the pattern
             // if cancellation is needed here.
@@ -42,7 +42,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The raw schema object from the XML reply is wrapped into a view bound to
             // this.Client, so the returned view keeps the same client for any follow-up calls it
             // makes.
-            AlertDefinitions __viewResult = ViewBase.FromSchemaObject<AlertDefinitions>(__this__, __schemaResult);
+            AlertDefinitions __viewResult = ViewBase.FromSchemaObject<AlertDefinitions>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -64,11 +64,11 @@ namespace EvteTo.VimAutomation.VROps.Views
             // arguments used by the list calls.
             ViewBase.AddTemplateArgument(__params1, "id", id);
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             // The cancellation token is passed through to the exchange, so cancelling it abandons
             // the pending request rather than only the awaiting caller.
             EvteTo.VimAutomation.VROps.Schema.alertDefinition __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertDefinition>("./api/alertdefinitions/{id}", HttpMethod.GET, null, __params1, cancellationToken);
-            AlertDefinition __viewResult = ViewBase.FromSchemaObject<AlertDefinition>(__this__, __schemaResult);
+            AlertDefinition __viewResult = ViewBase.FromSchemaObject<AlertDefinition>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -87,9 +87,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             ViewBase.Params __params1 = new ViewBase.Params();
             ViewBase.AddTemplateArgument(__params1, "id", id);
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.alertDefinition __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertDefinition>("./api/alertdefinitions/{id}", HttpMethod.GET, null, __params1);
-            AlertDefinition __viewResult = ViewBase.FromSchemaObject<AlertDefinition>(__this__, __schemaResult);
+            AlertDefinition __viewResult = ViewBase.FromSchemaObject<AlertDefinition>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -106,11 +106,11 @@ namespace EvteTo.VimAutomation.VROps.Views
             ViewBase.AddQueryArgument(__params1, "taskId", ViewBase.ConvertArrayToString(taskId));
             ViewBase.AddQueryArgument(__params1, "taskState", ViewBase.ConvertArrayToString(taskState));
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             // Unlike the single-task lookup, this call has no required argument and hits
             // "./api/tasks" with only query filters.
             EvteTo.VimAutomation.VROps.Schema.taskStatuses __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatuses>("./api/tasks", HttpMethod.GET, null, __params1, cancellationToken);
-            TaskStatuses __viewResult = ViewBase.FromSchemaObject<TaskStatuses>(__this__, __schemaResult);
+            TaskStatuses __viewResult = ViewBase.FromSchemaObject<TaskStatuses>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -124,9 +124,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             ViewBase.AddQueryArgument(__params1, "taskId", ViewBase.ConvertArrayToString(taskId));
             ViewBase.AddQueryArgument(__params1, "taskState", ViewBase.ConvertArrayToString(taskState));
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.taskStatuses __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatuses>("./api/tasks", HttpMethod.GET, null, __params1);
-            TaskStatuses __viewResult = ViewBase.FromSchemaObject<TaskStatuses>(__this__, __schemaResult);
+            TaskStatuses __viewResult = ViewBase.FromSchemaObject<TaskStatuses>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -147,9 +147,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             // GetTasksAsync to look up several at once.
             ViewBase.AddTemplateArgument(__params1, "taskId", taskId);
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.taskStatus __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatus>("./api/tasks/{taskId}", HttpMethod.GET, null, __params1, cancellationToken);
-            TaskStatus __viewResult = ViewBase.FromSchemaObject<TaskStatus>(__this__, __schemaResult);
+            TaskStatus __viewResult = ViewBase.FromSchemaObject<TaskStatus>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -166,9 +166,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             ViewBase.Params __params1 = new ViewBase.Params();
             ViewBase.AddTemplateArgument(__params1, "taskId", taskId);
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.taskStatus __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatus>("./api/tasks/{taskId}", HttpMethod.GET, null, __params1);
-            TaskStatus __viewResult = ViewBase.FromSchemaObject<TaskStatus>(__this__, __schemaResult);
+            TaskStatus __viewResult = ViewBase.FromSchemaObject<TaskStatus>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -178,11 +178,11 @@ namespace EvteTo.VimAutomation.VROps.Views
             // compose URI template arguments.
             ViewBase.Params __params1 = new ViewBase.Params();
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             // No arguments are needed; the empty Params object is still passed because
             // ExchangeForMessageAsync expects one.
             EvteTo.VimAutomation.VROps.Schema.applicationVersionList __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersionList>("./api/versions", HttpMethod.GET, null, __params1, cancellationToken);
-            ApplicationVersionList __viewResult = ViewBase.FromSchemaObject<ApplicationVersionList>(__this__, __schemaResult);
+            ApplicationVersionList __viewResult = ViewBase.FromSchemaObject<ApplicationVersionList>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -192,9 +192,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             // compose URI template arguments.
             ViewBase.Params __params1 = new ViewBase.Params();
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.applicationVersionList __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersionList>("./api/versions", HttpMethod.GET, null, __params1);
-            ApplicationVersionList __viewResult = ViewBase.FromSchemaObject<ApplicationVersionList>(__this__, __schemaResult);
+            ApplicationVersionList __viewResult = ViewBase.FromSchemaObject<ApplicationVersionList>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -204,11 +204,11 @@ namespace EvteTo.VimAutomation.VROps.Views
             // compose URI template arguments.
             ViewBase.Params __params1 = new ViewBase.Params();
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             // "./api/versions/current" returns a single version, while "./api/versions" returns
             // the full list as ApplicationVersionList.
             EvteTo.VimAutomation.VROps.Schema.applicationVersion __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersion>("./api/versions/current", HttpMethod.GET, null, __params1, cancellationToken);
-            ApplicationVersion __viewResult = ViewBase.FromSchemaObject<ApplicationVersion>(__this__, __schemaResult);
+            ApplicationVersion __viewResult = ViewBase.FromSchemaObject<ApplicationVersion>(client, __schemaResult);
             return __viewResult;
         }
 
@@ -218,9 +218,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             // compose URI template arguments.
             ViewBase.Params __params1 = new ViewBase.Params();
 
-            IRestOperations __this__ = this.Client;
+            IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.applicationVersion __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersion>("./api/versions/current", HttpMethod.GET, null, __params1);
-            ApplicationVersion __viewResult = ViewBase.FromSchemaObject<ApplicationVersion>(__this__, __schemaResult);
+            ApplicationVersion __viewResult = ViewBase.FromSchemaObject<ApplicationVersion>(client, __schemaResult);
             return __viewResult;
         }
     }
