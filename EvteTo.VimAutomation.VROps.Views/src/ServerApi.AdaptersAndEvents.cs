@@ -26,9 +26,8 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The public NotificationRule is converted to Schema.notificationRule for the POST
             // body, and the reply is read back as the same schema type.
             Schema.notificationRule _message = ExchangeForMessage<Schema.notificationRule>("./api/notifications/rules", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.notificationRule>(input), _params);
-            // FromSchemaObject is given this.Client and the raw schema message. Its generic
-            // argument must equal the cast target, or the cast throws InvalidCastException.
-            return (NotificationRule)(FromSchemaObject<NotificationRule>(this.Client, _message));
+            // FromSchemaObject is given this.Client and the raw schema message.
+            return FromSchemaObject<NotificationRule>(this.Client, _message);
         }
         
         /// <summary>
@@ -44,7 +43,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // the token-less overload that takes only the input.
             Params _params = new Params();
             Schema.notificationRule _message = await ExchangeForMessageAsync<Schema.notificationRule>("./api/notifications/rules", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.notificationRule>(input), _params, cancellationToken);
-            return (NotificationRule)(FromSchemaObject<NotificationRule>(this.Client, _message));
+            return FromSchemaObject<NotificationRule>(this.Client, _message);
         }
         
         /// <summary>
@@ -60,7 +59,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // This overload passes CancellationToken.None, so the request cannot be cancelled by
             // the caller once started.
             Schema.notificationRule _message = await ExchangeForMessageAsync<Schema.notificationRule>("./api/notifications/rules", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.notificationRule>(input), _params, System.Threading.CancellationToken.None);
-            return (NotificationRule)(FromSchemaObject<NotificationRule>(this.Client, _message));
+            return FromSchemaObject<NotificationRule>(this.Client, _message);
         }
         
         /// <summary>
@@ -75,7 +74,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // GET sends no body, so null is passed for the request object. Params is still created
             // because the exchange call requires one, even with no arguments.
             Schema.notificationPluginTypes _message = ExchangeForMessage<Schema.notificationPluginTypes>("./api/alertplugins/types", Spring.Http.HttpMethod.GET, null, _params);
-            return (NotificationPluginTypes)(FromSchemaObject<NotificationPluginTypes>(this.Client, _message));
+            return FromSchemaObject<NotificationPluginTypes>(this.Client, _message);
         }
         
         /// <summary>
@@ -88,7 +87,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         {
             Params _params = new Params();
             Schema.notificationPluginTypes _message = await ExchangeForMessageAsync<Schema.notificationPluginTypes>("./api/alertplugins/types", Spring.Http.HttpMethod.GET, null, _params, cancellationToken);
-            return (NotificationPluginTypes)(FromSchemaObject<NotificationPluginTypes>(this.Client, _message));
+            return FromSchemaObject<NotificationPluginTypes>(this.Client, _message);
         }
         
         /// <summary>
@@ -103,7 +102,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The parameterless async overload forwards CancellationToken.None. Use the overload
             // that takes a token when the call must be cancellable.
             Schema.notificationPluginTypes _message = await ExchangeForMessageAsync<Schema.notificationPluginTypes>("./api/alertplugins/types", Spring.Http.HttpMethod.GET, null, _params, System.Threading.CancellationToken.None);
-            return (NotificationPluginTypes)(FromSchemaObject<NotificationPluginTypes>(this.Client, _message));
+            return FromSchemaObject<NotificationPluginTypes>(this.Client, _message);
         }
         
         /// <summary>
@@ -129,7 +128,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // this value.
             AddTemplateArgument(_params, "pluginTypeId", pluginTypeId);
             Schema.notificationPluginType _message = ExchangeForMessage<Schema.notificationPluginType>("./api/alertplugins/types/{pluginTypeId}", Spring.Http.HttpMethod.GET, null, _params);
-            return (NotificationPluginType)(FromSchemaObject<NotificationPluginType>(this.Client, _message));
+            return FromSchemaObject<NotificationPluginType>(this.Client, _message);
         }
         
         /// <summary>
@@ -151,7 +150,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddTemplateArgument(_params, "pluginTypeId", pluginTypeId);
             Schema.notificationPluginType _message = await ExchangeForMessageAsync<Schema.notificationPluginType>("./api/alertplugins/types/{pluginTypeId}", Spring.Http.HttpMethod.GET, null, _params, cancellationToken);
-            return (NotificationPluginType)(FromSchemaObject<NotificationPluginType>(this.Client, _message));
+            return FromSchemaObject<NotificationPluginType>(this.Client, _message);
         }
         
         /// <summary>
@@ -172,7 +171,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddTemplateArgument(_params, "pluginTypeId", pluginTypeId);
             Schema.notificationPluginType _message = await ExchangeForMessageAsync<Schema.notificationPluginType>("./api/alertplugins/types/{pluginTypeId}", Spring.Http.HttpMethod.GET, null, _params, System.Threading.CancellationToken.None);
-            return (NotificationPluginType)(FromSchemaObject<NotificationPluginType>(this.Client, _message));
+            return FromSchemaObject<NotificationPluginType>(this.Client, _message);
         }
         
         /// <summary>
@@ -189,7 +188,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // Schema.createadapterinstance, but the reply is read as
             // Schema.adapterInstanceInfoDto, so the two generic arguments must not be swapped.
             Schema.adapterInstanceInfoDto _message = ExchangeForMessage<Schema.adapterInstanceInfoDto>("./api/adapters", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.createadapterinstance>(input), _params);
-            return (AdapterInstanceInfoDto)(FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -205,7 +204,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The token is passed straight to ExchangeAsync. Cancelling it after the POST is sent
             // does not by itself undo an adapter instance already created on the server.
             Schema.adapterInstanceInfoDto _message = await ExchangeForMessageAsync<Schema.adapterInstanceInfoDto>("./api/adapters", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.createadapterinstance>(input), _params, cancellationToken);
-            return (AdapterInstanceInfoDto)(FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -219,7 +218,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         {
             Params _params = new Params();
             Schema.adapterInstanceInfoDto _message = await ExchangeForMessageAsync<Schema.adapterInstanceInfoDto>("./api/adapters", Spring.Http.HttpMethod.POST, ToSchemaObject<Schema.createadapterinstance>(input), _params, System.Threading.CancellationToken.None);
-            return (AdapterInstanceInfoDto)(FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -236,7 +235,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // unchanged either way, so filtering depends only on what that call does with null.
             AddQueryArgument(_params, "adapterKindKey", adapterKindKey);
             Schema.adapterInstancesInfoDto _message = ExchangeForMessage<Schema.adapterInstancesInfoDto>("./api/adapters", Spring.Http.HttpMethod.GET, null, _params);
-            return (AdapterInstancesInfoDto)(FromSchemaObject<AdapterInstancesInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstancesInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -253,7 +252,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddQueryArgument(_params, "adapterKindKey", adapterKindKey);
             Schema.adapterInstancesInfoDto _message = await ExchangeForMessageAsync<Schema.adapterInstancesInfoDto>("./api/adapters", Spring.Http.HttpMethod.GET, null, _params, cancellationToken);
-            return (AdapterInstancesInfoDto)(FromSchemaObject<AdapterInstancesInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstancesInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -268,7 +267,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddQueryArgument(_params, "adapterKindKey", adapterKindKey);
             Schema.adapterInstancesInfoDto _message = await ExchangeForMessageAsync<Schema.adapterInstancesInfoDto>("./api/adapters", Spring.Http.HttpMethod.GET, null, _params, System.Threading.CancellationToken.None);
-            return (AdapterInstancesInfoDto)(FromSchemaObject<AdapterInstancesInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstancesInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -291,7 +290,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // path on the next line.
             AddTemplateArgument(_params, "adapterId", adapterId);
             Schema.adapterInstanceInfoDto _message = ExchangeForMessage<Schema.adapterInstanceInfoDto>("./api/adapters/{adapterId}", Spring.Http.HttpMethod.GET, null, _params);
-            return (AdapterInstanceInfoDto)(FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -310,7 +309,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddTemplateArgument(_params, "adapterId", adapterId);
             Schema.adapterInstanceInfoDto _message = await ExchangeForMessageAsync<Schema.adapterInstanceInfoDto>("./api/adapters/{adapterId}", Spring.Http.HttpMethod.GET, null, _params, cancellationToken);
-            return (AdapterInstanceInfoDto)(FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -329,7 +328,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddTemplateArgument(_params, "adapterId", adapterId);
             Schema.adapterInstanceInfoDto _message = await ExchangeForMessageAsync<Schema.adapterInstanceInfoDto>("./api/adapters/{adapterId}", Spring.Http.HttpMethod.GET, null, _params, System.Threading.CancellationToken.None);
-            return (AdapterInstanceInfoDto)(FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message));
+            return FromSchemaObject<AdapterInstanceInfoDto>(this.Client, _message);
         }
         
         /// <summary>
@@ -415,7 +414,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The adapter-kind list takes no arguments. The empty Params is still required by
             // ExchangeForMessage.
             Schema.adapterKinds _message = ExchangeForMessage<Schema.adapterKinds>("./api/adapterkinds", Spring.Http.HttpMethod.GET, null, _params);
-            return (AdapterKinds)(FromSchemaObject<AdapterKinds>(this.Client, _message));
+            return FromSchemaObject<AdapterKinds>(this.Client, _message);
         }
         
         /// <summary>
@@ -428,7 +427,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         {
             Params _params = new Params();
             Schema.adapterKinds _message = await ExchangeForMessageAsync<Schema.adapterKinds>("./api/adapterkinds", Spring.Http.HttpMethod.GET, null, _params, cancellationToken);
-            return (AdapterKinds)(FromSchemaObject<AdapterKinds>(this.Client, _message));
+            return FromSchemaObject<AdapterKinds>(this.Client, _message);
         }
         
         /// <summary>
@@ -441,7 +440,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         {
             Params _params = new Params();
             Schema.adapterKinds _message = await ExchangeForMessageAsync<Schema.adapterKinds>("./api/adapterkinds", Spring.Http.HttpMethod.GET, null, _params, System.Threading.CancellationToken.None);
-            return (AdapterKinds)(FromSchemaObject<AdapterKinds>(this.Client, _message));
+            return FromSchemaObject<AdapterKinds>(this.Client, _message);
         }
         
         /// <summary>
@@ -461,10 +460,9 @@ namespace EvteTo.VimAutomation.VROps.Views
             }
             Params _params = new Params();
             AddTemplateArgument(_params, "id", id);
-            // The reply maps from Schema.adapterKind to AdapterKind. The generic argument and the
-            // cast must name the same type.
+            // The reply maps from Schema.adapterKind to AdapterKind.
             Schema.adapterKind _message = ExchangeForMessage<Schema.adapterKind>("./api/adapterkinds/{id}", Spring.Http.HttpMethod.GET, null, _params);
-            return (AdapterKind)(FromSchemaObject<AdapterKind>(this.Client, _message));
+            return FromSchemaObject<AdapterKind>(this.Client, _message);
         }
         
         /// <summary>
@@ -483,7 +481,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddTemplateArgument(_params, "id", id);
             Schema.adapterKind _message = await ExchangeForMessageAsync<Schema.adapterKind>("./api/adapterkinds/{id}", Spring.Http.HttpMethod.GET, null, _params, cancellationToken);
-            return (AdapterKind)(FromSchemaObject<AdapterKind>(this.Client, _message));
+            return FromSchemaObject<AdapterKind>(this.Client, _message);
         }
         
         /// <summary>
@@ -502,7 +500,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             Params _params = new Params();
             AddTemplateArgument(_params, "id", id);
             Schema.adapterKind _message = await ExchangeForMessageAsync<Schema.adapterKind>("./api/adapterkinds/{id}", Spring.Http.HttpMethod.GET, null, _params, System.Threading.CancellationToken.None);
-            return (AdapterKind)(FromSchemaObject<AdapterKind>(this.Client, _message));
+            return FromSchemaObject<AdapterKind>(this.Client, _message);
         }
         
         /// <summary>
@@ -720,7 +718,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             AddQueryArgument(_params, "id", ConvertArrayToString(id));
             AddQueryArgument(_params, "name", ConvertArrayToString(name));
             Schema.maintenanceSchedules _message = ExchangeForMessage<Schema.maintenanceSchedules>("./api/maintenanceschedules", Spring.Http.HttpMethod.GET, null, _params);
-            return (MaintenanceSchedules)(FromSchemaObject<MaintenanceSchedules>(this.Client, _message));
+            return FromSchemaObject<MaintenanceSchedules>(this.Client, _message);
         }
         
         /// <summary>
@@ -742,7 +740,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The path here must stay equal to the Href in the EmitterInfo attribute, minus the
             // leading "./".
             Schema.maintenanceSchedules _message = await ExchangeForMessageAsync<Schema.maintenanceSchedules>("./api/maintenanceschedules", Spring.Http.HttpMethod.GET, null, _params, cancellationToken);
-            return (MaintenanceSchedules)(FromSchemaObject<MaintenanceSchedules>(this.Client, _message));
+            return FromSchemaObject<MaintenanceSchedules>(this.Client, _message);
         }
         #endregion
     }

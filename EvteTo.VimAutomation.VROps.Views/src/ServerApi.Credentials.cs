@@ -31,9 +31,9 @@ namespace EvteTo.VimAutomation.VROps.Views
         AddQueryArgument(queryArgs, "page", ConvertToString(page));
         AddQueryArgument(queryArgs, "pageSize", ConvertToString(pageSize));
         // Every parameter is folded into the query string before the exchange, while the query
-        // itself travels as the POST body. The AlertQuery view is cast to ViewBase so
-        // ToSchemaObject can turn it into the schema alertQuery element.
-        return (FromSchemaObject<Alerts>(Client, await ExchangeForMessageAsync<Schema.alerts>(cancellationToken, "./api/alerts/query", HttpMethod.POST, ToSchemaObject<Schema.alertQuery>((ViewBase)input), queryArgs).ConfigureAwait(false)));
+        // itself travels as the POST body. ToSchemaObject turns the AlertQuery view into the
+        // schema alertQuery element.
+        return (FromSchemaObject<Alerts>(Client, await ExchangeForMessageAsync<Schema.alerts>(cancellationToken, "./api/alerts/query", HttpMethod.POST, ToSchemaObject<Schema.alertQuery>(input), queryArgs).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -150,7 +150,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         // The input view is converted to its schema superMetric form and posted as the body. The
         // server's reply is read back as a new SuperMetric bound to Client, so fields filled in by
         // the server, such as the id, come from the returned object and not from input.
-        return (FromSchemaObject<SuperMetric>(Client, ExchangeForMessage<Schema.superMetric>("./api/supermetrics", HttpMethod.POST, ToSchemaObject<Schema.superMetric>((ViewBase)input), queryArgs)));
+        return (FromSchemaObject<SuperMetric>(Client, ExchangeForMessage<Schema.superMetric>("./api/supermetrics", HttpMethod.POST, ToSchemaObject<Schema.superMetric>(input), queryArgs)));
       }
 
       /// <summary>
@@ -165,7 +165,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         // Unlike the blocking form, this passes null rather than an empty Params, because creation
         // takes no query or template arguments. Both forms post the same schema body to the same
         // path.
-        return (FromSchemaObject<SuperMetric>(Client, await ExchangeForMessageAsync<Schema.superMetric>(cancellationToken, "./api/supermetrics", HttpMethod.POST, ToSchemaObject<Schema.superMetric>((ViewBase)input), new Params()).ConfigureAwait(false)));
+        return (FromSchemaObject<SuperMetric>(Client, await ExchangeForMessageAsync<Schema.superMetric>(cancellationToken, "./api/supermetrics", HttpMethod.POST, ToSchemaObject<Schema.superMetric>(input), new Params()).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -283,7 +283,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         var queryArgs = new Params();
         // The credential view is sent in its schema credentialInstance form. The returned instance
         // is a fresh object bound to Client that reflects what the server stored.
-        return (FromSchemaObject<CredentialInstance>(Client, ExchangeForMessage<Schema.credentialInstance>("./api/credentials", HttpMethod.POST, ToSchemaObject<Schema.credentialInstance>((ViewBase)input), queryArgs)));
+        return (FromSchemaObject<CredentialInstance>(Client, ExchangeForMessage<Schema.credentialInstance>("./api/credentials", HttpMethod.POST, ToSchemaObject<Schema.credentialInstance>(input), queryArgs)));
       }
 
       /// <summary>
@@ -293,7 +293,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       [EmitterInfo("Operation", "Post")]
       public async Task<CredentialInstance> CreateCredentialAsync(CancellationToken cancellationToken, CredentialInstance input)
       {
-        return (FromSchemaObject<CredentialInstance>(Client, await ExchangeForMessageAsync<Schema.credentialInstance>(cancellationToken, "./api/credentials", HttpMethod.POST, ToSchemaObject<Schema.credentialInstance>((ViewBase)input), new Params()).ConfigureAwait(false)));
+        return (FromSchemaObject<CredentialInstance>(Client, await ExchangeForMessageAsync<Schema.credentialInstance>(cancellationToken, "./api/credentials", HttpMethod.POST, ToSchemaObject<Schema.credentialInstance>(input), new Params()).ConfigureAwait(false)));
       }
 
       /// <summary>
@@ -406,7 +406,7 @@ namespace EvteTo.VimAutomation.VROps.Views
         var queryArgs = new Params();
         // The recommendation is posted in its schema form, and the reply becomes a new
         // Recommendation bound to Client.
-        return (FromSchemaObject<Recommendation>(Client, ExchangeForMessage<Schema.recommendation>("./api/recommendations", HttpMethod.POST, ToSchemaObject<Schema.recommendation>((ViewBase)input), queryArgs)));
+        return (FromSchemaObject<Recommendation>(Client, ExchangeForMessage<Schema.recommendation>("./api/recommendations", HttpMethod.POST, ToSchemaObject<Schema.recommendation>(input), queryArgs)));
       }
 
       /// <summary>
@@ -416,7 +416,7 @@ namespace EvteTo.VimAutomation.VROps.Views
       [EmitterInfo("Operation", "Post")]
       public async Task<Recommendation> CreateRecommendationAsync(CancellationToken cancellationToken, Recommendation input)
       {
-        return (FromSchemaObject<Recommendation>(Client, await ExchangeForMessageAsync<Schema.recommendation>(cancellationToken, "./api/recommendations", HttpMethod.POST, ToSchemaObject<Schema.recommendation>((ViewBase)input), new Params()).ConfigureAwait(false)));
+        return (FromSchemaObject<Recommendation>(Client, await ExchangeForMessageAsync<Schema.recommendation>(cancellationToken, "./api/recommendations", HttpMethod.POST, ToSchemaObject<Schema.recommendation>(input), new Params()).ConfigureAwait(false)));
       }
 
       /// <summary>

@@ -31,7 +31,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             AddTemplateArgument(uriParams, "id", id);
             // The response is read as the schema usergroup type and then turned into the Usergroup
             // view, which is tied to this.Client.
-            return FromSchemaObject<Usergroup>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.usergroup>("./api/auth/usergroups/{id}", HttpMethod.GET, (object)null, uriParams));
+            return FromSchemaObject<Usergroup>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.usergroup>("./api/auth/usergroups/{id}", HttpMethod.GET, null, uriParams));
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             // Empty Params is still passed because the exchange call takes a parameter set even
             // when the path has no placeholders.
             Params uriParams = new Params();
-            return FromSchemaObject<AuthSourceTypes>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceTypes>("./api/auth/sourcetypes", HttpMethod.GET, (object)null, uriParams));
+            return FromSchemaObject<AuthSourceTypes>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceTypes>("./api/auth/sourcetypes", HttpMethod.GET, null, uriParams));
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             Params uriParams = new Params();
             // Identical to GetSourceTypes except that the token goes to the exchange, so only the
             // request itself can be cancelled, not the conversion afterwards.
-            return FromSchemaObject<AuthSourceTypes>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceTypes>("./api/auth/sourcetypes", HttpMethod.GET, (object)null, uriParams, cancellationToken));
+            return FromSchemaObject<AuthSourceTypes>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceTypes>("./api/auth/sourcetypes", HttpMethod.GET, null, uriParams, cancellationToken));
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             Params uriParams = new Params();
             // "sourceId" must match the {sourceId} placeholder in the path below.
             AddTemplateArgument(uriParams, "sourceId", sourceId);
-            return FromSchemaObject<AuthSourceType>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceType>("./api/auth/sourcetypes/{sourceId}", HttpMethod.GET, (object)null, uriParams));
+            return FromSchemaObject<AuthSourceType>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceType>("./api/auth/sourcetypes/{sourceId}", HttpMethod.GET, null, uriParams));
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             AddTemplateArgument(uriParams, "sourceId", sourceId);
             // The token is passed last; the other arguments match GetSourceType so both overloads
             // produce the same request.
-            return FromSchemaObject<AuthSourceType>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceType>("./api/auth/sourcetypes/{sourceId}", HttpMethod.GET, (object)null, uriParams, cancellationToken));
+            return FromSchemaObject<AuthSourceType>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSourceType>("./api/auth/sourcetypes/{sourceId}", HttpMethod.GET, null, uriParams, cancellationToken));
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             AddQueryArgument(queryParams, "key", ConvertArrayToString(key));
             // The Params built here carries query arguments, not template arguments, so the path
             // has no placeholder to fill and the key filter rides on the query string.
-            return FromSchemaObject<PrivilegeGroups>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.privilegeGroups>("./api/auth/privilegegroups", HttpMethod.GET, (object)null, queryParams));
+            return FromSchemaObject<PrivilegeGroups>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.privilegeGroups>("./api/auth/privilegegroups", HttpMethod.GET, null, queryParams));
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             // Same single "key" query value as the overload without a token, so both send the same
             // request for the same keys and differ only in cancellation.
             AddQueryArgument(queryParams, "key", ConvertArrayToString(key));
-            return FromSchemaObject<PrivilegeGroups>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.privilegeGroups>("./api/auth/privilegegroups", HttpMethod.GET, (object)null, queryParams, cancellationToken));
+            return FromSchemaObject<PrivilegeGroups>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.privilegeGroups>("./api/auth/privilegegroups", HttpMethod.GET, null, queryParams, cancellationToken));
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
         {
             // No parameters are needed; the empty set only fills the exchange signature.
             Params uriParams = new Params();
-            return FromSchemaObject<AuthSources>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSources>("./api/auth/sources", HttpMethod.GET, (object)null, uriParams));
+            return FromSchemaObject<AuthSources>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSources>("./api/auth/sources", HttpMethod.GET, null, uriParams));
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
         {
             Params uriParams = new Params();
             // Same request as GetSources, cancellable through the token.
-            return FromSchemaObject<AuthSources>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSources>("./api/auth/sources", HttpMethod.GET, (object)null, uriParams, cancellationToken));
+            return FromSchemaObject<AuthSources>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSources>("./api/auth/sources", HttpMethod.GET, null, uriParams, cancellationToken));
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace EvteTo.VimAutomation.VROps.Views {
             AddTemplateArgument(uriParams, "sourceId", sourceId);
             // Only a token-taking form exists for a single source; callers without a token can
             // pass CancellationToken.None.
-            return FromSchemaObject<AuthSource>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSource>("./api/auth/sources/{sourceId}", HttpMethod.GET, (object)null, uriParams, cancellationToken));
+            return FromSchemaObject<AuthSource>(this.Client, await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.authSource>("./api/auth/sources/{sourceId}", HttpMethod.GET, null, uriParams, cancellationToken));
         }
     }
 

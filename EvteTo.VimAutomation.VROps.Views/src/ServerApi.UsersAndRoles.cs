@@ -38,21 +38,21 @@ namespace EvteTo.VimAutomation.VROps.Views
          // ExchangeForMessage<user> names the wire type; the view type User and schema type user
          // must stay paired, and so must each other pair below, or mapping back through
          // FromSchemaObject fails.
-         return FromSchemaObject<User>(Client, ExchangeForMessage<user>("./api/auth/users", HttpMethod.POST, ToSchemaObject<user>((ViewBase)input), parameters));
+         return FromSchemaObject<User>(Client, ExchangeForMessage<user>("./api/auth/users", HttpMethod.POST, ToSchemaObject<user>(input), parameters));
       }
       [EmitterInfo("Href", "/api/auth/users")]
       [EmitterInfo("Operation", "Post")]
       public async Task<User> CreateUserAsync(CancellationToken cancellationToken, User input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users", HttpMethod.POST, ToSchemaObject<user>((ViewBase)input), parameters, cancellationToken));
+         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users", HttpMethod.POST, ToSchemaObject<user>(input), parameters, cancellationToken));
       }
       [EmitterInfo("Href", "/api/auth/users")]
       [EmitterInfo("Operation", "Post")]
       public async Task<User> CreateUserAsync(User input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users", HttpMethod.POST, ToSchemaObject<user>((ViewBase)input), parameters, default(CancellationToken)));
+         return FromSchemaObject<User>(Client, await ExchangeForMessageAsync<user>("./api/auth/users", HttpMethod.POST, ToSchemaObject<user>(input), parameters, default(CancellationToken)));
       }
       /// <summary>
       /// The password change returns no body, so the blocking form uses Exchange rather than
@@ -63,14 +63,14 @@ namespace EvteTo.VimAutomation.VROps.Views
       public void ChangePassword(PasswordChange input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         Exchange("./api/auth/users/passwordchange", HttpMethod.PUT, ToSchemaObject<passwordChange>((ViewBase)input), parameters);
+         Exchange("./api/auth/users/passwordchange", HttpMethod.PUT, ToSchemaObject<passwordChange>(input), parameters);
       }
       [EmitterInfo("Href", "/api/auth/users/passwordchange")]
       [EmitterInfo("Operation", "Put")]
       public async Task ChangePasswordAsync(CancellationToken cancellationToken, PasswordChange input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         await ExchangeAsync("./api/auth/users/passwordchange", HttpMethod.PUT, ToSchemaObject<passwordChange>((ViewBase)input), parameters, cancellationToken);
+         await ExchangeAsync("./api/auth/users/passwordchange", HttpMethod.PUT, ToSchemaObject<passwordChange>(input), parameters, cancellationToken);
       }
       /// <param name="id" cref="string" pathParameter="true">The username of the user</param>
       [EmitterInfo("Href", "/api/auth/users/{id}")]
@@ -80,7 +80,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // Only the blocking overload checks the id before any request is built; the async
          // overloads of GetUser pass a null or empty id straight to the template, so a bad id
          // reaches the server there instead of raising ArgumentException here.
-         if (string.IsNullOrEmpty((string)id))
+         if (string.IsNullOrEmpty(id))
             throw new ArgumentException("Parameter cannot be null or empty.", "id");
          ServerApi.Params parameters = new ServerApi.Params();
          // The value is bound to the "{id}" placeholder in the relative path, so the path string
@@ -162,7 +162,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // is read as authToken; nothing here stores the token on Client, so the caller must keep
          // it.
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<AuthToken>(Client, ExchangeForMessage<authToken>("./api/auth/token/acquire", HttpMethod.POST, ToSchemaObject<usernamePassword>((ViewBase)input), parameters));
+         return FromSchemaObject<AuthToken>(Client, ExchangeForMessage<authToken>("./api/auth/token/acquire", HttpMethod.POST, ToSchemaObject<usernamePassword>(input), parameters));
       }
       /// <description>
       /// Allows the caller to release a previously acquired token. If the release succeeds, the token can no longer be used for subsequent operations and must be replaced with a new token.
@@ -196,21 +196,21 @@ namespace EvteTo.VimAutomation.VROps.Views
       public Userrole CreateUserRole(Userrole input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<Userrole>(Client, ExchangeForMessage<userrole>("./api/auth/roles", HttpMethod.POST, ToSchemaObject<userrole>((ViewBase)input), parameters));
+         return FromSchemaObject<Userrole>(Client, ExchangeForMessage<userrole>("./api/auth/roles", HttpMethod.POST, ToSchemaObject<userrole>(input), parameters));
       }
       [EmitterInfo("Href", "/api/auth/roles")]
       [EmitterInfo("Operation", "Post")]
       public async Task<Userrole> CreateUserRoleAsync(CancellationToken cancellationToken, Userrole input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles", HttpMethod.POST, ToSchemaObject<userrole>((ViewBase)input), parameters, cancellationToken));
+         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles", HttpMethod.POST, ToSchemaObject<userrole>(input), parameters, cancellationToken));
       }
       [EmitterInfo("Href", "/api/auth/roles")]
       [EmitterInfo("Operation", "Post")]
       public async Task<Userrole> CreateUserRoleAsync(Userrole input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles", HttpMethod.POST, ToSchemaObject<userrole>((ViewBase)input), parameters, default(CancellationToken)));
+         return FromSchemaObject<Userrole>(Client, await ExchangeForMessageAsync<userrole>("./api/auth/roles", HttpMethod.POST, ToSchemaObject<userrole>(input), parameters, default(CancellationToken)));
       }
       /// <param name="roleName" cref="string" pathParameter="true">The name of the role to update, read, or delete</param>
       [EmitterInfo("Href", "/api/auth/roles/{roleName}")]
@@ -220,7 +220,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // Same guard as GetUser: an empty roleName would leave "{roleName}" filled with nothing
          // and address the roles collection instead of one role, so the blocking call rejects it
          // up front. GetRoleByNameAsync has no such check.
-         if (string.IsNullOrEmpty((string)roleName))
+         if (string.IsNullOrEmpty(roleName))
             throw new ArgumentException("Parameter cannot be null or empty.", "roleName");
          ServerApi.Params parameters = new ServerApi.Params();
          // The role name is bound into the path template, so it is the only thing that selects the
@@ -339,14 +339,14 @@ namespace EvteTo.VimAutomation.VROps.Views
       public Usergroup CreateUserGroup(Usergroup input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<Usergroup>(Client, ExchangeForMessage<usergroup>("./api/auth/usergroups", HttpMethod.POST, ToSchemaObject<usergroup>((ViewBase)input), parameters));
+         return FromSchemaObject<Usergroup>(Client, ExchangeForMessage<usergroup>("./api/auth/usergroups", HttpMethod.POST, ToSchemaObject<usergroup>(input), parameters));
       }
       [EmitterInfo("Href", "/api/auth/usergroups")]
       [EmitterInfo("Operation", "Post")]
       public async Task<Usergroup> CreateUserGroupAsync(CancellationToken cancellationToken, Usergroup input)
       {
          ServerApi.Params parameters = new ServerApi.Params();
-         return FromSchemaObject<Usergroup>(Client, await ExchangeForMessageAsync<usergroup>("./api/auth/usergroups", HttpMethod.POST, ToSchemaObject<usergroup>((ViewBase)input), parameters, cancellationToken));
+         return FromSchemaObject<Usergroup>(Client, await ExchangeForMessageAsync<usergroup>("./api/auth/usergroups", HttpMethod.POST, ToSchemaObject<usergroup>(input), parameters, cancellationToken));
       }
       /// <param name="id" cref="string" pathParameter="true">The user group ID of the user group</param>
       [EmitterInfo("Href", "/api/auth/usergroups/{id}")]
@@ -356,7 +356,7 @@ namespace EvteTo.VimAutomation.VROps.Views
          // A null or empty id is refused before the URL is built, so "./api/auth/usergroups/{id}"
          // is never sent with an empty segment from this overload. GetUserGroupAsync does not
          // repeat the check.
-         if (string.IsNullOrEmpty((string)id))
+         if (string.IsNullOrEmpty(id))
             throw new ArgumentException("Parameter cannot be null or empty.", "id");
          ServerApi.Params parameters = new ServerApi.Params();
          // The group id fills the "{id}" placeholder, so it selects one group by path rather than
