@@ -37,8 +37,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // This overload takes no cancellation token, so the request cannot be cancelled by the
             // caller once started.
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.GET, null, uriVars);
-            var result = FromSchemaObject<Alerts>(client, response);
-            return result;
+            return FromSchemaObject<Alerts>(client, response);
         }
         
         /// < summary >
@@ -57,8 +56,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The AlertQuery view is turned into its schema form and sent as the POST body; paging
             // stays in the query string, not in the body.
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriVars, cancellationToken);
-            var result = FromSchemaObject<Alerts>(client, response);
-            return result;
+            return FromSchemaObject<Alerts>(client, response);
         }
         
         /// < summary >
@@ -77,8 +75,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // Same request as the overload above without a token; keep the route, method and body
             // conversion of both in step when either changes.
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts/query", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.alertQuery>(input), uriVars);
-            var result = FromSchemaObject<Alerts>(client, response);
-            return result;
+            return FromSchemaObject<Alerts>(client, response);
         }
         
         /// < summary >
@@ -93,8 +90,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             AddQueryArgument(uriVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
             Spring.Rest.Client.IRestOperations client = this.Client;
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriVars, cancellationToken);
-            var result = FromSchemaObject<AlertTypes>(client, response);
-            return result;
+            return FromSchemaObject<AlertTypes>(client, response);
         }
         
         /// < summary >
@@ -107,8 +103,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             AddQueryArgument(uriVars, "ignoreLegacy", ConvertToString(ignoreLegacy));
             Spring.Rest.Client.IRestOperations client = this.Client;
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertTypes>("./api/alerts/types", HttpMethod.GET, null, uriVars);
-            var result = FromSchemaObject<AlertTypes>(client, response);
-            return result;
+            return FromSchemaObject<AlertTypes>(client, response);
         }
         
         /// < summary >
@@ -129,8 +124,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             AddTemplateArgument(urlArgs, "id", id);
             Spring.Rest.Client.IRestOperations client = this.Client;
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlArgs, cancellationToken);
-            var result = FromSchemaObject<Alert>(client, response);
-            return result;
+            return FromSchemaObject<Alert>(client, response);
         }
         
         /// < summary >
@@ -149,8 +143,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             AddTemplateArgument(urlArgs, "id", id);
             Spring.Rest.Client.IRestOperations client = this.Client;
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alert>("./api/alerts/{id}", HttpMethod.GET, null, urlArgs);
-            var result = FromSchemaObject<Alert>(client, response);
-            return result;
+            return FromSchemaObject<Alert>(client, response);
         }
         
         /// < summary >
@@ -174,8 +167,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // This shares the ./api/alerts route with the alert listing but uses POST, and the
             // body carries the identifiers of the alerts the action applies to.
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriVars, cancellationToken);
-            var result = FromSchemaObject<Alerts>(client, response);
-            return result;
+            return FromSchemaObject<Alerts>(client, response);
         }
         
         /// < summary >
@@ -197,8 +189,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // Same action request without a token; the route, method and body must match the
             // overload above.
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alerts>("./api/alerts", HttpMethod.POST, ToSchemaObject<EvteTo.VimAutomation.VROps.Schema.uuidvalues>(input), uriVars);
-            var result = FromSchemaObject<Alerts>(client, response);
-            return result;
+            return FromSchemaObject<Alerts>(client, response);
         }
         
         /// < summary >
@@ -225,8 +216,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // though this method shares the name GetAsync with the single-alert lookup and is told
             // apart only by its parameter types.
             var response = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.superMetrics>("./api/supermetrics", HttpMethod.GET, null, uriVars, cancellationToken);
-            var result = FromSchemaObject<SuperMetrics>(client, response);
-            return result;
+            return FromSchemaObject<SuperMetrics>(client, response);
         }
     }
 }

@@ -69,9 +69,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The response is read as the lowercase wire type maintenanceSchedules and then
             // converted into the public MaintenanceSchedules view type. Both type arguments must
             // change together.
-            var result = FromSchemaObject<MaintenanceSchedules>(client, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, parameters, cancellationToken));
-
-            return result;
+            return FromSchemaObject<MaintenanceSchedules>(client, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, parameters, cancellationToken));
         }
 
         /// <summary>
@@ -88,9 +86,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             AddQueryArgument(parameters, "id", ConvertArrayToString(id));
             AddQueryArgument(parameters, "name", ConvertArrayToString(name));
             var client = Client;
-            var result = FromSchemaObject<MaintenanceSchedules>(client, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, parameters));
-
-            return result;
+            return FromSchemaObject<MaintenanceSchedules>(client, await ExchangeForMessageAsync<maintenanceSchedules>("./api/maintenanceschedules", HttpMethod.GET, null, parameters));
         }
 
         /// <summary>
@@ -127,9 +123,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var client = Client;
             // The created schedule comes back from the server, so callers should use the returned
             // object rather than their input.
-            var result = FromSchemaObject<MaintenanceSchedule>(client, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), parameters, cancellationToken));
-
-            return result;
+            return FromSchemaObject<MaintenanceSchedule>(client, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), parameters, cancellationToken));
         }
 
         /// <summary>
@@ -142,9 +136,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var client = Client;
             // This overload mirrors the cancellable create, using the same route, body and
             // conversion through the wire type maintenanceSchedule.
-            var result = FromSchemaObject<MaintenanceSchedule>(client, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), parameters));
-
-            return result;
+            return FromSchemaObject<MaintenanceSchedule>(client, await ExchangeForMessageAsync<maintenanceSchedule>("./api/maintenanceschedules", HttpMethod.POST, ToSchemaObject<maintenanceSchedule>(input), parameters));
         }
 
         /// <summary>
@@ -186,9 +178,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             var client = Client;
             // Only this cancellable form of the symptom definition update exists. The result is
             // converted from the wire type symptomDefinition.
-            var result = FromSchemaObject<SymptomDefinition>(client, await ExchangeForMessageAsync<symptomDefinition>("./api/symptomdefinitions", HttpMethod.PUT, ToSchemaObject<symptomDefinition>(input), parameters, cancellationToken));
-
-            return result;
+            return FromSchemaObject<SymptomDefinition>(client, await ExchangeForMessageAsync<symptomDefinition>("./api/symptomdefinitions", HttpMethod.PUT, ToSchemaObject<symptomDefinition>(input), parameters, cancellationToken));
         }
 
     }

@@ -42,8 +42,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The raw schema object from the XML reply is wrapped into a view bound to
             // this.Client, so the returned view keeps the same client for any follow-up calls it
             // makes.
-            AlertDefinitions __viewResult = ViewBase.FromSchemaObject<AlertDefinitions>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<AlertDefinitions>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getAlertDefinition</b> implementation. Task returns deserialized response object.</summary>
@@ -68,8 +67,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // The cancellation token is passed through to the exchange, so cancelling it abandons
             // the pending request rather than only the awaiting caller.
             EvteTo.VimAutomation.VROps.Schema.alertDefinition __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertDefinition>("./api/alertdefinitions/{id}", HttpMethod.GET, null, __params1, cancellationToken);
-            AlertDefinition __viewResult = ViewBase.FromSchemaObject<AlertDefinition>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<AlertDefinition>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getAlertDefinition</b> implementation. Task returns deserialized response object.</summary>
@@ -89,8 +87,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.alertDefinition __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.alertDefinition>("./api/alertdefinitions/{id}", HttpMethod.GET, null, __params1);
-            AlertDefinition __viewResult = ViewBase.FromSchemaObject<AlertDefinition>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<AlertDefinition>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getTasks</b> implementation. Task returns deserialized response object.</summary>
@@ -110,8 +107,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // Unlike the single-task lookup, this call has no required argument and hits
             // "./api/tasks" with only query filters.
             EvteTo.VimAutomation.VROps.Schema.taskStatuses __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatuses>("./api/tasks", HttpMethod.GET, null, __params1, cancellationToken);
-            TaskStatuses __viewResult = ViewBase.FromSchemaObject<TaskStatuses>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<TaskStatuses>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getTasks</b> implementation. Task returns deserialized response object.</summary>
@@ -126,8 +122,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.taskStatuses __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatuses>("./api/tasks", HttpMethod.GET, null, __params1);
-            TaskStatuses __viewResult = ViewBase.FromSchemaObject<TaskStatuses>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<TaskStatuses>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getTaskStatus</b> implementation. Task returns deserialized response object.</summary>
@@ -149,8 +144,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.taskStatus __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatus>("./api/tasks/{taskId}", HttpMethod.GET, null, __params1, cancellationToken);
-            TaskStatus __viewResult = ViewBase.FromSchemaObject<TaskStatus>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<TaskStatus>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getTaskStatus</b> implementation. Task returns deserialized response object.</summary>
@@ -168,8 +162,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.taskStatus __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.taskStatus>("./api/tasks/{taskId}", HttpMethod.GET, null, __params1);
-            TaskStatus __viewResult = ViewBase.FromSchemaObject<TaskStatus>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<TaskStatus>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getApiVersions</b> implementation. Task returns deserialized response object.</summary>
@@ -182,8 +175,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // No arguments are needed; the empty Params object is still passed because
             // ExchangeForMessageAsync expects one.
             EvteTo.VimAutomation.VROps.Schema.applicationVersionList __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersionList>("./api/versions", HttpMethod.GET, null, __params1, cancellationToken);
-            ApplicationVersionList __viewResult = ViewBase.FromSchemaObject<ApplicationVersionList>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<ApplicationVersionList>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getApiVersions</b> implementation. Task returns deserialized response object.</summary>
@@ -194,8 +186,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.applicationVersionList __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersionList>("./api/versions", HttpMethod.GET, null, __params1);
-            ApplicationVersionList __viewResult = ViewBase.FromSchemaObject<ApplicationVersionList>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<ApplicationVersionList>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getApiCurrentVersions</b> implementation. Task returns deserialized response object.</summary>
@@ -208,8 +199,7 @@ namespace EvteTo.VimAutomation.VROps.Views
             // "./api/versions/current" returns a single version, while "./api/versions" returns
             // the full list as ApplicationVersionList.
             EvteTo.VimAutomation.VROps.Schema.applicationVersion __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersion>("./api/versions/current", HttpMethod.GET, null, __params1, cancellationToken);
-            ApplicationVersion __viewResult = ViewBase.FromSchemaObject<ApplicationVersion>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<ApplicationVersion>(client, __schemaResult);
         }
 
         /// <summary>Operation <b>getApiCurrentVersions</b> implementation. Task returns deserialized response object.</summary>
@@ -220,8 +210,7 @@ namespace EvteTo.VimAutomation.VROps.Views
 
             IRestOperations client = this.Client;
             EvteTo.VimAutomation.VROps.Schema.applicationVersion __schemaResult = await this.ExchangeForMessageAsync<EvteTo.VimAutomation.VROps.Schema.applicationVersion>("./api/versions/current", HttpMethod.GET, null, __params1);
-            ApplicationVersion __viewResult = ViewBase.FromSchemaObject<ApplicationVersion>(client, __schemaResult);
-            return __viewResult;
+            return ViewBase.FromSchemaObject<ApplicationVersion>(client, __schemaResult);
         }
     }
 }
