@@ -79,9 +79,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             foreach (var oc in ocary)
             {
                Dictionary<string, object> properties = MoGetterHelper.ExtractProperties(oc.PropSet);
-               // A host without the port group property yields a null list;
-               // HostPortGroupListToVirtualPortGroupList iterates it, so a missing property on one
-               // host throws when that host is reached.
+               // A host without the port group property yields a null list, which
+               // HostPortGroupListToVirtualPortGroupList skips.
                var hpgList = properties.ContainsKey("config.network.portgroup") ? (HostPortGroup[])properties["config.network.portgroup"] : null;
                var networkSystemId = properties.ContainsKey("configManager.networkSystem") ?
                   InteropHelper.ConvertToStringId((ManagedObjectReference)properties["configManager.networkSystem"]) : null;
