@@ -98,10 +98,10 @@ namespace EvteTo.VimAutomation.Vds.Commands
     protected static string GetSafeFileName(string name) {
       // Only invalid file name characters are replaced; path separators count as invalid, so a
       // name cannot make subfolders.
-      var str = name;
-      foreach (char index in IOPath.GetInvalidFileNameChars())
-        str = str.Replace(index, '_');
-      return str;
+      var safeName = name;
+      foreach (char invalidChar in IOPath.GetInvalidFileNameChars())
+        safeName = safeName.Replace(invalidChar, '_');
+      return safeName;
     }
   }
 }

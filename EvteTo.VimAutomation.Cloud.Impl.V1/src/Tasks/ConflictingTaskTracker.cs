@@ -46,11 +46,11 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
                 // On break the monitor stays held and is released only by Complete or Cancel on
                 // the returned Transaction; callers must dispose it or the registry stays locked.
                 Monitor.Enter(_tasks);
-                List<TrackedTask> value;
-                _tasks.TryGetValue(affectedObjectUid, out value);
+                List<TrackedTask> trackedTasks;
+                _tasks.TryGetValue(affectedObjectUid, out trackedTasks);
                 // Tasks registered while waiting make the list non-empty again, so the lock is
                 // dropped and the wait repeats.
-                if (value == null || value.Count <= 0)
+                if (trackedTasks == null || trackedTasks.Count <= 0)
                 {
                     break;
                 }
@@ -77,31 +77,31 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
                 {
                     while (enumerator.MoveNext())
                     {
-                        string current = enumerator.Current;
-                        List<TrackedTask> value;
-                        _tasks.TryGetValue(current, out value);
-                        if (value == null || value.Count == 0)
+                        string objectUid = enumerator.Current;
+                        List<TrackedTask> trackedTasks;
+                        _tasks.TryGetValue(objectUid, out trackedTasks);
+                        if (trackedTasks == null || trackedTasks.Count == 0)
                         {
-                            _tasks.Remove(current);
+                            _tasks.Remove(objectUid);
                         }
                         else
                         {
                             // Example: at 12:05:00 any task tracked before 12:00:00 is dropped,
                             // whether or not it finished.
                             DateTime tooOldDate = System.DateTime.Now.AddSeconds(-300.0);
-                            for (int i = 0; i < value.Count; i++)
+                            for (int i = 0; i < trackedTasks.Count; i++)
                             {
-                                if (value[i].Time < tooOldDate)
+                                if (trackedTasks[i].Time < tooOldDate)
                                 {
-                                    value.RemoveAt(i);
+                                    trackedTasks.RemoveAt(i);
                                     // Steps back after RemoveAt so the element shifted into slot i
                                     // is not skipped.
                                     i--;
                                 }
                             }
-                            if (value.Count == 0)
+                            if (trackedTasks.Count == 0)
                             {
-                                _tasks.Remove(current);
+                                _tasks.Remove(objectUid);
                             }
                         }
                     }
@@ -143,33 +143,33 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
                     // nothing.
                     return;
                 }
-                List<TrackedTask> value;
-                _tasks.TryGetValue(transaction.AffectedObjectUid, out value);
-                if (value == null)
+                List<TrackedTask> trackedTasks;
+                _tasks.TryGetValue(transaction.AffectedObjectUid, out trackedTasks);
+                if (trackedTasks == null)
                 {
                     // Creates the per-object list on first use; the indexer assignment adds the
                     // key.
-                    value = (_tasks[transaction.AffectedObjectUid] = new List<TrackedTask>());
+                    trackedTasks = (_tasks[transaction.AffectedObjectUid] = new List<TrackedTask>());
                 }
-                foreach (EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop current in resultingTasks)
+                foreach (EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop task in resultingTasks)
                 {
-                    if (current != null)
+                    if (task != null)
                     {
-                        bool flag = false;
-                        foreach (var taskInList in value)
+                        bool alreadyTracked = false;
+                        foreach (var taskInList in trackedTasks)
                         {
                             // A task already tracked under this object only gets its timestamp
                             // refreshed, so duplicates by Uid are never added.
-                            if (taskInList.Task.Uid == current.Uid)
+                            if (taskInList.Task.Uid == task.Uid)
                             {
                                 taskInList.UpdateTimeToNow();
-                                flag = true;
+                                alreadyTracked = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!alreadyTracked)
                         {
-                            value.Add(new TrackedTask(current, System.DateTime.Now));
+                            trackedTasks.Add(new TrackedTask(task, System.DateTime.Now));
                         }
                     }
                 }

@@ -134,26 +134,26 @@ namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
     /// no virtual NICs are given.
     /// </summary>
     private void ValidateAllNicsBelongToOneHost() {
-      var str = VMHostPhysicalNic[0].VMHostId;
-      var flag = true;
+      var hostId = VMHostPhysicalNic[0].VMHostId;
+      var allOnOneHost = true;
       foreach (var physicalNic in VMHostPhysicalNic) {
-        if (physicalNic.VMHostId != str) {
-          flag = false;
+        if (physicalNic.VMHostId != hostId) {
+          allOnOneHost = false;
           break;
         }
       }
 
       // Skips the virtual NIC scan once a physical NIC already failed.
-      if (flag) {
+      if (allOnOneHost) {
         foreach (var hostVirtualNic in VMHostVirtualNic) {
-          if (hostVirtualNic.VMHostId != str) {
-            flag = false;
+          if (hostVirtualNic.VMHostId != hostId) {
+            allOnOneHost = false;
             break;
           }
         }
       }
 
-      if (!flag) {
+      if (!allOnOneHost) {
         throw ExceptionHelper.NewInvalidArgument("Vds_AddVDSwitchPhysicalNetworkAdapter_ValidateAllNicsBelongToOneHost_AllNicsShouldBelongToSingleHost", "VMHostPhysicalNic/VMHostVirtualNic", new string[0]);
       }
     }
@@ -189,13 +189,13 @@ namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
       if (CommonUtil.HasValue(VirtualNicPortgroup))
         ValidateAllPortgroupsBelongToVDSwitch(VirtualNicPortgroup, 
           distributedSwitch);
-      var str1 = distributedSwitch.Name;
+      var switchName = distributedSwitch.Name;
       // The confirmation message lists the physical NIC names joined by commas, e.g.
       // "vmnic1,vmnic2".
-      var str2 = string.Format(Strings.Vds_AddVDSwitchPhysicalNetworkAdapter_Action, 
+      var action = string.Format(Strings.Vds_AddVDSwitchPhysicalNetworkAdapter_Action, 
         string.Join(",", Array.ConvertAll(VMHostPhysicalNic, 
           input => ((PhysicalNic)input).Name)));
-      if (ShouldProcess(str1, str2))
+      if (ShouldProcess(switchName, action))
       {
         try
         {

@@ -119,11 +119,11 @@ namespace EvteTo.VimAutomation.Vds.Commands.Cmdlets
         // Hosts are added in one service call and one task, after a single confirmation naming all
         // hosts.
         if (vdSwitchInterop != null && !CommonUtil.IsEmpty(hostInteropList)) {
-          var str = string.Format(resources.Strings.Vds_AddVDSwitchVMHost_DoWork_ActionMessage, 
+          var action = string.Format(resources.Strings.Vds_AddVDSwitchVMHost_DoWork_ActionMessage, 
             string.Join(", ", hostInteropList.ConvertAll(
               input => input.Name).ToArray()));
-          var flag = ShouldProcess((vdSwitchInterop).Name, str);
-          if (flag)
+          var confirmed = ShouldProcess((vdSwitchInterop).Name, action);
+          if (confirmed)
             taskInteropList.Add(client.VDSwitchService.AddVDSwitchVMHost(vdSwitchInterop, hostInteropList));
         }
         else

@@ -69,18 +69,18 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // Other specs are changed in the client-side registry under their name.
             if (spec.Type == OSCustomizationSpecType.Persistent)
             {
-                var spec1 = ((VmGuestServiceImpl) spec.Client.VmGuestService).GetCustomizationSpecItem(spec.Name);
-                var nicMappingList = spec1.Spec.NicSettingMap;
+                var serverSpec = ((VmGuestServiceImpl) spec.Client.VmGuestService).GetCustomizationSpecItem(spec.Name);
+                var nicMappingList = serverSpec.Spec.NicSettingMap;
                 InsertNicMapping(ref nicMappingList, ref position, mapping);
-                spec1.Spec.NicSettingMap = nicMappingList;
-                ((VmGuestServiceImpl) spec.Client.VmGuestService).ModifyServersideSpec(spec1);
+                serverSpec.Spec.NicSettingMap = nicMappingList;
+                ((VmGuestServiceImpl) spec.Client.VmGuestService).ModifyServersideSpec(serverSpec);
             }
             else
             {
-                var spec2 = (OSCustomizationSpecImpl) ClientSideOSCustomizationSpecRegistry.OSCustomizationSpecList[spec.Name];
-                var nicMapping = spec2.NicMapping;
+                var clientSpec = (OSCustomizationSpecImpl) ClientSideOSCustomizationSpecRegistry.OSCustomizationSpecList[spec.Name];
+                var nicMapping = clientSpec.NicMapping;
                 InsertNicMapping(ref nicMapping, ref position, mapping);
-                spec2.NicMapping = nicMapping;
+                clientSpec.NicMapping = nicMapping;
             }
             // position was rewritten by InsertNicMapping and now holds the real 1-based slot.
             return (CustomizationAdapterMapping) ObjectVersionService.IncrementVersion(CreateNicMapping(
