@@ -14,8 +14,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
     internal class ConflictingTaskTracker
     {
         /// <summary>
-        /// Not read anywhere; RemoveOldTasks uses the literal -300.0 seconds, so both must change
-        /// together.
+        /// How long a task stays tracked; RemoveOldTasks drops tasks older than this.
         /// </summary>
         private const int TRACKING_MAX_TIME_SECONDS = 300;
 
@@ -88,7 +87,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
                         {
                             // Example: at 12:05:00 any task tracked before 12:00:00 is dropped,
                             // whether or not it finished.
-                            DateTime tooOldDate = System.DateTime.Now.AddSeconds(-300.0);
+                            DateTime tooOldDate = System.DateTime.Now.AddSeconds(-TRACKING_MAX_TIME_SECONDS);
                             for (int i = 0; i < trackedTasks.Count; i++)
                             {
                                 if (trackedTasks[i].Time < tooOldDate)
