@@ -107,7 +107,7 @@ namespace EvteTo.VimAutomation.vROps.Impl.V1.Service
 
             // Avoids sending too big of a URI on the API call. We can send all keys in one go
             // if no key filter is specified in this method.
-            keysBatches = OMCommonUtil.GetStringsInBatches(statKeys, 32768).GetEnumerator();
+            keysBatches = OMCommonUtil.GetStringsInBatches(statKeys, OMCommonUtil.MAX_URI_PARAM_LENGTH).GetEnumerator();
             // The first batch is taken before the loop so the do-while always sends at least one
             // request; later batches are pulled at the bottom of the loop.
             keysBatches.MoveNext();
