@@ -54,7 +54,7 @@ namespace EvteTo.VimAutomation.Tests
             Assert.False(shell.HadErrors, string.Join("\n", shell.Streams.Error));
             var instance = Assert.Single(instances);
             Assert.Equal("East Compute 1", instance.Properties["Name"].Value);
-            Assert.Equal("East Group", ((PSObject)PSObject.AsPSObject(instance.Properties["ServiceGroup"].Value)).Properties["Name"].Value);
+            Assert.Equal("East Group", PSObject.AsPSObject(instance.Properties["ServiceGroup"].Value).Properties["Name"].Value);
          }
       }
 

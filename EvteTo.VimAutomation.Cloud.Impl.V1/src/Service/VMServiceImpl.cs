@@ -961,7 +961,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 // Starting is a deploy with the flag set to true.
                 task = ((AbstractVApp)view).Deploy_Task(true);
                 // The returned value is the server task looked up by id, not the raw task view.
-                return (TaskInterop)Client.TaskService.GetTaskById(task.Id);
+                return Client.TaskService.GetTaskById(task.Id);
             }
             catch (Exception e)
             {
@@ -982,7 +982,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 Task task;
                 // A reset, as opposed to RestartVMGuest, which asks the guest to reboot.
                 task = ((AbstractVApp)view).Reset_Task();
-                return (TaskInterop)Client.TaskService.GetTaskById(task.Id);
+                return Client.TaskService.GetTaskById(task.Id);
             }
             catch (Exception e)
             {
@@ -1005,7 +1005,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 parameters.UndeployPowerAction = VAppServiceImpl.UndeployPowerAction.Suspend;
                 Vm view = new Vm(vm.Href, base.Client.ConnectivityService.ViewClient);
                 Task task = ((AbstractVApp)view).Undeploy_Task(parameters);
-                return (TaskInterop)Client.TaskService.GetTaskById(task.Id);
+                return Client.TaskService.GetTaskById(task.Id);
 
             }
             catch (Exception e)
@@ -1028,7 +1028,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 parameters.UndeployPowerAction = VAppServiceImpl.UndeployPowerAction.Default;
                 Vm view = new Vm(vm.Href, base.Client.ConnectivityService.ViewClient);
                 Task task = ((AbstractVApp)view).Undeploy_Task(parameters);
-                return (TaskInterop)Client.TaskService.GetTaskById(task.Id);
+                return Client.TaskService.GetTaskById(task.Id);
             }
             catch (Exception e)
             {
@@ -1050,7 +1050,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
                 // Asks the guest to reboot. RestartVM performs a reset instead.
                 task = ((AbstractVApp)view).Reboot_Task();
-                return (TaskInterop)Client.TaskService.GetTaskById(task.Id);
+                return Client.TaskService.GetTaskById(task.Id);
             }
             catch (Exception e)
             {
@@ -1072,7 +1072,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 parameters.UndeployPowerAction = VAppServiceImpl.UndeployPowerAction.Shutdown;
                 Vm view = new Vm(vm.Href, base.Client.ConnectivityService.ViewClient);
                 Task task = ((AbstractVApp)view).Undeploy_Task(parameters);
-                return (TaskInterop)Client.TaskService.GetTaskById(task.Id);
+                return Client.TaskService.GetTaskById(task.Id);
             }
             catch (Exception e)
             {

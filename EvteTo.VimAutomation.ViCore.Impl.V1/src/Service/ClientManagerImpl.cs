@@ -221,7 +221,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                 catch (Exception ex)
                 {                                       
                     CoreServiceFactory.CoreService.ErrorService.ProcessError(
-                        (VimException)clientToUse.ErrorService.ConvertRawServerException(
+                        clientToUse.ErrorService.ConvertRawServerException(
                             "Client20_ClientManagerImpl_ConnectViServer_ExtensionData_ViError",
                             ex));
                 }

@@ -315,7 +315,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             catch (Exception e)
             {
                CoreServiceFactory.CoreService.ErrorService.ProcessError(
-                  (VimException)_client.ErrorService.ConvertRawServerException("Client20_StorageServiceImpl_SetDatastore_ViError", e)
+                  _client.ErrorService.ConvertRawServerException("Client20_StorageServiceImpl_SetDatastore_ViError", e)
                   );
             }
          }

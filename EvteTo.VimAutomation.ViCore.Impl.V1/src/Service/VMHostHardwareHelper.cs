@@ -134,7 +134,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                     // Pass the exception to the ErrorService for processing to generate appropriate error according to the ConvertRawServerException 
                     // rules for unknown MethodFaults.
                     CoreServiceFactory.CoreService.ErrorService.ProcessErrorEnsureNonTerminating(
-                       (VimException)_client.ErrorService.ConvertRawServerException(rawServerExceptionErrorId, viEx));
+                       _client.ErrorService.ConvertRawServerException(rawServerExceptionErrorId, viEx));
 
                     return hostSystemList;
                 }
@@ -166,7 +166,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                         else
                         {
                            CoreServiceFactory.CoreService.ErrorService.ProcessErrorEnsureNonTerminating(
-                              (VimException)_client.ErrorService.ConvertRawServerException(rawServerExceptionErrorId, ex));
+                              _client.ErrorService.ConvertRawServerException(rawServerExceptionErrorId, ex));
                         }
                     }
                 }

@@ -173,7 +173,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                             else
                             {
                                 EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory.CoreService.ErrorService
-                                    .ProcessErrorEnsureNonTerminating((EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException)_client.ErrorService
+                                    .ProcessErrorEnsureNonTerminating(_client.ErrorService
                                         .ConvertRawServerException("Client20_MoServiceImpl_GetNetInteropView_ViError",
                                             exPerHostView));
                             }
@@ -185,7 +185,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                     // Errors other than a missing object are reported once for the whole batch,
                     // and the state loop then runs over an empty list.
                     EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory.CoreService.ErrorService
-                        .ProcessErrorEnsureNonTerminating((EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException)_client.ErrorService
+                        .ProcessErrorEnsureNonTerminating(_client.ErrorService
                             .ConvertRawServerException("Client20_MoServiceImpl_GetNetInteropView_ViError", ex));
                 }
             }

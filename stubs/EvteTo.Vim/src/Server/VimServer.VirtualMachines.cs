@@ -853,7 +853,7 @@ namespace EvteTo.Vim.Server
             Datastore = hosts.SelectMany(h => Targets(h, "datastore")).Distinct().Select(d => new VirtualMachineDatastoreInfo
             {
                Name = d.Name,
-               Datastore = (DatastoreSummary)d.Get<DatastoreSummary>("summary"),
+               Datastore = d.Get<DatastoreSummary>("summary"),
                Capability = new DatastoreCapability { DirectoryHierarchySupported = true, PerFileThinProvisioningSupported = true },
                MaxFileSize = 62L << 40,
                Mode = "readWrite"
