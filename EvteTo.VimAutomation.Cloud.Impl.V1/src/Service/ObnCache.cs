@@ -69,7 +69,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
             }
             else
             {
-               // HACK to fix Bug 661021.
+               // Any other context narrows the scope by its hash code.
                // WARNING: possible cache miss!
                // https://msdn.microsoft.com/en-us/library/system.object.gethashcode.aspx
                // "Hash values may differ when a program is recompiled for a different platform. 
