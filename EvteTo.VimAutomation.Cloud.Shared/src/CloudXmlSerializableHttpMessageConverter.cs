@@ -96,8 +96,7 @@ namespace EvteTo.VimAutomation.Cloud.Shared
          var typeToSerialize = content.GetType();
          // A new serializer is built on every write and is not cached. With only the type given,
          // it reuses the framework's built-in cache.
-         XmlSerializer result = new XmlSerializer(typeToSerialize);
-         return result;
+         return new XmlSerializer(typeToSerialize);
       }
 
       private Type GetSchemaTypeByElementName(string elementName, string namespaceURI)

@@ -425,8 +425,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
          var targetNetworkAdapterArray =
             CloudCommonUtil.FilterIterator(networkAdapters, item => index == item.Index);
 
-         var result = CloudCommonUtil.First(targetNetworkAdapterArray);
-         return result;
+         return CloudCommonUtil.First(targetNetworkAdapterArray);
       }
    }
 }

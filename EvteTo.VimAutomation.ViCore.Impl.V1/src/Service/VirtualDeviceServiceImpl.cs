@@ -590,8 +590,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             throw _client.ErrorService.ConvertRawServerException("Client20_VirtualDeviceServiceImpl_ExtendVirtualHardDiskFile_ViError", e);
          }
 
-         var result = CreateHardDiskFromFile(datastore, hardDisk.Filename);
-         return result;
+         return CreateHardDiskFromFile(datastore, hardDisk.Filename);
       }
 
       private HardDiskInterop MoveVirtualHardDiskFile(HardDiskInterop hardDisk, DatastoreInterop datastore, bool isRequestedAsync)
@@ -630,8 +629,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          // The destination path is resolved relative to the destination datacenter.
          var destinationDatastore = GetDatastoreFromDatastorePath(destination, sourceDatacenterId);
 
-         var result = CreateHardDiskFromFile(destinationDatastore.Id, destination);
-         return result;
+         return CreateHardDiskFromFile(destinationDatastore.Id, destination);
       }
    }
 }

@@ -1583,8 +1583,7 @@ for $entity in $docs[fn:contains(./xhive:metadata(., 'tags'),$tag)]/{2}
          var queryResult = Proxy.ExecuteXQuery(queryCommand);
          // Duplicates are kept: an object carrying two of the given tags shows up once for each
          // tag.
-         var result = parser.Invoke(queryResult).ToArray();
-         return result;
+         return parser.Invoke(queryResult).ToArray();
       }
       #endregion
 
@@ -1857,8 +1856,7 @@ for $entity in $docs[fn:contains(./xhive:metadata(., 'tags'),$tag)]/{2}
       {
          // Splits on every colon with no limit, so field positions hold only while type and value
          // hold no colon.
-         var result = qsId.Split(new[] {QS_ID_SEPARATOR});
-         return result;
+         return qsId.Split(new[] {QS_ID_SEPARATOR});
       }
 
       delegate List<string> QueryResultIdParser(string queryResult);
