@@ -63,12 +63,12 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
         private void RemoveOldTasks()
         {
             bool lockTaken = false;
-            Dictionary<string, List<TrackedTask>> obj = null;
+            Dictionary<string, List<TrackedTask>> lockedTasks = null;
             try
             {
-                // Assigning obj inside the call lets finally exit exactly the object that was
-                // entered.
-                Monitor.Enter(obj = _tasks, ref lockTaken);
+                // Assigning lockedTasks inside the call lets finally exit exactly the object that
+                // was entered.
+                Monitor.Enter(lockedTasks = _tasks, ref lockTaken);
                 List<string>.Enumerator enumerator;
                 // Iterates over a copy of the keys because entries are removed from _tasks during
                 // the loop.
@@ -111,7 +111,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
             {
                 if (lockTaken)
                 {
-                    Monitor.Exit(obj);
+                    Monitor.Exit(lockedTasks);
                 }
             }
         }        
@@ -201,10 +201,10 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
         {
             bool lockTaken = false;
             List<TrackedTask> list;
-            Dictionary<string, List<TrackedTask>> obj = null;
+            Dictionary<string, List<TrackedTask>> lockedTasks = null;
             try
             {
-                Monitor.Enter(obj = _tasks, ref lockTaken);
+                Monitor.Enter(lockedTasks = _tasks, ref lockTaken);
                 // Copies the list so the wait below runs on a snapshot while other threads may
                 // change the registry.
                 list = (_tasks.ContainsKey(affectedObjectUid) ? new List<TrackedTask>(_tasks[affectedObjectUid]) : new List<TrackedTask>());
@@ -213,7 +213,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
             {
                 if (lockTaken)
                 {
-                    Monitor.Exit(obj);
+                    Monitor.Exit(lockedTasks);
                 }
             }
             // Blocks until every snapshot task finishes; the empty callback ignores progress. An
@@ -223,7 +223,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
             bool lockTaken2 = false;
             try
             {
-                Monitor.Enter(obj = _tasks, ref lockTaken2);
+                Monitor.Enter(lockedTasks = _tasks, ref lockTaken2);
                 // After the wait only the snapshot tasks are removed; tasks added during the wait
                 // stay for the next pass.
                 if (_tasks.ContainsKey(affectedObjectUid))
@@ -246,7 +246,7 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Tasks
             {
                 if (lockTaken2)
                 {
-                    Monitor.Exit(obj);
+                    Monitor.Exit(lockedTasks);
                 }
             }
         }
