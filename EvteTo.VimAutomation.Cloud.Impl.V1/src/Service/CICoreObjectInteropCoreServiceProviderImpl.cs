@@ -35,11 +35,6 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
    internal class CICoreObjectInteropCoreServiceProviderImpl : ObjectInteropCoreServiceProvider, ObjectInteropCoreServiceProvider2
    {
       private ObnCache _obnCache;
-      /// <summary>
-      /// Running tally of no-rights errors seen by HandleError. It is shared by every thread, so
-      /// GetObjectsByName decides on its own per-call count instead of this value.
-      /// </summary>
-      private int _noRightsExceptionsThrown;
       #region ObjectInteropCoreService Functions
 
       public void CreateObjectCache()
@@ -284,8 +279,8 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
          // For all target types and context target pairs:
          foreach (Type type in interfaceTypeList)
          {
-            // A new error scope for each type, so HandleError can count and swallow no-rights
-            // errors that are reported rather than thrown.
+            // A new error scope for each type, so no-rights errors that are reported rather than
+            // thrown are swallowed by HandleError and counted here.
             using (new ErrorCallbackScope(new CustomErrorCallback(error =>
             {
                if (!HandleError(error))
@@ -360,14 +355,13 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
       private bool HandleError(VimException error)
       {
          // Returning true tells the error scope the error is handled, so no-rights errors are
-         // swallowed and only counted. Any other error returns false and goes on to the outer
-         // handling.
+         // swallowed (GetObjectsByName counts them). Any other error returns false and goes on to
+         // the outer handling.
          bool handled = false;
          if (error is CIException)
          {
             if (IsNoRightsException((CIException)error))
             {
-               _noRightsExceptionsThrown++;
                handled = true;
             }
          }
