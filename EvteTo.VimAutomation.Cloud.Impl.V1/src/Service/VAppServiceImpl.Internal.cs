@@ -294,31 +294,38 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
                 shouldRestoreCompatibility = true;
             }
 
-            var vAppView = RunRevertingCompatibilityOnError(shouldRestoreCompatibility,
-                () => Client.ConnectivityService.ViewClient.GetView<Views.VApp>(vApp.Href));
-
-            if (!string.IsNullOrEmpty(name))
+            Views.VApp vAppView;
+            string operationName;
+            Views.Task task;
+            // Compatibility is reverted after the update call, also when the fetch or the update
+            // throws.
+            try
             {
-                vAppView.Name = name;
+                vAppView = Client.ConnectivityService.ViewClient.GetView<Views.VApp>(vApp.Href);
+
+                if (!string.IsNullOrEmpty(name))
+                {
+                    vAppView.Name = name;
+                }
+
+                // A null description leaves it unchanged, but an empty string clears it. Names, by
+                // contrast, skip both null and empty.
+                if (description != null)
+                {
+                    vAppView.Description = description;
+                }
+
+                operationName = string.Format(
+                    Strings.CloudImpl_VAppServiceImpl_ModifyVApp, vApp.Name);
+
+                task = vAppView.UpdateServerData_Task();
             }
-
-            // A null description leaves it unchanged, but an empty string clears it. Names, by
-            // contrast, skip both null and empty.
-            if (description != null)
+            finally
             {
-                vAppView.Description = description;
-            }
-
-            string operationName = string.Format(
-                Strings.CloudImpl_VAppServiceImpl_ModifyVApp, vApp.Name);
-
-            // If this call throws, compatibility is reverted before the error propagates.
-            var task = RunRevertingCompatibilityOnError(shouldRestoreCompatibility,
-                () => vAppView.UpdateServerData_Task());
-
-            if (shouldRestoreCompatibility)
-            {
-                Views.CloudClient.ApiVersionRestrictionInternal.RevertCompatibility();
+                if (shouldRestoreCompatibility)
+                {
+                    Views.CloudClient.ApiVersionRestrictionInternal.RevertCompatibility();
+                }
             }
 
             // Owner change and re-read happen only after the rename task completes. Ownership is a
@@ -904,22 +911,6 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
 
             // ignore other errors
             return false;
-        }
-
-        private static T RunRevertingCompatibilityOnError<T>(bool shouldRevert, Func<T> action)
-        {
-            try
-            {
-                return action();
-            }
-            catch
-            {
-                if (shouldRevert)
-                {
-                    Views.CloudClient.ApiVersionRestrictionInternal.RevertCompatibility();
-                }
-                throw;
-            }
         }
 
         private TaskInterop DiscardSuspendedStateAsync(Views.VApp vApp)
