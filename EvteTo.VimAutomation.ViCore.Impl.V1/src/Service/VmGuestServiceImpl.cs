@@ -172,9 +172,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             // If position changed we just remove it from one place and put it into another
             if (position != null)
             {
-                // Validation and the version bump happen before the array is reordered, so a stale
-                // mapping object cannot move an entry.
-                ObjectVersionService.TryValidateIsUpToDate((CustomizationIPSettings) mapping, "Posiotion");
+                // The version bump happens before the array is reordered; the up-to-date check above
+                // keeps a stale mapping object from moving an entry.
                 ObjectVersionService.IncrementVersion(((Versionable) mapping).Id);
 
                 ChangeNicMappingPosition(ref mappings, mapping.Position, ref position);
