@@ -59,7 +59,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                // Distributed groups come back as ids; the filter below compares uids.
                var distributedUidList = _client.InventoryService.TaggingService
-                  .GetObjectIdListByTag<DistributedPortGroupInterop>(tagList)?
+                  .GetObjectIdListByTag<DistributedPortGroupInterop>(tagList)
                   .Select(id => _client.MoService.MoRefToUid(InteropHelper.ConvertToMoRef(id), "DistributedPortgroup")).ToArray();
                uidList = uidList == null ? distributedUidList : uidList.Concat(distributedUidList).ToArray();
             }
