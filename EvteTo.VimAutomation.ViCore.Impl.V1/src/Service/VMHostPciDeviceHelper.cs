@@ -118,12 +118,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
         {
             var hostViews = new List<HostSystem>();
             var hostViewBuffer = new List<ViewBase>();
+            // Only the name, PCI devices, connection state and maintenance flag are requested.
+            // These are what device building and the state check below read.
+            var hostProperties = new string[] { "name", "hardware.pciDevice", "runtime.connectionState", "runtime.inMaintenanceMode" };
 
             try
             {
-                // Only the name, PCI devices, connection state and maintenance flag are requested.
-                // These are what device building and the state check below read.
-                hostViewBuffer = _client.ConnectivityService.ViNetClient.GetViews(hostMorefs, new string[] { "name", "hardware.pciDevice", "runtime.connectionState", "runtime.inMaintenanceMode" });
+                hostViewBuffer = _client.ConnectivityService.ViNetClient.GetViews(hostMorefs, hostProperties);
 
                 foreach (var hostView in hostViewBuffer)
                 {
@@ -141,7 +142,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
                         try
                         {
                             var hostSingleView = (HostSystem)_client.ConnectivityService.ViNetClient
-                                .GetView(hostMoref, new string[] { "name", "hardware.pciDevice", "runtime.connectionState", "runtime.inMaintenanceMode" });
+                                .GetView(hostMoref, hostProperties);
                             hostViews.Add(hostSingleView);
                         }
                         catch (Exception exPerHostView)
