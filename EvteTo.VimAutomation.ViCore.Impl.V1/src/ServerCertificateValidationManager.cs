@@ -191,30 +191,34 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
 
             if (!EvteTo.VimAutomation.ViCore.Util10.Certificate.TrustedCertificateStore.HasCertificateException(this.Host, CertificateThumbprint))
             {
-                if (sslErrorsHistory.ContainsKey(serverKey))
+                lock (sslErrorsHistory)
                 {
-                    previousErrors = sslErrorsHistory[serverKey];
-                }
-
-                if (sslPolicyErrors != System.Net.Security.SslPolicyErrors.None && sslPolicyErrors != previousErrors)
-                {
-                    BuildErrorMessage(hostUri, chain, sslPolicyErrors, cert, previousErrors);
-                    bool isCertificateOverridden = true;
-
-                    if (_invalidCertificatePromptCallback != null)
+                    if (sslErrorsHistory.ContainsKey(serverKey))
                     {
-                        isCertificateOverridden = _invalidCertificatePromptCallback(SettingsManager.InvalidCertificateAction, this);
+                        previousErrors = sslErrorsHistory[serverKey];
                     }
 
-                    sslIgnoreErrorsHistory[serverKey] = isCertificateOverridden;
-                }
+                    if (sslPolicyErrors != System.Net.Security.SslPolicyErrors.None && sslPolicyErrors != previousErrors)
+                    {
+                        BuildErrorMessage(hostUri, chain, sslPolicyErrors, cert, previousErrors);
+                        bool isCertificateOverridden = SettingsManager.InvalidCertificateAction == BadCertificateAction.Ignore;
 
-                sslErrorsHistory[serverKey] = sslPolicyErrors;
+                        if (_invalidCertificatePromptCallback != null)
+                        {
+                            isCertificateOverridden = _invalidCertificatePromptCallback(SettingsManager.InvalidCertificateAction, this);
+                        }
 
-                bool isCertOverridden = false;
-                if (sslIgnoreErrorsHistory.TryGetValue(serverKey, out isCertOverridden))
-                {
-                    isCertValid = isCertOverridden;
+                        sslIgnoreErrorsHistory[serverKey] = isCertificateOverridden;
+                    }
+
+                    sslErrorsHistory[serverKey] = sslPolicyErrors;
+
+                    bool isCertOverridden = false;
+                    if (sslPolicyErrors != System.Net.Security.SslPolicyErrors.None &&
+                        sslIgnoreErrorsHistory.TryGetValue(serverKey, out isCertOverridden))
+                    {
+                        isCertValid = isCertOverridden;
+                    }
                 }
             }
 
@@ -297,11 +301,17 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             {
                 //Remove the client from the errored hash table to indicate a prompt is needed (CSDK method)
                 string requestKey = GetRequestKey(new Uri(client.ServiceUrl));
-                sslErrorsHistory.Remove(requestKey);
+                lock (sslErrorsHistory)
+                {
+                    sslErrorsHistory.Remove(requestKey);
+                }
             }
             else
             {
-                sslErrorsHistory.Clear();
+                lock (sslErrorsHistory)
+                {
+                    sslErrorsHistory.Clear();
+                }
             }
         }
 
@@ -316,14 +326,20 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             {
                 //Remove the client from the errored hash table to indicate a prompt is needed (CSDK method)
                 string requestKey = GetRequestKey(serviceUri);
-                if (sslErrorsHistory.ContainsKey(requestKey))
+                lock (sslErrorsHistory)
                 {
-                    sslErrorsHistory.Remove(requestKey);
+                    if (sslErrorsHistory.ContainsKey(requestKey))
+                    {
+                        sslErrorsHistory.Remove(requestKey);
+                    }
                 }
             }
             else
             {
-                sslErrorsHistory.Clear();
+                lock (sslErrorsHistory)
+                {
+                    sslErrorsHistory.Clear();
+                }
             }
         }
 
