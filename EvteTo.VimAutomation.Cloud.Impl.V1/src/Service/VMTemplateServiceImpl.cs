@@ -51,9 +51,10 @@ namespace EvteTo.VimAutomation.Cloud.Impl.V1.Service
         {
             IEnumerable<T> records = null;
 
-            // Parent templates take precedence over names when building the server queries. If
-            // both are empty, one query returns every VM that belongs to a template.
-            if (!SdkCommonUtil.IsEmpty(vAppTemplates))
+            // Parent templates take precedence over names when building the server queries; an
+            // empty parent list queries nothing. If both are missing, one query returns every VM
+            // that belongs to a template.
+            if (vAppTemplates != null)
             {
                 foreach (var vAppTemplate in vAppTemplates)
                 {
