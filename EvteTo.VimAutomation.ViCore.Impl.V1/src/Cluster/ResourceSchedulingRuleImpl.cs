@@ -297,10 +297,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Cluster
          string clusterId,
          string[] vmIds
          ) :
-        base(key, name, enabled, mandatory, clusterId, uid, 0, extensionData,
-            client, "DrsVMAntiAffinityRule")
+        base(key, name, enabled, mandatory, clusterId, uid,
+            extensionData is Vim.ClusterAntiAffinityRuleSpec ? Types.Cluster.ResourceSchedulingRuleType.DrsAntiAffinityRule : Types.Cluster.ResourceSchedulingRuleType.DrsAffinityRule,
+            extensionData, client, "DrsVMAntiAffinityRule")
       {
          _vmIds = vmIds;
+         _keepTogether = _type == Types.Cluster.ResourceSchedulingRuleType.DrsAffinityRule;
       }
 
       #endregion
@@ -331,7 +333,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Cluster
          {
             Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteObsoleteWarning(
                Resources.Strings.ViCore_DrsVMAntiAffinityRuleImpl_KeepTogether_Obsolete, true);
-            // This field is never assigned in the shown code, so the getter always returns false.
             return _keepTogether;
          }
       }
