@@ -213,15 +213,19 @@ namespace EvteTo.VimAutomation.Cloud.Views
          // version, now that the server's versions are known.
          _xmlSerializableHttpMessageConverter.SupportedMediaTypes = new MediaType[] { VersionConstants.GetAcceptHeader(GetEffectiveApiVersion()) };
 
-         // Re-set the Accept header only if we change the session level the API version restriction compatibility:
-         ApiVersionRestriction.CompatibilityPreferenceChanged += (apiVersion) =>
-         {
-            _xmlSerializableHttpMessageConverter.SupportedMediaTypes = new MediaType[] { VersionConstants.GetAcceptHeader(GetEffectiveApiVersion()) };
-         };
+         // Re-set the Accept header only if we change the session level the API version restriction compatibility.
+         // The handler is subscribed once per client and removed at Disconnect.
+         ApiVersionRestriction.CompatibilityPreferenceChanged -= OnCompatibilityPreferenceChanged;
+         ApiVersionRestriction.CompatibilityPreferenceChanged += OnCompatibilityPreferenceChanged;
 
          // This is the login URL the server advertises for the basic version, or "sessions" if the
          // server does not list that version.
          return _versionHelper.LoginUrl;
+      }
+
+      private void OnCompatibilityPreferenceChanged(string apiVersion)
+      {
+         _xmlSerializableHttpMessageConverter.SupportedMediaTypes = new MediaType[] { VersionConstants.GetAcceptHeader(GetEffectiveApiVersion()) };
       }
 
       /// <summary>
@@ -560,6 +564,7 @@ namespace EvteTo.VimAutomation.Cloud.Views
 
             _isConnected = false;
          }
+         ApiVersionRestriction.CompatibilityPreferenceChanged -= OnCompatibilityPreferenceChanged;
       }
 
       private static String GetBase64Credentials(String organization, String username, String password)
