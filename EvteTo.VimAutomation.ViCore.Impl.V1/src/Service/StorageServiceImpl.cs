@@ -116,7 +116,6 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          // Identify DataCenter-Folder uid and Datastore-Folder uid for all requested objects.
          var entityIdTypeList = PrepareRootIdTypeList(ViObjectPropertyReference.Get, objectList);
-         var retrieveVmfsDatastore = true;
          var uniqueVmfsExtentionData = new Dictionary<string, VmfsDatastoreOption>();
          var vmfsDatastoreExtents = new Dictionary<string, ScsiLunImpl>();
          Dictionary<string, VMHostStorageInfo> hostStorageAccessTable = null;
@@ -129,15 +128,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
             {
                if (FileManager.FileSystem.IsVmfsBrowser(((EvteTo.Vim.Datastore)(object)datastore.ExtensionData).Info))
                {
-                  // Options are fetched once, for the first VMFS datastore found only. Later VMFS
-                  // datastores fall back to the dictionary from that single lookup.
-                  if (retrieveVmfsDatastore)
-                  {
-                     // Retrieve option for Vmfs datastore if not already done
-                     uniqueVmfsExtentionData = Impl.V1.Repository.RepositoryUtil.GetVmfsDatastoreOption(_client, 
-                        new List<string>() { new Vim.ManagedObjectReference(datastore.Id).Value }, true);
-                     retrieveVmfsDatastore = false;
-                  }
+                  // Options are fetched for each VMFS datastore, as it is found.
+                  uniqueVmfsExtentionData = Impl.V1.Repository.RepositoryUtil.GetVmfsDatastoreOption(_client, 
+                     new List<string>() { new Vim.ManagedObjectReference(datastore.Id).Value }, true);
                }
 
                VmfsDatastoreOption vmfsDatastoreInfo;
