@@ -297,18 +297,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
         /// <param name="client">The client object being cleaned up in the cert error hash</param>
         public static void ClearCertificateErrorHistory(EvteTo.Vim.VimClient client)
         {
-            if (client != null)
+            lock (sslErrorsHistory)
             {
-                //Remove the client from the errored hash table to indicate a prompt is needed (CSDK method)
-                string requestKey = GetRequestKey(new Uri(client.ServiceUrl));
-                lock (sslErrorsHistory)
+                if (client != null)
                 {
+                    //Remove the client from the errored hash table to indicate a prompt is needed (CSDK method)
+                    string requestKey = GetRequestKey(new Uri(client.ServiceUrl));
                     sslErrorsHistory.Remove(requestKey);
                 }
-            }
-            else
-            {
-                lock (sslErrorsHistory)
+                else
                 {
                     sslErrorsHistory.Clear();
                 }
@@ -322,21 +319,18 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
         /// <param name="serviceUri">The client object being cleaned up in the cert error hash</param>
         public static void ClearCertificateErrorHistory(Uri serviceUri)
         {
-            if (serviceUri != null)
+            lock (sslErrorsHistory)
             {
-                //Remove the client from the errored hash table to indicate a prompt is needed (CSDK method)
-                string requestKey = GetRequestKey(serviceUri);
-                lock (sslErrorsHistory)
+                if (serviceUri != null)
                 {
+                    //Remove the client from the errored hash table to indicate a prompt is needed (CSDK method)
+                    string requestKey = GetRequestKey(serviceUri);
                     if (sslErrorsHistory.ContainsKey(requestKey))
                     {
                         sslErrorsHistory.Remove(requestKey);
                     }
                 }
-            }
-            else
-            {
-                lock (sslErrorsHistory)
+                else
                 {
                     sslErrorsHistory.Clear();
                 }
